@@ -1,0 +1,5 @@
+using SOLRETOR.SELNOTIA.ApplicationCore.Models;
+
+namespace SOLRETOR.SELNOTIA.API.Models
+{
+}

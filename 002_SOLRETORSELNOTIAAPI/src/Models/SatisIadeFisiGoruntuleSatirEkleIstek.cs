@@ -1,0 +1,18 @@
+using System.ComponentModel.DataAnnotations;
+using SOLRETOR.SELNOTIA.ApplicationCore.Models;
+
+namespace SOLRETOR.SELNOTIA.API.Models;
+
+/// <summary>
+/// Request that adds a whole-number quantity of the given materials to a sales return document.
+/// </summary>
+public class SatisIadeFisiGoruntuleSatirEkleIstek
+{
+    public SatisIadeFisi Fis { get; set; }
+    public List<int> MalzemeIdleri { get; set; }
+
+    [Range(1, int.MaxValue)]
+    public int Miktar { get; set; }
+
+    public SatisIadeFisSatiriTuru? SatirTuru { get; set; }
+}

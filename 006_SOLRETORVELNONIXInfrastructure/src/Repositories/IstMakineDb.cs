@@ -1,0 +1,17 @@
+using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
+using SOLRETOR.VELNONIX.ApplicationCore.Models;
+using Microsoft.Extensions.Logging;
+
+namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
+{
+    /// <summary>
+    /// Repository for ISTMAKINE records; all behavior comes from the shared base class.
+    /// </summary>
+    public class IstMakineDb : Repository<ISTMAKINE>
+    {
+        public IstMakineDb(VELNONIXDbContext dbContext, ILoggerFactory loggerFactory)
+            : base(dbContext, loggerFactory)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace SOLRETOR.SELNOTIA.ApplicationCore.Models;
+
+
+/// <summary>
+/// Implicit values: Planlama is 0, Kontrol is 1.
+/// </summary>
+public enum MalCikisFisiIslem : short
+{
+    Planlama,
+    Kontrol,
+}

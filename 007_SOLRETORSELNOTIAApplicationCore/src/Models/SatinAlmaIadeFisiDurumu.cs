@@ -1,0 +1,9 @@
+namespace SOLRETOR.SELNOTIA.ApplicationCore.Models;
+/// <summary>
+/// Zero is the default, so a new document starts as Beklemede.
+/// </summary>
+public enum SatinAlmaIadeFisiDurumu : short
+{
+    Beklemede = 0,
+    IrsaliyeIslendi = 1
+}

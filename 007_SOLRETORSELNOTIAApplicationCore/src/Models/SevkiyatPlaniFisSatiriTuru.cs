@@ -1,0 +1,10 @@
+namespace SOLRETOR.SELNOTIA.ApplicationCore.Models;
+/// <summary>
+/// Stored as short; zero means a plain material line.
+/// </summary>
+public enum SevkiyatPlaniFisSatiriTuru : short
+{
+    Malzeme = 0,
+    Promosyon = 1,
+    Indirim = 2
+}

@@ -1,0 +1,11 @@
+namespace SOLRETOR.VELNONIX.ApplicationCore.Models
+{
+    /// <summary>
+    /// Implicit values start at zero; appending keeps stored data valid.
+    /// </summary>
+    public enum OzellikTurTeklif : short
+    {
+        Teklif,
+        Mamul
+    }
+}

@@ -1,0 +1,8 @@
+namespace SOLRETOR.VELNONIX.ApplicationCore.Models
+{
+    public enum TanimliPaketV2ReferansTuru : short
+    {
+        Mamul = 0,
+        Sarf = 1
+    }
+}

@@ -1,0 +1,68 @@
+using System.Text.Json.Serialization;
+using SOLRETOR.VALVIVEL.Client.Shared.Protos;
+
+namespace SOLRETOR.VALVIVEL.Client.Shared.Serialization;
+
+// Derleme zamanında üretilen JSON serileştirici bağlamı
+
+// Firma kayıt, sorgulama ve seçimi ile servis seçme, oluşturma ve listeleme akışı
+[JsonSerializable(typeof(FirmaKayitRequest))]
+[JsonSerializable(typeof(FirmaKayitResponse))]
+[JsonSerializable(typeof(FirmaBilgisi))]
+[JsonSerializable(typeof(FirmaSorgulaRequest))]
+[JsonSerializable(typeof(FirmaSorgulaResponse))]
+[JsonSerializable(typeof(ServisSecRequest))]
+[JsonSerializable(typeof(ServisSecResponse))]
+[JsonSerializable(typeof(ServisOlusturRequest))]
+[JsonSerializable(typeof(ServisOlusturResponse))]
+[JsonSerializable(typeof(ServisleriListeleRequest))]
+[JsonSerializable(typeof(ServisleriListeleResponse))]
+[JsonSerializable(typeof(ServisBilgisi))]
+[JsonSerializable(typeof(FirmaSecRequest))]
+[JsonSerializable(typeof(FirmaSecResponse))]
+[JsonSerializable(typeof(LocalClientStateRequest))]
+[JsonSerializable(typeof(LocalClientStateResponse))]
+
+// Lisans, yazılım, sektör ve program/terminal lisans kontrolü mesajları
+[JsonSerializable(typeof(LisansBilgisi))]
+[JsonSerializable(typeof(LisansTuru))]
+[JsonSerializable(typeof(LisansDurumu))]
+[JsonSerializable(typeof(LisansKullaniciBilgisi))]
+[JsonSerializable(typeof(LisansModulBilgisi))]
+[JsonSerializable(typeof(LisansTerminalBilgisi))]
+[JsonSerializable(typeof(YazilimlariListeleRequest))]
+[JsonSerializable(typeof(YazilimlariListeleResponse))]
+[JsonSerializable(typeof(YazilimBilgisi))]
+[JsonSerializable(typeof(SektorleriListeleRequest))]
+[JsonSerializable(typeof(SektorleriListeleResponse))]
+[JsonSerializable(typeof(SektorBilgisi))]
+[JsonSerializable(typeof(LisanslarGuncellendiNotification))]
+[JsonSerializable(typeof(LisansSunucuBaglantiDurumuDegistiNotification))]
+[JsonSerializable(typeof(ProgramLisansKontrolRequest))]
+[JsonSerializable(typeof(ProgramLisansKontrolResponse))]
+[JsonSerializable(typeof(ProgramLisansKontrolSonucu))]
+[JsonSerializable(typeof(TerminalAnahtariniGuncelleRequest))]
+[JsonSerializable(typeof(TerminalAnahtariniGuncelleResponse))]
+[JsonSerializable(typeof(TerminalLisansKontrolRequest))]
+[JsonSerializable(typeof(TerminalLisansKontrolResponse))]
+[JsonSerializable(typeof(TerminalLisansKontrolSonucu))]
+[JsonSerializable(typeof(TerminalAciklamaGuncelleRequest))]
+[JsonSerializable(typeof(TerminalAciklamaGuncelleResponse))]
+
+// Veritabanı ayarlarını okuma ve kaydetme, veritabanlarını ve
+// yedeklerini listeleme ve yedek alma akışı
+[JsonSerializable(typeof(VeritabaniAyarBilgisi))]
+[JsonSerializable(typeof(VeritabaniAyarlariniAlRequest))]
+[JsonSerializable(typeof(VeritabaniAyarlariniAlResponse))]
+[JsonSerializable(typeof(VeritabaniAyarlariniKaydetRequest))]
+[JsonSerializable(typeof(VeritabaniAyarlariniKaydetResponse))]
+[JsonSerializable(typeof(VeritabaniBilgisi))]
+[JsonSerializable(typeof(VeritabanlariniListeleRequest))]
+[JsonSerializable(typeof(VeritabanlariniListeleResponse))]
+[JsonSerializable(typeof(VeritabaniYedekBilgisi))]
+[JsonSerializable(typeof(VeritabaniYedekleriniListeleRequest))]
+[JsonSerializable(typeof(VeritabaniYedekleriniListeleResponse))]
+[JsonSerializable(typeof(VeritabaniYedegiAlRequest))]
+[JsonSerializable(typeof(VeritabaniYedegiAlResponse))]
+[JsonSerializable(typeof(VeritabaniYedekTamamlandiNotification))]
+public partial class LisansClientJsonContext : JsonSerializerContext;

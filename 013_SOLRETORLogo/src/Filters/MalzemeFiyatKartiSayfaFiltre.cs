@@ -1,0 +1,19 @@
+using SOLRETOR.Logo.Core.Sql.QueryBuilder;
+
+namespace SOLRETOR.Logo.Filters
+{
+    /// <summary>
+    /// Malzeme Fiyat kartı sorgusu sayfalama bilgileri için filtre nesnesi
+    /// </summary>
+    public class MalzemeFiyatKartiSayfaFiltre : MalzemeFiyatKartiFiltre, IPaginationInfo
+    {
+        /// <summary>
+        /// Geçerli Sayfa Numarası
+        /// </summary>
+        public int SayfaNo { get; set; }
+        /// <summary>
+        /// Geçerli Satır Sınırlaması
+        /// </summary>
+        public int SatirLimiti { get; set; }
+    }
+}

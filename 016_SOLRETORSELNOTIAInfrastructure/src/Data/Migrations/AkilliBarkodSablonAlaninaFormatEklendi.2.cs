@@ -1,0 +1,11 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
+{
+    /// <inheritdoc />
+    public partial class AkilliBarkodSablonAlaninaFormatEklendi : Migration
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+
+#nullable disable
+
+namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
+{
+    [DbContext(typeof(SELNOTIADbContext))]
+    [Migration("20250311135150_SevkiyatPlaniFisiAltGrubuOlusturuldu")]
+    public partial class SevkiyatPlaniFisiAltGrubuOlusturuldu : Migration
+    {
+    }
+}

@@ -1,0 +1,201 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using SOLRETOR.SELNOTIA.Infrastructure.Data;
+using System;
+
+#nullable disable
+
+namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
+{
+    [DbContext(typeof(SELNOTIADbContext))]
+    [Migration("20250311135150_SevkiyatPlaniFisiAltGrubuOlusturuldu")]
+    public partial class SevkiyatPlaniFisiAltGrubuOlusturuldu : Migration
+    {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // The constraint has to go first because SQL Server will not drop the FisId index or
+            // column while a foreign key still uses them. Lines stop pointing at the document
+            // directly and reach it only through their sub-group.
+            migrationBuilder.DropForeignKey(
+                name: "FK_SevkiyatPlaniFisSatiri_SevkiyatPlaniFisi_FisId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            // Dropping this table deletes the rows stored in it. Up copies nothing from it into
+            // the new sub-group table.
+            migrationBuilder.DropTable(
+                name: "SevkiyatPlaniFisiERPSiparis");
+
+            // This index is on FisId and must be removed before that column is dropped at line 44.
+            migrationBuilder.DropIndex(
+                name: "IX_SevkiyatPlaniFisSatiri_FisId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            // These customer, address, shipping-account and order columns now live once per
+            // sub-group instead of on every line. Any values in them are discarded, not moved.
+            migrationBuilder.DropColumn(
+                name: "CariId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "CariKod",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "CariUnvan",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "FisId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatAdresiAciklama",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatAdresiId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatAdresiKod",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatHesabiId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatHesabiKod",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatHesabiUnvan",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SiparisERPId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SiparisNo",
+                table: "SevkiyatPlaniFisSatiri");
+
+            // Every existing line gets 0 here. The foreign key added at the end accepts that only
+            // if the line table is empty or has been repointed at real sub-group ids, because
+            // identity ids start at 1 and so no sub-group ever has id 0.
+            migrationBuilder.AddColumn<int>(
+                name: "FisAltGrubuId",
+                table: "SevkiyatPlaniFisSatiri",
+                type: "int",
+                nullable: false,
+                defaultValue: 0);
+
+            // One row per customer and delivery address within a document. The Toplam* and total
+            // columns are stored figures, so nothing in the schema keeps them in step with the
+            // lines.
+            migrationBuilder.CreateTable(
+                name: "SevkiyatPlaniFisiAltGrup",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("SqlServer:Identity", "1, 1"),
+                    FisId = table.Column<int>(type: "int", nullable: false),
+                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false),
+                    OlusturanId = table.Column<int>(type: "int", nullable: true),
+                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
+                    DegistirenId = table.Column<int>(type: "int", nullable: false),
+                    FirmaId = table.Column<int>(type: "int", nullable: false),
+                    CariId = table.Column<int>(type: "int", nullable: false),
+                    CariKod = table.Column<string>(type: "nvarchar(25)", maxLength: 25, nullable: false),
+                    CariUnvan = table.Column<string>(type: "nvarchar(33)", maxLength: 33, nullable: false),
+                    Kapali = table.Column<bool>(type: "bit", nullable: false),
+                    Durum = table.Column<short>(type: "smallint", nullable: false),
+                    Oncelik = table.Column<short>(type: "smallint", nullable: false),
+                    SiraNo = table.Column<short>(type: "smallint", nullable: false),
+                    ToplamMiktar = table.Column<double>(type: "float", nullable: false),
+                    ToplamAgirlik = table.Column<double>(type: "float", nullable: false),
+                    ToplamHacim = table.Column<double>(type: "float", nullable: false),
+                    ToplamTutar = table.Column<double>(type: "float", nullable: false),
+                    ToplamIndirim = table.Column<double>(type: "float", nullable: false),
+                    ToplamMasraf = table.Column<double>(type: "float", nullable: false),
+                    ToplamKdv = table.Column<double>(type: "float", nullable: false),
+                    NetTutar = table.Column<double>(type: "float", nullable: false),
+                    DovizKuru = table.Column<double>(type: "float", nullable: false),
+                    DovizTutar = table.Column<double>(type: "float", nullable: false),
+                    GenelToplam = table.Column<double>(type: "float", nullable: false),
+                    SevkiyatAdresiId = table.Column<int>(type: "int", nullable: false),
+                    SevkiyatAdresiKod = table.Column<string>(type: "nvarchar(17)", maxLength: 17, nullable: false),
+                    SevkiyatAdresiAciklama = table.Column<string>(type: "nvarchar(201)", maxLength: 201, nullable: false),
+                    OdemeKosuluId = table.Column<int>(type: "int", nullable: true),
+                    OdemeKosulu = table.Column<string>(type: "nvarchar(17)", maxLength: 17, nullable: false),
+                    OdemeKosuluAciklamasi = table.Column<string>(type: "nvarchar(201)", maxLength: 201, nullable: false),
+                    SevkiyatHesabiId = table.Column<int>(type: "int", nullable: true),
+                    SevkiyatHesabiKod = table.Column<string>(type: "nvarchar(25)", maxLength: 25, nullable: false),
+                    SevkiyatHesabiUnvan = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false)
+                },
+                constraints: table =>
+                {
+                    // Id is an identity seeded at 1 with step 1. The first sub-group gets 1, the
+                    // next 2, and so on.
+                    table.PrimaryKey("PK_SevkiyatPlaniFisiAltGrup", x => x.Id);
+                    // With Restrict, a user recorded as the last modifier of any sub-group cannot
+                    // be deleted. DegistirenId is non-nullable, so every sub-group must name an
+                    // existing user.
+                    table.ForeignKey(
+                        name: "FK_SevkiyatPlaniFisiAltGrup_Kullanici_DegistirenId",
+                        column: x => x.DegistirenId,
+                        principalTable: "Kullanici",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                    // Deleting a document also deletes its sub-groups. Through the cascade added
+                    // at line 169, that in turn deletes their lines, the same reach the dropped
+                    // line-to-document cascade had.
+                    table.ForeignKey(
+                        name: "FK_SevkiyatPlaniFisiAltGrup_SevkiyatPlaniFisi_FisId",
+                        column: x => x.FisId,
+                        principalTable: "SevkiyatPlaniFisi",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    // OlusturanId is nullable, so a sub-group may be stored without a creator.
+                    table.ForeignKey(
+                        name: "FK_SevkiyatPlaniFisiAltGrup_Kullanici_OlusturanId",
+                        column: x => x.OlusturanId,
+                        principalTable: "Kullanici",
+                        principalColumn: "Id");
+                });
+
+            // Indexes the new foreign key column so lookups and cascades from a sub-group to its
+            // lines don't scan the line table.
+            migrationBuilder.CreateIndex(
+                name: "IX_SevkiyatPlaniFisSatiri_FisAltGrubuId",
+                table: "SevkiyatPlaniFisSatiri",
+                column: "FisAltGrubuId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SevkiyatPlaniFisiAltGrup_DegistirenId",
+                table: "SevkiyatPlaniFisiAltGrup",
+                column: "DegistirenId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SevkiyatPlaniFisiAltGrup_FisId",
+                table: "SevkiyatPlaniFisiAltGrup",
+                column: "FisId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_SevkiyatPlaniFisiAltGrup_OlusturanId",
+                table: "SevkiyatPlaniFisiAltGrup",
+                column: "OlusturanId");
+
+            // This is added last because its principal table must exist first. It also enforces
+            // that every line's FisAltGrubuId matches a real sub-group.
+            migrationBuilder.AddForeignKey(
+                name: "FK_SevkiyatPlaniFisSatiri_SevkiyatPlaniFisiAltGrup_FisAltGrubuId",
+                table: "SevkiyatPlaniFisSatiri",
+                column: "FisAltGrubuId",
+                principalTable: "SevkiyatPlaniFisiAltGrup",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+        }
+    }
+}

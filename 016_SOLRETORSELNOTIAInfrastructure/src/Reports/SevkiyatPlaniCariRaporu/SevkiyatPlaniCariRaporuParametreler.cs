@@ -1,0 +1,6 @@
+namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.SevkiyatPlaniCariRaporu;
+
+public class SevkiyatPlaniCariRaporuParametreler
+{
+    public int SevkiyatFisId { get; set; }
+}

@@ -1,0 +1,16 @@
+using SOLRETOR.SELNOTIA.ApplicationCore.Interfaces.Repositories;
+using SOLRETOR.SELNOTIA.ApplicationCore.Models;
+using SOLRETOR.SELNOTIA.Infrastructure.Data;
+
+namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
+{
+	/// <summary>
+	/// Uses only the generic repository operations.
+	/// </summary>
+	public class SatinAlmaIadeFisSatiriDb : Repository<SatinAlmaIadeFisSatiri>
+    {
+        public SatinAlmaIadeFisSatiriDb(SELNOTIADbContext dbContext) : base(dbContext)
+        {
+        }
+    }
+}
