@@ -5,7 +5,6 @@ using SOLRETOR.VELNONIX.ApplicationCore.Configuration;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using SOLRETOR.VELNONIX.ApplicationCore.Configuration;
-using SOLRETOR.VELNONIX.ApplicationCore.Entities.V2;
 
 namespace SOLRETOR.VELNONIX.ApplicationCore.Configuration
 {

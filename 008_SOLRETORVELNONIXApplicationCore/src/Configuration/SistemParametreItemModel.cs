@@ -91,7 +91,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Configuration
             else if ( sablonVeNumaralarAttr != null && valueRaw is int sablonId )
             {
                 // SablonVeNumaraIDArama -> SablonVeNumaraAlt (Kodu) formatı
-                valueOut = Text.SablonVeNumaralarSecimYardimci.IdIleMetinAl( sablonId );
+                valueOut = Text.SablonVeNumaralarSecimYardimci.IdIleMetinAl( sablonId, null );
             }
             else
             {

@@ -107,9 +107,9 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
         /// </summary>
         public bool GecerliMi(DateTime tarih)
         {
-            // Any status other than Kullaniliyor makes the certificate invalid on every date,
+            // Any status other than Aktif makes the certificate invalid on every date,
             // before the dates are checked.
-            if (Durum != KullanimDurumu.Kullaniliyor)
+            if (Durum != KullanimDurumu.Aktif)
             {
                 return false;
             }

@@ -86,19 +86,19 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
         }
 
         /// <summary>
-        /// Builds the display value for this property. A null ARGB becomes 0, and the option list
-        /// is handed over by reference, not copied.
+        /// Builds the display value for this property. A null ARGB becomes 0, and the options are
+        /// carried over as OzellikSecenegi rows.
         /// </summary>
         public OzellikDegerDTO OzellikDegerViewModelNesnesineCevir(string deger, List<YetkiOzelKod> kullaniciYetkileri)
         {
             return new OzellikDegerDTO()
             {
-                ID = ID,
-                ACK = ACK,
-                TUR = TUR,
-                DEGER = deger,
+                Id = ID,
+                Aciklama = ACK,
+                Tur = (OzellikTur)TUR,
+                Deger = deger,
                 ARGB = ARGB ?? 0,
-                Secenekler = OzellikSecenekleri,
+                Secenekler = OzellikSecenekleri?.Select(x => new OzellikSecenegi { Id = x.ID, OzellikId = x.OREF, Deger = x.ACK, Olusturan = x.OLUSTURAN, OlusturmaTarihi = x.OLUS_TRH, Degistiren = x.DEGISTIREN, DegistirmeTarihi = x.DEGIS_TRH, Aktif = x.AKTIF }).ToList(),
                 Visible = (YETKI == null) || (kullaniciYetkileri.Any(x => x.Kod == YETKI))
             };
 

@@ -15,5 +15,9 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
         MalzemeKarti = 2,
         [Display(Name = "Cari Kartı")]
         CariKarti = 3,
+        [Display(Name = "Operatör")]
+        Operator = 4,
+        [Display(Name = "Bölüm")]
+        Bolum = 5,
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using static SOLRETOR.VELNONIX.ApplicationCore.Models.Enums;
 
 namespace SOLRETOR.VELNONIX.ApplicationCore.Models
 {

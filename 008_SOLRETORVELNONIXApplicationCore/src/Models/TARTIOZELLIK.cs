@@ -79,7 +79,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
             {
                 ID = ID,
                 ACK = ACK,
-                TUR = TUR,
+                TUR = (TartiOzellikTur)TUR,
                 DEGER = deger,
                 Secenekler = TartiOzellikSecenekleri,
             };

@@ -167,11 +167,11 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
         /// <summary>
         /// Work order movements of this operation record.
         /// </summary>
-        public List<IsEmriHareketi> Hareketler { get; set; }
+        public List<IsEmriDurumHareketi> Hareketler { get; set; }
         /// <summary>
         /// Dispatch records tied to this operation record.
         /// </summary>
-        public List<PURETIM> SevkHareketleri { get; set; }
+        public List<IsEmriMalzemeHareketi> SevkHareketleri { get; set; }
         public List<ProsesKaliteKontrolFormGirisi> ProsesKaliteKontrolFormGirisleri { get; set; }
 
         /// <summary>
@@ -180,8 +180,8 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
         /// </summary>
         public UrtRoy()
         {
-            Hareketler = new List<IsEmriHareketi>();
-            SevkHareketleri = new List<PURETIM>();
+            Hareketler = new List<IsEmriDurumHareketi>();
+            SevkHareketleri = new List<IsEmriMalzemeHareketi>();
             ProsesKaliteKontrolFormGirisleri = new List<ProsesKaliteKontrolFormGirisi>();
         }
 

@@ -102,7 +102,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Utils
                     // Stock is deducted in the base unit and then converted back to the line unit.
                     // The Min guards against rounding pushing the covered amount above the gross
                     // amount.
-                    if (ayarlar.StokDusme != MrpStokDusmeTuru.Kapali)
+                    if (ayarlar.StokDusme != MrpStokDusmeTuru.Yok)
                     {
                         double stokAnaMiktar = AnaBirime(brut, sarf.Carpan1, sarf.Carpan2);
                         double tuketilen = StokTuket(stok, kaynak, sarf.SarfERPId,
@@ -327,7 +327,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Utils
         {
             var hepsi = kaynak.MalzemeninReceteleri(malzemeId) ?? new List<MrpRecetesi>();
             if (string.IsNullOrEmpty(varyantKodu)) return hepsi;
-            var uygun = hepsi.Where(x => x.Mamuller.Any(y => y.Tur == ReceteKayitTuru.Anamamul
+            var uygun = hepsi.Where(x => x.Mamuller.Any(y => y.Tur == MamulTuru.Mamul
                 && y.MamulERPId == malzemeId && y.VaryantKodu == varyantKodu)).ToList();
             // When no recipe names this variant, the code falls back to all recipes of the
             // material instead of returning none.
@@ -374,7 +374,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Utils
 
         private static ReceteMamul MamulSatiri(MrpRecetesi recete, int malzemeId, string varyantKodu)
         {
-            var adaylar = recete.Mamuller.Where(x => x.Tur == ReceteKayitTuru.Anamamul && x.MamulERPId == malzemeId).ToList();
+            var adaylar = recete.Mamuller.Where(x => x.Tur == MamulTuru.Mamul && x.MamulERPId == malzemeId).ToList();
             // The product line for the exact variant is preferred; otherwise the first product
             // line for the material is taken.
             return adaylar.FirstOrDefault(x => !string.IsNullOrEmpty(varyantKodu) && x.VaryantKodu == varyantKodu)

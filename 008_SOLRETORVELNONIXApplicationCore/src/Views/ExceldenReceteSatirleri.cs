@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SOLRETOR.VELNONIX.ApplicationCore.Models;
 
 namespace SOLRETOR.VELNONIX.ApplicationCore.Views
 {

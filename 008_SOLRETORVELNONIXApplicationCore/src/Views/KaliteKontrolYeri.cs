@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Services;
 
 namespace SOLRETOR.VELNONIX.ApplicationCore.Views
 {

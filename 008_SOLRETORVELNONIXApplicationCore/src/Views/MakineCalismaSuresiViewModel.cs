@@ -1,5 +1,4 @@
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Services;
 using System;
 
 namespace SOLRETOR.VELNONIX.ApplicationCore.Views

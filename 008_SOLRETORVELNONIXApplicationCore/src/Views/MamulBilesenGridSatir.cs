@@ -1,5 +1,4 @@
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Services;
 
 namespace SOLRETOR.VELNONIX.ApplicationCore.Views
 {
