@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.XtraEditors.LabelControl (DevExpress WinForms, not available here):
+// a WinForms Label.
+namespace DevExpress.XtraEditors
+{
+    public class LabelControl : Label
+    {
+    }
+}
