@@ -11,6 +11,8 @@ namespace SOLRETOR.Logo.Filters
         SevkHareketiOlmayan = 0,
 
         [Display(Name = "Sevk Hareketi Olanlar")]
-        SevkHareketiOlan = 1
+        SevkHareketiOlan = 1,
+        // Other name used by the order filter.
+        SevkEdilmedi = SevkHareketiOlmayan
     }
 }

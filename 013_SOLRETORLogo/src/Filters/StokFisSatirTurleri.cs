@@ -45,6 +45,19 @@ namespace SOLRETOR.Logo.Filters
         AmbarFisi = 25,
 
         [Display(Name = "(26) Müstahsil Makbuzu")]
-        MustahsilMakbuzu = 26
+        MustahsilMakbuzu = 26,
+        // Dispatch and invoice lines of one kind share the line code: purchase 1, wholesale sales 8.
+        Mal_Alim_Irsaliyesi = SatinalmaFaturasi,
+        Mal_Alim_Faturasi = SatinalmaFaturasi,
+        Satis_Irsaliyesi = ToptanSatisFaturasi,
+        Satis_Faturasi = ToptanSatisFaturasi,
+        // Names used by the cost services of other parts. Returns come in as wholesale sales
+        // returns (3); closing stock is carried over with the carry-over slip.
+        Satinalma = SatinalmaFaturasi,
+        SatinalmaIrsaliyesi = SatinalmaFaturasi,
+        Ambar = AmbarFisi,
+        KapanisFisi = DevirFisi,
+        SrvYoldanCikmaIrsaliyesi = UretimdenGirisFisi,
+        IadeIrsaliye = 3
     }
 }

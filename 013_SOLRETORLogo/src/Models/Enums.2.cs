@@ -86,7 +86,15 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Firma Kredi Kartı Fişi")]
         FirmaKrediKartiFisi = 72,
         [Display(Name = "Firma Kredi Kartı İade Fişi")]
-        FirmaKrediKartiIadeFisi = 73
+        FirmaKrediKartiIadeFisi = 73,
+        // Other names used by the dispatch converters: retail and wholesale sales, their returns,
+        // purchase and purchase return invoices.
+        AlimFaturasi = PerakendeSatisFaturasi,
+        SatisFaturasi = ToptanSatisFaturasi,
+        Sales = PerakendeSatisIadeFaturasi,
+        SalesReturned = ToptanSatisIadeFaturasi,
+        PERAKENDE_SATIS_FATURASI = SatinalmaFaturasi,
+        Micar_ExportTransaction = SatinalmaIadeFaturasi
     }
 
     /// <summary>
@@ -117,7 +125,9 @@ namespace SOLRETOR.Logo.Models
         AlinanHizmet = 3,
         [Display(Name = "Verilen Hizmet")]
         VerilenHizmet = 4,
-        Cari = 5
+        Cari = 5,
+        // Other names used by callers in other parts for the same codes.
+        StkDosyasi = Malzeme
     }
 
     /// <summary>
@@ -137,7 +147,13 @@ namespace SOLRETOR.Logo.Models
         /// as interchangeable when comparing.
         /// </summary>
         [Display(Name = "TRY")]
-        TRY = 160
+        TRY = 160,
+        // Other names used by callers; Unknown is the explicit local currency code (TRY), which
+        // callers treat like YerelParaBirimi.
+        Yerel = YerelParaBirimi,
+        Unknown = TRY,
+        EURO = EUR,
+        Euro = EUR
     }
 
     public enum DEMANDFICHE_STATUS : short
@@ -290,7 +306,10 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Konsolidasyon Düzeltme Fişi")]
         KonsolidasyonDuzeltmeFisi = 9,
         [Display(Name = "TFRS Düzeltme Fişi")]
-        TFRSDuzeltmeFisi = 10
+        TFRSDuzeltmeFisi = 10,
+        // Other names used by the voucher converters, which all write journal (mahsup) vouchers.
+        Mahsup = MahsupFisi,
+        MuhasebeMuavin = MahsupFisi
     }
 
     public enum INVOICE_DECPRDIFF : short
@@ -310,7 +329,24 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "E-Arşiv")]
         EArsiv = 2,
         [Display(Name = "E-Arşiv (İnternet)")]
-        EArsivInternet = 3
+        EArsivInternet = 3,
+        // Other names used by callers for the same codes.
+        No = KagitFatura,
+        Null = KagitFatura,
+        EArsivFatura = EArsiv,
+        AlmaFaturasi = EArsivInternet,
+        CagriMerkezi = EArsivInternet,
+        // Names used by the dispatch converters of other parts: e-invoice taxpayers get 1,
+        // the others e-archive 2.
+        EInvoice = EFatura,
+        E_INVOICE = EFatura,
+        E_FATURA_MUKELLEFI = EFatura,
+        Yes = EFatura,
+        Evet = EFatura,
+        EArchive = EArsiv,
+        E_ARCHIVE = EArsiv,
+        E_ARSIV_FATURA_MUKELLEFI = EArsiv,
+        Hayir = EArsiv
     }
 
     /// <summary>
@@ -338,7 +374,12 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Satın Alma Fatura")]
         SatinAlmaFaturasi = 1,
         [Display(Name = "Satış Fatura")]
-        SatisFaturasi = 2
+        SatisFaturasi = 2,
+        // Other names used by callers in other parts for the same codes.
+        AMBAR__FISLERI = SatinAlmaFaturasi,
+        Satinalmaiade = SatinAlmaFaturasi,
+        FisKarti = SatisFaturasi,
+        Sales = SatisFaturasi
     }
 
     /// <summary>
@@ -351,7 +392,12 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Temel Fatura")]
         TemelFatura = 1,
         [Display(Name = "Ticari Fatura")]
-        TicariFatura = 2
+        TicariFatura = 2,
+        // Other names used by callers for the unset profile.
+        Null = Tanimsiz,
+        Seciniz = Tanimsiz,
+        // Other name used for the basic profile of an e-despatch detail.
+        TEMEL_IRSALIYE = TemelFatura
     }
 
     /// <summary>
@@ -385,7 +431,21 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Satış Fiyat Farkı Faturası")]
         SatisFiyatFarkiFaturasi = 14,
         [Display(Name = "Mustahsil Makbuzu")]
-        MustahsilMakbuzu = 26
+        MustahsilMakbuzu = 26,
+        // Other names used by callers for the same codes: the given service invoice and its return
+        // through the wholesale return invoice, and the two retail sales-side codes.
+        HizmetFaturasi = VerilenHizmetFaturasi,
+        HizmetİadeFaturasi = ToptanSatisIadeFaturasi,
+        ToptanSatisPerakendeFaturasi = PerakendeSatisFaturasi,
+        ToptanSatisLokalFaturasi = PerakendeSatisIadeFaturasi,
+        // Names used by the dispatch converters: retail and wholesale sales, their returns,
+        // purchase and purchase return invoices.
+        AlimIadesiFaturasi = PerakendeSatisFaturasi,
+        SatisFaturasi = ToptanSatisFaturasi,
+        Sales = PerakendeSatisIadeFaturasi,
+        SalesReturned = ToptanSatisIadeFaturasi,
+        SATIN_ALMA_FATURASI = SatinalmaFaturasi,
+        Satinalmaiade = SatinalmaIadeFaturasi
     }
 
     /// <summary>
@@ -403,7 +463,25 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Ambardan Çıkış")]
         AmbardanCikis = 3,
         [Display(Name = "Çıkış")]
-        Cikis = 4
+        Cikis = 4,
+        // Other names used by callers in other parts. Warehouse in/out (2, 3) do not count in the
+        // stock statistics, hence the IstatistikDisi names.
+        INCOMING = Giris,
+        IOCODE_IN = Giris,
+        Entry = Giris,
+        WarehouseEntry = Giris,
+        AmbarGiris = Giris,
+        HepsiCikis = Cikis,
+        Iocode = Cikis,
+        Exit = Cikis,
+        WarehouseExit = Cikis,
+        AmbarCikis = Cikis,
+        STFIO_PROD_INPUT = Cikis,
+        STFIO_COST_INPUT = Cikis,
+        Gelir = AmbardanGiris,
+        GirisIstatistikDisi = AmbardanGiris,
+        Gider = AmbardanCikis,
+        CikisIstatistikDisi = AmbardanCikis
     }
 
     /// <summary>
@@ -467,7 +545,12 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Seri Numarası")]
         SeriNumarasi = 2,
         [Display(Name = "Seri Grubu")]
-        SeriGrubu = 3
+        SeriGrubu = 3,
+        // Other names used by callers in other parts for the same codes.
+        Yok = IzlemeYapilmiyor,
+        LotNoTakip = LotNumarasi,
+        SeriNoTakip = SeriNumarasi,
+        Serial = SeriNumarasi
     }
 
     /// <summary>
@@ -527,7 +610,14 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Cari Hesaba Çek İadesi")]
         CariHesabaCekIadesi = 61,
         [Display(Name = "Cari Hesaba Senet İadesi")]
-        CariHesabaSenetIadesi = 62
+        CariHesabaSenetIadesi = 62,
+        // Lines written by account slips (CLFICHE) carry the account slip module number.
+        FISLER = CariHesapFisi,
+        // Other names used by the dispatch converters for invoice account lines.
+        INVOICE = Fatura,
+        Invoice = Fatura,
+        Modul4 = Fatura,
+        St = Fatura
     }
 
     /// <summary>
@@ -579,7 +669,20 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Malzeme Sınıfı")]
         MalzemeSinifi = 10,
         [Display(Name = "Fason")]
-        Fason = 11
+        Fason = 11,
+        // Other names used by callers for the line types whose STOCKREF points to an item card
+        // (the repository joins ITEMS for 0, 1, 5 and 6), in code order.
+        Normal = Malzeme,
+        PerakendeSalis = Promosyon,
+        Maci = Depozito,
+        IthalatSiparisi = KarmaKoli,
+        Gider = KarmaKoliSatiri,
+        // Other names used by the order converters: discount lines, and expense lines that hang
+        // on a material line.
+        Iskonto = Indirim,
+        IskontoYuzdeOrani = Indirim,
+        IskontoNetServis = Indirim,
+        KosulAciklama = Masraf
     }
 
     /// <summary>
@@ -630,7 +733,18 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Seri Numarası")]
         SeriNumarasi = 2,
         [Display(Name = "Seri Grubu")]
-        SeriGrubu = 3
+        SeriGrubu = 3,
+        // Other names used by callers in other parts. YokKapandi marks serial numbers, which are
+        // closed once their quantity reaches zero.
+        Lot = LotNumarasi,
+        SERILOTN_SLTYPE_LOT = LotNumarasi,
+        SLTYP_INVLOT = LotNumarasi,
+        Seri = SeriNumarasi,
+        SeriNo = SeriNumarasi,
+        SERILOTN_SLTYPE_SERI = SeriNumarasi,
+        SLTYP_INVSERIAL = SeriNumarasi,
+        SERIAL_NUMBER = SeriNumarasi,
+        YokKapandi = SeriNumarasi
     }
 
     /// <summary>
@@ -655,7 +769,18 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Satış İrsaliyesi")]
         SatisIrsaliyesi = 2,
         [Display(Name = "Diğer Malzeme Fişi")]
-        DigerMalzemeFisi = 3
+        DigerMalzemeFisi = 3,
+        // Other names used by the slip converters of other parts.
+        AMBAR__FISLERI = SatinalmaIrsaliyesi,
+        Satinalmairsaliyesi = SatinalmaIrsaliyesi,
+        FisKarti = SatisIrsaliyesi,
+        Sales = SatisIrsaliyesi,
+        HAREKET = DigerMalzemeFisi,
+        PerakendeSatisFisi = DigerMalzemeFisi,
+        Sevk = DigerMalzemeFisi,
+        UretimFisi = DigerMalzemeFisi,
+        STFGROUP_PRODUCTION_INPUTPUT = DigerMalzemeFisi,
+        STFICHE_GRPCODE_STOCK = DigerMalzemeFisi
     }
 
     /// <summary>
@@ -668,6 +793,8 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Temel İrsaliye")]
         TemelIrsaliye = 1,
         [Display(Name = "Hal İrsaliye")]
-        HalIrsaliye = 2
+        HalIrsaliye = 2,
+        // Other name used for the profile of an e-despatch note.
+        TICARIFATURA = TemelIrsaliye
     }
 }

@@ -11,7 +11,9 @@ public enum ACTIVE : short
     Aktif = 0,
 
     [Display(Name = "Pasif")]
-    Pasif = 1
+    Pasif = 1,
+    // Other names used by callers in other parts for the same codes.
+    KullanimDisi = Pasif
 };
 
 /// <summary>

@@ -1,4 +1,3 @@
-using SOLRETOR.Logo.Models.Metadata;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -1,4 +1,3 @@
-using SOLRETOR.Logo.Models.Metadata;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

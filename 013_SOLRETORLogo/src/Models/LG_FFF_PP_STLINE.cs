@@ -524,6 +524,14 @@ namespace SOLRETOR.Logo.Models
         }
 
         /// <summary>
+        /// Net birim fiyatı ana birime göre verir: BirimFiyatAnaBirim(NetBirimFiyat()).
+        /// </summary>
+        public double NetBirimFiyatAnaBirim()
+        {
+            return BirimFiyatAnaBirim(NetBirimFiyat());
+        }
+
+        /// <summary>
         /// Kalemin Net Tutaruý Hesaplanýr. LINENET + Ek Masaraflar
         /// </summary>
         /// <returns></returns>

@@ -114,6 +114,28 @@ namespace SOLRETOR.Logo.Models
         /// Sayım Eksiği Fişi (Inventory Shortage Slip)
         /// </summary>
         [Display(Name = "Sayım Eksiği Fişi")]
-        SayimEksigiFisi = 51
+        SayimEksigiFisi = 51,
+        // Other names used by the transfer XML: the two sales dispatch codes and the material slips.
+        SarfYuuml = PerakendeSatisIrsaliyesi,
+        SatYuuml = ToptanSatisIrsaliyesi,
+        UretFfi = UretimdenGirisFisi,
+        SarfFfis = SarfFisi,
+        SitifSatYuuml = FireFisi,
+        // Names used by the slip converters and controllers of other parts.
+        SATIN_ALMA_IRSALIYESI = SatinalmaIrsaliyesi,
+        SatınAlmaİrsaliyesi = SatinalmaIrsaliyesi,
+        SalesIrsaliyesi = PerakendeSatisIadeIrsaliyesi,
+        Returned_Irsaliyesi = ToptanSatisIadeIrsaliyesi,
+        Satinalmairsaliyeiadesi = SatinalmaIadeIrsaliyesi,
+        AlimIadesiIrsaliye = PerakendeSatisIrsaliyesi,
+        PERAKENDE_SATIS_IRSALIYESI = PerakendeSatisIrsaliyesi,
+        SatisIrsaliyesi = ToptanSatisIrsaliyesi,
+        STFTR_PROD_INPUT_LABOR_INP = SarfFisi,
+        TRCODE_13 = UretimdenGirisFisi,
+        AmbarTransferFisi = AmbarFisi,
+        CountSurplus = SayimFazlasiFisi,
+        Sayim_FazlasiFisi = SayimFazlasiFisi,
+        CountShortage = SayimEksigiFisi,
+        Sayim_EksigiFisi = SayimEksigiFisi
     }
 }

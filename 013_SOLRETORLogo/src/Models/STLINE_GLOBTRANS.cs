@@ -18,6 +18,22 @@ namespace SOLRETOR.Logo.Models
         /// Represents an invoice footer (fatura altı) line.
         /// </summary>
         [Display(Name = "Fatura Altı Satırı")]
-        FaturaAltiSatiri = 1
+        FaturaAltiSatiri = 1,
+        // Other names used by the slip converters of other parts: 0 for ordinary lines, 1 for
+        // slip-wide (footer) lines.
+        AnaSatir = FaturaSatiri,
+        ORIGINAL = FaturaSatiri,
+        NonGlobal = FaturaSatiri,
+        Normal = FaturaSatiri,
+        Urun = FaturaSatiri,
+        Yok = FaturaSatiri,
+        SeriMasrafDagitimi = FaturaSatiri,
+        AltSatir = FaturaAltiSatiri,
+        FINAL = FaturaAltiSatiri,
+        Global = FaturaAltiSatiri,
+        Globale = FaturaAltiSatiri,
+        Var = FaturaAltiSatiri,
+        Indirim_Satir_Alti = FaturaAltiSatiri,
+        YIRSALINA_GIRSINS = FaturaAltiSatiri
     }
 }

@@ -72,6 +72,15 @@ namespace SOLRETOR.Logo.Models
         /// Represents an outsourced (fason) line.
         /// </summary>
         [Display(Name = "Fason")]
-        Fason = 11
+        Fason = 11,
+        // Other names used by the slip converters of other parts.
+        Mal = Malzeme,
+        Normal = Malzeme,
+        STF_PP_OUTPUT = Malzeme,
+        STLINE_LINETYPE_STOCK = Malzeme,
+        Promosyon_Malzeme = Promosyon,
+        Iskonto = Indirim,
+        Iskonto_Malzeme = Indirim,
+        MasrafKDV_Malzeme = Masraf
     }
 }

@@ -23,6 +23,11 @@ namespace SOLRETOR.Logo.Models
         /// Represents Return Cost (İade Maliyeti).
         /// </summary>
         [Display(Name = "İade Maliyeti")]
-        IadeMaliyeti = 2
+        IadeMaliyeti = 2,
+        // Other names used by the return converters: a return tied to its source line takes the
+        // return cost, one without keeps the default.
+        None = GirisCikisMaliyeti,
+        Parent = IadeMaliyeti,
+        Infiche = IadeMaliyeti
     }
 }

@@ -10,6 +10,9 @@ namespace SOLRETOR.Logo.Models
         [Display(Name = "Barkod")]
         Barkod = 0,
         [Display(Name = "Birimli Barkod")]
-        BirimliBarkod = 1
+        BirimliBarkod = 1,
+        // Other names used by callers in other parts for the same codes.
+        Ana = Barkod,
+        Birimli = BirimliBarkod
     }
 }

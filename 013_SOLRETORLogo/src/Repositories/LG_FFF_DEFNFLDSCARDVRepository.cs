@@ -28,7 +28,7 @@ namespace SOLRETOR.Logo.Repositories
             return Select()
                 .From<LG_FFF_DEFNFLDSCARDV>()
                 .Where($"MODULENR = {modulNo} AND LEVEL_ = 0 AND (PARENTREF = {kartRef} OR OWNERREF = {kartRef})")
-                .FirstOrDefault();
+                .FirstOrDefault<LG_FFF_DEFNFLDSCARDV>();
         }
 
         /// <summary>

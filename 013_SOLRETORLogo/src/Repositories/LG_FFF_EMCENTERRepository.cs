@@ -24,7 +24,7 @@ namespace SOLRETOR.Logo.Repositories
                 .From<LG_FFF_EMCENTER>("EMCENTER")
                 .Where(filtre)
                 .OrderBy(filtre)
-                .ToList();
+                .ToList<LG_FFF_EMCENTER>();
         }
 
         public SayfaListe<LG_FFF_EMCENTER> Bul(MasrafMerkeziSayfaFiltre filtre)
@@ -36,7 +36,7 @@ namespace SOLRETOR.Logo.Repositories
                 .From<LG_FFF_EMCENTER>("EMCENTER")
                 .Where(filtre)
                 .OrderBy(filtre)
-                .ToPaginatedList(filtre);
+                .ToPaginatedList<LG_FFF_EMCENTER>(filtre);
         }
 
         #endregion
@@ -68,7 +68,7 @@ namespace SOLRETOR.Logo.Repositories
             return Select()
                 .From<LG_FFF_EMCENTER>()
                 .Where($"LOGICALREF = {logicalref}")
-                .FirstOrDefault();
+                .FirstOrDefault<LG_FFF_EMCENTER>();
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace SOLRETOR.Logo.Repositories
             if (!string.IsNullOrWhiteSpace(filtre.Sirala))
                 query.OrderBy(filtre.Sirala);
 
-            return query.ToList();
+            return query.ToList<LG_FFF_EMUHACC>();
         }
 
         public System.Collections.Generic.List<Views.MuhasebeHesabi> ViewBul(short donemNo, MuhasebeHesabiFiltre filtre)
@@ -56,7 +56,7 @@ namespace SOLRETOR.Logo.Repositories
                 .From<LG_FFF_EMUHACC>("EMUHACC")
                 .LeftJoin($"(SELECT ACCOUNTREF, SUM(DEBIT) - SUM(CREDIT) AS BALANCE FROM {qb.Context.Table<LV_FFF_PP_EMUHTOT>()} WHERE TOTTYPE = 1 GROUP BY ACCOUNTREF) EMUHTOT", $"EMUHTOT.ACCOUNTREF = EMUHACC.LOGICALREF")
                 .Where(filtre)
-                .ToList();
+                .ToList<Views.MuhasebeHesabi>();
         }
 
         #endregion
@@ -81,7 +81,7 @@ namespace SOLRETOR.Logo.Repositories
             return Select()
                 .From<LG_FFF_EMUHACC>()
                 .Where($"LOGICALREF = {logicalref}")
-                .FirstOrDefault();
+                .FirstOrDefault<LG_FFF_EMUHACC>();
         }
 
         public int Guncelle(LG_FFF_EMUHACC emuhacc)

@@ -26,7 +26,7 @@ namespace SOLRETOR.Logo.Repositories
             return Select()
                 .From<LG_FFF_INVDEF>()
                 .Where($"ITEMREF = {malzemeId} AND INVENNO = {ambarNo}")
-                .FirstOrDefault();
+                .FirstOrDefault<LG_FFF_INVDEF>();
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace SOLRETOR.Logo.Repositories
             return Select()
                 .From<LG_FFF_INVDEF>()
                 .Where($"ITEMREF = {malzemeId}")
-                .ToList();
+                .ToList<LG_FFF_INVDEF>();
         }
     }
 }

@@ -26,7 +26,7 @@ namespace SOLRETOR.Logo.Repositories
                 .From<LG_FFF_ITEMS>("ITEMS")
                 .Where(filtre)
                 .OrderBy(filtre)
-                .ToList();
+                .ToList<LG_FFF_ITEMS>();
         }
 
         public SayfaListe<LG_FFF_ITEMS> Bul(MalzemeSayfaFiltre filtre)
@@ -37,7 +37,7 @@ namespace SOLRETOR.Logo.Repositories
                 .From<LG_FFF_ITEMS>("ITEMS")
                 .Where(filtre)
                 .OrderBy(filtre)
-                .ToPaginatedList(filtre);
+                .ToPaginatedList<LG_FFF_ITEMS>(filtre);
         }
 
         public SayfaListe<SOLRETOR.Logo.Views.Malzeme> ViewBul(short donemNo, MalzemeViewSayfaFiltre filtre)
@@ -73,7 +73,7 @@ namespace SOLRETOR.Logo.Repositories
                 .Select("ITEMS", "SPECODE5", "OzelKod5")
                 .Select("ITEMS", "STGRPCODE", "GrupKodu", string.Empty)
                 .Select(null, "CASE WHEN ITEMS.CANCONFIGURE = 1 THEN CAST(1 AS bit) ELSE CAST(0 AS bit) END", "Varyantli")
-                .Select(null, $@"(SELECT {(Database.DatabaseEngine == SOLRETOR.Logo.Core.Sql.DatabaseEngine.SQLServer ? "TOP 1 " : string.Empty)}UNITBARCODE.BARCODE
+                .Select(null, $@"(SELECT {(Database.DatabaseEngine == SOLRETOR.Logo.Core.Sql.DatabaseEngine.SqlServer ? "TOP 1 " : string.Empty)}UNITBARCODE.BARCODE
                     FROM {TableName<LG_FFF_UNITBARCODE>()} UNITBARCODE
                     LEFT JOIN {TableName<LG_FFF_UNITSETL>()} BARKOD_UNITSETL ON BARKOD_UNITSETL.LOGICALREF = UNITBARCODE.UNITLINEREF
                     WHERE UNITBARCODE.ITEMREF = ITEMS.LOGICALREF AND LTRIM(RTRIM(UNITBARCODE.BARCODE)) <> ''
@@ -85,7 +85,7 @@ namespace SOLRETOR.Logo.Repositories
                 .Where("ITEMS.LOGICALREF > 1")
                 .Where(filtre)
                 .OrderBy(filtre)
-                .ToPaginatedList(filtre);
+                .ToPaginatedList<SOLRETOR.Logo.Views.Malzeme>(filtre);
         }
 
         public int SayfaNoBul(MalzemeSayfaFiltre filtre, string kod)
@@ -130,7 +130,7 @@ namespace SOLRETOR.Logo.Repositories
             return Select()
                 .From<LG_FFF_ITEMS>()
                 .Where($"CODE = '{kodEscape}'")
-                .FirstOrDefault();
+                .FirstOrDefault<LG_FFF_ITEMS>();
         }
 
         /// <summary>

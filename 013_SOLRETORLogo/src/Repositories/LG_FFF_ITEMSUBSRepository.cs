@@ -25,7 +25,7 @@ namespace SOLRETOR.Logo.Repositories
                 .From<LG_FFF_ITEMSUBS>()
                 .Where(filtre)
                 .OrderBy("MAINITEMREF, PRIORITY, LINENO_, LOGICALREF")
-                .ToList();
+                .ToList<LG_FFF_ITEMSUBS>();
         }
 
         public System.Collections.Generic.List<LG_FFF_ITEMSUBS> AnaMalzemeIdIleBul(int anaMalzemeId)

@@ -1,5 +1,4 @@
 using SOLRETOR.Logo.Core.Data;
-using SOLRETOR.Logo.Core.Sql.SqlServer;
 using SOLRETOR.Logo.Filters;
 using SOLRETOR.Logo.Models;
 using System.Collections.Generic;
@@ -19,7 +18,7 @@ namespace SOLRETOR.Logo.Repositories
 
         public LG_FFF_SPECODES IdIleBul(int Id)
         {
-            this.Check.Reference(Id, "Id");
+            Check.Reference(Id, "Id");
 
             // The id is quoted as a string literal, so the database converts it back to a number
             // when comparing with LOGICALREF.
@@ -28,7 +27,7 @@ namespace SOLRETOR.Logo.Repositories
 
         public List<LG_FFF_SPECODES> Bul(OzelKodFiltre filtre)
         {
-            this.Check.NotNull(filtre, "filtre");
+            Check.NotNull(filtre, "filtre");
 
             return Select().From<LG_FFF_SPECODES>().Where(filtre).ToList<LG_FFF_SPECODES>();
         }
@@ -73,7 +72,7 @@ namespace SOLRETOR.Logo.Repositories
         {
             // The range check keeps no within 1 to 5, since it is spliced into the column name and
             // any other value would name a column outside SPETYP1 to SPETYP5.
-            this.Check.Range(no, "no", 1, 5);
+            Check.Range(no, "no", 1, 5);
 
             return Select().From<LG_FFF_SPECODES>().Where($"CODETYPE = 1 AND SPECODETYPE = 1 AND SPETYP{no} = 1").ToList<LG_FFF_SPECODES>();
         }
@@ -103,7 +102,7 @@ namespace SOLRETOR.Logo.Repositories
         /// </summary>
         public List<LG_FFF_SPECODES> CariOzelKodlariniListele(int no)
         {
-            this.Check.Range(no, "no", 1, 5);
+            Check.Range(no, "no", 1, 5);
 
             return Select().From<LG_FFF_SPECODES>().Where($"CODETYPE = 1 AND SPECODETYPE = 26 AND SPETYP{no} = 1").ToList<LG_FFF_SPECODES>();
         }
@@ -128,7 +127,7 @@ namespace SOLRETOR.Logo.Repositories
 
         public List<LG_FFF_SPECODES> AlinanHizmetKartiOzelKodlariniListele(int no)
         {
-            this.Check.Range(no, "no", 1, 5);
+            Check.Range(no, "no", 1, 5);
 
             return Select().From<LG_FFF_SPECODES>().Where($"CODETYPE = 1 AND SPECODETYPE = 4 AND SPETYP{no} = 1").ToList<LG_FFF_SPECODES>();
         }
@@ -142,28 +141,28 @@ namespace SOLRETOR.Logo.Repositories
 
         public List<LG_FFF_SPECODES> VerilenHizmetKartiOzelKodlariniListele(int no)
         {
-            this.Check.Range(no, "no", 1, 5);
+            Check.Range(no, "no", 1, 5);
 
             return Select().From<LG_FFF_SPECODES>().Where($"CODETYPE = 1 AND SPECODETYPE = 5 AND SPETYP{no} = 1").ToList<LG_FFF_SPECODES>();
         }
 
         public void Ekle(LG_FFF_SPECODES ozelKod)
         {
-            this.Check.NotNull(ozelKod, "ozelKod");
+            Check.NotNull(ozelKod, "ozelKod");
 
             Insert(ozelKod);
         }
 
         public void Guncelle(LG_FFF_SPECODES ozelKod)
         {
-            this.Check.NotNull(ozelKod, "ozelKod");
+            Check.NotNull(ozelKod, "ozelKod");
 
             Update(ozelKod);
         }
 
         public void Sil(int ozelKodId)
         {
-            this.Check.Reference(ozelKodId, "ozelKodId");
+            Check.Reference(ozelKodId, "ozelKodId");
 
             // The delete is written as raw SQL against the firm-specific table name rather than
             // going through a base class helper.

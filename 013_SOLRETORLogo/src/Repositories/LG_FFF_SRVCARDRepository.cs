@@ -1,5 +1,4 @@
 using SOLRETOR.Logo.Core.Data;
-using SOLRETOR.Logo.Core.Sql.SqlServer;
 using SOLRETOR.Logo.Filters;
 using SOLRETOR.Logo.Models;
 using System.Collections.Generic;
@@ -18,14 +17,14 @@ namespace SOLRETOR.Logo.Repositories
 
         public List<LG_FFF_SRVCARD> Bul(HizmetFiltre filtre)
         {
-            this.Check.NotNull(filtre, "filtre");
+            Check.NotNull(filtre, "filtre");
 
             return Select().From<LG_FFF_SRVCARD>().Where(filtre).ToList<LG_FFF_SRVCARD>();
         }
 
         public SayfaListe<LG_FFF_SRVCARD> Bul(HizmetSayfaFiltre filtre)
         {
-            this.Check.NotNull(filtre, "filtre");
+            Check.NotNull(filtre, "filtre");
 
             // Paged results are ordered by CODE so that page boundaries stay stable between
             // requests.
@@ -34,7 +33,7 @@ namespace SOLRETOR.Logo.Repositories
 
         public LG_FFF_SRVCARD IdIleBul(int logicalref)
         {
-            this.Check.Reference(logicalref, "logicalref");
+            Check.Reference(logicalref, "logicalref");
 
             return Select().From<LG_FFF_SRVCARD>().Where($"LOGICALREF = {logicalref}").FirstOrDefault<LG_FFF_SRVCARD>();
         }
@@ -44,7 +43,7 @@ namespace SOLRETOR.Logo.Repositories
         /// </summary>
         public LG_FFF_SRVCARD KodIleBul(string kod)
         {
-            this.Check.NotNull(kod, "kod");
+            Check.NotNull(kod, "kod");
             // The code is escaped before being placed inside the quoted literal, so a quote
             // character in it cannot end the string early.
             var escaped = ParameterHelper.EscapeString(kod);
@@ -54,7 +53,7 @@ namespace SOLRETOR.Logo.Repositories
 
         public void Ekle(LG_FFF_SRVCARD srvcard)
         {
-            this.Check.NotNull(srvcard, "srvcard");
+            Check.NotNull(srvcard, "srvcard");
             Insert(srvcard);
         }
 
@@ -64,15 +63,15 @@ namespace SOLRETOR.Logo.Repositories
         /// </summary>
         public int Guncelle(LG_FFF_SRVCARD srvcard)
         {
-            this.Check.NotNull(srvcard, "srvcard");
-            this.Check.Reference(srvcard.LOGICALREF, "LOGICALREF");
+            Check.NotNull(srvcard, "srvcard");
+            Check.Reference(srvcard.LOGICALREF, "LOGICALREF");
 
             return Update(srvcard);
         }
 
         public void Sil(int logicalref)
         {
-            this.Check.Reference(logicalref, "logicalref");
+            Check.Reference(logicalref, "logicalref");
 
             var query = $"DELETE FROM {TableName<LG_FFF_SRVCARD>()} WHERE LOGICALREF = {logicalref}";
             Database.ExecuteNonQuery(query, null);

@@ -1,5 +1,4 @@
 using SOLRETOR.Logo.Core.Data;
-using SOLRETOR.Logo.Core.Sql.SqlServer;
 using SOLRETOR.Logo.Filters;
 using SOLRETOR.Logo.Models;
 using System.Collections.Generic;
@@ -18,14 +17,14 @@ namespace SOLRETOR.Logo.Repositories
 
         public List<LG_FFF_STCOMPLN> Bul(MalzemeKarmaKoliFiltre filtre)
         {
-            this.Check.NotNull(filtre, "filtre");
+            Check.NotNull(filtre, "filtre");
 
             return Select().From<LG_FFF_STCOMPLN>().Where(filtre).ToList<LG_FFF_STCOMPLN>();
         }
 
         public SayfaListe<LG_FFF_STCOMPLN> Bul(MalzemeKarmaKoliSayfaFiltre filtre)
         {
-            this.Check.NotNull(filtre, "filtre");
+            Check.NotNull(filtre, "filtre");
 
             // Ordering by LOGICALREF gives paging a fixed order, since the filter alone does not
             // set one.
@@ -38,7 +37,7 @@ namespace SOLRETOR.Logo.Repositories
         /// </summary>
         public List<LG_FFF_STCOMPLN> AnaMalzemeIdIleBul(int anaMalzemeId)
         {
-            this.Check.Reference(anaMalzemeId, "anaMalzemeId");
+            Check.Reference(anaMalzemeId, "anaMalzemeId");
 
             return Select().From<LG_FFF_STCOMPLN>().Where($"MAINCREF = {anaMalzemeId}").ToList<LG_FFF_STCOMPLN>();
         }

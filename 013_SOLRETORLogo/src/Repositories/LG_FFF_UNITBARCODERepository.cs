@@ -1,5 +1,4 @@
 using SOLRETOR.Logo.Core.Data;
-using SOLRETOR.Logo.Core.Sql.SqlServer;
 using SOLRETOR.Logo.Filters;
 using SOLRETOR.Logo.Models;
 using System.Collections.Generic;
@@ -19,7 +18,7 @@ namespace SOLRETOR.Logo.Repositories
 
         public List<LG_FFF_UNITBARCODE> Bul(BarkodFiltre filtre)
         {
-            this.Check.NotNull(filtre, "filtre");
+            Check.NotNull(filtre, "filtre");
 
             var liste = Select().From<LG_FFF_UNITBARCODE>().Where(filtre).ToList<LG_FFF_UNITBARCODE>();
 
@@ -34,7 +33,7 @@ namespace SOLRETOR.Logo.Repositories
         /// </summary>
         public SayfaListe<LG_FFF_UNITBARCODE> Bul(BarkodSayfaFiltre filtre)
         {
-            this.Check.NotNull(filtre, "filtre");
+            Check.NotNull(filtre, "filtre");
 
             var sayfaliListesi = Select().From<LG_FFF_UNITBARCODE>().Where(filtre).OrderBy("LOGICALREF").ToPaginatedList<LG_FFF_UNITBARCODE>(filtre);
 
@@ -74,15 +73,15 @@ namespace SOLRETOR.Logo.Repositories
         /// </summary>
         public List<LG_FFF_UNITBARCODE> MalzemeIdIleBul(int malzemeId)
         {
-            this.Check.Reference(malzemeId, "malzemeId");
+            Check.Reference(malzemeId, "malzemeId");
 
             return Select().From<LG_FFF_UNITBARCODE>().Where($"ITEMREF = {malzemeId}").ToList<LG_FFF_UNITBARCODE>();
         }
 
         public List<LG_FFF_UNITBARCODE> MalzemeVeBirimIdIleBul(int malzemeId, int birimId)
         {
-            this.Check.Reference(malzemeId, "malzemeId");
-            this.Check.Reference(birimId, "birimId");
+            Check.Reference(malzemeId, "malzemeId");
+            Check.Reference(birimId, "birimId");
 
             return Select().From<LG_FFF_UNITBARCODE>().Where($"ITEMREF = {malzemeId} AND UNITLINEREF = {birimId}").ToList<LG_FFF_UNITBARCODE>();
         }
@@ -92,11 +91,11 @@ namespace SOLRETOR.Logo.Repositories
         /// </summary>
         public void Ekle(LG_FFF_UNITBARCODE birimBarkod)
         {
-            this.Check.NotNull(birimBarkod, "birimBarkod");
-            this.Check.Reference(birimBarkod.ITEMREF, "ITEMREF");
-            this.Check.Reference(birimBarkod.ITMUNITAREF, "ITMUNITAREF");
-            this.Check.Reference(birimBarkod.UNITLINEREF, "UNITLINEREF");
-            this.Check.NotNull(birimBarkod.BARCODE, "BARCODE");
+            Check.NotNull(birimBarkod, "birimBarkod");
+            Check.Reference(birimBarkod.ITEMREF, "ITEMREF");
+            Check.Reference(birimBarkod.ITMUNITAREF, "ITMUNITAREF");
+            Check.Reference(birimBarkod.UNITLINEREF, "UNITLINEREF");
+            Check.NotNull(birimBarkod.BARCODE, "BARCODE");
 
             Insert(birimBarkod);
         }

@@ -1,5 +1,4 @@
 using SOLRETOR.Logo.Core.Data;
-using SOLRETOR.Logo.Core.Sql.SqlServer;
 using SOLRETOR.Logo.Models;
 using System.Collections.Generic;
 
@@ -24,7 +23,7 @@ namespace SOLRETOR.Logo.Repositories
 
         public LG_FFF_UNITSETF ReferansIleBul(int logicalref)
         {
-            this.Check.Reference(logicalref, "logicalref");
+            Check.Reference(logicalref, "logicalref");
 
             return Select().From<LG_FFF_UNITSETF>().Where($"LOGICALREF = {logicalref}").FirstOrDefault<LG_FFF_UNITSETF>();
         }
@@ -35,7 +34,7 @@ namespace SOLRETOR.Logo.Repositories
         /// </summary>
         public LG_FFF_UNITSETF KodIleBul(string code)
         {
-            this.Check.NotNull(code, "code");
+            Check.NotNull(code, "code");
 
             var escaped = ParameterHelper.EscapeString(code);
             return Select().From<LG_FFF_UNITSETF>().Where("CODE = '" + escaped + "'").FirstOrDefault<LG_FFF_UNITSETF>();

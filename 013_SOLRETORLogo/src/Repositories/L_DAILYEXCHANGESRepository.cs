@@ -1,4 +1,5 @@
 using SOLRETOR.Logo.Core.Data;
+using SOLRETOR.Logo.Core.Sql;
 using SOLRETOR.Logo.Core.Sql.QueryBuilder;
 using SOLRETOR.Logo.Models;
 using System;
@@ -123,7 +124,7 @@ namespace SOLRETOR.Logo.Repositories
 
             // The identity query is appended to the same batch so that ExecuteScalar returns the
             // new id.
-            var sonIdSorgusu = Database.DatabaseEngine == DatabaseEngine.MsSql
+            var sonIdSorgusu = Database.DatabaseEngine == DatabaseEngine.SqlServer
                             ? "SELECT SCOPE_IDENTITY();"
                             : "SELECT last_insert_rowid();"; // SQLite
 

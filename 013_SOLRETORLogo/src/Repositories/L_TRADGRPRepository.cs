@@ -1,4 +1,3 @@
-using SOLRETOR.Logo.Core.Annotations;
 using SOLRETOR.Logo.Core.Data;
 using SOLRETOR.Logo.Models;
 using System.Collections.Generic;

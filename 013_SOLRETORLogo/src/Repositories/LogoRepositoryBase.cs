@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SOLRETOR.Logo.Core.Data;
 using SOLRETOR.Logo.Core.Sql;
 using SOLRETOR.Logo.Core.Sql.QueryBuilder;
+using SelectQueryBuilder = SOLRETOR.Logo.Core.Sql.QueryBuilder.SelectQueryBuilder;
 using SOLRETOR.Logo.Models;
 
 namespace SOLRETOR.Logo.Repositories
@@ -135,7 +136,7 @@ namespace SOLRETOR.Logo.Repositories
             InsertQuery<T> insertQuery = new InsertQuery<T>(model);
             // The identity read back depends on the engine: SCOPE_IDENTITY on SQL Server,
             // last_insert_rowid otherwise.
-            string returnIdQuery = Database.DatabaseEngine == DatabaseEngine.MsSql ? "SELECT SCOPE_IDENTITY();" : "SELECT last_insert_rowid();";
+            string returnIdQuery = Database.DatabaseEngine == DatabaseEngine.SqlServer ? "SELECT SCOPE_IDENTITY();" : "SELECT last_insert_rowid();";
             Query q = insertQuery.CreateQuery(TableName<T>(), returnIdQuery, defaultValues);
             // Ekleme işlemi sonucunda id dönüyorsa gelen değeri modele atıyoruz.
             if (insertQuery.ColumnManager.HasIdentityColumn)

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using SOLRETOR.Logo.Helpers;
-using SOLRETOR.Logo.Migrations;
 using SOLRETOR.Logo.Models;
 using SOLRETOR.Logo.Validators;
 

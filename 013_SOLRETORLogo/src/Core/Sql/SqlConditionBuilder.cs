@@ -128,21 +128,38 @@ namespace SOLRETOR.Logo.Core.Sql
             _conditions.Add(column + " >= " + val);
         }
 
-        public void AddLike(string column, string value, bool accentInsensitive = false)
+        /// <summary>
+        /// wrapWithPerc puts % on both sides, so the value matches anywhere in the column. Unless
+        /// allowCommas is set, a comma separates alternatives: "A*,B*" matches either pattern.
+        /// </summary>
+        public void AddLike(string column, string value, bool accentInsensitive = false, bool wrapWithPerc = false, bool allowCommas = false)
         {
             if (string.IsNullOrWhiteSpace(value))
                 return;
 
-            value = _helper.EscapeLikeString(value);
+            var values = allowCommas ? new[] { value } : value.Split(',').Select(x => x.Trim()).Where(x => x.Length > 0).ToArray();
+            var likes = new List<string>();
+            foreach (var item in values)
+            {
+                var pattern = _helper.EscapeLikeString(item);
+                if (wrapWithPerc)
+                    pattern = "%" + pattern + "%";
 
-            if (accentInsensitive)
-            {
-                _conditions.Add(column + " COLLATE Latin1_General_CI_AI LIKE '" + value + "'");
+                if (accentInsensitive)
+                {
+                    likes.Add(column + " COLLATE Latin1_General_CI_AI LIKE '" + pattern + "'");
+                }
+                else
+                {
+                    likes.Add(column + " LIKE '" + pattern + "'");
+                }
             }
-            else
-            {
-                _conditions.Add(column + " LIKE '" + value + "'");
-            }
+
+            // A value made only of commas leaves nothing to match and adds no condition.
+            if (likes.Count == 1)
+                _conditions.Add(likes[0]);
+            else if (likes.Count > 1)
+                _conditions.Add("(" + string.Join(" OR ", likes) + ")");
         }
 
         public void AddMin(string column, string value)

@@ -1,6 +1,5 @@
 using SOLRETOR.Logo.Filters;
 using SOLRETOR.Logo.Models;
-using SOLRETOR.Logo.Sql;
 using System;
 using System.Linq;
 
