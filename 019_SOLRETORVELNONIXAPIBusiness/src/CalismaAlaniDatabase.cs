@@ -16,7 +16,7 @@ public class CalismaAlaniDatabase : DatabaseBaseUretim
 
     public string CalismaAlaniVeritabaniBul(short firmaNo, short donemNo)
     {
-        var sonuc = Database.GetTable<CalismaAlaniFirmaDonem>().Select().Where("FIRMANO = @firmaNo", new DbParameter("@firmaNo", firmaNo)).Where("DONEMNO = @donemNo", new DbParameter("@donemNo", donemNo)).ToList().FirstOrDefault();
+        var sonuc = Database.GetTable<CALISMAALANIFIRMADONEM>().Select().Where("FIRMANO = @firmaNo", new DbParameter("@firmaNo", firmaNo)).Where("DONEMNO = @donemNo", new DbParameter("@donemNo", donemNo)).ToList().FirstOrDefault();
         
         // A company and period with no mapping falls back to the master catalog. If several rows
         // match, the first one returned is used.
@@ -26,7 +26,7 @@ public class CalismaAlaniDatabase : DatabaseBaseUretim
             return MasterCalismaAlaniAl();
         }
 
-        return sonuc.Veritabani;
+        return sonuc.VT;
     }
 
     public string MasterCalismaAlaniAl()

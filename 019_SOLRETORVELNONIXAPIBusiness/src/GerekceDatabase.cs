@@ -20,9 +20,9 @@ public class GerekceDatabase : DatabaseBaseUretim
         List<Gerekce> liste = Database.GetTable<Gerekce>().Select().Where("AKTIF = @aktif", new DbParameter("@aktif", true)).ToList();
         liste.ForEach(x =>
         {
-            // Only KombinasyonSecimli reasons get options. AddRange needs Degerler to be a list
+            // Only Secenek reasons get options. AddRange needs Degerler to be a list
             // already, and it appends to it.
-            if (x.Tur == GerekceTur.KombinasyonSecimli)
+            if (x.Tur == GerekceTur.Secenek)
             {
                 x.Degerler.AddRange(secenekler.Where(s => s.GerekceId == x.Id));
             }
@@ -45,7 +45,7 @@ public class GerekceDatabase : DatabaseBaseUretim
         List<Gerekce> liste = Database.GetTable<Gerekce>().Select().Where("ISLEM & @islem <> 0", new DbParameter("@islem", islem)).Where("AKTIF = @aktif", new DbParameter("@aktif", true)).ToList();
         liste.ForEach(x =>
         {
-            if (x.Tur == GerekceTur.KombinasyonSecimli)
+            if (x.Tur == GerekceTur.Secenek)
             {
                 x.Degerler.AddRange(secenekler.Where(s => s.GerekceId == x.Id));
             }

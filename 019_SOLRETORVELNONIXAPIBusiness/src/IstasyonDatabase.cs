@@ -68,11 +68,11 @@ WHERE (URTROY.START = 1 OR (URTROY.START = 2 AND URTROY.STARTDATE <= GETDATE()))
 FROM IST
 
 LEFT JOIN KULLANICIISTASYON ON KULLANICIISTASYON.ISTASYONID = IST.ID AND KULLANICIISTASYON.KULLANICIID = {kullaniciId}
-LEFT JOIN ({string.Format(rotaIsEmriSorgu, (int)OperasyonDurumu.Beklemede)}) BEKLEMEDE ON BEKLEMEDE.ISTID = IST.ID
-LEFT JOIN ({string.Format(rotaIsEmriSorgu, (int)OperasyonDurumu.Basladi)}) BASLADI ON BASLADI.ISTID = IST.ID
+LEFT JOIN ({string.Format(rotaIsEmriSorgu, (int)IsEmriDurumu.Beklemede)}) BEKLEMEDE ON BEKLEMEDE.ISTID = IST.ID
+LEFT JOIN ({string.Format(rotaIsEmriSorgu, (int)IsEmriDurumu.Basladi)}) BASLADI ON BASLADI.ISTID = IST.ID
 LEFT JOIN ({string.Format(rotaIsEmriSorgu, (int)OperasyonDurumu.Tamamlandi)}) TAMAMLANDI ON TAMAMLANDI.ISTID = IST.ID
 LEFT JOIN ({string.Format(rotaIsEmriSorgu, (int)OperasyonDurumu.Durduruldu)}) DURDURULDU ON DURDURULDU.ISTID = IST.ID
-LEFT JOIN ({string.Format(rotaIsEmriSorgu, (int)OperasyonDurumu.Park)}) PARK ON PARK.ISTID = IST.ID
+LEFT JOIN ({string.Format(rotaIsEmriSorgu, (int)IsEmriDurumu.Park)}) PARK ON PARK.ISTID = IST.ID
 
 WHERE ({kullaniciId} = 1 OR
       KULLANICIISTASYON.KULLANICIID IS NOT NULL)";
@@ -141,12 +141,12 @@ WHERE ({kullaniciId} = 1 OR
 
             if (durumlar.Value.HasFlag(OperasyonDurumuFlag.Beklemede))
             {
-                durumKodlari.Add((int)OperasyonDurumu.Beklemede);
+                durumKodlari.Add((int)IsEmriDurumu.Beklemede);
             }
 
             if (durumlar.Value.HasFlag(OperasyonDurumuFlag.Basladi))
             {
-                durumKodlari.Add((int)OperasyonDurumu.Basladi);
+                durumKodlari.Add((int)IsEmriDurumu.Basladi);
             }
 
             if (durumlar.Value.HasFlag(OperasyonDurumuFlag.Tamamlandi))
@@ -161,7 +161,7 @@ WHERE ({kullaniciId} = 1 OR
 
             if (durumlar.Value.HasFlag(OperasyonDurumuFlag.Park))
             {
-                durumKodlari.Add((int)OperasyonDurumu.Park);
+                durumKodlari.Add((int)IsEmriDurumu.Park);
             }
 
             // Prevents an empty "IN ()", which SQL Server rejects.
@@ -259,7 +259,7 @@ ORDER BY PROJE.BELGENO";
         liste.ForEach(x =>
         {
             // Keyed by the product row and the URTROY row id.
-            OperasyonMiktarBilgileri miktarlar = parcaliUretimDatabase.OperasyonMiktarBilgileriAl(x.UretimMamulId, x.Id, ParcaliUretimTur.MamulOperasyon);
+            OperasyonMiktarBilgileri miktarlar = parcaliUretimDatabase.OperasyonMiktarBilgileriAl(x.UretimMamulId, x.Id, ParcaliUretimTur.Mamul);
             x.MamulOperasyondaUretilenMiktar = miktarlar.TamamlananMiktar;
             x.MamulRevizeEdilenMiktar = miktarlar.RevizeEdilenMiktar;
             x.MamulRevizeEdilmesiGerekenMiktar = miktarlar.RevizeEdilmesiGerekenMiktar;

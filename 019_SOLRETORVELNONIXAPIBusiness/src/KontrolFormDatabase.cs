@@ -70,9 +70,9 @@ public class KontrolFormDatabase : DatabaseBaseUretim
         KontrolSevkDatabase kontrolSevkDatabase = new KontrolSevkDatabase(UretimCalismaVeritabani);
         PaketlemeDatabase paketlemeDatabase = new PaketlemeDatabase(UretimCalismaVeritabani);
 
-        // Shipment and packaging modules save SevkListesi. Every other module only updates the
-        // control quantities of Paketler.
-        if (kontrolForm.Modul == KontrolFormModul.Sevk || kontrolForm.Modul == KontrolFormModul.Paketleme)
+        // The order and production modules save SevkListesi. The packaging modules only update
+        // the control quantities of Paketler.
+        if (kontrolForm.Modul == KontrolFormModul.Siparis || kontrolForm.Modul == KontrolFormModul.Uretim)
         {
             kontrolSevkDatabase.Ekle(kontrolForm.SevkListesi);
         }

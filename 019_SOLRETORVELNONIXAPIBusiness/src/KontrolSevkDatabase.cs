@@ -2,7 +2,6 @@ using SOLRETOR.VELNONIX.API.Core.Entity;
 using SOLRETOR.VELNONIX.API.Core.Models;
 using SOLRETOR.VELNONIX.API.Core.MsSQL;
 using SOLRETOR.VELNONIX.API.DataAccess;
-using SOLRETOR.VELNONIX.API.DataAccess.Abstract;
 
 namespace SOLRETOR.VELNONIX.API.Business;
 

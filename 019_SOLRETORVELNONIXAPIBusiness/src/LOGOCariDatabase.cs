@@ -101,7 +101,7 @@ WHERE LOGICALREF > 1 AND
                 {
                     var uretimDatabase = new UretimDatabase(_uretimCalismaVeritabani);
 
-                    var cariKodlari = uretimDatabase.UretimeTanimliCariKodlariAl(sadeceAktifUretimleriDikkateAl: true);
+                    var cariKodlari = uretimDatabase.UretimeTanimliCariKodlariAl(sadeceIslenmemisUretimler: true);
                     // The codes are written into an IN list as literals, so each is quoted and any
                     // embedded single quote is doubled: O'NEIL becomes 'O''NEIL'.
                     cariKodlari = cariKodlari.Select(x => "'" + x.Replace("'", "''") + "'").ToList();

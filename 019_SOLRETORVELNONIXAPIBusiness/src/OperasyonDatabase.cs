@@ -79,7 +79,7 @@ LEFT JOIN ({string.Format(operasyonIstatistikleriQuery, (int)UretimDurumu.Beklem
 LEFT JOIN ({string.Format(operasyonIstatistikleriQuery, (int)UretimDurumu.Basladi)}) BASLADI ON BASLADI.OPRSID = OPERASYON.ID
 LEFT JOIN ({string.Format(operasyonIstatistikleriQuery, (int)UretimDurumu.Tamamlandi)}) TAMAMLANDI ON TAMAMLANDI.OPRSID = OPERASYON.ID
 LEFT JOIN ({string.Format(operasyonIstatistikleriQuery, (int)UretimDurumu.Durduruldu)}) DURDURULDU ON DURDURULDU.OPRSID = OPERASYON.ID
-LEFT JOIN ({string.Format(operasyonIstatistikleriQuery, (int)UretimDurumu.Park)}) PARK ON PARK.OPRSID = OPERASYON.ID
+LEFT JOIN ({string.Format(operasyonIstatistikleriQuery, (int)IsEmriDurumu.Park)}) PARK ON PARK.OPRSID = OPERASYON.ID
 
 WHERE ({kullaniciId} = 1 OR ID IN (SELECT OPERASYONID FROM KULLANICIOPERASYON WHERE KULLANICIID = {kullaniciId}))
 ";
@@ -224,7 +224,7 @@ ORDER BY PROJE.BELGENO";
             {
                 // Only ParcaliUretim-type quantities are read, keyed by the product row and the
                 // routing row.
-                var miktarlar = parcaliUretimDatabase.OperasyonMiktarBilgileriAl(x.UretimMamulId, x.Id, ParcaliUretimTur.ParcaliUretim);
+                var miktarlar = parcaliUretimDatabase.OperasyonMiktarBilgileriAl(x.UretimMamulId, x.Id, ParcaliUretimTur.Mamul);
 
                 x.MamulOperasyondaUretilenMiktar = miktarlar.TamamlananMiktar;
 

@@ -45,10 +45,10 @@ namespace SOLRETOR.VELNONIX.API.Business
                     uretim = uretimDatabase.Uretim(satir.UretimId);
                 }
 
-                // Operation and semi-product rows match their product id against the production's
+                // Product and extra product rows match their product id against the production's
                 // products, and other kinds match it against its details. No match leaves empty
                 // strings.
-                if (satir.Tur == ParcaliUretimTur.Operasyon || satir.Tur == ParcaliUretimTur.YariMamul)
+                if (satir.Tur == ParcaliUretimTur.Mamul || satir.Tur == ParcaliUretimTur.EkMamul)
                 {
                     var uretimMamul = uretim.Mamuller.FirstOrDefault(x => x.Id == satir.UretimMamulId);
                     satir.MalzemeKodu = uretimMamul?.MalzemeKodu ?? "";
@@ -127,14 +127,14 @@ namespace SOLRETOR.VELNONIX.API.Business
             };
 
             //Onaylanan ürün için parçalı üretim kaydı ekle
-            if (tur != ParcaliUretimTur.Operasyon && miktarOnay > 0)
+            if (tur != ParcaliUretimTur.Mamul && miktarOnay > 0)
             {
                 // Non-operation kinds store the approved amount as given, with no split against
                 // plan or rejects, and never store rejects.
                 model.MiktarOnay = miktarOnay;
                 Database.Insert(model);
             }
-            else if (tur == ParcaliUretimTur.Operasyon && miktarOnay > 0)
+            else if (tur == ParcaliUretimTur.Mamul && miktarOnay > 0)
             {
                 var uretimMamulId = malzemeId;
                 var uretimMamul = uretimMamulDatabase.FirstOrDefault(uretimMamulId);
@@ -207,7 +207,7 @@ namespace SOLRETOR.VELNONIX.API.Business
             }
 
             //Reddedilen ürün için parçalı üretim kaydı ekle
-            if (tur == ParcaliUretimTur.Operasyon && miktarRet > 0)
+            if (tur == ParcaliUretimTur.Mamul && miktarRet > 0)
             {
                 // Rejects get their own row, only for the operation kind, whatever happened above.
                 // The approved amount is cleared so this row carries rejects only.

@@ -84,13 +84,13 @@ namespace SOLRETOR.VELNONIX.API.Business
 
                 // Option lists are loaded only for combo box fields, with one query per such
                 // field.
-                if (viewModel.AlanTuru == ProsesKaliteFormAlanTuru.CombobBox)
+                if (viewModel.AlanTuru == ProsesKaliteKontrolFormAlanTuru.Secenek)
                 {
                     var secenekler = Database.GetTable<ProsesKaliteFormAlanSecenek>().Select().Where($"FORMALANID = {viewModel.AlanId}").ToList();
                     viewModel.Secenekler = secenekler.Select(x => x.Deger).ToList();
 
                 }
-                else if (viewModel.AlanTuru == ProsesKaliteFormAlanTuru.Goruntu)
+                else if (viewModel.AlanTuru == ProsesKaliteKontrolFormAlanTuru.EklenebilirGoruntu)
                 {
                     // Photos are stored against a saved value (DEGERREF). An image field without a
                     // saved value gets an empty list, never null.
@@ -192,9 +192,9 @@ ORDER BY PROSESKALITEFORMKAYDI.KAYIT_TARIHI DESC";
                     throw new CriticalSqlResultException("Form kaydı güncellenemedi.");
             }
 
-            // ResimEkleme and EtiketYazici fields get no value row. Only the other field types are
+            // SabitGoruntu and Baslik fields get no value row. Only the other field types are
             // saved.
-            var degerKaydetmeyecekAlanTurleri = form.AlanVeDegerler.Where(x => x.AlanTuru != ProsesKaliteFormAlanTuru.ResimEkleme && x.AlanTuru != ProsesKaliteFormAlanTuru.EtiketYazici).ToList();
+            var degerKaydetmeyecekAlanTurleri = form.AlanVeDegerler.Where(x => x.AlanTuru != ProsesKaliteKontrolFormAlanTuru.SabitGoruntu && x.AlanTuru != ProsesKaliteKontrolFormAlanTuru.Baslik).ToList();
             foreach (var alan in degerKaydetmeyecekAlanTurleri)
             {
                 // A DegerId of null or 0 means the field has no value row yet.
@@ -210,7 +210,7 @@ ORDER BY PROSESKALITEFORMKAYDI.KAYIT_TARIHI DESC";
                     var degerId = Database.InsertGetId(deger);
                     // Photos are synced only for image fields whose list was sent. A null list
                     // leaves the stored photos as they are.
-                    if (alan.AlanTuru == ProsesKaliteFormAlanTuru.Goruntu && alan.Goruntuler != null)
+                    if (alan.AlanTuru == ProsesKaliteKontrolFormAlanTuru.EklenebilirGoruntu && alan.Goruntuler != null)
                     {
                         GoruntuEkleSil(degerId, alan.Goruntuler);
                     }
@@ -227,7 +227,7 @@ ORDER BY PROSESKALITEFORMKAYDI.KAYIT_TARIHI DESC";
                     if (!basarili)
                         throw new CriticalSqlResultException($"Değer güncellenemedi. Değer Id: {p2.Value}.");
 
-                    if (alan.AlanTuru == ProsesKaliteFormAlanTuru.Goruntu && alan.Goruntuler != null)
+                    if (alan.AlanTuru == ProsesKaliteKontrolFormAlanTuru.EklenebilirGoruntu && alan.Goruntuler != null)
                     {
                         GoruntuEkleSil(alan.DegerId.Value, alan.Goruntuler);
                     }

@@ -12,7 +12,7 @@ namespace SOLRETOR.VELNONIX.API.Business
         /// <summary>
         /// Resimleri Resim tablosundan sorgular.
         /// </summary>
-        public List<Resim> ToList(string databaseName, int referans, ResimTuru[] turler, int? malzemeReferansi)
+        public List<Resim> ToList(string databaseName, int referans, DosyaTuru[] turler, int? malzemeReferansi)
         {
             // An empty or whitespace name queries this instance's database. Any other name queries
             // a separately opened database.
@@ -32,7 +32,7 @@ namespace SOLRETOR.VELNONIX.API.Business
             return qb.ToList();
         }
 
-        public List<Resim> MalzemeToList(int malzemeId) => ToList(malzemeId, ResimTuru.MalzemePlani);
+        public List<Resim> MalzemeToList(int malzemeId) => ToList(malzemeId, DosyaTuru.MalzemeDokuman);
 
         /// <summary>
         /// Tries sources in order: the production order's own pictures, then its offer's, then its

@@ -77,11 +77,11 @@ namespace SOLRETOR.VELNONIX.API.Business
         /// </summary>
         public List<SOLRETORSiparis> Listele(string projeKodu, string projeAciklamasi, string siparisNo, string belgeNo, DateTime baslangicTarihi, DateTime bitisTarihi, UretimKontrolBirimi? kontrolBirimi)
         {
-            // A null control unit matches production orders of either the Mekanik or the
-            // Elektronik unit.
+            // A null control unit matches production orders of either the Hammadde or the Mamul
+            // unit.
             if (kontrolBirimi == null)
             {
-                kontrolBirimi = UretimKontrolBirimi.Mekanik | UretimKontrolBirimi.Elektronik;
+                kontrolBirimi = UretimKontrolBirimi.Hammadde | UretimKontrolBirimi.Mamul;
             }
 
 

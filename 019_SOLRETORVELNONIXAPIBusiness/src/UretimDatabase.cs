@@ -196,7 +196,7 @@ namespace SOLRETOR.VELNONIX.API.Business
             return uretim;
         }
 
-        public bool DurumGuncelle(int uretimId, UretimDurum durum)
+        public bool DurumGuncelle(int uretimId, UretimDurumu durum)
         {
             var uretimIdParam = new DbParameter("@UretimId", uretimId);
             var durumParam = new DbParameter("@Durum", (short)durum);
@@ -226,8 +226,9 @@ namespace SOLRETOR.VELNONIX.API.Business
             if (operasyonlar.Count == 0)
                 return;
 
-            var baslamisOperasyonSayisi = operasyonlar.Where(x => x.Durum == OperasyonDurumu.Basladi).Count();
-            var tamamlanmamisOperasyonSayisi = operasyonlar.Where(x => x.Durum == OperasyonDurumu.Baslamadi).Count();
+            var baslamisOperasyonSayisi = operasyonlar.Where(x => x.Durum == OperasyonDurumu.Baslatildi).Count();
+            // DRM 0 (IptalEdildi) is an operation that has not started, or whose start was cancelled.
+            var tamamlanmamisOperasyonSayisi = operasyonlar.Where(x => x.Durum == OperasyonDurumu.IptalEdildi).Count();
 
             // This holds only when the first operation has just started: exactly one is running
             // and every other one is still not started. For example, 5 operations with 1 started

@@ -1,6 +1,4 @@
 using SOLRETOR.VELNONIX.API.Core.Entity;
-using SOLRETOR.VELNONIX.API.Core.Extensions;
-using SOLRETOR.VELNONIX.API.Core.InfraStructure.Database;
 using SOLRETOR.VELNONIX.API.Core.Models;
 
 namespace SOLRETOR.VELNONIX.API.Business;
@@ -39,14 +37,14 @@ public class UretimFisDatabase : DatabaseBaseUretim
 
         return ToList(uretimId)
             .Where(x =>
-                x.Tur == UretimFisTur.TamamlananUretimGirdiFisi ||
-                x.Tur == UretimFisTur.TamamlananUretimCikisFisi)
+                x.Tur == UretimFisTur.LogoSiparis ||
+                x.Tur == UretimFisTur.StogaUretim)
             .Select(x =>
             {
                 var fisSatiri = FisSatirlariniAl(x.Id).FirstOrDefault();
                 // Output slips carry only the slip id, its type, the first line's quantity and the
                 // order id, which is 0 when no order is found.
-                if (x.Tur == UretimFisTur.TamamlananUretimCikisFisi)
+                if (x.Tur == UretimFisTur.StogaUretim)
                 {
                     return new YalinUretimFisleriViewModel
                     {

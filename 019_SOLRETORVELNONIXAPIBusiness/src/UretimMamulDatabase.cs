@@ -1,4 +1,3 @@
-using SOLRETOR.VELNONIX.API.Core.InfraStructure.Database;
 using SOLRETOR.VELNONIX.API.Core.Entity;
 using SOLRETOR.VELNONIX.API.Core.MsSQL;
 using SOLRETOR.VELNONIX.API.Core.Models;

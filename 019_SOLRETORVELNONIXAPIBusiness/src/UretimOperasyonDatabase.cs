@@ -51,17 +51,17 @@ namespace SOLRETOR.VELNONIX.API.Business
 
             Uretim uret = daUret.Uretim(urtRoy.UretimReferansi);
             // Any operation status change moves the parent production order to Basladi if it is
-            // still planned-not-started or waiting.
-            if (uret.Durum == UretimDurum.PlanlandiBaslamadi || uret.Durum == UretimDurum.Bekliyor)
-                daUret.DurumGuncelle(uret.Id, UretimDurum.Basladi);
+            // still waiting or stopped.
+            if (uret.Durum == UretimDurumu.Beklemede || uret.Durum == UretimDurumu.Durduruldu)
+                daUret.DurumGuncelle(uret.Id, UretimDurumu.Basladi);
 
-            // Baslat sets the order's start date on the first operation start; Bitir sets its
-            // finish date once all operations are complete.
-            if (durum == OperasyonDurumu.Baslat)
+            // Baslatildi sets the order's start date on the first operation start; Tamamlandi sets
+            // its finish date once all operations are complete.
+            if (durum == OperasyonDurumu.Baslatildi)
             {
                 daUret.IlkOperasyonBaslangicindaBaslamaTarihiGuncelle(urtRoy.UretimReferansi);
             }
-            else if (durum == OperasyonDurumu.Bitir)
+            else if (durum == OperasyonDurumu.Tamamlandi)
             {
                 daUret.TumOperasyonlarTamamlandiIseBitisTarihiniGuncelle(urtRoy.UretimReferansi);
             }
@@ -93,7 +93,7 @@ namespace SOLRETOR.VELNONIX.API.Business
             // list, with OperatorId fixed at 0.
             OperasyonHareketi hareket = new OperasyonHareketi()
             {
-                Islem = durum,
+                Islem = (OperasyonHareketiIslem)durum,
                 IslemAciklama = ((OperasyonDurumu)durum).ToString(),
                 Gerekce = parametre.Gerekce ?? String.Empty,
                 GerekceDeger = parametre.GerekceDeger ?? String.Empty,
@@ -111,7 +111,7 @@ namespace SOLRETOR.VELNONIX.API.Business
                 IstasyonNo = urtroyRecord.IstasyonNumarasi,
                 IstasyonAciklamasi = urtroyRecord.Istasyon,
                 UretimId = urtroyRecord.UretimReferansi,
-                GecenZamanTuru = GecenZamanTuru.Guncelle,
+                GecenZamanTuru = GecenZamanTuru.Bekleme,
                 Tarih = DateTime.Now,
             };
 
@@ -126,10 +126,10 @@ namespace SOLRETOR.VELNONIX.API.Business
                 hareket.SureDakika = now.Subtract(sonOperasyonHareketi.Tarih).Minutes;
                 hareket.SureSaniye = now.Subtract(sonOperasyonHareketi.Tarih).Seconds;
 
-                // Elapsed time after a start becomes an Insert entry; otherwise, including when no
-                // prior movement exists, it stays Guncelle.
-                if (sonOperasyonHareketi.Islem == OperasyonHareketiIslem.Baslat) // Başlat
-                    hareket.GecenZamanTuru = GecenZamanTuru.Insert; // Insert
+                // Elapsed time after a start is working time (Calisma); otherwise, including when
+                // no prior movement exists, it stays waiting time (Bekleme).
+                if (sonOperasyonHareketi.Islem == OperasyonHareketiIslem.Baslatildi) // Başlat
+                    hareket.GecenZamanTuru = GecenZamanTuru.Calisma; // Çalışma
             }
 
             // The status update has already run here, so a failed insert throws after the status

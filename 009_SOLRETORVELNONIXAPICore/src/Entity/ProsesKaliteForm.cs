@@ -42,7 +42,7 @@ namespace SOLRETOR.VELNONIX.API.Core.Entity
         public string AlanAdi { get; set; }
 
         [Column("TUR")]
-        public ProsesKaliteFormAlanTuru Tur { get; set; }
+        public ProsesKaliteKontrolFormAlanTuru Tur { get; set; }
 
         [Column("VARSAYILANDEGER")]
         public string? VarsayilanDeger { get; set; }

@@ -34,7 +34,7 @@ namespace SOLRETOR.VELNONIX.API.Core.Entity
         public DateTime? DuzenlenmeTarihi { get; set; }
 
         [Column("STATUS")]
-        public ProsesKaliteFormKaydiStatus Status { get; set; }
+        public ProsesKaliteKontrolFormGirisiSonuc Status { get; set; }
 
         /// <summary>
         /// Neither list is mapped or initialised, so both stay null until assigned.

@@ -13,7 +13,7 @@ namespace SOLRETOR.VELNONIX.API.Core.Entity
         public int Id { get; set; }
 
         [Column("TIP")]
-        public ResimTuru Tur { get; set; }
+        public DosyaTuru Tur { get; set; }
 
         [Column("DATAREF")]
         public int KayitReferansi { get; set; }

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace SOLRETOR.VELNONIX.API.Core.Entity
 {
     /// <summary>
-    /// Route definition. Surec is a RotaSurec value and Sure is an integer duration.
+    /// Route definition. Surec is a RotaSurecTuru value and Sure is an integer duration.
     /// </summary>
     [Table("ROTA")]
     public class Rota
@@ -18,7 +18,7 @@ namespace SOLRETOR.VELNONIX.API.Core.Entity
         public string? Aciklama { get; set; }
 
         [Column("SRC")]
-        public RotaSurec Surec { get; set; }
+        public RotaSurecTuru Surec { get; set; }
 
         [Column("SURE")]
         public int Sure { get; set; }

@@ -32,7 +32,7 @@ namespace SOLRETOR.VELNONIX.API.Core.Entity
         public string BelgeNumarasi { get; set; }
 
         [Column("DRM")]
-        public UretimDurum Durum { get; set; }
+        public UretimDurumu Durum { get; set; }
 
         [Column("MIKTAR")]
         public double Miktar { get; set; }

@@ -9,7 +9,7 @@ namespace SOLRETOR.VELNONIX.API.Core.Entity
         public int Id { get; set; } // ID
 
         [Column("TUR")]
-        public UretimDetayTuru Tur { get; set; } // TUR
+        public SarfTuru Tur { get; set; } // TUR
 
         [Column("REF")]
         public int MalzemeId { get; set; } // REF

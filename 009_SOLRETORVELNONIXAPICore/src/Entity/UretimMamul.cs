@@ -60,7 +60,7 @@ namespace SOLRETOR.VELNONIX.API.Core.Entity
         public double UretilenOran { get; set; }
 
         [Column("DRM")]
-        public UretimDurum Durum { get; set; }
+        public UretimDurumu Durum { get; set; }
 
         [Column("DMFIYAT")]
         public double BirimFiyatDoviz { get; set; }

@@ -9,7 +9,7 @@ namespace SOLRETOR.VELNONIX.API.Core.Models;
 public class ProsesKaliteKontrolFormAlanDegerViewModel
 {
     public int AlanId { get; set; }
-    public ProsesKaliteFormAlanTuru AlanTuru { get; set; }
+    public ProsesKaliteKontrolFormAlanTuru AlanTuru { get; set; }
     public string AlanAciklamasi { get; set; } = null!;
     public int? DegerId { get; set; }
     public string? Deger { get; set; }
@@ -33,7 +33,7 @@ public class ProsesKaliteKontrolFormKaydiViewModel
     public DateTime? DuzenlemeTarihi { get; set; }
     public int? DuzenleyenKullaniciId { get; set; }
     public string? DuzenleyenKullanici { get; set; }
-    public ProsesKaliteFormKaydiStatus Sonuc { get; set; }
+    public ProsesKaliteKontrolFormGirisiSonuc Sonuc { get; set; }
 }
 
 /// <summary>
@@ -56,6 +56,6 @@ public class ProsesKaliteKontrolFormViewModel
     public String FormAdi { get; set; } = null!;
     public bool? OzellikleriniGoster { get; set; }
     public bool MamulResimleriniGoster { get; set; }
-    public ProsesKaliteFormKaydiStatus Sonuc { get; set; }
+    public ProsesKaliteKontrolFormGirisiSonuc Sonuc { get; set; }
     public List<ProsesKaliteKontrolFormAlanDegerViewModel> AlanVeDegerler { get; set; } = null!;
 }
