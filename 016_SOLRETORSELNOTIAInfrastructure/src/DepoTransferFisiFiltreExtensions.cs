@@ -79,7 +79,7 @@ public static class DepoTransferFisiFiltreExtensions
         // up to the database.
         switch (filtre.Sirala)
         {
-            case DepoTransferFisiSiralamaAlani.FisId:
+            case DepoTransferFisiSiralamaAlani.Id:
                 // Any SiralamaTuru other than Azalan sorts ascending.
                 return filtre.SiralamaTuru == SiralamaTuru.Azalan
                     ? query.OrderByDescending(x => x.Id)

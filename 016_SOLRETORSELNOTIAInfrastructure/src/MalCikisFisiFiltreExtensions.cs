@@ -114,13 +114,13 @@ namespace SOLRETOR.SELNOTIA.Infrastructure
             switch (filtre.Sirala)
             {
                 case MalCikisFisiSiralamaAlani.Id:
-                    return filtre.SiralamaTuru != SiralamaTuru.AzalanSira ? query.OrderBy(x => x.Id) : query.OrderByDescending(x => x.Id);
+                    return filtre.SiralamaTuru != SiralamaTuru.Azalan ? query.OrderBy(x => x.Id) : query.OrderByDescending(x => x.Id);
                 case MalCikisFisiSiralamaAlani.FisTarihi:
-                    return filtre.SiralamaTuru != SiralamaTuru.AzalanSira ? query.OrderBy(x => x.FisTarihi) : query.OrderByDescending(x => x.FisTarihi);
+                    return filtre.SiralamaTuru != SiralamaTuru.Azalan ? query.OrderBy(x => x.FisTarihi) : query.OrderByDescending(x => x.FisTarihi);
                 case MalCikisFisiSiralamaAlani.FisNo:
-                    return filtre.SiralamaTuru != SiralamaTuru.AzalanSira ? query.OrderBy(x => x.FisNo) : query.OrderByDescending(x => x.FisNo);
+                    return filtre.SiralamaTuru != SiralamaTuru.Azalan ? query.OrderBy(x => x.FisNo) : query.OrderByDescending(x => x.FisNo);
                 case MalCikisFisiSiralamaAlani.OlusturmaTarihi:
-                    return filtre.SiralamaTuru != SiralamaTuru.AzalanSira ? query.OrderBy(x => x.OlusturmaTarihi) : query.OrderByDescending(x => x.OlusturmaTarihi);
+                    return filtre.SiralamaTuru != SiralamaTuru.Azalan ? query.OrderBy(x => x.OlusturmaTarihi) : query.OrderByDescending(x => x.OlusturmaTarihi);
             }
             return query;
         }

@@ -57,20 +57,20 @@ namespace SOLRETOR.SELNOTIA.Infrastructure
             // order.
             switch (filtre.Sirala)
             {
-                case MalCikisHazirlikFisiSiralamaAlani.FisId:
-                    return filtre.SiralamaTuru == SiralamaTuru.Descending
+                case MalCikisHazirlikFisiSiralamaAlani.Id:
+                    return filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.Id)
                         : query.OrderBy(x => x.Id);
                 case MalCikisHazirlikFisiSiralamaAlani.FisTarihi:
-                    return filtre.SiralamaTuru == SiralamaTuru.Descending
+                    return filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.FisTarihi)
                         : query.OrderBy(x => x.FisTarihi);
-                case MalCikisHazirlikFisiSiralamaAlani.FisNumarasi:
-                    return filtre.SiralamaTuru == SiralamaTuru.Descending
+                case MalCikisHazirlikFisiSiralamaAlani.FisNo:
+                    return filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.FisNo)
                         : query.OrderBy(x => x.FisNo);
                 case MalCikisHazirlikFisiSiralamaAlani.OlusturmaTarihi:
-                    return filtre.SiralamaTuru == SiralamaTuru.Descending
+                    return filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.OlusturmaTarihi)
                         : query.OrderBy(x => x.OlusturmaTarihi);
             }

@@ -11,25 +11,25 @@ namespace SOLRETOR.SELNOTIA.Infrastructure
             switch (filtre.Sirala)
             {
                 case MalCikisYuklemeFisiSiralamaAlani.Id:
-                    if (filtre.SiralamaTuru == SiralamaTuru.Desc)
+                    if (filtre.SiralamaTuru == SiralamaTuru.Azalan)
                     {
                         return query.OrderByDescending(x => x.Id);
                     }
                     return query.OrderBy(x => x.Id);
                 case MalCikisYuklemeFisiSiralamaAlani.FisTarihi:
-                    if (filtre.SiralamaTuru == SiralamaTuru.Desc)
+                    if (filtre.SiralamaTuru == SiralamaTuru.Azalan)
                     {
                         return query.OrderByDescending(x => x.FisTarihi);
                     }
                     return query.OrderBy(x => x.FisTarihi);
                 case MalCikisYuklemeFisiSiralamaAlani.FisNo:
-                    if (filtre.SiralamaTuru == SiralamaTuru.Desc)
+                    if (filtre.SiralamaTuru == SiralamaTuru.Azalan)
                     {
                         return query.OrderByDescending(x => x.FisNo);
                     }
                     return query.OrderBy(x => x.FisNo);
                 case MalCikisYuklemeFisiSiralamaAlani.OlusturmaTarihi:
-                    if (filtre.SiralamaTuru == SiralamaTuru.Desc)
+                    if (filtre.SiralamaTuru == SiralamaTuru.Azalan)
                     {
                         return query.OrderByDescending(x => x.OlusturmaTarihi);
                     }

@@ -63,24 +63,24 @@ namespace SOLRETOR.SELNOTIA.Infrastructure
             IQueryable<MalKabulFisi> query,
             MalKabulFisiFiltre filtre)
         {
-            // Only SiralamaTuru.Desc sorts descending; any other value sorts ascending. There is
+            // Only SiralamaTuru.Azalan sorts descending; any other value sorts ascending. There is
             // no tie-breaker, so rows sharing a FisTarihi or FisNo may come back in any order.
             return filtre.Sirala switch
             {
                 MalKabulFisiSiralamaAlani.Id =>
-                    filtre.SiralamaTuru == SiralamaTuru.Desc
+                    filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.Id)
                         : query.OrderBy(x => x.Id),
                 MalKabulFisiSiralamaAlani.FisTarihi =>
-                    filtre.SiralamaTuru == SiralamaTuru.Desc
+                    filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.FisTarihi)
                         : query.OrderBy(x => x.FisTarihi),
                 MalKabulFisiSiralamaAlani.FisNo =>
-                    filtre.SiralamaTuru == SiralamaTuru.Desc
+                    filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.FisNo)
                         : query.OrderBy(x => x.FisNo),
                 MalKabulFisiSiralamaAlani.OlusturmaTarihi =>
-                    filtre.SiralamaTuru == SiralamaTuru.Desc
+                    filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.OlusturmaTarihi)
                         : query.OrderBy(x => x.OlusturmaTarihi),
                 _ => query // sıra yoksa mevcut sırayı koru

@@ -51,19 +51,19 @@ namespace SOLRETOR.SELNOTIA.Infrastructure
             return filtre.Sirala switch
             {
                 PaketlemeFisiSiralamaAlani.Id =>
-                    filtre.SiralamaTuru == SiralamaTuru.Desc
+                    filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.Id)
                         : query.OrderBy(x => x.Id),
                 PaketlemeFisiSiralamaAlani.FisTarihi =>
-                    filtre.SiralamaTuru == SiralamaTuru.Desc
+                    filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.FisTarihi)
                         : query.OrderBy(x => x.FisTarihi),
                 PaketlemeFisiSiralamaAlani.FisNo =>
-                    filtre.SiralamaTuru == SiralamaTuru.Desc
+                    filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.FisNo)
                         : query.OrderBy(x => x.FisNo),
                 PaketlemeFisiSiralamaAlani.OlusturmaTarihi =>
-                    filtre.SiralamaTuru == SiralamaTuru.Desc
+                    filtre.SiralamaTuru == SiralamaTuru.Azalan
                         ? query.OrderByDescending(x => x.OlusturmaTarihi)
                         : query.OrderBy(x => x.OlusturmaTarihi),
                 _ => query.OrderBy(x => x.Id)  // sıra yoksa Id'ye göre sırala

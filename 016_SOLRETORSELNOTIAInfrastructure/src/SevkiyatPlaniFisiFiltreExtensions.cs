@@ -99,7 +99,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure
                         return filtre.SiralamaTuru != SiralamaTuru.Azalan ? query.OrderBy(x => x.Id) : query.OrderByDescending(x => x.Id);
                     case SevkiyatPlaniFisiSiralamaAlani.FisTarihi:
                         return filtre.SiralamaTuru != SiralamaTuru.Azalan ? query.OrderBy(x => x.FisTarihi) : query.OrderByDescending(x => x.FisTarihi);
-                    case SevkiyatPlaniFisiSiralamaAlani.SevkiyatPlaniKodu:
+                    case SevkiyatPlaniFisiSiralamaAlani.FisNo:
                         return filtre.SiralamaTuru != SiralamaTuru.Azalan ? query.OrderBy(x => x.SevkiyatPlaniKodu) : query.OrderByDescending(x => x.SevkiyatPlaniKodu);
                     case SevkiyatPlaniFisiSiralamaAlani.OlusturmaTarihi:
                         return filtre.SiralamaTuru != SiralamaTuru.Azalan ? query.OrderBy(x => x.OlusturmaTarihi) : query.OrderByDescending(x => x.OlusturmaTarihi);

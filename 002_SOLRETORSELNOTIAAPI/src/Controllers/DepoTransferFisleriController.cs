@@ -33,7 +33,7 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
     }
 
     [HttpGet]
-    [KullaniciIslem(KullaniciIslemTuru.Goruntuleme)]
+    [KullaniciIslem(KullaniciIslemTuru.DepoTransferFisiGoruntule)]
     public List<DepoTransferFisi> Get([FromQuery] DepoTransferFisiFiltre filtre)
     {
         // Listing is always narrowed to the depots this user may view, so a client cannot widen
@@ -66,9 +66,9 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
         // An explicit sort from the request always wins. Terminals whose user parameter asks for
         // ordered listing otherwise get the newest slips first, by descending ID.
         if (!filtre.Sirala.HasValue
-            && IsTerminal && yetkiliKullanicParametreleri.TerminalFisListelemeTuru == TerminalFisListelemeTuru.Sirali)
+            && IsTerminal && yetkiliKullanicParametreleri.TerminalFisListelemeTuru == TerminalFisListelemeTuru.YenidenEskiye)
         {
-            filtre.Sirala = DepoTransferFisiSiralamaAlani.ID;
+            filtre.Sirala = DepoTransferFisiSiralamaAlani.Id;
             filtre.SiralamaTuru = SiralamaTuru.Azalan;
         }
 
@@ -76,7 +76,7 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
     }
 
     [HttpGet("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.Goruntuleme)]
+    [KullaniciIslem(KullaniciIslemTuru.DepoTransferFisiGoruntule)]
     public ActionResult<DepoTransferFisi> IdIleBul(int id)
     {
         var fis = _selnotia.DepoTransferFisiDb.IdIleBul(id);
@@ -106,7 +106,7 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
     }
 
     [HttpPost]
-    [KullaniciIslem(KullaniciIslemTuru.Kayit)]
+    [KullaniciIslem(KullaniciIslemTuru.DepoTransferFisiEkle)]
     public async Task<ActionResult> Kaydet(DepoTransferFisi fis)
     {
         _logger.LogDebug("Request Kaydet: " + System.Text.Json.JsonSerializer.Serialize(fis));
@@ -186,7 +186,7 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.Guncelleme)]
+    [KullaniciIslem(KullaniciIslemTuru.DepoTransferFisiDegistir)]
     public async Task<ActionResult> Guncelle(int id, DepoTransferFisi fis)
     {
         _logger.LogDebug($"Request Guncelle ({id}): " + System.Text.Json.JsonSerializer.Serialize(fis));
@@ -266,7 +266,7 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
     }
 
     [HttpDelete("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.Silme)]
+    [KullaniciIslem(KullaniciIslemTuru.DepoTransferFisiSil)]
     public async Task<ActionResult> Sil(int id)
     {
         var mevcutFis = _selnotia.DepoTransferFisiDb.IdIleBul(id);
@@ -289,7 +289,7 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("ERPStokFisleriniIsle")]
-    [KullaniciIslem(KullaniciIslemTuru.ERPIslemi)]
+    [KullaniciIslem(KullaniciIslemTuru.DepoTransferFisiErpFisiIsle)]
     public async Task<TopluIslemSonuc> ERPStokFisleriniIsle(int[] idler)
     {
         // The audit text lists every requested ID. Per-slip success or failure is reported in the
@@ -345,7 +345,7 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("{id}/ERPStokFisleriniGeriAl")]
-    [KullaniciIslem(KullaniciIslemTuru.ERPIslemiGeriAlma)]
+    [KullaniciIslem(KullaniciIslemTuru.DepoTransferFisiErpFisiGeriAl)]
     public async Task<ActionResult<ApiResponse>> ERPStokFisleriniGeriAl(int id, [FromQuery] bool geriAlmayaZorla = false)
     {
         var fis = _selnotia.DepoTransferFisiDb.IdIleBul(id);

@@ -40,10 +40,10 @@ public class DovizKurlariController : SELNOTIAControllerBase
         // throws and the request fails.
         return parametreler.DovizKurAlani switch
         {
-            DovizKurAlani.Rates1 => kur.RATES1,
-            DovizKurAlani.Rates2 => kur.RATES2,
-            DovizKurAlani.Rates3 => kur.RATES3,
-            DovizKurAlani.Rates4 => kur.RATES4,
+            DovizKurAlani.Tur1 => kur.RATES1,
+            DovizKurAlani.Tur2 => kur.RATES2,
+            DovizKurAlani.Tur3 => kur.RATES3,
+            DovizKurAlani.Tur4 => kur.RATES4,
             _ => throw new InvalidOperationException("Döviz türü alanı parametresini kontrol ediniz")
         };
     }

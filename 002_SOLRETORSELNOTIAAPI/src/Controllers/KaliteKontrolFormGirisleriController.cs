@@ -22,7 +22,7 @@ public class KaliteKontrolFormGirisleriController : SELNOTIAControllerBase
 	}
 
 	[HttpGet]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiGoruntule)]
 	public SayfaListe<KaliteKontrolFormGirisi> Listele([FromQuery] int sayfaNo, [FromQuery] int satirLimiti, [FromQuery] KaliteKontrolFormGirisiFiltre filtre)
 	{
 		return _selnotia.KaliteKontrolFormGirisiDb.Bul(ERPVeritabani, FirmaNo, DonemNo, sayfaNo, satirLimiti, filtre);
@@ -33,7 +33,7 @@ public class KaliteKontrolFormGirisleriController : SELNOTIAControllerBase
 	/// open a new entry through the same route it uses for editing.
 	/// </summary>
 	[HttpGet("{id}")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiGoruntule)]
 	public async Task<ActionResult<KaliteKontrolFormGirisiDto>> IdIleBul(int id, [FromQuery] int? formId)
 	{
 		// id != 0 → mevcut kaydı düzenleme modu: giriş kaydı getirilir, form ondan bulunur
@@ -73,7 +73,7 @@ public class KaliteKontrolFormGirisleriController : SELNOTIAControllerBase
 	}
 
 	[HttpPost]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiKaydet)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiEkle)]
 	public async Task<ActionResult> EkleAsync(KaliteKontrolFormGirisiDto giris)
 	{
 		// A non-zero Id is rejected so that POST only ever creates; updates go through PATCH with
@@ -103,7 +103,7 @@ public class KaliteKontrolFormGirisleriController : SELNOTIAControllerBase
 	}
 
 	[HttpPatch]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiGuncelle)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiDegistir)]
 	public async Task<ActionResult> GuncelleAsync(KaliteKontrolFormGirisiDto giris)
 	{
 		if (giris.Id == 0)
@@ -161,49 +161,49 @@ public class KaliteKontrolFormGirisleriController : SELNOTIAControllerBase
 	}
 
 	[HttpGet("Bekleyenler/MalKabulFisleri")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolBekleyenListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiBekleyenGoruntule)]
 	public List<KaliteKontrolBekleyenFisDto> KontrolBekleyenMalKabulFisleriBul([FromQuery] KaliteKontrolBekleyenFiltre filtre)
 	{
 		return _selnotia.KaliteKontrolFormGirisiDb.KontrolBekleyenMalKabulFisleriBul(ERPVeritabani, FirmaNo, DonemNo, filtre);
 	}
 
 	[HttpGet("Bekleyenler/MalKabulFisSatirlari")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolBekleyenListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiBekleyenGoruntule)]
 	public List<KaliteKontrolBekleyenFisSatiriDto> KontrolBekleyenMalKabulSatirlariBul([FromQuery] KaliteKontrolBekleyenFiltre filtre)
 	{
 		return _selnotia.KaliteKontrolFormGirisiDb.KontrolBekleyenMalKabulSatirlariBul(ERPVeritabani, FirmaNo, DonemNo, filtre);
 	}
 
 	[HttpGet("Bekleyenler/SevkiyatPlaniFisleri")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolBekleyenListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiBekleyenGoruntule)]
 	public List<KaliteKontrolBekleyenFisDto> KontrolBekleyenSevkiyatPlaniFisleriBul([FromQuery] KaliteKontrolBekleyenFiltre filtre)
 	{
 		return _selnotia.KaliteKontrolFormGirisiDb.KontrolBekleyenSevkiyatPlaniFisleriBul(ERPVeritabani, FirmaNo, DonemNo, filtre);
 	}
 
 	[HttpGet("Bekleyenler/MalCikisFisleri")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolBekleyenListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiBekleyenGoruntule)]
 	public List<KaliteKontrolBekleyenFisDto> KontrolBekleyenMalCikisFisleriBul([FromQuery] KaliteKontrolBekleyenFiltre filtre)
 	{
 		return _selnotia.KaliteKontrolFormGirisiDb.KontrolBekleyenMalCikisFisleriBul(ERPVeritabani, FirmaNo, DonemNo, filtre);
 	}
 
 	[HttpGet("Bekleyenler/MalCikisFisSatirlari")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolBekleyenListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiBekleyenGoruntule)]
 	public List<KaliteKontrolBekleyenFisSatiriDto> KontrolBekleyenMalCikisSatirlariBul([FromQuery] KaliteKontrolBekleyenFiltre filtre)
 	{
 		return _selnotia.KaliteKontrolFormGirisiDb.KontrolBekleyenMalCikisSatirlariBul(ERPVeritabani, FirmaNo, DonemNo, filtre);
 	}
 
 	[HttpGet("Bekleyenler/DepoTransferFisleri")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolBekleyenListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiBekleyenGoruntule)]
 	public List<KaliteKontrolBekleyenFisDto> KontrolBekleyenDepoTransferFisleriBul([FromQuery] KaliteKontrolBekleyenFiltre filtre)
 	{
 		return _selnotia.KaliteKontrolFormGirisiDb.KontrolBekleyenDepoTransferFisleriBul(ERPVeritabani, FirmaNo, DonemNo, filtre);
 	}
 
 	[HttpGet("Bekleyenler/DepoTransferFisSatirlari")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolBekleyenListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGirisiBekleyenGoruntule)]
 	public List<KaliteKontrolBekleyenFisSatiriDto> KontrolBekleyenDepoTransferSatirlariBul([FromQuery] KaliteKontrolBekleyenFiltre filtre)
 	{
 		return _selnotia.KaliteKontrolFormGirisiDb.KontrolBekleyenDepoTransferSatirlariBul(ERPVeritabani, FirmaNo, DonemNo, filtre);

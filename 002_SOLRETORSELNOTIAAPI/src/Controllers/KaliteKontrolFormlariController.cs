@@ -20,14 +20,14 @@ public class KaliteKontrolFormlariController : SELNOTIAControllerBase
 	}
 
 	[HttpGet]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormlariListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormuGoruntule)]
 	public List<KaliteKontrolFormu> Bul([FromQuery] KaliteKontrolFormuFiltre filtre)
 	{
 		return _selnotia.KaliteKontrolFormuDb.Bul(ERPVeritabani, FirmaNo, DonemNo, filtre);
 	}
 
 	[HttpGet("{id}")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormlariListele)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormuGoruntule)]
 	public async Task<ActionResult<KaliteKontrolFormuDto>> IdIleBul(int id)
 	{
 		var form = _selnotia.KaliteKontrolFormuDb.IdIleBul(id);
@@ -39,7 +39,7 @@ public class KaliteKontrolFormlariController : SELNOTIAControllerBase
 	}
 
 	[HttpPost]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormEkle)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormuEkle)]
 	public async Task<ActionResult> Ekle(KaliteKontrolFormuDto form)
 	{
 		if (form.Id != 0)
@@ -54,7 +54,7 @@ public class KaliteKontrolFormlariController : SELNOTIAControllerBase
 	}
 
 	[HttpPut("{id}")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormGuncelle)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormuDegistir)]
 	public async Task<ActionResult> Guncelle(int id, KaliteKontrolFormuDto form)
 	{
 		// The route id must match the body Id, so a body cannot update a record other than the one
@@ -71,7 +71,7 @@ public class KaliteKontrolFormlariController : SELNOTIAControllerBase
 	}
 
 	[HttpDelete("{id}")]
-	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormSil)]
+	[KullaniciIslem(KullaniciIslemTuru.KaliteKontrolFormuSil)]
 	public async Task<ActionResult> Sil(int id)
 	{
 		var form = _selnotia.KaliteKontrolFormuDb.IdIleBul(id);

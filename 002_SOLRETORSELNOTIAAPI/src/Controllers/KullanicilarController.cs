@@ -57,8 +57,8 @@ public class KullanicilarController : SELNOTIAControllerBase
             return BadRequest("Kullanıcı için geçerli bir rol seçilmelidir");
 
         // Lisans kontrolu
-        if (kullanici.Tur == KullaniciTuru.KullaniciAdiSifre ||
-            kullanici.Tur == KullaniciTuru.EPostaSifre)
+        if (kullanici.Tur == KullaniciTuru.Web ||
+            kullanici.Tur == KullaniciTuru.WebMobil)
         {
             var lisansKontrol = await _licenseManager.ProgramLisansBilgileriniAl(cancellationToken);
 
@@ -221,13 +221,13 @@ public class KullanicilarController : SELNOTIAControllerBase
         var yaziciTerminaller = _selnotia.YaziciTerminalDb.Listele().ToList();
 
 
-        var rtListe1 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.MalCikisFisi).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
-        var rtListe2 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.MalKabulFisi).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
-        var rtListe3 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.DepoTransferiFisi).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
-        var rtListe4 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.MalKabulFisiBarkod).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
-        var rtListe5 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.SevkiyatPlaniFisiCari).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
-        var rtListe6 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.SevkiyatPlaniFisiMalzeme).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
-        var rtListe7 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.SevkiyatPlaniFisiSiparis).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
+        var rtListe1 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.MalCikis).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
+        var rtListe2 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.MalKabul).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
+        var rtListe3 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.DepoTransfer).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
+        var rtListe4 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.MalKabulBarkod).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
+        var rtListe5 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.SevkiyatPlaniCari).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
+        var rtListe6 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.SevkiyatPlaniMalzeme).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
+        var rtListe7 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.SevkiyatPlaniSiparis).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
         var rtListe8 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.KoliPalet).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
         var rtListe9 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.MalzemeStokYeriRaporu).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();
         var rtListe10 = raporTasarimlar.Where(x => x.Tur == RaporTasarimiTuru.StokYeri).Select(x => new ParametreSecenek(x.Id, x.Ad)).ToList();

@@ -18,7 +18,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// Lists log files of the given type, Teknik when the query omits it.
         /// </summary>
         [HttpGet]
-        public ActionResult<List<LogDosyasiDto>> DosyalariListele([FromQuery] LogDosyasiTuru tur = LogDosyasiTuru.Teknik)
+        public ActionResult<List<LogDosyasiDto>> DosyalariListele([FromQuery] LogDosyasiTuru tur = LogDosyasiTuru.Uygulama)
         {
             // The admin check runs before the service is touched, so non-admins never reach the
             // file system; refusal is a 400 with a message, not a 401 or 403.
@@ -33,7 +33,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// endpoint.
         /// </summary>
         [HttpGet("Icerik")]
-        public ActionResult<List<LogDosyasiKaydiDto>> DosyaOku([FromQuery] string dosyaAdi, [FromQuery] LogDosyasiTuru tur = LogDosyasiTuru.Teknik)
+        public ActionResult<List<LogDosyasiKaydiDto>> DosyaOku([FromQuery] string dosyaAdi, [FromQuery] LogDosyasiTuru tur = LogDosyasiTuru.Uygulama)
         {
             if (!IsAdmin)
                 return BadRequest("Log dosyalarını görüntülemek için yönetici yetkisi gerekir");

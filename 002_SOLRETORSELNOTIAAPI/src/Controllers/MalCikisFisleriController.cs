@@ -29,7 +29,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpGet]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.MALCIKIS_LISTELE)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.MalCikisFisiGoruntule)]
         public List<MalCikisFisi> Get([FromQuery] MalCikisFisiFiltre filtre)
         {
             KullaniciParametreleri kullaniciParametreleri = _selnotia.KullaniciParametreleriniAl(KullaniciId);
@@ -42,18 +42,18 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
             if (!filtre.Sirala.HasValue &&
                 IsTerminal &&
-                kullaniciParametreleri.TerminalFisListelemeTuru == ApplicationCore.Configuration.TerminalFisListelemeTuru.KAYDETME_SIRASI_ILE_SON_ON_KAYIT)
+                kullaniciParametreleri.TerminalFisListelemeTuru == ApplicationCore.Configuration.TerminalFisListelemeTuru.YenidenEskiye)
             {
                 // En son eklenen kayıtlar üstte olacak şekilde listeler
-                filtre.Sirala = MalCikisFisiSiralamaAlani.KAYIT_TARIHI;
-                filtre.SiralamaTuru = SiralamaTuru.AZALAN;
+                filtre.Sirala = MalCikisFisiSiralamaAlani.OlusturmaTarihi;
+                filtre.SiralamaTuru = SiralamaTuru.Azalan;
             }
 
             return _selnotia.MalCikisFisiDb.Bul(ERPVeritabani, FirmaNo, DonemNo, filtre);
         }
 
         [HttpGet("{id}")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.MALCIKIS_LISTELE)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.MalCikisFisiGoruntule)]
         public ActionResult<MalCikisFisi> IdIleBul(int id)
         {
             MalCikisFisi? fis = _selnotia.MalCikisFisiDb.IdIleBul(id);
@@ -68,7 +68,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpGet("{id}/BilesenTamamlanmaRaporu")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.MALCIKIS_BILESEN_TAMAMLANMA_RAPOR)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.MalCikisFisiBilesenTamamlanmaRaporuGoruntule)]
         public List<MalCikisBilesenTamamlanmaRaporuRM> MalCikisBilesenTamamlanmaRaporu(int id)
         {
             var raporProvider = new MalCikisBilesenTamamlanmaRaporuProvider(_selnotia);
@@ -102,26 +102,26 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 FisTarihi = DateTime.Now
             };
             fis.Tur = _selnotia.SistemParametreleriniAl(fis).MalCikisFisiVarsayilanFisTuru;
-            fis.Durum = MalCikisFisiDurumu.HAZIRLANIYOR;
+            fis.Durum = MalCikisFisiDurumu.Beklemede;
             fis.FisNo = $"TORDAVEX{DateTime.Now:yyMMddHHmmss}";
             fis.DovizTuruSatirlar = parametreler.ParaBirimi;
             fis.SELNOTIAStokYeriKontrolTuru = parametreler.VarsayilanSELNOTIAStokYeriKontrolTuru;
             switch (fis.DovizTuruSatirlar)
             {
-                case DovizTuruSatirlar.YEREL:
-                    fis.DovizTuruGenel = DovizTuruGenel.BILGI;
-                    fis.DovizTuru = DovizTuru.YEREL;
+                case DovizTuruSatirlar.YerelParaBirimi:
+                    fis.DovizTuruGenel = DovizTuruGenel.YerelParaBirimi;
+                    fis.DovizTuru = DovizTuru.YerelParaBirimi;
                     break;
-                case DovizTuruSatirlar.DOVIZ:
-                    fis.DovizTuruGenel = DovizTuruGenel.BILGI_DOVIZLI;
+                case DovizTuruSatirlar.RaporlamaDovizi:
+                    fis.DovizTuruGenel = DovizTuruGenel.RaporlamaDovizi;
                     break;
-                case DovizTuruSatirlar.ILAVE_DOVIZ_1:
-                    fis.DovizTuruGenel = DovizTuruGenel.BILGI;
-                    fis.DovizTuru = DovizTuru.DOVIZ1;
+                case DovizTuruSatirlar.IslemDovizi:
+                    fis.DovizTuruGenel = DovizTuruGenel.YerelParaBirimi;
+                    fis.DovizTuru = DovizTuru.USD;
                     break;
-                case DovizTuruSatirlar.ILAVE_DOVIZ_2:
-                    fis.DovizTuruGenel = DovizTuruGenel.BILGI_ILAVE_DOVIZ;
-                    fis.DovizTuru = DovizTuru.DOVIZ2;
+                case DovizTuruSatirlar.EURO:
+                    fis.DovizTuruGenel = DovizTuruGenel.IslemDovizi;
+                    fis.DovizTuru = DovizTuru.EUR;
                     break;
                 default:
                     throw new NotImplementedException($"{fis.DovizTuruSatirlar} satır döviz türü tanımlı değil");
@@ -130,7 +130,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             fis.IsyeriAdi = saticiBirimi.NAME;
             fis.AmbarNo = ambar.NR;
             fis.AmbarAdi = ambar.NAME;
-            fis.KdvDahil = _selnotia.SistemParametreleriniAl(fis).MalCikisFisiVarsayilanFisTuru == MalCikisFisiTur.SATIS_IRSALIYESI_TOPTAN_ETIKET_DAHIL;
+            fis.KdvDahil = _selnotia.SistemParametreleriniAl(fis).MalCikisFisiVarsayilanFisTuru == MalCikisFisiTur.PerakendeSatis;
             fis.TasiyiciId = tasiyici?.LOGICALREF;
             fis.TasiyiciKodu = tasiyici?.CODE ?? string.Empty;
             fis.Islem = kullaniciParametreleri.MalCikisFisiVarsayilanIslemTuru;
@@ -189,7 +189,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 Fis = fisManager.Get()
             };
 
-            if (_selnotia.SistemParametreleriniAl(fis).BilesenKontrolTuru != BilesenKontrolTuru.HAYIR)
+            if (_selnotia.SistemParametreleriniAl(fis).BilesenKontrolTuru != BilesenKontrolTuru.Kullanilmiyor)
             {
                 var physicalInventBilesenleri = await fisManager.BilesenleriDoldurAsync(istek.SecilenReceteler);
                 sonuc.ReceteSecimiGerekli = physicalInventBilesenleri.Any();
@@ -200,7 +200,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpPost]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.MALCIKIS_EKLE)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.MalCikisFisiEkle)]
         public async Task<ActionResult> Kaydet(MalCikisFisi fis)
         {
             _logger.LogDebug($"Request Kaydet: {JsonSerializer.Serialize(fis)}");
@@ -231,7 +231,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             fis.ERPVeritabani = ERPVeritabani;
             fis.FirmaNo = FirmaNo;
             fis.DonemNo = DonemNo;
-            fis.Durum = MalCikisFisiDurumu.HAZIRLANIYOR;
+            fis.Durum = MalCikisFisiDurumu.Beklemede;
             fis.IrsaliyeERPId = null;
             fis.ERPFisiIslendi = false;
 
@@ -264,7 +264,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpPut("{id}")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.MALCIKIS_DUZELT)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.MalCikisFisiDegistir)]
         public async Task<ActionResult> Guncelle(int id, MalCikisFisi fis)
         {
             _logger.LogDebug($"Request Guncelle ({id}): {JsonSerializer.Serialize(fis)}");
@@ -317,7 +317,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpDelete("{id}")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.MALCIKIS_SIL)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.MalCikisFisiSil)]
         public async Task<ActionResult> Sil(int id)
         {
             MalCikisFisi fis = await _selnotia.ServiceContext.MalCikisFisiService.SilAtmAsync(id, KullaniciId);
@@ -327,7 +327,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpPut("ERPFisleriniIsle")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.MALCIKIS_ERP_FISLERINI_ISLE)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.MalCikisFisiErpFisiIsle)]
         public async Task<TopluIslemSonuc> ERPFisleriniIsle(int[] idler)
         {
             KullaniciIslemAciklamaAta("Fişler: [" + string.Join(", ", idler) + "]");
@@ -367,7 +367,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
             var hata = string.Empty;
 
-            if (fis.Durum == MalCikisFisiDurumu.HERHANGI_BIR_AMBARA_CIKILDI)
+            if (fis.Durum == MalCikisFisiDurumu.AmbarFisiIslendi)
             {
                 hata = await _selnotia.ServiceContext.LObjectService.MalzemeYonetimFisiGuncelleAsync(FirmaNo, DonemNo, fis.IrsaliyeERPId.Value, sistemParametreleri);
             }
@@ -379,7 +379,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpPut("{id}/ERPFisleriniGeriAl")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.MALCIKIS_ERP_FISLERINI_GERI_AL)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.MalCikisFisiErpFisiGeriAl)]
         public async Task<ActionResult<ApiResponse>> ERPFisleriniGeriAl(int id, [FromQuery] bool geriAlmayaZorla = false)
         {
             try

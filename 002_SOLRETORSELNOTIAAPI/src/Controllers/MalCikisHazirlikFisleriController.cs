@@ -27,16 +27,16 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
     }
 
     [HttpGet]
-    [KullaniciIslem(KullaniciIslemTuru.MalCikisHazirlikFisiListeleme)]
+    [KullaniciIslem(KullaniciIslemTuru.MalCikisHazirlikFisiGoruntule)]
     public List<MalCikisHazirlikFisi> Get([FromQuery] MalCikisHazirlikFisiFiltre filtre)
     {
         if (!filtre.Sirala.HasValue && IsTerminal)
         {
             KullaniciParametreleri parametreler = _selnotia.KullaniciParametreleriniAl(KullaniciId);
-            if (parametreler.TerminalFisListelemeTuru == TerminalFisListelemeTuru.TersSiraIleOlustturmaTarihineGore)
+            if (parametreler.TerminalFisListelemeTuru == TerminalFisListelemeTuru.YenidenEskiye)
             {
                 filtre.Sirala = MalCikisHazirlikFisiSiralamaAlani.OlusturmaTarihi;
-                filtre.SiralamaTuru = SiralamaTuru.Tersten;
+                filtre.SiralamaTuru = SiralamaTuru.Azalan;
             }
         }
 
@@ -44,7 +44,7 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
     }
 
     [HttpGet("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.MalCikisHazirlikFisiListeleme)]
+    [KullaniciIslem(KullaniciIslemTuru.MalCikisHazirlikFisiGoruntule)]
     public ActionResult<MalCikisHazirlikFisi> IdIleBul(int id)
     {
         MalCikisHazirlikFisi? fis = _selnotia.MalCikisHazirlikFisiDb.IdIleBul(id);
@@ -78,7 +78,7 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
     }
 
     [HttpPost]
-    [KullaniciIslem(KullaniciIslemTuru.MalCikisHazirlikFisiKayit)]
+    [KullaniciIslem(KullaniciIslemTuru.MalCikisHazirlikFisiEkle)]
     public async Task<ActionResult> Kaydet(MalCikisHazirlikFisi fis)
     {
         _logger.LogDebug($"Request Kaydet: {JsonSerializer.Serialize(fis)}");
@@ -120,7 +120,7 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
         {
             _selnotia.BeginTransaction();
             _selnotia.MalCikisHazirlikFisiDb.Ekle(fis);
-            _selnotia.ServiceContext.FisTaslagiService.FisNoIleSil(KullaniciId, FisTaslagiTuru.MalCikisHazirlik, fis.FisNo);
+            _selnotia.ServiceContext.FisTaslagiService.FisNoIleSil(KullaniciId, FisTaslagiTuru.MalCikisHazirlikFisi, fis.FisNo);
             await _selnotia.SaveChangesAsync();
             
             KullaniciIslemKaynakIdAta(fis.Id);
@@ -145,7 +145,7 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.MalCikisHazirlikFisiDegistirme)]
+    [KullaniciIslem(KullaniciIslemTuru.MalCikisHazirlikFisiDegistir)]
     public async Task<ActionResult> Guncelle(int id, MalCikisHazirlikFisi fis)
     {
         _logger.LogDebug($"Request Guncelle ({id}): {JsonSerializer.Serialize(fis)}");
@@ -176,7 +176,7 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
             _selnotia.BeginTransaction();
             manager.KilitleriKontrolEt(); 
             _selnotia.MalCikisHazirlikFisiDb.EkleGuncelleSil(fis, IsTerminal);
-            _selnotia.ServiceContext.FisTaslagiService.FisNoIleSil(KullaniciId, FisTaslagiTuru.MalCikisHazirlik, fis.FisNo);
+            _selnotia.ServiceContext.FisTaslagiService.FisNoIleSil(KullaniciId, FisTaslagiTuru.MalCikisHazirlikFisi, fis.FisNo);
             await _selnotia.SaveChangesAsync();
 
             KullaniciIslemAciklamaAta($"Fiş No: {fis.FisNo}");
@@ -200,7 +200,7 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
     }
 
     [HttpDelete("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.MalCikisHazirlikFisiSilme)]
+    [KullaniciIslem(KullaniciIslemTuru.MalCikisHazirlikFisiSil)]
     public async Task<ActionResult> Sil(int id)
     {
         MalCikisHazirlikFisi? fis = _selnotia.MalCikisHazirlikFisiDb.IdIleBul(id);
@@ -227,7 +227,7 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
             _selnotia.BeginTransaction();
             List<SevkiyatPlaniFisi> sevkiyatPlaniFisleri = _selnotia.SevkiyatPlaniFisiDb.HazirlikFisiIdIleBul(fis.Id);
             _selnotia.MalCikisHazirlikFisiDb.Sil(fis);
-            _selnotia.ServiceContext.FisTaslagiService.FisNoIleTumunuSil(FisTaslagiTuru.MalCikisHazirlik, fis.FisNo);
+            _selnotia.ServiceContext.FisTaslagiService.FisNoIleTumunuSil(FisTaslagiTuru.MalCikisHazirlikFisi, fis.FisNo);
             await _selnotia.SaveChangesAsync();
             KullaniciIslemAciklamaAta($"Fiş No: {fis.FisNo}");
             foreach (SevkiyatPlaniFisi sevkiyatPlaniFisi in sevkiyatPlaniFisleri)

@@ -35,7 +35,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpGet]
-        [KullaniciIslem(KullaniciIslemTuru.MalCikisYuklemeFisleriBul)]
+        [KullaniciIslem(KullaniciIslemTuru.MalCikisYuklemeFisiGoruntule)]
         public List<MalCikisYuklemeFisi> Get([FromQuery] MalCikisYuklemeFisiFiltre filtre)
         {
             // The sort default applies only to terminal users who sent no sort field. An explicit
@@ -46,7 +46,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 KullaniciParametreleri kullaniciParametreleri = _selnotia.KullaniciParametreleriniAl(KullaniciId);
                 // Only the "latest added" listing mode changes the order, putting the newest ids
                 // first. Any other mode leaves the filter unsorted.
-                if (kullaniciParametreleri.TerminalFisListelemeTuru == TerminalFisListelemeTuru.SonEklenenler)
+                if (kullaniciParametreleri.TerminalFisListelemeTuru == TerminalFisListelemeTuru.YenidenEskiye)
                 {
                     filtre.Sirala = MalCikisYuklemeFisiSiralamaAlani.Id;
                     filtre.SiralamaTuru = SiralamaTuru.Azalan;
@@ -61,7 +61,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// <param name="id"></param>
         /// <returns></returns>
         [HttpGet("{id}")]
-        [KullaniciIslem(KullaniciIslemTuru.MalCikisYuklemeFisleriBul)]
+        [KullaniciIslem(KullaniciIslemTuru.MalCikisYuklemeFisiGoruntule)]
         public ActionResult<MalCikisYuklemeFisi> IdIleBul(int id)
         {
             MalCikisYuklemeFisi fis = _selnotia.MalCikisYuklemeFisiDb.IdIleBul(id);
@@ -164,7 +164,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 _selnotia.BeginTransaction();
 
                 _selnotia.MalCikisYuklemeFisiDb.Ekle(fis);
-                _selnotia.ServiceContext.FisTaslagiService.FisNoIleSil(KullaniciId, FisTaslagiTuru.MalCikis, fis.FisNo);
+                _selnotia.ServiceContext.FisTaslagiService.FisNoIleSil(KullaniciId, FisTaslagiTuru.MalCikisYuklemeFisi, fis.FisNo);
                 // The insert is saved before the dispatch-note quantities are recalculated below,
                 // since that recalculation reads the loading lines that this save writes.
                 await _selnotia.SaveChangesAsync(); // Eklemelerden sonra SaveChange yapmanız lazım ki mal çıkış fişi alanları doğru hesaplansın
@@ -211,7 +211,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// <param name="fis"></param>
         /// <returns></returns>
         [HttpPut("{id}")]
-        [KullaniciIslem(KullaniciIslemTuru.MalCikisYuklemeFisiGuncelle)]
+        [KullaniciIslem(KullaniciIslemTuru.MalCikisYuklemeFisiDegistir)]
         public async Task<ActionResult> Guncelle(int id, MalCikisYuklemeFisi fis)
         {
             _logger.LogDebug($"Request Guncelle ({id}): " + JsonSerializer.Serialize(fis));
@@ -256,7 +256,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 // The terminal flag is passed on here, so a terminal user and a web user can
                 // change the lines of the same slip in different ways.
                 _selnotia.MalCikisYuklemeFisiDb.EkleGuncelleSil(fis, IsTerminal);
-                _selnotia.ServiceContext.FisTaslagiService.FisNoIleSil(KullaniciId, FisTaslagiTuru.MalCikis, fis.FisNo);
+                _selnotia.ServiceContext.FisTaslagiService.FisNoIleSil(KullaniciId, FisTaslagiTuru.MalCikisYuklemeFisi, fis.FisNo);
                 await _selnotia.SaveChangesAsync(); // Eklemelerden sonra SaveChange yapmanız lazım ki mal çıkış fişi alanları doğru hesaplansın
 
                 KullaniciIslemAciklamaAta($"Fiş No: {fis.FisNo}");
@@ -330,7 +330,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 // Unlike save and update, this removes the drafts of every user for this slip
                 // number, not just the caller's, since no one may go on editing a slip that has
                 // been deleted.
-                _selnotia.ServiceContext.FisTaslagiService.FisNoIleTumunuSil(FisTaslagiTuru.MalCikis, fis.FisNo);
+                _selnotia.ServiceContext.FisTaslagiService.FisNoIleTumunuSil(FisTaslagiTuru.MalCikisYuklemeFisi, fis.FisNo);
                 await _selnotia.SaveChangesAsync(); // Silmelerden sonra SaveChange yapmanız lazım ki mal çıkış fişi alanları doğru hesaplansın
 
                 KullaniciIslemAciklamaAta($"Fiş No: {fis.FisNo}");
@@ -869,7 +869,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// <param name="idler"></param>
         /// <returns></returns>
         [HttpPut("ERPFisleriniIsle")]
-        [KullaniciIslem(KullaniciIslemTuru.ERPFisleriniIsle)]
+        [KullaniciIslem(KullaniciIslemTuru.MalCikisYuklemeFisiErpFisiIsle)]
         public async Task<TopluIslemSonuc> ERPFisleriniIsle(int[] idler)
         {
             KullaniciIslemAciklamaAta($"Fişler: [{String.Join(", ", idler)}]");
@@ -887,7 +887,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// <param name="geriAlmayaZorla">Hataları dikkate alma</param>
         /// <returns></returns>
         [HttpPut("{id}/ERPFisleriniGeriAl")]
-        [KullaniciIslem(KullaniciIslemTuru.ERPFisleriniGeriAl)]
+        [KullaniciIslem(KullaniciIslemTuru.MalCikisYuklemeFisiErpFisiGeriAl)]
         public async Task<ActionResult<ApiResponse>> ERPFisleriniGeriAl(int id, [FromQuery] bool geriAlmayaZorla = false)
         {
             try

@@ -35,7 +35,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
     }
 
     [HttpGet]
-    [KullaniciIslem(KullaniciIslemTuru.Goruntuleme)]
+    [KullaniciIslem(KullaniciIslemTuru.MalKabulFisiGoruntule)]
     public List<MalKabulFisi> Get([FromQuery] MalKabulFisiFiltre filtre)
     {
         var kullaniciParametre = _selnotia.KullaniciParametreleriniAl(KullaniciId);
@@ -51,7 +51,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
         // This only applies when the client sent no sort. For terminal users with this listing
         // type, the newest slips (highest Id) come first.
         if (!filtre.Sirala.HasValue && IsTerminal &&
-            kullaniciParametre.TerminalFisListelemeTuru == TerminalFisListelemeTuru.HedefAmbardaManuelSiparisMiktarVarsa)
+            kullaniciParametre.TerminalFisListelemeTuru == TerminalFisListelemeTuru.YenidenEskiye)
         {
             filtre.Sirala = MalKabulFisiSiralamaAlani.Id;
             filtre.SiralamaTuru = SiralamaTuru.Azalan;
@@ -61,7 +61,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
     }
 
     [HttpGet("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.Goruntuleme)]
+    [KullaniciIslem(KullaniciIslemTuru.MalKabulFisiGoruntule)]
     public ActionResult<MalKabulFisi> IdIleBul(int id)
     {
         var fis = _selnotia.MalKabulFisiDb.IdIleBul(id);
@@ -102,7 +102,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
             FirmaNo = FirmaNo,
             DonemNo = DonemNo,
             FisTarihi = DateTime.Now,
-            Durum = MalKabulFisiDurumu.Acik,
+            Durum = MalKabulFisiDurumu.Beklemede,
             FisNo = "KMK" + DateTime.Now.ToString("yyMMddHHmmss"),
             DovizTuruSatirlar = parametre.ParaBirimi,
             SELNOTIAStokYeriKontrolTuru = parametre.VarsayilanSELNOTIAStokYeriKontrolTuru
@@ -111,20 +111,20 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
         // Mixed mode leaves DovizTuru as it is.
         switch (fis.DovizTuruSatirlar)
         {
-            case DovizTuruSatirlar.TL:
-                fis.DovizTuruGenel = DovizTuruGenel.Yerel;
-                fis.DovizTuru = DovizTuru.TL;
+            case DovizTuruSatirlar.YerelParaBirimi:
+                fis.DovizTuruGenel = DovizTuruGenel.YerelParaBirimi;
+                fis.DovizTuru = DovizTuru.YerelParaBirimi;
                 break;
-            case DovizTuruSatirlar.Karma:
-                fis.DovizTuruGenel = DovizTuruGenel.Karma;
+            case DovizTuruSatirlar.RaporlamaDovizi:
+                fis.DovizTuruGenel = DovizTuruGenel.RaporlamaDovizi;
                 break;
-            case DovizTuruSatirlar.Doviz:
-                fis.DovizTuruGenel = DovizTuruGenel.Yerel;
+            case DovizTuruSatirlar.IslemDovizi:
+                fis.DovizTuruGenel = DovizTuruGenel.YerelParaBirimi;
                 fis.DovizTuru = DovizTuru.USD;
                 break;
-            case DovizTuruSatirlar.Belirtilmemis:
-                fis.DovizTuruGenel = DovizTuruGenel.Belirtilmemis;
-                fis.DovizTuru = DovizTuru.Belirtilmemis;
+            case DovizTuruSatirlar.EURO:
+                fis.DovizTuruGenel = DovizTuruGenel.IslemDovizi;
+                fis.DovizTuru = DovizTuru.EUR;
                 break;
             default:
                 throw new NotImplementedException($"{fis.DovizTuruSatirlar} satır döviz türü tanımlı değil");
@@ -202,7 +202,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
     }
 
     [HttpPost]
-    [KullaniciIslem(KullaniciIslemTuru.Ekleme)]
+    [KullaniciIslem(KullaniciIslemTuru.MalKabulFisiEkle)]
     public async System.Threading.Tasks.Task<ActionResult> Kaydet(MalKabulFisi fis)
     {
         _logger.LogDebug("Request Kaydet: "+System.Text.Json.JsonSerializer.Serialize(fis));
@@ -229,7 +229,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
         fis.ERPVeritabani = ERPVeritabani;
         fis.FirmaNo = FirmaNo;
         fis.DonemNo = DonemNo;
-        fis.Durum = MalKabulFisiDurumu.Acik;
+        fis.Durum = MalKabulFisiDurumu.Beklemede;
         fis.IrsaliyeERPId = default;
         fis.ERPFisiIslendi = false;
 
@@ -255,7 +255,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.Degistirme)]
+    [KullaniciIslem(KullaniciIslemTuru.MalKabulFisiDegistir)]
     public async System.Threading.Tasks.Task<ActionResult> Guncelle(int id, MalKabulFisi fis)
     {
         _logger.LogDebug($"Request Guncelle ({id}): "+System.Text.Json.JsonSerializer.Serialize(fis));
@@ -295,7 +295,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
     }
 
     [HttpDelete("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.Silme)]
+    [KullaniciIslem(KullaniciIslemTuru.MalKabulFisiSil)]
     public async System.Threading.Tasks.Task<ActionResult> Sil(int id)
     {
         var fis = await _selnotia.ServiceContext.MalKabulFisiService.SilAtmAsync(id);
@@ -305,7 +305,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("ERPFisleriniIsle")]
-    [KullaniciIslem(KullaniciIslemTuru.ErpyeAktarma)]
+    [KullaniciIslem(KullaniciIslemTuru.MalKabulFisiErpFisiIsle)]
     public async System.Threading.Tasks.Task<TopluIslemSonuc> ERPFisleriniIsle(int[] idler)
     {
         KullaniciIslemAciklamaAta($"Fişler: [{string.Join(", ", idler)}]");
@@ -338,7 +338,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("{id}/ERPFisleriniGeriAl")]
-    [KullaniciIslem(KullaniciIslemTuru.ErpFisiniGeriAl)]
+    [KullaniciIslem(KullaniciIslemTuru.MalKabulFisiErpFisiGeriAl)]
     public async System.Threading.Tasks.Task<ActionResult<ApiResponse>> ERPFisleriniGeriAl(int id,
         [FromQuery] bool geriAlmayaZorla = false)
     {
@@ -384,7 +384,7 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
             fis.IrsaliyeERPId = null;
             fis.ERPIrsaliyeNo = string.Empty;
             fis.ERPFisiIslendi = false;
-            fis.Durum = MalKabulFisiDurumu.Acik;
+            fis.Durum = MalKabulFisiDurumu.Beklemede;
             // Bumped so the stored record reflects this state change. The slip goes back to open
             // and unlinked, so it can be edited and posted again.
             fis.KayitStatusu++;

@@ -28,7 +28,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpGet]
-        [KullaniciIslem(KullaniciIslemTuru.PaketlemeFisleriListele)]
+        [KullaniciIslem(KullaniciIslemTuru.PaketlemeFisiGoruntule)]
         public SayfaListe<PaketlemeFisi> Get([FromQuery] int sayfaNo, [FromQuery] int satirLimiti, [FromQuery] PaketlemeFisiFiltre filtre)
         {
             var parametreler = _selnotia.KullaniciParametreleriniAl(KullaniciId);
@@ -48,7 +48,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpGet("{id}")]
-        [KullaniciIslem(KullaniciIslemTuru.PaketlemeFisleriListele)]
+        [KullaniciIslem(KullaniciIslemTuru.PaketlemeFisiGoruntule)]
         public ActionResult<PaketlemeFisi> IdIleBul(int id)
         {
             var fis = _selnotia.PaketlemeFisiDb.IdIleBul(id);
@@ -93,7 +93,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpPost]
-        [KullaniciIslem(KullaniciIslemTuru.PaketlemeFisiKaydet)]
+        [KullaniciIslem(KullaniciIslemTuru.PaketlemeFisiEkle)]
         public async Task<ActionResult> Kaydet(PaketlemeFisi fis)
         {
             _logger.LogDebug($"Request Kaydet: {JsonSerializer.Serialize(fis)}");
@@ -135,7 +135,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpPut("{id}")]
-        [KullaniciIslem(KullaniciIslemTuru.PaketlemeFisiGuncelle)]
+        [KullaniciIslem(KullaniciIslemTuru.PaketlemeFisiDegistir)]
         public async Task<ActionResult> Guncelle(int id, PaketlemeFisi fis)
         {
             _logger.LogDebug($"Request Guncelle ({id}): {JsonSerializer.Serialize(fis)}");

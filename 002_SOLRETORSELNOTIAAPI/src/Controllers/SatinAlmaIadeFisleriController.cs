@@ -28,7 +28,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpGet]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisleriGoruntuleme)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiGoruntule)]
         public List<SatinAlmaIadeFisi> Get([FromQuery] SatinAlmaIadeFisiFiltre filtre)
         {
             KullaniciParametreleri kullanici = _selnotia.KullaniciParametreleriniAl(KullaniciId);
@@ -45,9 +45,9 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             // An explicit sort from the caller always wins. Terminals set to automatic listing get
             // ascending order on the next-in-line field, so the handheld shows the slip to work on
             // first.
-            if (filtre.Sirala == null && IsTerminal && kullanici.TerminalFisListelemeTuru == TerminalFisListelemeTuru.Otomatik)
+            if (filtre.Sirala == null && IsTerminal && kullanici.TerminalFisListelemeTuru == TerminalFisListelemeTuru.EskidenYeniye)
             {
-                filtre.Sirala = SatinAlmaIadeFisiSiralamaAlani.Siradaki;
+                filtre.Sirala = SatinAlmaIadeFisiSiralamaAlani.Id;
                 filtre.SiralamaTuru = SiralamaTuru.Artan;
             }
 
@@ -55,7 +55,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpGet("{id}")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisleriGoruntuleme)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiGoruntule)]
         public ActionResult<SatinAlmaIadeFisi> IdIleBul(int id)
         {
             SatinAlmaIadeFisi? result = _selnotia.SatinAlmaIadeFisiDb.IdIleBul(id);
@@ -95,7 +95,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 FirmaNo = FirmaNo,
                 DonemNo = DonemNo,
                 FisTarihi = DateTime.Now,
-                Durum = SatinAlmaIadeFisiDurumu.Normal,
+                Durum = SatinAlmaIadeFisiDurumu.Beklemede,
                 FisNo = "SAI" + DateTime.Now.ToString("yyMMddHHmmss"),
                 DovizTuruSatirlar = parametreler.ParaBirimi,
                 SELNOTIAStokYeriKontrolTuru = parametreler.VarsayilanSELNOTIAStokYeriKontrolTuru,
@@ -114,20 +114,20 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             // fail, rather than returning a slip whose currency fields are left unset.
             switch (fis.DovizTuruSatirlar)
             {
-                case DovizTuruSatirlar.Tl:
-                    fis.DovizTuruGenel = DovizTuruGenel.Doviz;
-                    fis.DovizTuru = DovizTuru.TURK_LIRASI;
+                case DovizTuruSatirlar.YerelParaBirimi:
+                    fis.DovizTuruGenel = DovizTuruGenel.YerelParaBirimi;
+                    fis.DovizTuru = DovizTuru.YerelParaBirimi;
                     break;
-                case DovizTuruSatirlar.DovizsizFiat:
-                    fis.DovizTuruGenel = DovizTuruGenel.Dovizsiz;
+                case DovizTuruSatirlar.RaporlamaDovizi:
+                    fis.DovizTuruGenel = DovizTuruGenel.RaporlamaDovizi;
                     break;
-                case DovizTuruSatirlar.Doviz:
-                    fis.DovizTuruGenel = DovizTuruGenel.Doviz;
-                    fis.DovizTuru = DovizTuru.USDOLAR;
+                case DovizTuruSatirlar.IslemDovizi:
+                    fis.DovizTuruGenel = DovizTuruGenel.YerelParaBirimi;
+                    fis.DovizTuru = DovizTuru.USD;
                     break;
-                case DovizTuruSatirlar.RaporlamaDovizFiyat:
-                    fis.DovizTuruGenel = DovizTuruGenel.RaporlamaDoviz;
-                    fis.DovizTuru = DovizTuru.EURO;
+                case DovizTuruSatirlar.EURO:
+                    fis.DovizTuruGenel = DovizTuruGenel.IslemDovizi;
+                    fis.DovizTuru = DovizTuru.EUR;
                     break;
                 default:
                     throw new NotImplementedException($"{fis.DovizTuruSatirlar} satır döviz türü tanımlı değil");
@@ -137,7 +137,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpPost]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiKayit)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiEkle)]
         public async Task<ActionResult> Kaydet(SatinAlmaIadeFisi fis)
         {
             _logger.LogDebug($"Request Kaydet: {JsonSerializer.Serialize(fis)}");
@@ -165,7 +165,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             fis.ERPVeritabani = ERPVeritabani;
             fis.FirmaNo = FirmaNo;
             fis.DonemNo = DonemNo;
-            fis.Durum = SatinAlmaIadeFisiDurumu.Normal;
+            fis.Durum = SatinAlmaIadeFisiDurumu.Beklemede;
             fis.IrsaliyeERPId = null;
             fis.ERPFisiIslendi = false;
 
@@ -192,7 +192,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpPut("{id}")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiDegistirme)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiDegistir)]
         public async Task<ActionResult> Guncelle(int id, SatinAlmaIadeFisi fis)
         {
             _logger.LogDebug($"Request Guncelle ({id}): {JsonSerializer.Serialize(fis)}");
@@ -233,7 +233,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpDelete("{id}")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiSilme)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiSil)]
         public async Task<ActionResult> Sil(int id)
         {
             SatinAlmaIadeFisi? fis = _selnotia.SatinAlmaIadeFisiDb.IdIleBul(id);
@@ -312,7 +312,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpPut("ERPFisleriniIsle")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiERPErpIsleme)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiErpFisiIsle)]
         public async Task<TopluIslemSonuc> ERPFisleriniIsle(int[] idler)
         {
             // The audit description lists every id requested, whatever the outcome of each one.
@@ -353,7 +353,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
 
         [HttpPut("{id}/ERPFisleriniGeriAl")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiERPIslemeGeriAlma)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SatinAlmaIadeFisiErpFisiGeriAl)]
         public ActionResult<API.Models.ApiResponse> ERPFisleriniGeriAl(int id, [FromQuery] bool geriAlmayaZorla = false)
         {
             try

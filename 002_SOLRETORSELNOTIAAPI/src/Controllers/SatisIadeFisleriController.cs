@@ -60,7 +60,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
             // An explicit sort from the client always wins. Only terminals set to list the latest
             // entries get the default of newest Id first.
-            if (filtre.Sirala.HasValue == false && IsTerminal && parametreler.TerminalFisListelemeTuru == TerminalFisListelemeTuru.SonGirilenler)
+            if (filtre.Sirala.HasValue == false && IsTerminal && parametreler.TerminalFisListelemeTuru == TerminalFisListelemeTuru.YenidenEskiye)
             {
                 filtre.Sirala = SatisIadeFisiSiralamaAlani.Id;
                 filtre.SiralamaTuru = SiralamaTuru.Azalan;
@@ -116,7 +116,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             fis.FirmaNo = FirmaNo;
             fis.DonemNo = DonemNo;
             fis.FisTarihi = DateTime.Now;
-            fis.Durum = SatisIadeFisiDurumu.Taslak;
+            fis.Durum = SatisIadeFisiDurumu.Beklemede;
             // The slip number comes from the clock to the second, e.g. "SI" + "250314093005". Two
             // drafts made in the same second get the same number, and Kaydet rejects the second
             // one as a duplicate.
@@ -132,16 +132,16 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                     fis.DovizTuruGenel = DovizTuruGenel.YerelParaBirimi;
                     fis.DovizTuru = DovizTuru.YerelParaBirimi;
                     break;
-                case DovizTuruSatirlar.SisteminKulanildigiPB:
-                    fis.DovizTuruGenel = DovizTuruGenel.ParaBirimi;
+                case DovizTuruSatirlar.RaporlamaDovizi:
+                    fis.DovizTuruGenel = DovizTuruGenel.RaporlamaDovizi;
                     break;
-                case DovizTuruSatirlar.IkinciParaBirimi:
+                case DovizTuruSatirlar.IslemDovizi:
                     fis.DovizTuruGenel = DovizTuruGenel.YerelParaBirimi;
-                    fis.DovizTuru = DovizTuru.RaporlamaDöviziDegil;
+                    fis.DovizTuru = DovizTuru.USD;
                     break;
-                case DovizTuruSatirlar.UcuncuParaBirimi:
+                case DovizTuruSatirlar.EURO:
                     fis.DovizTuruGenel = DovizTuruGenel.IslemDovizi;
-                    fis.DovizTuru = DovizTuru.DigerUcuncuPBDoviziRUSD;
+                    fis.DovizTuru = DovizTuru.EUR;
                     break;
                 default:
                     throw new NotImplementedException($"{fis.DovizTuruSatirlar} satır döviz türü tanımlı değil");
@@ -158,7 +158,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             return fis;
         }
 
-        [KullaniciIslem(KullaniciIslemTuru.SatisIadeFisiKaydet)]
+        [KullaniciIslem(KullaniciIslemTuru.SatisIadeFisiEkle)]
         [HttpPost]
         public async Task<ActionResult> Kaydet(SatisIadeFisi fis)
         {
@@ -194,7 +194,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             fis.ERPVeritabani = ERPVeritabani;
             fis.FirmaNo = FirmaNo;
             fis.DonemNo = DonemNo;
-            fis.Durum = SatisIadeFisiDurumu.Taslak;
+            fis.Durum = SatisIadeFisiDurumu.Beklemede;
             fis.IrsaliyeERPId = null;
             fis.ERPFisiIslendi = false;
             SatisIadeFisiManager manager = new SatisIadeFisiManager(_selnotia, fis, IsTerminal, KullaniciId);
@@ -220,7 +220,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             return Ok();
         }
 
-        [KullaniciIslem(KullaniciIslemTuru.SatisIadeFisiGuncelle)]
+        [KullaniciIslem(KullaniciIslemTuru.SatisIadeFisiDegistir)]
         [HttpPut("{id}")]
         public async Task<ActionResult> Guncelle(int id, SatisIadeFisi fis)
         {
@@ -359,7 +359,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             return manager.Get();
         }
 
-        [KullaniciIslem(KullaniciIslemTuru.SatisIadeFisiERPFisleriniIsle)]
+        [KullaniciIslem(KullaniciIslemTuru.SatisIadeFisiErpFisiIsle)]
         [HttpPut("ERPFisleriniIsle")]
         public async Task<TopluIslemSonuc> ERPFisleriniIsle(int[] idler)
         {
@@ -406,7 +406,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             return Ok(hata);
         }
 
-        [KullaniciIslem(KullaniciIslemTuru.SatisIadeFisiERPFisleriniGeriAl)]
+        [KullaniciIslem(KullaniciIslemTuru.SatisIadeFisiErpFisiGeriAl)]
         [HttpPut("{id}/ERPFisleriniGeriAl")]
         public ActionResult<ApiResponse> ERPFisleriniGeriAl(int id, [FromQuery] bool geriAlmayaZorla = false)
         {

@@ -25,7 +25,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
 
     [HttpGet]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleri)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriGoruntule)]
     public List<SayimEmri> Get([FromQuery]SayimEmriFiltre filtre)
     {
         // Remember whether the caller asked for specific warehouses before the list is cut down to
@@ -46,14 +46,14 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     {
         // Either the count-slip or the count-order permission is enough, so this endpoint checks
         // both by hand instead of using a single-permission attribute.
-        if (!SELNOTIACacheManager.YetkisiVarMi(KullaniciId, KullaniciIslemTuru.SayimFisleri) &&
-            !SELNOTIACacheManager.YetkisiVarMi(KullaniciId, KullaniciIslemTuru.SayimEmirleri))
+        if (!SELNOTIACacheManager.YetkisiVarMi(KullaniciId, KullaniciIslemTuru.SayimFisiGoruntule) &&
+            !SELNOTIACacheManager.YetkisiVarMi(KullaniciId, KullaniciIslemTuru.SayimEmriGoruntule))
             return StatusCode(403, new
             {
                 Kod = 403,
-                Mesaj = "Bu işlem için yetkiniz bulunmuyor: " + KullaniciIslemHelper.AdAl(KullaniciIslemTuru.SayimFisleri),
+                Mesaj = "Bu işlem için yetkiniz bulunmuyor: " + KullaniciIslemHelper.AdAl(KullaniciIslemTuru.SayimFisiGoruntule),
                 HataKodu = "YETKI_YOK",
-                Detay = KullaniciIslemTuru.SayimFisleri.ToString()
+                Detay = KullaniciIslemTuru.SayimFisiGoruntule.ToString()
             });
         
         var filtre = new SayimEmriFiltre
@@ -66,7 +66,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
 
     [HttpGet("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleri)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriGoruntule)]
     public ActionResult<SayimEmriVeFisleriCevap> IdIleBul(int id)
     {
         var (sayimEmri, hata) = SayimEmriBul(id, true);
@@ -110,7 +110,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
             DonemNo = DonemNo,
             EmirNo = "SYE" + DateTime.Now.ToString("yyMMddHHmmss"),
             Tarih = DateTime.Now,
-            Tur = SayimFisiTuru.CevrimDisi,
+            Tur = SayimFisiTuru.ERPSayimFisi,
             Durum = SayimEmriDurum.Aktif,
             IsyeriNo = isyeri.NR,
             IsyeriAdi = isyeri.NAME,
@@ -120,7 +120,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
 
     [HttpPost]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleriEkleme)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriEkle)]
     public async Task<ActionResult<SayimEmri>> Kaydet(SayimEmri sayimEmri)
     {
         // Server-owned fields are reset so a new order always starts active, unmerged, with no
@@ -156,7 +156,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleriDegistirme)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriDegistir)]
     public async Task<ActionResult<SayimEmri>> Guncelle(int id, SayimEmri sayimEmri)
     {
         if (id != sayimEmri.Id)
@@ -227,7 +227,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
 
     [HttpDelete("{id}")]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleriSilme)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriSil)]
     public async Task<ActionResult> Sil(int id)
     {
         var (sayimEmri, hata) = SayimEmriBul(id);
@@ -236,7 +236,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
             return BadRequest(hata);
 
         // A completed order has posted ERP slips; those must be reversed before it can be deleted.
-        if (sayimEmri.Durum == SayimEmriDurum.ERPFisiKesildi)
+        if (sayimEmri.Durum == SayimEmriDurum.Tamamlandi)
             return BadRequest("Tamamlanan emir silinemez. Önce emri geri alın");
 
         if (_selnotia.SayimEmriDb.SayimFisiBasliklariniBul(id).Count > 0)
@@ -250,7 +250,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
 
     [HttpPatch("{id}/Durum")]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleriDegistirme)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriDegistir)]
     public async Task<ActionResult> DurumDegistir(int id, SayimEmriDurumDegistirIstek istek)
     {
         var (sayimEmri, hata) = SayimEmriBul(id);
@@ -260,10 +260,10 @@ public class SayimEmirleriController : SELNOTIAControllerBase
 
         // Completed status is reached only by posting ERP slips, and leaves only by reversal, so
         // neither direction is allowed here.
-        if (istek.Durum == SayimEmriDurum.ERPFisiKesildi)
+        if (istek.Durum == SayimEmriDurum.Tamamlandi)
             return BadRequest("Emir, ERP fişi işlenerek tamamlanır");
 
-        if (sayimEmri.Durum == SayimEmriDurum.ERPFisiKesildi)
+        if (sayimEmri.Durum == SayimEmriDurum.Tamamlandi)
             return BadRequest("Tamamlanan emrin durumu, emir geri alınarak değiştirilir");
 
         sayimEmri.Durum = istek.Durum;
@@ -276,7 +276,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
 
     [HttpPost("{id}/Topla")]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleriDegistirme)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriDegistir)]
     public async Task<ActionResult<SayimEmriToplaCevap>> Topla(int id)
     {
         var (sayimEmri, hata) = SayimEmriBul(id, true);
@@ -312,7 +312,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
     
     [HttpPatch("{id}/SayilmayanSeriLotlariEkle")]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleriDegistirme)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriDegistir)]
     public async Task<ActionResult> SayilmayanSeriLotlariEkle(int id, SayimEmriSayilmayanSeriLotlariEkleIstek istek)
     {
         var (sayimEmri, hata) = SayimEmriBul(id, true);
@@ -343,7 +343,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("{id}/Izlemeler/{izlemeId}/Kaynaklar")]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleriDegistirme)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriDegistir)]
     public async Task<ActionResult> KaynaklariDegistir(int id, int izlemeId, List<SayimEmriSatiriIzlemeKaynak> kaynaklar)
     {
         var (sayimEmri, hata) = SayimEmriBul(id, true);
@@ -369,7 +369,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("{id}/ERPFisiIsle")]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleriERPFisiIsle)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriErpFisiIsle)]
     public async Task<ActionResult<TopluIslemSonuc>> ERPFisiIsle(int id)
     {
         var (sayimEmri, hata) = SayimEmriBul(id);
@@ -388,7 +388,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
             sonuc.BasariliAdet++;
             // The wording depends on the order type: only offline counts post ERP slips, other
             // types are just completed.
-            sonuc.Mesajlar.Add(sayimEmri.Tur == SayimFisiTuru.CevrimDisi ? sayimEmri.EmirNo + " numaralı sayım emrinin ERP fişleri başarı ile işlendi" : sayimEmri.EmirNo + " numaralı düzenleme sayım emri tamamlandı");
+            sonuc.Mesajlar.Add(sayimEmri.Tur == SayimFisiTuru.ERPSayimFisi ? sayimEmri.EmirNo + " numaralı sayım emrinin ERP fişleri başarı ile işlendi" : sayimEmri.EmirNo + " numaralı düzenleme sayım emri tamamlandı");
         }
         catch (InvalidOperationException ex)
         {
@@ -401,7 +401,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
     }
 
     [HttpPut("{id}/ERPFisiGeriAl")]
-    [KullaniciIslem(KullaniciIslemTuru.SayimEmirleriERPFisiGeriAl)]
+    [KullaniciIslem(KullaniciIslemTuru.SayimEmriErpFisiGeriAl)]
     public async Task<ActionResult<ApiResponse>> ERPFisiGeriAl(int id, [FromQuery] bool geriAlmayaZorla = false)
     {
         var (mevcutEmir, hata) = SayimEmriBul(id);
@@ -409,7 +409,7 @@ public class SayimEmirleriController : SELNOTIAControllerBase
         if (mevcutEmir == null)
             return BadRequest(hata);
 
-        if (mevcutEmir.Durum != SayimEmriDurum.ERPFisiKesildi)
+        if (mevcutEmir.Durum != SayimEmriDurum.Tamamlandi)
             return BadRequest("Emir tamamlanmadığı için geri alınacak işlem yok");
         
         KullaniciIslemAciklamaAta($"Emir No: {mevcutEmir.EmirNo}, Zorla: {geriAlmayaZorla}");

@@ -14,7 +14,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
     public class SayimFisleriController(SELNOTIAUnitOfWork selnotia, ILogger<SayimFisleriController> logger) : SELNOTIAControllerBase
     {
         [HttpGet]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SayimFisNoIleBul)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SayimFisiGoruntule)]
         public List<SayimFisi> Get([FromQuery] SayimFisiFiltre filtre)
         {
             var kullaniciParametreleri = selnotia.KullaniciParametreleriniAl(KullaniciId);
@@ -31,16 +31,16 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             }
             // An explicit sort in the request always wins; terminals set to list the latest count
             // slip first get descending slip number order only when no sort was given.
-            if (filtre.Sirala == null && IsTerminal && kullaniciParametreleri.TerminalFisListelemeTuru == TerminalFisListelemeTuru.SonOlusturulanSayimFisi)
+            if (filtre.Sirala == null && IsTerminal && kullaniciParametreleri.TerminalFisListelemeTuru == TerminalFisListelemeTuru.YenidenEskiye)
             {
                 filtre.Sirala = SayimFisiSiralamaAlani.FisNo;
-                filtre.SiralamaTuru = SiralamaTuru.Desc;
+                filtre.SiralamaTuru = SiralamaTuru.Azalan;
             }
             return selnotia.SayimFisiDb.Bul(ERPVeritabani, FirmaNo, DonemNo, filtre);
         }
 
         [HttpGet("{id}")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SayimFisNoIleBul)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SayimFisiGoruntule)]
         public ActionResult<SayimFisi> IdIleBul(int id)
         {
             var fis = selnotia.SayimFisiDb.IdIleBul(id);
@@ -121,7 +121,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
 
         [HttpPost]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SayimFisiEklendi)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SayimFisiEkle)]
         public async Task<ActionResult> Kaydet(SayimFisi fis)
         {
             logger.LogDebug("Request Kaydet: {request}", System.Text.Json.JsonSerializer.Serialize(fis));
@@ -165,7 +165,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpPut("{id}")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SayimFisiDuzenlendi)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SayimFisiDegistir)]
         public async Task<ActionResult> Guncelle(int id, SayimFisi fis)
         {
             logger.LogDebug("Request Guncelle ({id}): {request}", id, System.Text.Json.JsonSerializer.Serialize(fis));
@@ -202,7 +202,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         }
 
         [HttpDelete("{id}")]
-        [KullaniciIslemAttribute(KullaniciIslemTuru.SayimFisiSilindi)]
+        [KullaniciIslemAttribute(KullaniciIslemTuru.SayimFisiSil)]
         public async Task<ActionResult> Sil(int id)
         {
             var fis = selnotia.SayimFisiDb.IdIleBul(id);

@@ -37,7 +37,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpGet]
-        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisi_Listele)]
+        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiGoruntule)]
         public List<SevkiyatPlaniFisi> Get([FromQuery] SevkiyatPlaniFisiFiltre filtre)
         {
             KullaniciParametreleri kullaniciParametreleri = _selnotia.KullaniciParametreleriniAl(KullaniciId);
@@ -53,10 +53,10 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 filtre.AmbarNolar = yetkiliAmbarlar;
             }
 
-            if (!filtre.Sirala.HasValue && IsTerminal && kullaniciParametreleri.TerminalFisListelemeTuru == TerminalFisListelemeTuru.ArtanTarih)
+            if (!filtre.Sirala.HasValue && IsTerminal && kullaniciParametreleri.TerminalFisListelemeTuru == TerminalFisListelemeTuru.YenidenEskiye)
             {
                 filtre.Sirala = SevkiyatPlaniFisiSiralamaAlani.Id;
-                filtre.SiralamaTuru = SiralamaTuru.Az;
+                filtre.SiralamaTuru = SiralamaTuru.Azalan;
             }
 
             return _selnotia.SevkiyatPlaniFisiDb.Bul(ERPVeritabani, FirmaNo, DonemNo, filtre);
@@ -68,7 +68,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// <param name="id">Fiş Id</param>
         /// <returns></returns>
         [HttpGet("{id}")]
-        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisi_Listele)]
+        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiGoruntule)]
         public ActionResult<SevkiyatPlaniFisi> IdIleBul(int id)
         {
             var fis = _selnotia.SevkiyatPlaniFisiDb.IdIleBul(id);
@@ -117,7 +117,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             fis.FirmaNo = FirmaNo;
             fis.DonemNo = DonemNo;
             fis.FisTarihi = DateTime.Now;
-            fis.Durum = SevkiyatPlaniFisiDurumu.Taslak;
+            fis.Durum = SevkiyatPlaniFisiDurumu.Planlaniyor;
             fis.MalCikisFisleriOlusturuldu = false;
 
             fis.SevkiyatPlaniKodu = "SVK" + DateTime.Now.ToString("yyMMddHHmmss");
@@ -176,7 +176,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
             var sonuc = new SatisSiparisindenSevkiyatPlaniFisiOlusturCevap() { Fis = sevkiyatPlani };
 
-            if (_selnotia.SistemParametreleriniAl(sonuc.Fis).BilesenKontrolTuru != BilesenKontrolTuru.Yok)
+            if (_selnotia.SistemParametreleriniAl(sonuc.Fis).BilesenKontrolTuru != BilesenKontrolTuru.Kullanilmiyor)
             {
                 var apiClient = _selnotia.GetVELNONIXApiClientOrDefault(ERPVeritabani, FirmaNo, DonemNo);
                 var manager = new SevkiyatPlaniFisiManager(_selnotia, apiClient, sevkiyatPlani, KullaniciId);
@@ -194,7 +194,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         #region Mal Çıkış Fişi İşlemleri
 
         [HttpPost("{id}/MalCikisFisleriniOlustur")]
-        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisi_MalCikisFisiOlustur)]
+        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiMalCikisFisiOlustur)]
         public async Task<TopluIslemSonuc> MalCikisFisleriniOlustur(int id)
         {
             var kullaniciParametreleri = _selnotia.KullaniciParametreDb.ModelOlarakAl(KullaniciId);
@@ -234,7 +234,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             }
 
             fis.MalCikisFisleriOlusturuldu = true;
-            fis.Durum = SevkiyatPlaniFisiDurumu.MalCikisOlusturuldu;
+            fis.Durum = SevkiyatPlaniFisiDurumu.Planlandi;
 
             _selnotia.SevkiyatPlaniFisiDb.Guncelle(fis);
 
@@ -253,7 +253,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// </summary>
         /// <param name="id"></param>
         [HttpPut("{id}/MalCikisFisleriniGeriAl")]
-        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisi_MalCikisFisiGeriAl)]
+        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiMalCikisFisiGeriAl)]
         public async Task<ActionResult> MalCikisFisleriniGeriAl(int id)
         {
             var modelFisDiger = await _selnotia.ServiceContext.SevkiyatPlaniFisiService.MalCikisFisleriniGeriAlAtmAsync(id, KullaniciId);
@@ -270,7 +270,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpGet("{id}/EksikMalzemeler")]
-        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisi_Listele)]
+        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiGoruntule)]
         public SevkiyatPlaniEksikMalzemelerDto EksikMalzemeler(int id)
         {
             var eksikMalzemeler = _selnotia.ServiceContext.SevkiyatPlaniFisiService.EksikMalzemeleriBul(id);
@@ -289,7 +289,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// Transfer fiş numaraları
         /// </returns>
         [HttpPost("{id}/DepoTransferFisleriniOlustur")]
-        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisi_DepoTransferFisiOlustur)]
+        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiDepoTransferFisiOlustur)]
         public async Task<List<string>> DepoTransferFisleriniOlustur(int id, SevkiyatPlaniDepoTransferFisiOlusturIstek istek)
         {
             var depoTransferFisleri = await _selnotia.ServiceContext.SevkiyatPlaniFisiService.DepoTransferFisleriniOlusturAtmAsync(id, istek, KullaniciId);
@@ -304,7 +304,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// </summary>
         /// <param name="id"> Sevkiyat planı fişi Id</param>
         [HttpPut("{id}/DepoTransferFisleriniGeriAl")]
-        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisi_DepoTransferFisleriniGeriAl)]
+        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiDepoTransferFisiGeriAl)]
         public async Task<ActionResult> DepoTransferFisleriniGeriAl(int id)
         {
             var silinenDepoTransfers = await _selnotia.ServiceContext.SevkiyatPlaniFisiService.DepoTransferFisleriniGeriAlAtmAsync(id);
@@ -322,7 +322,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// <returns></returns>
 
         [HttpPost]
-        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisi_Kaydet)]
+        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiEkle)]
         public async Task<ActionResult> Kaydet(SevkiyatPlaniFisi fis)
         {
             _logger.LogDebug("Request Kaydet: " + JsonSerializer.Serialize(fis));
@@ -371,7 +371,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// <param name="fis">Sevkiyat planı fişi</param>
         /// <returns></returns>
         [HttpPut("{id}")]
-        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisi_Guncelle)]
+        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiDegistir)]
         public async Task<ActionResult> Guncelle(int id, SevkiyatPlaniFisi fis)
         {
             _logger.LogDebug($"Request Guncelle ({id}): " + JsonSerializer.Serialize(fis));
@@ -416,7 +416,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         /// </summary>
         /// <param name="id">Sevkiyat plan fişi Id</param>
         [HttpDelete("{id}")]
-        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisi_Sil)]
+        [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiSil)]
         public async Task<ActionResult> Sil(int id)
         {
             var silinenFis = await _selnotia.ServiceContext.SevkiyatPlaniFisiService.SilAtmAsync(id, KullaniciId);

@@ -53,7 +53,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 throw new InvalidOperationException("Kullanıcı bulunamadı");
             }
 
-            if (kullanici.Tur != KullaniciTuru.ApiClient && kullanici.Tur != tur)
+            if (kullanici.Tur != KullaniciTuru.WebMobil && kullanici.Tur != tur)
             {
                 throw new InvalidOperationException("Kullanıcı türü uygun değil");
             }
@@ -86,7 +86,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             var apiVersiyon = VersionInfo.GetAPIVersionWithCommitHash();
             var veritabaniAdi = configs.SELNOTIAVeritabaniAdi;
 
-            bool terminal = tur == KullaniciTuru.Terminal;
+            bool terminal = tur == KullaniciTuru.Mobil;
             string token = JwtAuthHelper.CreateToken(kullanici, firmaNo, donemNo, terminal, apiVersiyon);
 
             VELNONIXApiClient velnonixApiClient = _selnotia.GetVELNONIXApiClientOrDefault(kullanici.ERPVeritabani, firmaNo, donemNo);
@@ -114,7 +114,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         [HttpPost("GirisYap")]
         public ActionResult<GirisYapSonuc> GirisYap(GirisYapIstek istek, Configs configs)
         {
-            GirisYapSonuc girisSonuc = KullaniciGirisiYap(istek, KullaniciTuru.Yonetici, configs);
+            GirisYapSonuc girisSonuc = KullaniciGirisiYap(istek, KullaniciTuru.Web, configs);
 
             return girisSonuc;
         }
@@ -127,7 +127,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             ILoggerFactory loggerFactory,
             CancellationToken cancellationToken)
         {
-            GirisYapSonuc girisSonuc = KullaniciGirisiYap(istek, KullaniciTuru.Terminal, configs);
+            GirisYapSonuc girisSonuc = KullaniciGirisiYap(istek, KullaniciTuru.Mobil, configs);
 
             var lisansKontrolIstek = new TerminalLisansKontrolRequest
             {

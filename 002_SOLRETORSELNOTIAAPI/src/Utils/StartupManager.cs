@@ -113,7 +113,7 @@ public static class StartupManager
                 KullaniciAdi = "ADMIN",
                 Parola = string.Empty,
                 RolId = yoneticiRol.Id,
-                Tur = KullaniciTuru.Sistem,
+                Tur = KullaniciTuru.WebMobil,
                 ERPVeritabani = configs.ERPVeritabaniAdi,
                 Aktif = true,
             });

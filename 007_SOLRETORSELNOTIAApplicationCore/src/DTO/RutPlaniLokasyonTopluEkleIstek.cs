@@ -6,16 +6,6 @@ namespace SOLRETOR.SELNOTIA.ApplicationCore.DTO
 
 
     /// <summary>
-    /// EnSona appends to the end; OncekiSonrasina inserts relative to HedefLokasyonId.
-    /// </summary>
-    public enum EklemeKonumu
-    {
-        EnSona,
-        OncekiSonrasina
-    }
-
-
-    /// <summary>
     /// Required has no effect on an int, so a missing RutPlaniId simply binds as 0.
     /// </summary>
     public class RutPlaniLokasyonTopluEkleIstek

@@ -1,10 +1,11 @@
 namespace SOLRETOR.SELNOTIA.ApplicationCore.Models;
 
 /// <summary>
-/// Numbering starts at 1, so default(DovizTuruGenel), which is 0, is not a named member.
+/// YerelParaBirimi is 0, so default(DovizTuruGenel) is the local currency.
 /// </summary>
 public enum DovizTuruGenel : short
 {
+    YerelParaBirimi = 0,
     RaporlamaDovizi = 1,
     IslemDovizi,
     EURO

@@ -151,7 +151,7 @@ namespace SOLRETOR.SELNOTIA.ApplicationCore.Models
         /// </summary>
         public bool StokSatiriMi()
         {
-            return Tur == MalCikisFisSatiriTuru.UrunSatir || Tur == MalCikisFisSatiriTuru.Promosyon;
+            return Tur == MalCikisFisSatiriTuru.Malzeme || Tur == MalCikisFisSatiriTuru.Promosyon;
         }
 
         /// <summary>

@@ -149,7 +149,7 @@ namespace SOLRETOR.SELNOTIA.ApplicationCore.Models
         public bool StokSatiriMi()
         {
             var tur = Tur;
-            return tur == MalKabulFisSatiriTuru.Stok || tur == MalKabulFisSatiriTuru.Promosyon;
+            return tur == MalKabulFisSatiriTuru.Malzeme || tur == MalKabulFisSatiriTuru.Promosyon;
         }
 
         /// <summary>

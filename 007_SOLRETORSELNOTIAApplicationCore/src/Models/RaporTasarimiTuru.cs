@@ -20,5 +20,7 @@ public enum RaporTasarimiTuru
     MalzemeBilesen = 12,
     StokYonetim = 13,
     KoliPalet = 14,
-    Malzeme = 15
+    Malzeme = 15,
+    MalCikisKoli = 16,
+    MalCikisPalet = 17
 }

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Results;
 
 namespace SOLRETOR.SELNOTIA.ApplicationCore.Models;
 /// <summary>
@@ -157,7 +156,7 @@ public class SatisIadeFisSatiri : KayitBilgisi
     /// </summary>
     public bool StokSatiriMi()
     {
-        return this.Tur == SatisIadeFisSatiriTuru.Stok || this.Tur == SatisIadeFisSatiriTuru.Promosyon;
+        return this.Tur == SatisIadeFisSatiriTuru.Malzeme || this.Tur == SatisIadeFisSatiriTuru.Promosyon;
     }
 
     //Seri lotlar

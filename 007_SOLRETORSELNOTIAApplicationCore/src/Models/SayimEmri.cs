@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Results;
 
 namespace SOLRETOR.SELNOTIA.ApplicationCore.Models;
 /// <summary>

@@ -14,7 +14,12 @@ namespace SOLRETOR.SELNOTIA.ApplicationCore.Security
         public string Encrypt(string plainText, String key)
         {
             byte[] keyBytes = System.Text.Encoding.UTF8.GetBytes(key);
+#if NET6_0_OR_GREATER
             var derivedKey = Rfc2898DeriveBytes.Pbkdf2(key, SALT_BYTES, 5, HashAlgorithmName.SHA1, 16);
+#else
+            // Pbkdf2 is .NET 6+; on .NET Framework (014) the instance gives the same SHA1 key.
+            var derivedKey = new Rfc2898DeriveBytes(keyBytes, SALT_BYTES, 5).GetBytes(16);
+#endif
 
             using (Aes aes = Aes.Create())
             {

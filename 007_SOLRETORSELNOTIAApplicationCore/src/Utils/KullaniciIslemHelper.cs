@@ -32,7 +32,7 @@ public static class KullaniciIslemHelper
 
     private static List<KullaniciIslemTuru> OlusturIslemler()
     {
-        return Enum.GetValues<KullaniciIslemTuru>().Where(x => x != KullaniciIslemTuru.None).ToList();
+        return Enum.GetValues<KullaniciIslemTuru>().Where(x => x != KullaniciIslemTuru.Tanimsiz).ToList();
     }
 
     private static List<KullaniciIslemView> OlusturViewler()
@@ -45,7 +45,7 @@ public static class KullaniciIslemHelper
         foreach (var field in fields)
         {
             var islem = (KullaniciIslemTuru)field.GetValue(null)!;
-            if (islem == KullaniciIslemTuru.None)
+            if (islem == KullaniciIslemTuru.Tanimsiz)
                 continue;
 
             var display = field.GetCustomAttribute<DisplayAttribute>();

@@ -10,7 +10,7 @@ public static class SiraNoKontrolu
     /// Lines must be numbered 1..n with no gaps or repeats once sorted; the message names the first
     /// position that does not match.
     /// </summary>
-    public static (bool hataVar, string hataAciklama) SiraNoKontrolEt<T>(IEnumerable<T> fis, Func<T, int> siraNoAl)
+    public static (bool hataVar, string hataAciklama) SiraNoKontrolEt<T>(this IEnumerable<T> fis, Func<T, int> siraNoAl)
     {
         var liste = fis.OrderBy(siraNoAl).ToList();
 

@@ -4,7 +4,7 @@ namespace SOLRETOR.SELNOTIA.ApplicationCore.Utils;
 
 public static class StringHelper
 {
-    public static decimal DecimalaCevir(string deger)
+    public static decimal DecimalaCevir(this string deger)
     {
         // Empty or whitespace input counts as zero rather than an error.
         if (string.IsNullOrWhiteSpace(deger))
@@ -21,7 +21,7 @@ public static class StringHelper
         return sonuc;
     }
 
-    public static string OndalikAyraciniDuzelt(string deger)
+    public static string OndalikAyraciniDuzelt(this string deger)
     {
         // Both separators become a dot, so "1,5" and "1.5" read as 1.5; a value with both, like
         // "1.234,5", fails to parse.

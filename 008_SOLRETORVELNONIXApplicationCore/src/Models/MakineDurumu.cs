@@ -8,6 +8,8 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
     /// </summary>
     public enum MakineDurumu : short
     {
+        [Display(Name = "Bekliyor")]
+        Bekliyor = 0,
         [Display(Name = "Başladı")]
         Basladi = 1,
         [Display(Name = "Durdu")]

@@ -25,6 +25,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
         Depo,
         IotScales,
         HariciEntegrasyonIsbirligi,
-        NordalorHariciEntegrasyonIsbirligi
+        NordalorHariciEntegrasyonIsbirligi,
+        VardiyaYonetimi
     }
 }

@@ -67,10 +67,10 @@ public static class MalKabulFisiIrsaliye
 		irsaliye.TRRATE = fis.DovizKuru;
 		// TRNET holds the foreign net only when the general currency type is not base currency.
 		// REPORTNET takes the same value in the opposite case, so exactly one of them is nonzero.
-		irsaliye.TRNET = (fis.DovizTuruGenel == DovizTuruGenel.TEMEL_PARA ? 0 : fis.NetTutarDoviz);
+		irsaliye.TRNET = (fis.DovizTuruGenel == DovizTuruGenel.RaporlamaDovizi ? 0 : fis.NetTutarDoviz);
 		irsaliye.AFFECTRISK = 0;
 		irsaliye.REPORTRATE = fis.DovizKuruRaporlama;
-		irsaliye.REPORTNET = (fis.DovizTuruGenel == DovizTuruGenel.TEMEL_PARA ? fis.NetTutarDoviz : 0);
+		irsaliye.REPORTNET = (fis.DovizTuruGenel == DovizTuruGenel.RaporlamaDovizi ? fis.NetTutarDoviz : 0);
 		irsaliye.DISPSTATUS = 1;
 		irsaliye.SHIPDATE = tarih.Date;
 		irsaliye.SHIPTIME = tarih.TimeOfDay.ToLogoInt32();
@@ -159,10 +159,10 @@ public static class MalKabulFisiIrsaliye
 			invoice.TRADINGGRP = fis.TicariIslemGrubuKodu;
 			invoice.TRCURR = (short)fis.DovizTuru;
 			invoice.TRRATE = fis.DovizKuru;
-			invoice.TRNET = (fis.DovizTuruGenel == DovizTuruGenel.TEMEL_PARA ? 0 : fis.NetTutarDoviz);
+			invoice.TRNET = (fis.DovizTuruGenel == DovizTuruGenel.RaporlamaDovizi ? 0 : fis.NetTutarDoviz);
 			invoice.AFFECTRISK = irsaliye.AFFECTRISK;
 			invoice.REPORTRATE = fis.DovizKuruRaporlama;
-			invoice.REPORTNET = (fis.DovizTuruGenel == DovizTuruGenel.TEMEL_PARA ? fis.NetTutarDoviz : 0);
+			invoice.REPORTNET = (fis.DovizTuruGenel == DovizTuruGenel.RaporlamaDovizi ? fis.NetTutarDoviz : 0);
 			invoice.GUID = Guid.NewGuid().ToString().ToUpper();
 			invoice.DOCDATE = tarih.Date;
 			invoice.SHPAGNCOD = fis.TasiyiciKodu;

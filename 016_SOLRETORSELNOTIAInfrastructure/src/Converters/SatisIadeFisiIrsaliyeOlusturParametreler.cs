@@ -1,6 +1,5 @@
 using SOLRETOR.Logo.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
-using SOLRETOR.SELNOTIA.ApplicationCore.Interfaces;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Converters;
 

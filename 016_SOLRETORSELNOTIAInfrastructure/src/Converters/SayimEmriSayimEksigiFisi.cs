@@ -63,7 +63,7 @@ public static class SayimEmriSayimEksigiFisi
 
             // For tracked or location-followed items the line quantity is rebuilt as the sum of
             // the source quantities, replacing the order's shortage figure.
-            if (satir.Izleme != MalzemeIzlemeTuru.None || satir.StokYeriTakibi)
+            if (satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor || satir.StokYeriTakibi)
             {
                 stokFisiSatiri.AMOUNT = 0;
 

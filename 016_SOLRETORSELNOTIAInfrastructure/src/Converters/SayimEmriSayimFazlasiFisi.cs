@@ -63,7 +63,7 @@ public static class SayimEmriSayimFazlasiFisi
 
             // For tracked or location-followed items the line quantity becomes the sum of the
             // entry surpluses, replacing the order's figure.
-            if (satir.Izleme != MalzemeIzlemeTuru.None || satir.StokYeriTakibi)
+            if (satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor || satir.StokYeriTakibi)
             {
                 stokFisiSatiri.AMOUNT = 0;
 

@@ -60,10 +60,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
         {
             return dovizTuruSatirlar switch
             {
-                DovizTuruSatirlar.TL => DovizTuruGenel.YerelDoviz,
-                DovizTuruSatirlar.TL_Only => DovizTuruGenel.RaporlamaDovizi,
-                DovizTuruSatirlar.Doviz => DovizTuruGenel.YerelDoviz,
-                DovizTuruSatirlar.Doviz_Only => DovizTuruGenel.SatirDovizi,
+                DovizTuruSatirlar.YerelParaBirimi => DovizTuruGenel.YerelParaBirimi,
+                DovizTuruSatirlar.RaporlamaDovizi => DovizTuruGenel.RaporlamaDovizi,
+                DovizTuruSatirlar.IslemDovizi => DovizTuruGenel.YerelParaBirimi,
+                DovizTuruSatirlar.EURO => DovizTuruGenel.IslemDovizi,
                 _ => throw new System.NotImplementedException($"{dovizTuruSatirlar} satır döviz türü tanımlı değil")
             };
         }

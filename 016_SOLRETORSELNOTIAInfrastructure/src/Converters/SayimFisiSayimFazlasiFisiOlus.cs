@@ -3,7 +3,6 @@ using SOLRETOR.Logo.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
 using SOLRETOR.SELNOTIA.ApplicationCore.Extensions;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.Infrastructure.Extensions;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Converters;
 
@@ -118,7 +117,7 @@ public static class SayimFisiSayimFazlasiFisi
 
             // For lot/serial-tracked or location-tracked materials the quantity is rebuilt from
             // the tracking entries, replacing the count line's surplus figure.
-            if (satir.Izleme != MalzemeIzlemeTuru.Izlenmiyor || satir.StokYeriTakibi)
+            if (satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor || satir.StokYeriTakibi)
             {
                 stok.AMOUNT = 0;
                 short slLineNr = 1;

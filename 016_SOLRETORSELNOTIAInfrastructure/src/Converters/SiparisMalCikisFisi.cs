@@ -217,11 +217,11 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                 FirmaNo = _firmaNo,
                 DonemNo = _donemNo,
 
-                Durum = MalCikisFisiDurumu.Normal,
+                Durum = MalCikisFisiDurumu.Beklemede,
                 SELNOTIAStokYeriKontrolTuru = _selnotia.SistemParametreleriniAl(_erpVeritabani, _firmaNo, _donemNo).VarsayilanSELNOTIAStokYeriKontrolTuru,
                 ERPFisiIslendi = false,
                 FisTarihi = DateTime.Now,
-                Tur = MalCikisFisiTur.MalCikisFisi,
+                Tur = MalCikisFisiTur.ToptanSatis,
 
                 FisNo = "TORDAVEX" + DateTime.Now.ToString("yyMMddHHmmss"),
                 BelgeNo = ilkSiparis.DOCODE,
@@ -375,7 +375,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                 Birim = birimler.FirstOrDefault(x => x.LOGICALREF == orfline.UOMREF)?.NAME ?? string.Empty,
                 Carpan1 = orfline.UINFO1,
                 Carpan2 = orfline.UINFO2,
-                Izleme = stok != null ? stok.TRACKTYPE.Cast<MalzemeIzlemeTuru>() : MalzemeIzlemeTuru.Normal,
+                Izleme = stok != null ? stok.TRACKTYPE.Cast<MalzemeIzlemeTuru>() : MalzemeIzlemeTuru.IzlemeYapilmiyor,
 
                 Varyantli = (stok?.CANCONFIGURE ?? 0) == 1,
                 VaryantId = varyant?.LOGICALREF,

@@ -217,7 +217,7 @@ public class SiparisMalKabulFisi
             ERPVeritabani = _erpVeritabani,
             FirmaNo = _firmaNo,
             DonemNo = _donemNo,
-            Durum = MalKabulFisiDurumu.Onaylanmadi,
+            Durum = MalKabulFisiDurumu.Beklemede,
             SELNOTIAStokYeriKontrolTuru = _selnotia.SistemParametreleriniAl(_erpVeritabani, _firmaNo, _donemNo).VarsayilanSELNOTIAStokYeriKontrolTuru,
             ERPFisiIslendi = false,
             FisTarihi = DateTime.Now,
@@ -355,7 +355,7 @@ public class SiparisMalKabulFisi
             Birim = birimler.FirstOrDefault(x => x.LOGICALREF == orfline.UOMREF)?.NAME ?? string.Empty,
             Carpan1 = orfline.UINFO1,
             Carpan2 = orfline.UINFO2,
-            Izleme = malzeme?.TRACKTYPE.Cast<MalzemeIzlemeTuru>() ?? MalzemeIzlemeTuru.Yok,
+            Izleme = malzeme?.TRACKTYPE.Cast<MalzemeIzlemeTuru>() ?? MalzemeIzlemeTuru.IzlemeYapilmiyor,
             Varyantli = malzeme?.CANCONFIGURE == 1,
             VaryantId = varyant?.LOGICALREF,
             VaryantKodu = varyant?.CODE ?? string.Empty,
@@ -389,7 +389,7 @@ public class SiparisMalKabulFisi
         };
         // Only goods lines without tracking get an automatic tracking number, and only when the
         // system setting asks for it; promotion lines never do.
-        if (orfline.LINETYPE == ORFLINE_LINETYPE.Malzeme && satir.Izleme == MalzemeIzlemeTuru.Yok && _selnotia.SistemParametreleriniAl(_erpVeritabani, _firmaNo, _donemNo).GirisIslemlerindeSELNOTIAIzlemeNumarasiOlustur)
+        if (orfline.LINETYPE == ORFLINE_LINETYPE.Malzeme && satir.Izleme == MalzemeIzlemeTuru.IzlemeYapilmiyor && _selnotia.SistemParametreleriniAl(_erpVeritabani, _firmaNo, _donemNo).GirisIslemlerindeSELNOTIAIzlemeNumarasiOlustur)
         {
             // Each call takes one number from the tracking sequence, so every qualifying line has
             // its own number.

@@ -6,7 +6,6 @@ using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Utils;
 using SOLRETOR.SELNOTIA.Storage;
 
-using SOLRETOR.Logo.Extensions;
 using SOLRETOR.Logo.Models;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
@@ -112,7 +111,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                 ERPVeritabani = _erpVeritabani,
                 FirmaNo = _firmaNo,
                 DonemNo = _donemNo,
-                Durum = SatinAlmaIadeFisiDurumu.Acik,
+                Durum = SatinAlmaIadeFisiDurumu.Beklemede,
                 SELNOTIAStokYeriKontrolTuru = _selnotia.SistemParametreleriniAl(_erpVeritabani, _firmaNo, _donemNo).VarsayilanSELNOTIAStokYeriKontrolTuru,
                 ERPFisiIslendi = false,
                 FisTarihi = DateTime.Now
@@ -288,7 +287,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                 Birim = (birimler.FirstOrDefault((LG_FFF_UNITSETL x) => x.LOGICALREF == stline.UOMREF)?.NAME ?? string.Empty),
                 Carpan1 = stline.UINFO1,
                 Carpan2 = stline.UINFO2,
-                Izleme = ((malzeme != null) ? malzeme.TRACKTYPE.Cast<MalzemeIzlemeTuru>() : MalzemeIzlemeTuru.Yok),
+                Izleme = ((malzeme != null) ? malzeme.TRACKTYPE.Cast<MalzemeIzlemeTuru>() : MalzemeIzlemeTuru.IzlemeYapilmiyor),
                 StokYeriTakibi = (malzeme?.LOCTRACKING == 1),
                 Varyantli = (malzeme?.CANCONFIGURE == 1),
                 VaryantId = varyant?.LOGICALREF,

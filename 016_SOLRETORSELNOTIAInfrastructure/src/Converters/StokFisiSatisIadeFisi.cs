@@ -141,7 +141,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                 FirmaNo = _firmaNo,
                 DonemNo = _donemNo,
 
-                Durum = SatisIadeFisiDurumu.Taslak,
+                Durum = SatisIadeFisiDurumu.Beklemede,
 
                 SELNOTIAStokYeriKontrolTuru = _selnotia.SistemParametreleriniAl(_erpVeritabani, _firmaNo, _donemNo).VarsayilanSELNOTIAStokYeriKontrolTuru,
 
@@ -206,7 +206,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
 
                 ERPIrsaliyeNo = stfiche.FICHENO,
 
-                Tur = stfiche.TRCODE == STFICHE_TRCODE.PERAKENDE_SATIS_IRSALIYESI ? SatisIadeFisiTur.PeraketeSatişİade : SatisIadeFisiTur.SatışİrsaliyesineDayalıİade
+                Tur = stfiche.TRCODE == STFICHE_TRCODE.PERAKENDE_SATIS_IRSALIYESI ? SatisIadeFisiTur.PerakendeSatis : SatisIadeFisiTur.ToptanSatis
             };
 
             // Foreign amounts are the local amount divided by the header rate, for example 1000 /
@@ -366,7 +366,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                 Carpan1 = stline.UINFO1,
                 Carpan2 = stline.UINFO2,
 
-                Izleme = stok != null ? stok.TRACKTYPE.Cast<MalzemeIzlemeTuru>() : MalzemeIzlemeTuru.MalzemeOzelIzlemeYok,
+                Izleme = stok != null ? stok.TRACKTYPE.Cast<MalzemeIzlemeTuru>() : MalzemeIzlemeTuru.IzlemeYapilmiyor,
 
                 StokYeriTakibi = stok?.LOCTRACKING == 1,
                 Varyantli = stok?.CANCONFIGURE == 1,

@@ -18,7 +18,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
         public static DepoTransferFisi Olustur(SELNOTIAUnitOfWork selnotia, string erpVeritabani, short firmaNo, short donemNo, int kullaniciId, UretimSarfDepoTransferFisiOlusturDto data)
         {
             KullaniciParametreleri kullaniciParametreler = selnotia.KullaniciParametreDb.ModelOlarakAl(kullaniciId);
-            SistemParametreleri parametreler = selnotia.SistemParametreDb.ModelOlarakAl();
+            SistemParametreleri parametreler = selnotia.SistemParametreDb.ModelOlarakAl(erpVeritabani, firmaNo, donemNo);
 
             // A missing or unset default carrier leaves the carrier as null and its code as an
             // empty string, and does not throw.
@@ -44,7 +44,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
             depoTransferFisi.FisTarihi = DateTime.Now;
             // Status and OnayYapilsin both follow the same user setting, so an approved slip
             // always has approval requested.
-            depoTransferFisi.Durum = (kullaniciParametreler.DepoTransferFisiOnaylansin) ? DepoTransferFisiDurumu.Onaylandi : DepoTransferFisiDurumu.Acik;
+            depoTransferFisi.Durum = (kullaniciParametreler.DepoTransferFisiOnaylansin) ? DepoTransferFisiDurumu.Onaylandi : DepoTransferFisiDurumu.Beklemede;
             // The slip number is only as unique as the second, so two slips built in the same
             // second get the same number. For example, 14:05:09 on 3 March 2024 gives
             // "DT240303140509".
@@ -65,10 +65,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
             // before any lines are built.
             switch (depoTransferFisi.DovizTuruSatirlar)
             {
-                case DovizTuruSatirlar.TL: depoTransferFisi.DovizTuruGenel = DovizTuruGenel.TL; break;
-                case DovizTuruSatirlar.USD: depoTransferFisi.DovizTuruGenel = DovizTuruGenel.USD; break;
-                case DovizTuruSatirlar.Euro: depoTransferFisi.DovizTuruGenel = DovizTuruGenel.Euro; break;
-                case DovizTuruSatirlar.OzelKur1: depoTransferFisi.DovizTuruGenel = DovizTuruGenel.OzelKur1; break;
+                case DovizTuruSatirlar.YerelParaBirimi: depoTransferFisi.DovizTuruGenel = DovizTuruGenel.YerelParaBirimi; break;
+                case DovizTuruSatirlar.RaporlamaDovizi: depoTransferFisi.DovizTuruGenel = DovizTuruGenel.RaporlamaDovizi; break;
+                case DovizTuruSatirlar.IslemDovizi: depoTransferFisi.DovizTuruGenel = DovizTuruGenel.IslemDovizi; break;
+                case DovizTuruSatirlar.EURO: depoTransferFisi.DovizTuruGenel = DovizTuruGenel.EURO; break;
                 default: throw new NotImplementedException($"{depoTransferFisi.DovizTuruSatirlar} satır döviz türü tanımlı değil");
             }
 
@@ -103,7 +103,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                 depoTransferFisSatiri.MalzemeAciklamasi = malzeme.NAME;
                 depoTransferFisSatiri.MalzemeAciklamasi2 = malzeme.NAME3;
                 depoTransferFisSatiri.MalzemeAciklamasi3 = malzeme.NAME4;
-                depoTransferFisSatiri.Izleme = malzeme.TRACKTYPE;
+                depoTransferFisSatiri.Izleme = malzeme.TRACKTYPE.Cast<MalzemeIzlemeTuru>();
                 depoTransferFisSatiri.Varyantli = (malzeme.CANCONFIGURE == 1);
                 depoTransferFisSatiri.StokYeriTakibi = (malzeme.LOCTRACKING == 1);
                 depoTransferFisSatiri.BirimSetiId = birim.UNITSETREF;
@@ -121,10 +121,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                 depoTransferFisSatiri.SatirAciklamasi = string.Empty;
                 depoTransferFisSatiri.Guid = Guid.NewGuid().ToString().ToLower();
 
-                depoTransferFisSatiri.UretimSarflar.Add(new UretimSarfDepoTransferFisSatiri()
+                depoTransferFisSatiri.UretimSarflar.Add(new DepoTransferFisSatiriUretimSarf()
                 {
                     UretimSarfId = satir.UretimSarfId,
-                    BirimId = satir.BirimId,
                     Miktar = satir.Miktar
                 });
 

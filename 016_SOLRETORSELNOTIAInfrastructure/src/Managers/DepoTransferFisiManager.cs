@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using MalzemeIzlemeTuru = SOLRETOR.SELNOTIA.ApplicationCore.Models.MalzemeIzlemeTuru;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 {
@@ -131,7 +132,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
             PlanlamadaOlmayanMalzemeKontroluYap(malzemeId, bilgiler);
 
-            bool planlamayaGoreDagit = _depoTransferFisi.Islem == DepoTransferFisiIslem.DepoTransfer
+            bool planlamayaGoreDagit = _depoTransferFisi.Islem == DepoTransferFisiIslem.Kontrol
                 && !(bilgiler.UretimSarfId > 0);
 
             DepoTransferFisSatiri result = null;
@@ -223,7 +224,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             }
 
             // Depo transfer işleminde işlenen miktarı arttır ve izleme hareketlerinin eklenmesini sağla
-            if (_depoTransferFisi.Islem == DepoTransferFisiIslem.DepoTransfer)
+            if (_depoTransferFisi.Islem == DepoTransferFisiIslem.Kontrol)
             {
                 satir.Miktar += miktar;
                 return true;
@@ -238,7 +239,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
         /// </summary>
         private void PlanlamadaOlmayanMalzemeKontroluYap(int malzemeId, DepoTransferFisiManagerMalzemeEkleBilgiler bilgiler)
         {
-            if (_depoTransferFisi.Islem != DepoTransferFisiIslem.DepoTransfer || bilgiler.UretimSarfId > 0)
+            if (_depoTransferFisi.Islem != DepoTransferFisiIslem.Kontrol || bilgiler.UretimSarfId > 0)
                 return;
 
             KullaniciParametreleri selnotiaParametreleri = _selnotia.KullaniciParametreleriniAl(_kullaniciId);
@@ -355,7 +356,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             int sonSatirIndeksi = _depoTransferFisi.Satirlar.FindLastIndex(x => x.FisAltSatiri == false);
             int yeniSatirIndeksi = sonSatirIndeksi + 1;
 
-            if (_isTerminal && selnotiaParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.EnUsteSatira)
+            if (_isTerminal && selnotiaParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.IlkSatir)
                 yeniSatirIndeksi = 0;
 
             DepoTransferFisSatiri fisSatiri = new DepoTransferFisSatiri
@@ -694,10 +695,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             Koli koli = null;
             Palet palet = null;
 
-            if (girisKoliId > 0 || paletKoliAtamaTuru == PaletKoliAtamaTuru.KoliAta)
+            if (girisKoliId > 0 || paletKoliAtamaTuru == PaletKoliAtamaTuru.Koli)
                 koli = GirisKolisiBul(girisKoliId);
 
-            if (girisPaletId > 0 || paletKoliAtamaTuru == PaletKoliAtamaTuru.PaletAta)
+            if (girisPaletId > 0 || paletKoliAtamaTuru == PaletKoliAtamaTuru.Palet)
                 palet = GirisPaletiBul(girisPaletId);
 
             if (palet == null && koli == null)
@@ -801,22 +802,22 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             bilgiler.BarkodMalzemesiniAta(malzeme);
 
             // Barkod seri no bilgisi alındıysa ata
-            if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.SeriNo) == true)
+            if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.CikisIzlemeNumarasi) == true)
             {
-                bilgiler.GirisCikisIzlemeNumarasi = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SeriNo);
+                bilgiler.GirisCikisIzlemeNumarasi = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.CikisIzlemeNumarasi);
             }
-            else if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.IlaveSeriNo) == true)
+            else if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.GirisIzlemeNumarasi) == true)
             {
-                bilgiler.GirisCikisIzlemeNumarasi = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.IlaveSeriNo);
+                bilgiler.GirisCikisIzlemeNumarasi = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.GirisIzlemeNumarasi);
             }
         }
 
         private void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, DepoTransferFisSatiri satir)
         {
             // Tekrar kontrol alanı bilgisi varsa ve aynı barkod daha önce işlem görmediyse kontrole ekle
-            if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNo))
+            if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
             {
-                string tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNo);
+                string tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
                 // A repeat-check number is rejected when it is on this slip or recorded in the
                 // database, so the same labelled item cannot be scanned twice.
@@ -839,15 +840,15 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             {
                 _depoTransferFisi.BelgeNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.BelgeNo);
             }
-            if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.FisOzelKodu))
+            if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.OzelKod))
             {
-                _depoTransferFisi.OzelKod = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.FisOzelKodu);
+                _depoTransferFisi.OzelKod = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.OzelKod);
             }
 
             // Açıklama bilgileri
-            if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.Aciklama))
+            if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.FisAciklamasi))
             {
-                _depoTransferFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.Aciklama);
+                _depoTransferFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.FisAciklamasi);
             }
 
             if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.SatirAciklamasi))
@@ -998,9 +999,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                 bilgiler);
 
             // Barkoddan gelen tekrar kontrol bilgisini geri al
-            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNo) == true)
+            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
             {
-                string tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNo);
+                string tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
                 if (!_depoTransferFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)))
                 {

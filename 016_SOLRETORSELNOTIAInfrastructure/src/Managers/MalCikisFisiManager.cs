@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using SOLRETOR.Logo;
-using SOLRETOR.Logo.Metadata;
 using SOLRETOR.Logo.Models;
 using SOLRETOR.Logo.Repositories;
 using SOLRETOR.Logo.Services;
@@ -98,7 +97,7 @@ public class MalCikisFisiManager
     /// </summary>
     private double SatirDovizKuruDegeriAl(int index)
     {
-        if (_malCikisFisi.DovizTuruSatirlar == DovizTuruSatirlar.Raporlama)
+        if (_malCikisFisi.DovizTuruSatirlar == DovizTuruSatirlar.RaporlamaDovizi)
         {
             return _malCikisFisi.Satirlar[index].DovizKuruRaporlama;
         }
@@ -113,7 +112,7 @@ public class MalCikisFisiManager
     /// </summary>
     public void TurDegistir(MalCikisFisiTur tur)
     {
-        if (_malCikisFisi.Tur == MalCikisFisiTur.Proforma && tur == MalCikisFisiTur.SatisIrsaliyesi)
+        if (_malCikisFisi.Tur == MalCikisFisiTur.ToptanSatis && tur == MalCikisFisiTur.PerakendeSatis)
         {
             // The type is set before repricing, because BirimFiyatDegistir recalculates the totals
             // with the new type's VAT rule.
@@ -127,7 +126,7 @@ public class MalCikisFisiManager
                 }
             }
         }
-        else if (_malCikisFisi.Tur == MalCikisFisiTur.SatisIrsaliyesi && tur == MalCikisFisiTur.Proforma)
+        else if (_malCikisFisi.Tur == MalCikisFisiTur.PerakendeSatis && tur == MalCikisFisiTur.ToptanSatis)
         {
             _malCikisFisi.Tur = tur;
             for (var i = 0; i < _malCikisFisi.Satirlar.Count; i++)
@@ -275,16 +274,16 @@ public class MalCikisFisiManager
         // A value outside the four fields leaves the rate unchanged.
         switch (dovizKurAlani)
         {
-            case DovizKurAlani.Rates1:
+            case DovizKurAlani.Tur1:
                 DovizKuruDegistir(type.RATES1);
                 break;
-            case DovizKurAlani.Rates2:
+            case DovizKurAlani.Tur2:
                 DovizKuruDegistir(type.RATES2);
                 break;
-            case DovizKurAlani.Rates3:
+            case DovizKurAlani.Tur3:
                 DovizKuruDegistir(type.RATES3);
                 break;
-            case DovizKurAlani.Rates4:
+            case DovizKurAlani.Tur4:
                 DovizKuruDegistir(type.RATES4);
                 break;
         }
@@ -327,16 +326,16 @@ public class MalCikisFisiManager
         var dovizKurAlani = _selnotia.SistemParametreleriniAl(_malCikisFisi).DovizKurAlani;
         switch (dovizKurAlani)
         {
-            case DovizKurAlani.Rates1:
+            case DovizKurAlani.Tur1:
                 DovizKuruRaporlamaDegistir(type.RATES1);
                 break;
-            case DovizKurAlani.Rates2:
+            case DovizKurAlani.Tur2:
                 DovizKuruRaporlamaDegistir(type.RATES2);
                 break;
-            case DovizKurAlani.Rates3:
+            case DovizKurAlani.Tur3:
                 DovizKuruRaporlamaDegistir(type.RATES3);
                 break;
-            case DovizKurAlani.Rates4:
+            case DovizKurAlani.Tur4:
                 DovizKuruRaporlamaDegistir(type.RATES4);
                 break;
         }
@@ -353,7 +352,7 @@ public class MalCikisFisiManager
             var malzemeParametreleri = _selnotia.MalzemeParametreleriniAl(_malCikisFisi, malzemeId);
             switch (malzemeParametreleri.VarsayilanMalzemeTuru)
             {
-                case VarsayilanMalzemeTuru.ParametreyiKullan:
+                case VarsayilanMalzemeTuru.SecimYok:
                     break;
                 case VarsayilanMalzemeTuru.Malzeme:
                     bilgiler.SatirTuru = MalCikisFisSatiriTuru.Malzeme;
@@ -457,7 +456,7 @@ public class MalCikisFisiManager
     /// </summary>
     private BilesenEkleSonuc BilesenEkle(Func<MalCikisFisSatiriBilesen, bool> bilesenEslesiyorMu, double miktar, MalCikisFisiManagerMalzemeEkleBilgiler bilgiler)
     {
-        if (_malCikisFisi.Islem == MalCikisFisiIslem.PlanlamaIsleminde)
+        if (_malCikisFisi.Islem == MalCikisFisiIslem.Planlama)
         {
             return new BilesenEkleSonuc { Eklendi = false, ArtanMiktar = miktar };
         }
@@ -594,7 +593,7 @@ public class MalCikisFisiManager
     public async Task<MalCikisFisSatiri> MalzemeKontrolMiktariEkleInternalAsync(int satirIndex, int malzemeId, double miktar, MalCikisFisiManagerMalzemeEkleBilgiler bilgiler)
     {
         var temp = _malCikisFisi.Islem;
-        _malCikisFisi.Islem = MalCikisFisiIslem.StokCikis;
+        _malCikisFisi.Islem = MalCikisFisiIslem.Kontrol;
         var sonuc = await MalzemeEkleInternalAsync(satirIndex, malzemeId, miktar, bilgiler);
         _malCikisFisi.Islem = temp;
         return sonuc;
@@ -634,17 +633,17 @@ public class MalCikisFisiManager
             if (bilgiler.BirimId > 0 && satir.BirimId != bilgiler.BirimId)
             {
                 var birim = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, bilgiler.BirimId.Value);
-                var anaBirim = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, satir.BirimId);
+                var satirBirim = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, satir.BirimId);
                 var anaBirimMiktari = birim.AnaBirimMiktariniHesapla(miktar);
-                miktar = anaBirim.AltBirimMiktariniHesapla(anaBirimMiktari);
+                miktar = satirBirim.AltBirimMiktariniHesapla(anaBirimMiktari);
             }
 
             switch (_malCikisFisi.Islem)
             {
-                case MalCikisFisiIslem.PlanlamaIsleminde:
+                case MalCikisFisiIslem.Planlama:
                     satir.PlanlamaMiktari += miktar;
                     break;
-                case MalCikisFisiIslem.StokCikis:
+                case MalCikisFisiIslem.Kontrol:
                     satir.Miktar += miktar;
                     break;
             }
@@ -657,7 +656,7 @@ public class MalCikisFisiManager
 
         // This user setting blocks creating new lines during stock issue, which limits the issue
         // to planned materials.
-        if (kullaniciParametreleri.MalCikisPlanlamadaOlamayanMalzemeKontrolIslemindeEkleyemez && _malCikisFisi.Islem == MalCikisFisiIslem.StokCikis)
+        if (kullaniciParametreleri.MalCikisPlanlamadaOlamayanMalzemeKontrolIslemindeEkleyemez && _malCikisFisi.Islem == MalCikisFisiIslem.Kontrol)
         {
             throw new InvalidOperationException("Planlamada olmayan malzeme eklenemez.");
         }
@@ -722,7 +721,7 @@ public class MalCikisFisiManager
         // New lines go after the last non-footer line, so footer lines stay at the end. On a
         // terminal, when configured, they go at the top.
         var satirSonIndex = _malCikisFisi.Satirlar.FindLastIndex(x => x.FisAltSatiri == false) + 1;
-        if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.Basinda)
+        if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.IlkSatir)
         {
             satirSonIndex = 0;
         }
@@ -748,8 +747,8 @@ public class MalCikisFisiManager
             Varyantli = malzeme.CANCONFIGURE == 1,
             VaryantId = varyantId,
             VaryantKodu = varyant?.CODE ?? string.Empty,
-            Miktar = _malCikisFisi.Islem == MalCikisFisiIslem.StokCikis ? miktar : 0,
-            PlanlamaMiktari = _malCikisFisi.Islem == MalCikisFisiIslem.PlanlamaIsleminde ? miktar : 0,
+            Miktar = _malCikisFisi.Islem == MalCikisFisiIslem.Kontrol ? miktar : 0,
+            PlanlamaMiktari = _malCikisFisi.Islem == MalCikisFisiIslem.Planlama ? miktar : 0,
             DovizTuru = _malCikisFisi.DovizTuru,
             DovizKuru = _malCikisFisi.DovizKuru,
             DovizKuruRaporlama = _malCikisFisi.DovizKuruRaporlama,
@@ -918,7 +917,7 @@ public class MalCikisFisiManager
 
         // A location is chosen automatically only for positive quantities in stock issue, with no
         // location given, in a warehouse that requires locations.
-        var selnotiaStokYeriOtomatikSecilecek = bilgiler.SELNOTIAStokYeriOtomatikSec && _malCikisFisi.Islem == MalCikisFisiIslem.StokCikis
+        var selnotiaStokYeriOtomatikSecilecek = bilgiler.SELNOTIAStokYeriOtomatikSec && _malCikisFisi.Islem == MalCikisFisiIslem.Kontrol
             && miktar > 0
             && !(bilgiler.SELNOTIAStokYeriId > 0)
             && _selnotia.SistemParametreleriniAl(_malCikisFisi).SELNOTIAStokYeriZorunluAmbarlar.Contains(satir.AmbarNo);
@@ -1058,17 +1057,17 @@ public class MalCikisFisiManager
         {
             bilgiler.CikisIzlemeNumarasi = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.CikisIzlemeNumarasi);
         }
-        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.SiparisNumarasi) == true)
+        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.SiparisNo) == true)
         {
-            bilgiler.SiparisNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SiparisNumarasi);
+            bilgiler.SiparisNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SiparisNo);
         }
     }
 
     private void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, MalCikisFisSatiri satir)
     {
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.SeriNo))
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
         {
-            var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SeriNo);
+            var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
             // A serial number may be scanned only once, checked against this slip and stored
             // records.
             if (_malCikisFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.MalCikisFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
@@ -1085,9 +1084,9 @@ public class MalCikisFisiManager
         {
             _malCikisFisi.OzelKod = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.OzelKod);
         }
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.Aciklama))
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.FisAciklamasi))
         {
-            _malCikisFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.Aciklama);
+            _malCikisFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.FisAciklamasi);
         }
         if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.SatirAciklamasi))
         {
@@ -1137,7 +1136,7 @@ public class MalCikisFisiManager
         VarsayilanParametreleriAyarla(malzemeId, bilgiler);
         MalzemeIzlemeBilgisineAitBirdenFazlaSatirVarsaHataVer(malzemeId, bilgiler);
 
-        if (_malCikisFisi.Islem == MalCikisFisiIslem.PlanlamaIsleminde)
+        if (_malCikisFisi.Islem == MalCikisFisiIslem.Planlama)
         {
             var planlamaSatirIndex = _malCikisFisi.Satirlar.FindIndex(x => x.StokSatiriMi() && x.UrunId == malzemeId && x.PlanlamaMiktari > 0 && bilgiler.SatirBilgileriEslesiyorMu(x, _malCikisFisi) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.SeriLotlar));
             if (planlamaSatirIndex < 0)
@@ -1200,7 +1199,7 @@ public class MalCikisFisiManager
                 return planlamaSatir;
             }
         }
-        else if (_malCikisFisi.Islem == MalCikisFisiIslem.StokCikis)
+        else if (_malCikisFisi.Islem == MalCikisFisiIslem.Kontrol)
         {
             var fisSatirIndex = _malCikisFisi.Satirlar.FindIndex(x => x.StokSatiriMi() && x.UrunId == malzemeId && x.Miktar > 0 && bilgiler.SatirBilgileriEslesiyorMu(x, _malCikisFisi) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.SeriLotlar));
             if (fisSatirIndex < 0)
@@ -1284,7 +1283,7 @@ public class MalCikisFisiManager
 
     private BilesenCikarSonuc BilesenCikar(Func<MalCikisFisSatiriBilesen, bool> bilesenEslesiyorMu, double miktar, MalCikisFisiManagerMalzemeCikarBilgiler bilgiler)
     {
-        if (_malCikisFisi.Islem == MalCikisFisiIslem.PlanlamaIsleminde)
+        if (_malCikisFisi.Islem == MalCikisFisiIslem.Planlama)
         {
             return new BilesenCikarSonuc { Cikarildi = false, ArtanMiktar = miktar };
         }
@@ -1347,9 +1346,9 @@ public class MalCikisFisiManager
 
         var barkodMalzemesi = BarkodMalzemesiniBul(barkod, barkodSablonuId, bilgiler);
         var sonuc = MalzemeCikar(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
-        if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.SeriNo) == true)
+        if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
         {
-            var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SeriNo);
+            var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
             if (!_malCikisFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)))
             {
                 throw new InvalidOperationException("Bu barkod daha önce okutulmadığı için işlem yapılamaz");
@@ -1401,14 +1400,14 @@ public class MalCikisFisiManager
         var bilesenKontrolTuru = _selnotia.SistemParametreleriniAl(_malCikisFisi).BilesenKontrolTuru;
         switch (bilesenKontrolTuru)
         {
-            case BilesenKontrolTuru.Sevkiyat:
+            case BilesenKontrolTuru.SevkiyatBileseni:
                 VELNONIXApiClient? velnonix = _selnotia.GetVELNONIXApiClientOrDefault(_erpVeritabani, _firmaNo, _donemNo);
                 if (velnonix is null)
                 {
                     throw new InvalidOperationException("Bileşenler bilgileri alınamaz. VELNONIX api ayarları yapılmalıdır.");
                 }
                 return await SevkiyatBilesenleriniDoldurAsync(velnonix, secilenReceteler);
-            case BilesenKontrolTuru.BilesenBazli:
+            case BilesenKontrolTuru.MalzemeBileseni:
                 MalzemeBilesenleriniDoldur();
                 break;
         }
@@ -1595,7 +1594,7 @@ public class MalCikisFisiManager
     private bool MalzemeBileseniKullaniliyorMu()
     {
         var bilesenKontrolTuru = _selnotia.SistemParametreleriniAl(_malCikisFisi).BilesenKontrolTuru;
-        return bilesenKontrolTuru == BilesenKontrolTuru.BilesenBazli;
+        return bilesenKontrolTuru == BilesenKontrolTuru.MalzemeBileseni;
     }
 
     private MalzemeBilesen? MalzemeBileseniBarkoduIleBul(string barkod)
@@ -1822,7 +1821,7 @@ public class MalCikisFisiManager
         // On a sales dispatch slip unit prices include VAT, so the gross is taken net of VAT.
         // Example: Tutar 118 at KdvOrani 18 gives 118 / 1.18 = 100. On other slip types Tutar is
         // already the gross.
-        var brutTutar = _malCikisFisi.Tur == MalCikisFisiTur.SatisIrsaliyesi ? satir.Tutar / (1 + (satir.KdvOrani / 100)) : satir.Tutar;
+        var brutTutar = _malCikisFisi.Tur == MalCikisFisiTur.PerakendeSatis ? satir.Tutar / (1 + (satir.KdvOrani / 100)) : satir.Tutar;
 
         // Reset before accumulating, otherwise repeated recalculation would add the discounts
         // twice.
@@ -1902,8 +1901,8 @@ public class MalCikisFisiManager
     {
         // As in StokSatiriHesapla, a sales dispatch removes VAT from the gross so that the brut
         // total excludes tax.
-        _malCikisFisi.BrutTutar = _malCikisFisi.Satirlar.Where(x => x.StokSatiriMi()).Sum(x => _malCikisFisi.Tur == MalCikisFisiTur.SatisIrsaliyesi ? x.Tutar / (1 + x.KdvOrani / 100) : x.Tutar);
-        _malCikisFisi.BrutTutarDoviz = _malCikisFisi.Satirlar.Where(x => x.StokSatiriMi()).Sum(x => _malCikisFisi.Tur == MalCikisFisiTur.SatisIrsaliyesi ? x.TutarDoviz / (1 + x.KdvOrani / 100) : x.TutarDoviz);
+        _malCikisFisi.BrutTutar = _malCikisFisi.Satirlar.Where(x => x.StokSatiriMi()).Sum(x => _malCikisFisi.Tur == MalCikisFisiTur.PerakendeSatis ? x.Tutar / (1 + x.KdvOrani / 100) : x.Tutar);
+        _malCikisFisi.BrutTutarDoviz = _malCikisFisi.Satirlar.Where(x => x.StokSatiriMi()).Sum(x => _malCikisFisi.Tur == MalCikisFisiTur.PerakendeSatis ? x.TutarDoviz / (1 + x.KdvOrani / 100) : x.TutarDoviz);
         // Total discount is the allocated line discounts plus the full amount of promotion lines,
         // since a promotion line is given away.
         _malCikisFisi.ToplamIndirim = _malCikisFisi.Satirlar.Sum(x => x.DagitilanIndirimTutari) + _malCikisFisi.Satirlar.Where(x => x.Tur == MalCikisFisSatiriTuru.Promosyon).Sum(x => x.Tutar);
@@ -2052,7 +2051,7 @@ public class MalCikisFisiManager
         var palet = _selnotia.PaletDb.PaletNoIleBul(barkod, _erpVeritabani, _firmaNo, _donemNo);
         if (palet is not null)
         {
-            var paletIcerigi = _selnotia.MalzemeIzlemeHareketiDb.KoliPaletIceriginiBul(_erpVeritabani, _firmaNo, _donemNo, _malCikisFisi.AmbarNo, null, palet.Id, fisId: _malCikisFisi.Id);
+            var paletIcerigi = _selnotia.MalzemeIzlemeHareketiDb.KoliPaletIceriginiBul(_erpVeritabani, _firmaNo, _donemNo, _malCikisFisi.AmbarNo, null, palet.Id, haricMalCikisFisiId: _malCikisFisi.Id);
             if (paletIcerigi.Count > 0)
             {
                 return new KoliPaletBarkodSonucu { Palet = palet, Icerikler = paletIcerigi };
@@ -2062,7 +2061,7 @@ public class MalCikisFisiManager
         var koli = _selnotia.KoliDb.KoliNoIleBul(barkod, _erpVeritabani, _firmaNo, _donemNo);
         if (koli is not null)
         {
-            var koliIcerigi = _selnotia.MalzemeIzlemeHareketiDb.KoliPaletIceriginiBul(_erpVeritabani, _firmaNo, _donemNo, _malCikisFisi.AmbarNo, koli.Id, null, fisId: _malCikisFisi.Id);
+            var koliIcerigi = _selnotia.MalzemeIzlemeHareketiDb.KoliPaletIceriginiBul(_erpVeritabani, _firmaNo, _donemNo, _malCikisFisi.AmbarNo, koli.Id, null, haricMalCikisFisiId: _malCikisFisi.Id);
             if (koliIcerigi.Count > 0)
             {
                 return new KoliPaletBarkodSonucu { Koli = koli, Icerikler = koliIcerigi };

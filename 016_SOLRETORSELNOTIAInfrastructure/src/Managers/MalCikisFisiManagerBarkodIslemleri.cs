@@ -1,5 +1,4 @@
 using SOLRETOR.SELNOTIA.ApplicationCore.Extensions;
-using SOLRETOR.SELNOTIA.ApplicationCore.Interfaces;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Views;
 using SOLRETOR.SELNOTIA.Infrastructure.Data;

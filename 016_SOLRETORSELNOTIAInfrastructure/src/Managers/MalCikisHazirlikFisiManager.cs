@@ -4,7 +4,6 @@ using SOLRETOR.Logo.Views;
 using SOLRETOR.SELNOTIA.ApplicationCore;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.ApplicationCore.Numaralandirma;
 using SOLRETOR.SELNOTIA.ApplicationCore.Text.Barcode;
 using SOLRETOR.SELNOTIA.ApplicationCore.Views;
 using SOLRETOR.SELNOTIA.Infrastructure.Services;
@@ -56,7 +55,7 @@ public class MalCikisHazirlikFisiManager
         var ekleIndex = _malCikisHazirlikFisi.Satirlar.FindLastIndex(x => !x.MalCikisFisSatiri.FisAltSatiri) + 1;
 
         var kullaniciParametreleri = _selnotia.KullaniciParametreleriniAl(_kullaniciId);
-        if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.BasaEkle)
+        if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.IlkSatir)
         {
             ekleIndex = 0;
         }
@@ -97,7 +96,7 @@ public class MalCikisHazirlikFisiManager
             switch (malzemeParametreleri.VarsayilanMalzemeTuru)
             {
                 // Boş
-                case VarsayilanMalzemeTuru.Bos:
+                case VarsayilanMalzemeTuru.SecimYok:
                     break;
                 // Malzeme
                 case VarsayilanMalzemeTuru.Malzeme:
@@ -323,7 +322,7 @@ public class MalCikisHazirlikFisiManager
 
         if (bosOlanKoliler.Count > 1)
         {
-            throw new MultipleOpenPackagesFoundException("Birden fazla boş açık koli bulundu.", koliler: bosOlanKoliler);
+            throw new MultipleOpenPackagesFoundException("Birden fazla boş açık koli bulundu.", null, acikKoliler: bosOlanKoliler);
         }
 
         return null;
@@ -350,7 +349,7 @@ public class MalCikisHazirlikFisiManager
             if (gonderilecekCariyeAitPaletler.Count > 1)
             {
                 var ilkPalet = gonderilecekCariyeAitPaletler.First();
-                throw new MultipleOpenPackagesFoundException($"Cari '{ilkPalet.CariKod} - {ilkPalet.CariUnvan}' için birden fazla açık palet bulundu", cariId.Value, palets: gonderilecekCariyeAitPaletler);
+                throw new MultipleOpenPackagesFoundException($"Cari '{ilkPalet.CariKod} - {ilkPalet.CariUnvan}' için birden fazla açık palet bulundu", cariId.Value, acikPaletler: gonderilecekCariyeAitPaletler);
             }
         }
 
@@ -363,7 +362,7 @@ public class MalCikisHazirlikFisiManager
 
         if (bosOlanPaletler.Count > 1)
         {
-            throw new MultipleOpenPackagesFoundException("Birden fazla boş açık palet bulundu.", palets: bosOlanPaletler);
+            throw new MultipleOpenPackagesFoundException("Birden fazla boş açık palet bulundu.", null, acikPaletler: bosOlanPaletler);
         }
 
         return null;
@@ -449,22 +448,22 @@ public class MalCikisHazirlikFisiManager
         // Item details from the barcode are copied into bilgiler so they affect line matching.
         bilgiler.BarkodMalzemesiniAta(malzeme);
 
-        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.CikisMalzemeIzlemeNumarasi) == true)
+        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.CikisIzlemeNumarasi) == true)
         {
-            bilgiler.CikisIzlemeNumarasi = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.CikisMalzemeIzlemeNumarasi);
+            bilgiler.CikisIzlemeNumarasi = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.CikisIzlemeNumarasi);
         }
-        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.SiparisNumarasi) == true)
+        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.SiparisNo) == true)
         {
-            bilgiler.SiparisNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SiparisNumarasi);
+            bilgiler.SiparisNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SiparisNo);
         }
         return barkodCozumu;
     }
 
     private void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, MalCikisHazirlikFisSatiri satir)
     {
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNumarasi))
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
         {
-            var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNumarasi);
+            var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
             // A repeat-control number is rejected if it already appears on this slip or has been
             // stored before, so each labelled unit is counted only once.
@@ -476,14 +475,14 @@ public class MalCikisHazirlikFisiManager
             satir.Kontroller.Add(new MalCikisHazirlikFisSatiriKontrol { KontrolNo = tekrarKontrolNo, Tarih = DateTime.Now });
         }
 
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.BelgeNumarasi))
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.BelgeNo))
         {
-            _malCikisHazirlikFisi.BelgeNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.BelgeNumarasi);
+            _malCikisHazirlikFisi.BelgeNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.BelgeNo);
         }
 
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.Aciklama))
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.FisAciklamasi))
         {
-            _malCikisHazirlikFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.Aciklama);
+            _malCikisHazirlikFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.FisAciklamasi);
         }
     }
 
@@ -1012,9 +1011,9 @@ public class MalCikisHazirlikFisiManager
 
         // Removing a smart-barcode item releases its repeat-control number. The number must
         // already be on this slip, otherwise it throws.
-        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNumarasi) == true)
+        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
         {
-            var tekrarKontrolNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNumarasi);
+            var tekrarKontrolNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
             if (!_malCikisHazirlikFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)))
             {
@@ -1061,7 +1060,7 @@ public class MalCikisHazirlikFisiManager
                 seriLot.MalzemeIzlemeHareketi.ERPVeritabani = _malCikisHazirlikFisi.ERPVeritabani;
                 seriLot.MalzemeIzlemeHareketi.FirmaNo = _malCikisHazirlikFisi.FirmaNo;
                 seriLot.MalzemeIzlemeHareketi.DonemNo = _malCikisHazirlikFisi.DonemNo;
-                seriLot.MalzemeIzlemeHareketi.Tur = MalzemeIzlemeHareketiTuru.MalCikisFisi;
+                seriLot.MalzemeIzlemeHareketi.Tur = MalzemeIzlemeHareketiTuru.Cikis;
                 seriLot.MalzemeIzlemeHareketi.Tarih = _malCikisHazirlikFisi.FisTarihi;
                 seriLot.MalzemeIzlemeHareketi.MalzemeId = seriLot.MalzemeId;
                 seriLot.MalzemeIzlemeHareketi.VaryantId = satir.MalCikisFisSatiri.VaryantId;

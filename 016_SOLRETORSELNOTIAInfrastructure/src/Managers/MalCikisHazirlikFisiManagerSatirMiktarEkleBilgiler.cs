@@ -1,14 +1,6 @@
 using Microsoft.Extensions.Logging;
-using SOLRETOR.SELNOTIA.ApplicationCore.Entities.ConfigEntities;
-using SOLRETOR.SELNOTIA.ApplicationCore.Exceptions;
 using SOLRETOR.SELNOTIA.ApplicationCore.Extensions;
-using SOLRETOR.SELNOTIA.ApplicationCore.Helpers;
-using SOLRETOR.SELNOTIA.ApplicationCore.Interfaces;
-using SOLRETOR.SELNOTIA.ApplicationCore.Interfaces.ExternalServices;
-using SOLRETOR.SELNOTIA.ApplicationCore.Managers;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.ApplicationCore.Specifications;
-using SOLRETOR.SELNOTIA.ApplicationCore.Specifications.Generic;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 {

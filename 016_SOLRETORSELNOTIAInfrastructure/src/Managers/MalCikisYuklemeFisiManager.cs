@@ -67,7 +67,7 @@ public class MalCikisYuklemeFisiManager
         var parametre = _selnotia.KullaniciParametreleriniAl(_kullaniciId);
 
         // On a handheld terminal, the user's parameter can move new lines to the top instead.
-        if (_isTerminal && parametre.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.UstaEkle)
+        if (_isTerminal && parametre.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.IlkSatir)
         {
             index = 0;
         }
@@ -122,7 +122,7 @@ public class MalCikisYuklemeFisiManager
 
             switch (malzemeParametreleri.VarsayilanMalzemeTuru)
             {
-                case VarsayilanMalzemeTuru.Yok:
+                case VarsayilanMalzemeTuru.SecimYok:
                     break;
 
                 case VarsayilanMalzemeTuru.Malzeme:
@@ -481,9 +481,9 @@ public class MalCikisYuklemeFisiManager
 
         bilgiler.BarkodMalzemesiniAta(malzeme);
 
-        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.IzlemeNumarasi) ?? false)
+        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.CikisIzlemeNumarasi) ?? false)
         {
-            bilgiler.CikisIzlemeNumarasi = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.IzlemeNumarasi);
+            bilgiler.CikisIzlemeNumarasi = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.CikisIzlemeNumarasi);
         }
 
         if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.SiparisNo) ?? false)
@@ -500,9 +500,9 @@ public class MalCikisYuklemeFisiManager
     /// </summary>
     private void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, MalCikisYuklemeFisSatiri satir)
     {
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNo))
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
         {
-            var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNo);
+            var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
             if (
                 _malCikisYuklemeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo))
@@ -526,9 +526,9 @@ public class MalCikisYuklemeFisiManager
             _malCikisYuklemeFisi.BelgeNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.BelgeNo);
         }
 
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.Aciklama))
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.FisAciklamasi))
         {
-            _malCikisYuklemeFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.Aciklama);
+            _malCikisYuklemeFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.FisAciklamasi);
         }
     }
 
@@ -815,7 +815,7 @@ public class MalCikisYuklemeFisiManager
         // With a serial/lot, the quantity is split FIFO over its receipt movements. Amounts
         // already used on this slip are passed in base units, counted once per delivery line. For
         // example, 6 in a unit with factors 2 and 1 counts as 6 / 2 * 1 = 3.
-        var girisHareketleri =
+        List<(SOLRETOR.Logo.Views.SeriLotGirisHareketi? girisHareketi, double miktar)> girisHareketleri =
             bilgiler.SeriLotId.GetValueOrDefault() > 0
                 ? SeriLotGirisHareketiFIFODagitici.Dagit(
                     _periodContext,
@@ -856,7 +856,7 @@ public class MalCikisYuklemeFisiManager
                 bilgiler.MalzemeIzlemeNumarasi,
                 malCikisFisSatirlari,
                 malCikisFisiIdleri)
-                .Select(x => (parca.girisHareketi, x.stokYeri, x.miktar));
+                .Select(x => (parca.girisHareketi, x.StokYeri, x.Miktar));
         }))
         {
             if (selnotiaStokYeriOtomatikSecilecek && otomatikStokYeri == null && !malzemeIzlemeBilgileriGonderilecektir)
@@ -896,7 +896,7 @@ public class MalCikisYuklemeFisiManager
                     Palet = palet,
                     CikisIzlemeNumarasi = bilgiler.MalzemeIzlemeNumarasi,
                     SeriLotId = seriLotN?.LOGICALREF ?? 0,
-                    SeriLotTuru = (seriLotN?.SLTYPE.HasValue ?? false) ? (short)seriLotN.SLTYPE!.Value : default,
+                    SeriLotTuru = seriLotN != null ? (short)seriLotN.SLTYPE : default,
                     SeriLotKodu = seriLotN?.CODE ?? String.Empty,
                     GirisStokFisSatiriId = girisHareketi?.GirisFisSatiriId ?? 0,
                     GirisSeriLotHareketiId = girisHareketi?.Id ?? 0,
@@ -1082,9 +1082,9 @@ public class MalCikisYuklemeFisiManager
 
         var satir = MalzemeCikar(malzeme.MalzemeId, miktar * malzeme.Miktar, bilgiler);
 
-        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNo) is true)
+        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) is true)
         {
-            var tekrarKontrolNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNo);
+            var tekrarKontrolNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
             if (!_malCikisYuklemeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)))
             {
@@ -1140,7 +1140,7 @@ public class MalCikisYuklemeFisiManager
                 seriLot.MalzemeIzlemeHareketi.ERPVeritabani = _malCikisYuklemeFisi.ERPVeritabani;
                 seriLot.MalzemeIzlemeHareketi.FirmaNo = _malCikisYuklemeFisi.FirmaNo;
                 seriLot.MalzemeIzlemeHareketi.DonemNo = _malCikisYuklemeFisi.DonemNo;
-                seriLot.MalzemeIzlemeHareketi.Tur = MalzemeIzlemeHareketiTuru.GenelCikis;
+                seriLot.MalzemeIzlemeHareketi.Tur = MalzemeIzlemeHareketiTuru.Cikis;
                 seriLot.MalzemeIzlemeHareketi.Tarih = _malCikisYuklemeFisi.FisTarihi;
                 seriLot.MalzemeIzlemeHareketi.MalzemeId = seriLot.MalzemeId;
                 seriLot.MalzemeIzlemeHareketi.VaryantId = satir.MalCikisFisSatiri.VaryantId;
@@ -1204,7 +1204,7 @@ public class MalCikisYuklemeFisiManager
             ERPVeritabani = _erpVeritabani,
             FirmaNo = _firmaNo,
             DonemNo = _donemNo,
-            Tur = FisTaslagiTuru.MalCikisYukleme,
+            Tur = FisTaslagiTuru.MalCikisYuklemeFisi,
             FisNo = _malCikisYuklemeFisi.FisNo,
             FisId = _malCikisYuklemeFisi.Id,
             UygulamaVersiyonu = uygulamaVersiyonu,
@@ -1230,7 +1230,7 @@ public class MalCikisYuklemeFisiManager
 
         var fisSatirlari = _malCikisYuklemeFisi.Satirlar.Where(x => x.Degisti).Select(x => x.MalCikisFisSatiri).ToList();
 
-        _selnotia.ServiceContext.FisTaslagiService.KilitleriKontrolEt(FisTaslagiTuru.MalCikisYukleme, _kullaniciId, fisSatirlari);
+        _selnotia.ServiceContext.FisTaslagiService.KilitleriKontrolEt(FisTaslagiTuru.MalCikisYuklemeFisi, _kullaniciId, fisSatirlari);
     }
 
     /// <summary>
@@ -1245,7 +1245,7 @@ public class MalCikisYuklemeFisiManager
 
         var malCikisFisSatiriIdleri = _malCikisYuklemeFisi.Satirlar.Select(x => x.MalCikisFisSatiriId).ToList();
 
-        return _selnotia.ServiceContext.FisTaslagiService.BaskasininKilitledigiSatirIdleriniBul(FisTaslagiTuru.MalCikisYukleme, _kullaniciId, malCikisFisSatiriIdleri);
+        return _selnotia.ServiceContext.FisTaslagiService.BaskasininKilitledigiSatirIdleriniBul(FisTaslagiTuru.MalCikisYuklemeFisi, _kullaniciId, malCikisFisSatiriIdleri);
     }
 
     /// <summary>

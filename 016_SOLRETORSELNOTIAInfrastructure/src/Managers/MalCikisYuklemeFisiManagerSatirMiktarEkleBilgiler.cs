@@ -1,6 +1,4 @@
-using SOLRETOR.SELNOTIA.ApplicationCore.Managers;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.ApplicationCore.Repositories;
 using System.Collections.Generic;
 using System.Linq;
 

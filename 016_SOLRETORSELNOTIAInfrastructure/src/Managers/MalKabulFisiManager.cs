@@ -79,7 +79,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
         /// </summary>
         private double SatirDovizKuruDegeriAl(int index)
         {
-            return _malKabulFisi.DovizTuruSatirlar == DovizTuruSatirlar.KdvDovizTuruSatirda1Olarak
+            return _malKabulFisi.DovizTuruSatirlar == DovizTuruSatirlar.RaporlamaDovizi
                 ? _malKabulFisi.Satirlar[index].DovizKuruRaporlama
                 : _malKabulFisi.Satirlar[index].DovizKuru;
         }
@@ -236,10 +236,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
             switch (sistemParametreleri.DovizKurAlani)
             {
-                case DovizKurAlani.Rates1: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES1); break;
-                case DovizKurAlani.Rates2: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES2); break;
-                case DovizKurAlani.Rates3: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES3); break;
-                case DovizKurAlani.Rates4: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES4); break;
+                case DovizKurAlani.Tur1: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES1); break;
+                case DovizKurAlani.Tur2: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES2); break;
+                case DovizKurAlani.Tur3: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES3); break;
+                case DovizKurAlani.Tur4: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES4); break;
             }
         }
 
@@ -276,10 +276,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
             switch (sistemParametreleri.DovizKurAlani)
             {
-                case DovizKurAlani.Rates1: DovizKuruRaporlamaDegistir(dovizKuruRaporlama: rapDovizi.RATES1); break;
-                case DovizKurAlani.Rates2: DovizKuruRaporlamaDegistir(dovizKuruRaporlama: rapDovizi.RATES2); break;
-                case DovizKurAlani.Rates3: DovizKuruRaporlamaDegistir(dovizKuruRaporlama: rapDovizi.RATES3); break;
-                case DovizKurAlani.Rates4: DovizKuruRaporlamaDegistir(dovizKuruRaporlama: rapDovizi.RATES4); break;
+                case DovizKurAlani.Tur1: DovizKuruRaporlamaDegistir(dovizKuruRaporlama: rapDovizi.RATES1); break;
+                case DovizKurAlani.Tur2: DovizKuruRaporlamaDegistir(dovizKuruRaporlama: rapDovizi.RATES2); break;
+                case DovizKurAlani.Tur3: DovizKuruRaporlamaDegistir(dovizKuruRaporlama: rapDovizi.RATES3); break;
+                case DovizKurAlani.Tur4: DovizKuruRaporlamaDegistir(dovizKuruRaporlama: rapDovizi.RATES4); break;
             }
         }
 
@@ -295,7 +295,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
             switch (malzemeParametreleri.VarsayilanMalzemeTuru)
             {
-                case VarsayilanMalzemeTuru.Secilmedi:
+                case VarsayilanMalzemeTuru.SecimYok:
                     break;
                 case VarsayilanMalzemeTuru.Malzeme:
                     bilgiler.SatirTuru = MalKabulFisSatiriTuru.Malzeme;
@@ -419,7 +419,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                     case MalKabulFisiIslem.Planlama:
                         satir.PlanlamaMiktari += miktar;
                         break;
-                    case MalKabulFisiIslem.Giris:
+                    case MalKabulFisiIslem.Kontrol:
                         satir.Miktar += miktar;
                         break;
                 }
@@ -434,7 +434,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             var parametreler = _selnotia.KullaniciParametreleriniAl(_kullaniciId);
             // This rule applies only to new rows during entry. Adding to an existing planned row
             // never reaches it.
-            if (parametreler.MalKabulPlanlamadaOlamayanMalzemeKontrolIslemindeEkleyemez && _malKabulFisi.Islem == MalKabulFisiIslem.Giris)
+            if (parametreler.MalKabulPlanlamadaOlamayanMalzemeKontrolIslemindeEkleyemez && _malKabulFisi.Islem == MalKabulFisiIslem.Kontrol)
                 throw new InvalidOperationException($"Planlamada olmayan malzeme eklenemez.");
 
             var malzeme = _firmContext.ITEMS.IdIleBul(malzemeId);
@@ -489,7 +489,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             // rows stay at the end. If all rows are slip-level, it goes at 0.
             var fisSonIndex = _malKabulFisi.Satirlar.FindLastIndex(x => !x.FisAltSatiri) + 1;
 
-            if (_isTerminal && parametreler.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.IlkSatirOlarak)
+            if (_isTerminal && parametreler.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.IlkSatir)
             {
                 fisSonIndex = 0;
             }
@@ -517,7 +517,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                 Varyantli = malzeme.CANCONFIGURE == 1,
                 VaryantId = varyantId,
                 VaryantKodu = varyant?.CODE ?? string.Empty,
-                Miktar = _malKabulFisi.Islem == MalKabulFisiIslem.Giris ? miktar : 0,
+                Miktar = _malKabulFisi.Islem == MalKabulFisiIslem.Kontrol ? miktar : 0,
                 PlanlamaMiktari = _malKabulFisi.Islem == MalKabulFisiIslem.Planlama ? miktar : 0,
                 DovizTuru = _malKabulFisi.DovizTuru,
                 DovizKuru = _malKabulFisi.DovizKuru,
@@ -535,13 +535,13 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             {
                 MalzemeIzlemeMiktariEkle(yeniSatir, miktar, bilgiler);
             }
-            else if (yeniSatir.Izleme == MalzemeIzlemeTuru.SELNOTIA && _selnotia.SistemParametreleriniAl(_malKabulFisi).GirisIslemlerindeSELNOTIAIzlemeNumarasiOlustur)
+            else if (yeniSatir.Izleme == MalzemeIzlemeTuru.IzlemeYapilmiyor && _selnotia.SistemParametreleriniAl(_malKabulFisi).GirisIslemlerindeSELNOTIAIzlemeNumarasiOlustur)
             {
                 var izlemeNumarasi = _selnotia.ServiceContext.GenelNumaraSablonlariService.NumaraArttir(
                         _erpVeritabani,
                         _firmaNo,
                         _donemNo,
-                        GenelNumaraSablonTuru.SELNOTIAIzlemeNumaraSablonu,
+                        GenelNumaraSablonTuru.Izleme,
                         1
                     ).First();
 
@@ -645,13 +645,13 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
             bilgiler.BarkodMalzemesiniAta(barkodMalzemesi);
 
-            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.Seri) == true)
+            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.GirisIzlemeNumarasi) == true)
             {
-                bilgiler.GirisIzlemeNumarasi = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.Seri);
+                bilgiler.GirisIzlemeNumarasi = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.GirisIzlemeNumarasi);
             }
-            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.SiparisNumarasi) == true)
+            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.SiparisNo) == true)
             {
-                bilgiler.SiparisNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SiparisNumarasi);
+                bilgiler.SiparisNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SiparisNo);
             }
 
             return barkodMalzemesi;
@@ -664,9 +664,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
         /// </summary>
         private void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, MalKabulFisSatiri satir)
         {
-            if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNo))
+            if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
             {
-                var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNo);
+                var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
                 if (_malKabulFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) ||
                     _selnotia.MalKabulFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo)
                     )
@@ -689,9 +689,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             {
                 _malKabulFisi.OzelKod = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.OzelKod);
             }
-            if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.Aciklama))
+            if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.FisAciklamasi))
             {
-                _malKabulFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.Aciklama);
+                _malKabulFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.FisAciklamasi);
             }
             if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.SatirAciklamasi))
             {
@@ -774,7 +774,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                     return satir;
                 }
             }
-            else if (_malKabulFisi.Islem == MalKabulFisiIslem.Giris)
+            else if (_malKabulFisi.Islem == MalKabulFisiIslem.Kontrol)
             {
                 var indeks = _malKabulFisi.Satirlar.FindIndex(x =>
                     x.StokSatiriMi() &&
@@ -841,9 +841,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
             var silinenSatir = MalzemeCikar(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
 
-            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNo) == true)
+            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
             {
-                var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNo);
+                var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
                 if (_malKabulFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) == false)
                 {
                     throw new InvalidOperationException("Bu barkod daha önce okutuğu için işlem yapılamaz");
@@ -1208,7 +1208,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                     satirSeriLot.MalzemeIzlemeHareketi.ERPVeritabani = _malKabulFisi.ERPVeritabani;
                     satirSeriLot.MalzemeIzlemeHareketi.FirmaNo = _malKabulFisi.FirmaNo;
                     satirSeriLot.MalzemeIzlemeHareketi.DonemNo = _malKabulFisi.DonemNo;
-                    satirSeriLot.MalzemeIzlemeHareketi.Tur = MalzemeIzlemeHareketiTuru.StokGirisi;
+                    satirSeriLot.MalzemeIzlemeHareketi.Tur = MalzemeIzlemeHareketiTuru.Giris;
                     satirSeriLot.MalzemeIzlemeHareketi.Tarih = _malKabulFisi.FisTarihi;
 
                     satirSeriLot.MalzemeIzlemeHareketi.MalzemeId = satirSeriLot.MalzemeId;

@@ -1,7 +1,5 @@
-using SOLRETOR.SELNOTIA.ApplicationCore.Interfaces;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.Storage;
-using SOLRETOR.SELNOTIA.Storage.Extensions;
 using SOLRETOR.VELNONIX.ApplicationCore.Interfaces;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Managers

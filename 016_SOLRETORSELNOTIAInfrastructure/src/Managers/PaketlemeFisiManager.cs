@@ -3,7 +3,6 @@ using SOLRETOR.Logo.Models;
 using SOLRETOR.Logo.Views;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.ApplicationCore.Services;
 using SOLRETOR.SELNOTIA.ApplicationCore.Views;
 using SOLRETOR.SELNOTIA.Infrastructure.Repositories;
 
@@ -306,7 +305,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
                 // Serial/lot-tracked lines need a lot on every entry. Location-tracked lines need
                 // an ERP location on every entry.
-                if (satir.Izleme != MalzemeIzlemeTuru.Belirtilmemis)
+                if (satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor)
                 {
                     if (satir.Izlemeler.Any(x => x.SeriLotId <= 0))
                         hatalar.Add($"{satirEtiketi}: Seri/lot seçimi yapılmamış miktar var");
@@ -372,7 +371,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             var kullaniciParametreleri = _selnotia.KullaniciParametreleriniAl(_kullaniciId);
             // On terminals, the user setting can put new lines at the top. Numbering is then
             // redone so SiraNo always follows list order from 1.
-            if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.Basa)
+            if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.IlkSatir)
                 _paketlemeFisi.Satirlar.Insert(0, satir);
             else
                 _paketlemeFisi.Satirlar.Add(satir);

@@ -1,6 +1,5 @@
 using SOLRETOR.Logo.Views;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.Storage.Extensions;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 {

@@ -1,6 +1,5 @@
 using SOLRETOR.Logo;
 using SOLRETOR.Logo.Models;
-using SOLRETOR.Logo.Repositories.Base;
 using SOLRETOR.Logo.Services;
 using SOLRETOR.Logo.Views;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
@@ -8,7 +7,6 @@ using SOLRETOR.SELNOTIA.ApplicationCore.DTO;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Text.Barcode;
 using SOLRETOR.SELNOTIA.ApplicationCore.Views;
-using SOLRETOR.SELNOTIA.Infrastructure.Configuration;
 using SOLRETOR.SELNOTIA.Infrastructure.Repositories;
 using SOLRETOR.SELNOTIA.Storage;
 using System;
@@ -202,16 +200,16 @@ public class SatinAlmaIadeFisiManager
 
         switch (dovizKurAlani)
         {
-            case DovizKurAlani.Kur1:
+            case DovizKurAlani.Tur1:
                 DovizKuruDegistir(doviz.RATES1);
                 break;
-            case DovizKurAlani.Kur2:
+            case DovizKurAlani.Tur2:
                 DovizKuruDegistir(doviz.RATES2);
                 break;
-            case DovizKurAlani.Kur3:
+            case DovizKurAlani.Tur3:
                 DovizKuruDegistir(doviz.RATES3);
                 break;
-            case DovizKurAlani.Kur4:
+            case DovizKurAlani.Tur4:
                 DovizKuruDegistir(doviz.RATES4);
                 break;
         }
@@ -250,16 +248,16 @@ public class SatinAlmaIadeFisiManager
 
         switch (dovizKurAlani)
         {
-            case DovizKurAlani.Kur1:
+            case DovizKurAlani.Tur1:
                 DovizKuruRaporlamaDegistir(doviz.RATES1);
                 break;
-            case DovizKurAlani.Kur2:
+            case DovizKurAlani.Tur2:
                 DovizKuruRaporlamaDegistir(doviz.RATES2);
                 break;
-            case DovizKurAlani.Kur3:
+            case DovizKurAlani.Tur3:
                 DovizKuruRaporlamaDegistir(doviz.RATES3);
                 break;
-            case DovizKurAlani.Kur4:
+            case DovizKurAlani.Tur4:
                 DovizKuruRaporlamaDegistir(doviz.RATES4);
                 break;
         }
@@ -277,7 +275,7 @@ public class SatinAlmaIadeFisiManager
 
             switch (parametreler.VarsayilanMalzemeTuru)
             {
-                case VarsayilanMalzemeTuru.Sistem:
+                case VarsayilanMalzemeTuru.SecimYok:
                     break;
                 case VarsayilanMalzemeTuru.Malzeme:
                     bilgiler.SatirTuru = SatinAlmaIadeFisSatiriTuru.Malzeme;
@@ -388,7 +386,7 @@ public class SatinAlmaIadeFisiManager
                 case SatinAlmaIadeFisiIslem.Planlama:
                     satir1.PlanlamaMiktari += miktar;
                     break;
-                case SatinAlmaIadeFisiIslem.Islem:
+                case SatinAlmaIadeFisiIslem.Kontrol:
                     satir1.Miktar += miktar;
                     break;
             }
@@ -402,7 +400,7 @@ public class SatinAlmaIadeFisiManager
         bool planlamaOlmayanMalzemeKontrolEkleme = kullaniciParametreleri.SatinAlmaIadePlanlamadaOlamayanMalzemeKontrolIslemindeEkleyemez;
 
         // With this user parameter set, lines not in the plan cannot be added during execution.
-        if (planlamaOlmayanMalzemeKontrolEkleme && _satinAlmaIadeFisi.Islem == SatinAlmaIadeFisiIslem.Islem)
+        if (planlamaOlmayanMalzemeKontrolEkleme && _satinAlmaIadeFisi.Islem == SatinAlmaIadeFisiIslem.Kontrol)
             throw new InvalidOperationException($"Planlamada olmayan malzeme eklenemez.");
 
         LG_FFF_ITEMS oItem = _firmContext.ITEMS.IdIleBul(malzemeId) ?? throw new InvalidOperationException($"Malzeme bulunamadı. Id: {malzemeId}");
@@ -445,7 +443,7 @@ public class SatinAlmaIadeFisiManager
         // end.
         int sonEkIndex = _satinAlmaIadeFisi.Satirlar.FindLastIndex(x => !x.FisAltSatiri) + 1;
 
-        if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.UygulamaIcindeEnAlta)
+        if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.IlkSatir)
             sonEkIndex = 0;
 
         SatinAlmaIadeFisSatiri yeniSatir = new()
@@ -469,7 +467,7 @@ public class SatinAlmaIadeFisiManager
             Varyantli = oItem.CANCONFIGURE == 1,
             VaryantId = varyantId,
             VaryantKodu = oVariant?.CODE ?? string.Empty,
-            Miktar = _satinAlmaIadeFisi.Islem == SatinAlmaIadeFisiIslem.Islem ? miktar : 0,
+            Miktar = _satinAlmaIadeFisi.Islem == SatinAlmaIadeFisiIslem.Kontrol ? miktar : 0,
             PlanlamaMiktari = _satinAlmaIadeFisi.Islem == SatinAlmaIadeFisiIslem.Planlama ? miktar : 0,
             DovizTuru = _satinAlmaIadeFisi.DovizTuru,
             DovizKuru = _satinAlmaIadeFisi.DovizKuru,
@@ -581,9 +579,9 @@ public class SatinAlmaIadeFisiManager
 
     void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, SatinAlmaIadeFisSatiri satir)
     {
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNo))
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
         {
-            string tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNo);
+            string tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
             // A repeat-check number already on this slip or already stored blocks the scan.
             bool barkodTekrarEdiyor = _satinAlmaIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.SatinAlmaIadeFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo);
@@ -598,14 +596,14 @@ public class SatinAlmaIadeFisiManager
             });
         }
 
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.BelgeNumarasi))
-            _satinAlmaIadeFisi.BelgeNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.BelgeNumarasi);
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.BelgeNo))
+            _satinAlmaIadeFisi.BelgeNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.BelgeNo);
 
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.BelgeTakipNumarasi))
-            _satinAlmaIadeFisi.OzelKod = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.BelgeTakipNumarasi);
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.OzelKod))
+            _satinAlmaIadeFisi.OzelKod = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.OzelKod);
 
-        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.Aciklama))
-            _satinAlmaIadeFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.Aciklama);
+        if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.FisAciklamasi))
+            _satinAlmaIadeFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.FisAciklamasi);
 
         if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.SatirAciklamasi))
             satir.SatirAciklamasi = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SatirAciklamasi);
@@ -678,7 +676,7 @@ public class SatinAlmaIadeFisiManager
                 return satir;
             }
         }
-        else if (_satinAlmaIadeFisi.Islem == SatinAlmaIadeFisiIslem.Islem)
+        else if (_satinAlmaIadeFisi.Islem == SatinAlmaIadeFisiIslem.Kontrol)
         {
             int index = _satinAlmaIadeFisi.Satirlar.FindIndex(x => x.Tur == SatinAlmaIadeFisSatiriTuru.Malzeme && x.UrunId == malzemeId && x.Miktar > 0 && bilgiler.SatirBilgileriEslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.SeriLotlar));
 
@@ -720,9 +718,9 @@ public class SatinAlmaIadeFisiManager
 
         SatinAlmaIadeFisSatiri sonucSatir = MalzemeCikar(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
 
-        if ((barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNo)).GetValueOrDefault())
+        if ((barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu)).GetValueOrDefault())
         {
-            string tekrarKontrolNo = barkodMalzemesi.AkilliBarkod!.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNo);
+            string tekrarKontrolNo = barkodMalzemesi.AkilliBarkod!.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
             bool barkodTekrarEdiyor = _satinAlmaIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo));
 
@@ -861,7 +859,7 @@ public class SatinAlmaIadeFisiManager
 
         satir.Miktar = miktar;
 
-        if (_satinAlmaIadeFisi.Islem == SatinAlmaIadeFisiIslem.Islem)
+        if (_satinAlmaIadeFisi.Islem == SatinAlmaIadeFisiIslem.Kontrol)
         {
             // In execution, a single tracking entry follows the row quantity. Several entries
             // cannot be split automatically.

@@ -3,7 +3,6 @@ using SOLRETOR.Logo.Models;
 
 using SOLRETOR.SELNOTIA.ApplicationCore;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
-using SOLRETOR.SELNOTIA.ApplicationCore.Excepts;
 using SOLRETOR.SELNOTIA.ApplicationCore.Extensions;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Text.Barcode;
@@ -48,7 +47,7 @@ public class SatisIadeFisiManager
 	/// Lines use either the reporting rate or the transaction rate, depending on the slip's
 	/// DovizTuruSatirlar setting.
 	/// </summary>
-	private double SatirDovizKuruDegeriAl(int index) => _satisIadeFisi.DovizTuruSatirlar == DovizTuruSatirlar.Raporlama ? _satisIadeFisi.Satirlar[index].DovizKuruRaporlama : _satisIadeFisi.Satirlar[index].DovizKuru;
+	private double SatirDovizKuruDegeriAl(int index) => _satisIadeFisi.DovizTuruSatirlar == DovizTuruSatirlar.RaporlamaDovizi ? _satisIadeFisi.Satirlar[index].DovizKuruRaporlama : _satisIadeFisi.Satirlar[index].DovizKuru;
 
 	/// <summary>
 	/// Sub-lines are the rows after a material row, up to the next material row or the first
@@ -177,16 +176,16 @@ public class SatisIadeFisiManager
 		var dovizKurAlani = _selnotia.SistemParametreleriniAl(_satisIadeFisi).DovizKurAlani;
 		switch (dovizKurAlani)
 		{
-		case DovizKurAlani.Aciklama1:
+		case DovizKurAlani.Tur1:
 			DovizKuruDegistir(l_DAILYEXCHANGES.RATES1);
 			break;
-		case DovizKurAlani.Aciklama2:
+		case DovizKurAlani.Tur2:
 			DovizKuruDegistir(l_DAILYEXCHANGES.RATES2);
 			break;
-		case DovizKurAlani.Aciklama3:
+		case DovizKurAlani.Tur3:
 			DovizKuruDegistir(l_DAILYEXCHANGES.RATES3);
 			break;
-		case DovizKurAlani.Aciklama4:
+		case DovizKurAlani.Tur4:
 			DovizKuruDegistir(l_DAILYEXCHANGES.RATES4);
 			break;
 		}
@@ -221,16 +220,16 @@ public class SatisIadeFisiManager
 		var dovizKurAlani = _selnotia.SistemParametreleriniAl(_satisIadeFisi).DovizKurAlani;
 		switch (dovizKurAlani)
 		{
-		case DovizKurAlani.Aciklama1:
+		case DovizKurAlani.Tur1:
 			DovizKuruRaporlamaDegistir(l_DAILYEXCHANGES.RATES1);
 			break;
-		case DovizKurAlani.Aciklama2:
+		case DovizKurAlani.Tur2:
 			DovizKuruRaporlamaDegistir(l_DAILYEXCHANGES.RATES2);
 			break;
-		case DovizKurAlani.Aciklama3:
+		case DovizKurAlani.Tur3:
 			DovizKuruRaporlamaDegistir(l_DAILYEXCHANGES.RATES3);
 			break;
-		case DovizKurAlani.Aciklama4:
+		case DovizKurAlani.Tur4:
 			DovizKuruRaporlamaDegistir(l_DAILYEXCHANGES.RATES4);
 			break;
 		}
@@ -247,7 +246,7 @@ public class SatisIadeFisiManager
 			var malzemeParametreleri = _selnotia.MalzemeParametreleriniAl(_satisIadeFisi, malzemeId);
 			switch (malzemeParametreleri.VarsayilanMalzemeTuru)
 			{
-			case VarsayilanMalzemeTuru.Yok:
+			case VarsayilanMalzemeTuru.SecimYok:
 				break;
 			case VarsayilanMalzemeTuru.Malzeme:
 				bilgiler.SatirTuru = SatisIadeFisSatiriTuru.Malzeme;
@@ -338,10 +337,10 @@ public class SatisIadeFisiManager
 			}
 			switch (_satisIadeFisi.Islem)
 			{
-			case SatisIadeFisiIslem.KontrolEt:
+			case SatisIadeFisiIslem.Planlama:
 				satir.PlanlamaMiktari += miktar;
 				break;
-			case SatisIadeFisiIslem.Olustur:
+			case SatisIadeFisiIslem.Kontrol:
 				satir.Miktar += miktar;
 				break;
 			}
@@ -353,7 +352,7 @@ public class SatisIadeFisiManager
 		var kullaniciParametreleri = _selnotia.KullaniciParametreleriniAl(_kullaniciId);
 		// This user setting blocks new rows only in create mode. Lines not found in the plan are
 		// then refused.
-		if (kullaniciParametreleri.SatisIadePlanlamadaOlamayanMalzemeKontrolIslemindeEkleyemez && _satisIadeFisi.Islem == SatisIadeFisiIslem.Olustur)
+		if (kullaniciParametreleri.SatisIadePlanlamadaOlamayanMalzemeKontrolIslemindeEkleyemez && _satisIadeFisi.Islem == SatisIadeFisiIslem.Kontrol)
 			throw new InvalidOperationException("Planlamada olmayan malzeme eklenemez.");
 
 		var l_FFF_ITEMS = _firmContext.ITEMS.IdIleBul(malzemeId)
@@ -399,7 +398,7 @@ public class SatisIadeFisiManager
 		// New rows go after the last ordinary row, which keeps slip-level discount rows at the
 		// end. A terminal user can choose to insert at the top instead.
 		int num2 = _satisIadeFisi.Satirlar.FindLastIndex((SatisIadeFisSatiri x) => !x.FisAltSatiri) + 1;
-		if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.Ustune)
+		if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.IlkSatir)
 			num2 = 0;
 		SatisIadeFisSatiri satir2 = new()
 		{
@@ -422,8 +421,8 @@ public class SatisIadeFisiManager
 			Varyantli = (l_FFF_ITEMS.CANCONFIGURE == 1),
 			VaryantId = varyantIdNullable,
 			VaryantKodu = varyant?.CODE ?? string.Empty,
-			Miktar = ((_satisIadeFisi.Islem == SatisIadeFisiIslem.Olustur) ? miktar : 0.0),
-			PlanlamaMiktari = ((_satisIadeFisi.Islem == SatisIadeFisiIslem.KontrolEt) ? miktar : 0.0),
+			Miktar = ((_satisIadeFisi.Islem == SatisIadeFisiIslem.Kontrol) ? miktar : 0.0),
+			PlanlamaMiktari = ((_satisIadeFisi.Islem == SatisIadeFisiIslem.Planlama) ? miktar : 0.0),
 			DovizTuru = _satisIadeFisi.DovizTuru,
 			DovizKuru = _satisIadeFisi.DovizKuru,
 			DovizKuruRaporlama = _satisIadeFisi.DovizKuruRaporlama,
@@ -443,9 +442,9 @@ public class SatisIadeFisiManager
 		{
 			MalzemeIzlemeMiktariEkle(satisIadeFisSatiri, miktar, bilgiler);
 		}
-		else if (satisIadeFisSatiri.Izleme == MalzemeIzlemeTuru.Izlenmiyor && _selnotia.SistemParametreleriniAl(_satisIadeFisi).GirisIslemlerindeSELNOTIAIzlemeNumarasiOlustur)
+		else if (satisIadeFisSatiri.Izleme == MalzemeIzlemeTuru.IzlemeYapilmiyor && _selnotia.SistemParametreleriniAl(_satisIadeFisi).GirisIslemlerindeSELNOTIAIzlemeNumarasiOlustur)
 		{
-			string text = _selnotia.ServiceContext.GenelNumaraSablonlariService.NumaraArttir(_erpVeritabani, _firmaNo, _donemNo, GenelNumaraSablonTuru.SELNOTIAIzlemeNumarasi, 1).First();
+			string text = _selnotia.ServiceContext.GenelNumaraSablonlariService.NumaraArttir(_erpVeritabani, _firmaNo, _donemNo, GenelNumaraSablonTuru.Izleme, 1).First();
 			if (string.IsNullOrWhiteSpace(satisIadeFisSatiri.GirisIzlemeNumarasi))
 				satisIadeFisSatiri.GirisIzlemeNumarasi = text;
 			satisIadeFisSatiri.SeriLotlar.Add(new SatisIadeFisSatiriSeriLot
@@ -525,8 +524,8 @@ public class SatisIadeFisiManager
 	{
 		BarkodMalzemesi barkodMalzemesi = _selnotia.ServiceContext.MalzemeService.BarkodIleMalzemeBul(_erpVeritabani, _firmaNo, _donemNo, barkod, barkodSablonuId, _satisIadeFisi.AmbarNo);
 		BarkodMalzemeBilgileriExtensions.BarkodMalzemesiniAta(bilgiler, barkodMalzemesi);
-		if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.IzlemeNumarasi) == true)
-			bilgiler.GirisIzlemeNumarasi = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.IzlemeNumarasi);
+		if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.GirisIzlemeNumarasi) == true)
+			bilgiler.GirisIzlemeNumarasi = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.GirisIzlemeNumarasi);
 
 		return barkodMalzemesi;
 	}
@@ -535,9 +534,9 @@ public class SatisIadeFisiManager
 	{
 		// The repeat-check number must be new both on this slip and in stored slips. Otherwise the
 		// same physical label could be counted twice.
-		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNo))
+		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
 		{
-			string tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNo);
+			string tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 			if (_satisIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.SatisIadeFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
 				throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
 
@@ -554,8 +553,8 @@ public class SatisIadeFisiManager
 		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.OzelKod))
 			_satisIadeFisi.OzelKod = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.OzelKod);
 
-		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.Aciklama))
-			_satisIadeFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.Aciklama);
+		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.FisAciklamasi))
+			_satisIadeFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.FisAciklamasi);
 
 		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.SatirAciklamasi))
 			satir.SatirAciklamasi = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SatirAciklamasi);
@@ -582,7 +581,7 @@ public class SatisIadeFisiManager
 		VarsayilanParametreleriAyarla(malzemeId, bilgiler);
 		// A VaryantId of 0 is treated as no variant, so it matches rows whose VaryantId is null.
 		var varyantId = bilgiler.VaryantId == 0 ? (int?)null : bilgiler.VaryantId;
-		if (_satisIadeFisi.Islem == SatisIadeFisiIslem.KontrolEt)
+		if (_satisIadeFisi.Islem == SatisIadeFisiIslem.Planlama)
 		{
 			var num = _satisIadeFisi.Satirlar.FindIndex((SatisIadeFisSatiri x) => x.Tur == SatisIadeFisSatiriTuru.Malzeme && x.UrunId == malzemeId && x.VaryantId == varyantId && x.PlanlamaMiktari > 0.0 && bilgiler.EslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.SeriLotlar));
 			if (num < 0)
@@ -611,7 +610,7 @@ public class SatisIadeFisiManager
 				return satisIadeFisSatiri;
 			}
 		}
-		else if (_satisIadeFisi.Islem == SatisIadeFisiIslem.Olustur)
+		else if (_satisIadeFisi.Islem == SatisIadeFisiIslem.Kontrol)
 		{
 			var num = _satisIadeFisi.Satirlar.FindIndex((SatisIadeFisSatiri x) => x.Tur == SatisIadeFisSatiriTuru.Malzeme && x.UrunId == malzemeId && x.VaryantId == varyantId && x.Miktar > 0.0 && bilgiler.EslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.SeriLotlar));
 			if (num < 0)
@@ -647,9 +646,9 @@ public class SatisIadeFisiManager
 		var barkodMalzemesi = BarkodMalzemesiniBul(barkod, barkodSablonuId, bilgiler);
 		var satisIadeFisSatiri = MalzemeCikar(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
 
-		if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolNo) == true)
+		if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
 		{
-			var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolNo);
+			var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
 			// The label must already be recorded on the slip before it can be removed. Removing it
 			// lets the same label be scanned again later.
@@ -758,7 +757,7 @@ public class SatisIadeFisiManager
 		if (!satisIadeFisSatiri.StokSatiriMi())
 			throw new InvalidOperationException($"Satır türü 'Malzeme' veya 'Promosyon' olmalıdır. İndeks: {index}");
 		satisIadeFisSatiri.Miktar = miktar;
-		if (_satisIadeFisi.Islem == SatisIadeFisiIslem.Olustur)
+		if (_satisIadeFisi.Islem == SatisIadeFisiIslem.Kontrol)
 		{
 			// In create mode, a single serial/lot entry follows the new quantity. With several
 			// entries the split is ambiguous, so the change is refused.
@@ -822,7 +821,7 @@ public class SatisIadeFisiManager
 		SatisIadeFisSatiri satisIadeFisSatiri = _satisIadeFisi.Satirlar[index];
 		satisIadeFisSatiri.Tutar = satisIadeFisSatiri.BirimFiyat * satisIadeFisSatiri.Miktar;
 		satisIadeFisSatiri.TutarDoviz = Math.Round(satisIadeFisSatiri.BirimFiyatDoviz * satisIadeFisSatiri.Miktar, 2);
-		double num = ((_satisIadeFisi.Tur == SatisIadeFisiTur.IadeIrsaliyesi) ? (satisIadeFisSatiri.Tutar / (1.0 + satisIadeFisSatiri.KdvOrani / 100.0)) : satisIadeFisSatiri.Tutar);
+		double num = ((_satisIadeFisi.Tur == SatisIadeFisiTur.PerakendeSatis) ? (satisIadeFisSatiri.Tutar / (1.0 + satisIadeFisSatiri.KdvOrani / 100.0)) : satisIadeFisSatiri.Tutar);
 		satisIadeFisSatiri.DagitilanIndirimTutari = 0.0;
 		if (satisIadeFisSatiri.Tur == SatisIadeFisSatiriTuru.Malzeme)
 		{
@@ -881,8 +880,8 @@ public class SatisIadeFisiManager
 
 	public void FisToplamlariniHesapla()
 	{
-		_satisIadeFisi.BrutTutar = _satisIadeFisi.Satirlar.Where(x => x.StokSatiriMi()).Sum(x => (_satisIadeFisi.Tur == SatisIadeFisiTur.IadeIrsaliyesi) ? (x.Tutar / (1.0 + x.KdvOrani / 100.0)) : x.Tutar);
-		_satisIadeFisi.BrutTutarDoviz = _satisIadeFisi.Satirlar.Where(x => x.StokSatiriMi()).Sum(x => (_satisIadeFisi.Tur == SatisIadeFisiTur.IadeIrsaliyesi) ? (x.TutarDoviz / (1.0 + x.KdvOrani / 100.0)) : x.TutarDoviz);
+		_satisIadeFisi.BrutTutar = _satisIadeFisi.Satirlar.Where(x => x.StokSatiriMi()).Sum(x => (_satisIadeFisi.Tur == SatisIadeFisiTur.PerakendeSatis) ? (x.Tutar / (1.0 + x.KdvOrani / 100.0)) : x.Tutar);
+		_satisIadeFisi.BrutTutarDoviz = _satisIadeFisi.Satirlar.Where(x => x.StokSatiriMi()).Sum(x => (_satisIadeFisi.Tur == SatisIadeFisiTur.PerakendeSatis) ? (x.TutarDoviz / (1.0 + x.KdvOrani / 100.0)) : x.TutarDoviz);
 		// Promotion rows count in full as discount, in addition to the discounts distributed onto
 		// lines.
 		_satisIadeFisi.ToplamIndirim = _satisIadeFisi.Satirlar.Sum(x => x.DagitilanIndirimTutari) + _satisIadeFisi.Satirlar.Where(x => x.Tur == SatisIadeFisSatiriTuru.Promosyon).Sum(x => x.Tutar);
@@ -934,7 +933,7 @@ public class SatisIadeFisiManager
 				item.MalzemeIzlemeHareketi.DonemNo = _satisIadeFisi.DonemNo;
 				// Every serial/lot entry on a sales return is written as a DepodanCikis movement
 				// dated with the slip date.
-				item.MalzemeIzlemeHareketi.Tur = MalzemeIzlemeHareketiTuru.DepodanCikis;
+				item.MalzemeIzlemeHareketi.Tur = MalzemeIzlemeHareketiTuru.Giris;
 				item.MalzemeIzlemeHareketi.Tarih = _satisIadeFisi.FisTarihi;
 				item.MalzemeIzlemeHareketi.MalzemeId = item.MalzemeId;
 				item.MalzemeIzlemeHareketi.VaryantId = satir.VaryantId;

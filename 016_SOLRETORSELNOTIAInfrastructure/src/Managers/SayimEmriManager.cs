@@ -368,7 +368,7 @@ public class SayimEmriManager
                                     null,
                                     AyrilacakEmirId(),
                                     seciliStokYerleri)
-                               .Select(x => (x.MalzemeId, x.VaryantId is > 0 ? x.VaryantId : null))
+                               .Select(x => (x.MalzemeId, VaryantId: x.VaryantId is > 0 ? x.VaryantId : null))
                                .Distinct()
                                .Where(x => !sayilanlar.Contains((x.MalzemeId, x.VaryantId ?? 0)))
                                .ToList();
@@ -470,7 +470,7 @@ public class SayimEmriManager
     /// </summary>
     private static bool ERPIzlemeliMi(SayimEmriSatiri satir)
     {
-        return satir.Izleme != Models.MalzemeIzlemeTuru.Izlenmez || satir.StokYeriTakibi;
+        return satir.Izleme != Models.MalzemeIzlemeTuru.IzlemeYapilmiyor || satir.StokYeriTakibi;
     }
 
     /// <summary>
@@ -1062,7 +1062,7 @@ public class SayimEmriManager
         // Receipts are fetched for the line's unit and filtered by variant, with a null variant
         // compared as 0.
         return _periodContext.Services.SeriLot
-                             .SeriLotGirisHareketleriniBul(satir.MalzemeId, satir.BirimId, _sayimEmri.AmbarNo, 0, false)
+                             .SeriLotStokYeriGirisHareketleriniBul(satir.MalzemeId, satir.BirimId, _sayimEmri.AmbarNo, 0, false)
                              .Where(x => x.VaryantId == (satir.VaryantId ?? 0))
                              .ToList();
     }

@@ -203,7 +203,7 @@ public partial class SayimFisiManager
 			: yeniSatirdanOnceki + 1;
 
 		// Terminal ekranında ise yeni eklenen fiş satıırnı nereye eklenecegini öğren
-		if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.ListINTopUcu)
+		if (_isTerminal && kullaniciParametreleri.TerminalYeniFisSatiriEklemeYeri == TerminalYeniFisSatiriEklemeYeri.IlkSatir)
 		{
 			// On the terminal, users may choose to have new rows at the top of the list. Every
 			// existing row then shifts down one position.
@@ -451,9 +451,9 @@ public partial class SayimFisiManager
 	{
 		// A repeat-check number is rejected if it appears on any row of this slip or is already
 		// stored in the database. This stops the same label from being counted twice.
-		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrol))
+		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
 		{
-			var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrol);
+			var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
 			// Eklenecek tekrar kontrol no varsa hata fırlat
 			if (_sayimFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) ||
@@ -469,11 +469,11 @@ public partial class SayimFisiManager
 			});
 		}
 
-		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.BelgeNumarasi))
+		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.BelgeNo))
 		{
 			// Slip-level fields are replaced with the last value scanned, not merged with earlier
 			// values.
-			_sayimFisi.BelgeNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.BelgeNumarasi);
+			_sayimFisi.BelgeNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.BelgeNo);
 		}
 
 		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.OzelKod))
@@ -481,14 +481,14 @@ public partial class SayimFisiManager
 			_sayimFisi.OzelKod = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.OzelKod);
 		}
 
-		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.Aciklama))
+		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.FisAciklamasi))
 		{
-			_sayimFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.Aciklama);
+			_sayimFisi.Aciklama = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.FisAciklamasi);
 		}
 
-		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.SatirAciklama))
+		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.SatirAciklamasi))
 		{
-			satir.SatirAciklamasi = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SatirAciklama);
+			satir.SatirAciklamasi = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.SatirAciklamasi);
 		}
 	}
 

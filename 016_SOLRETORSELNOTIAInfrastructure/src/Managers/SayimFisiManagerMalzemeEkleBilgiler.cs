@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.API.SDK.Objects;
-using SOLRETOR.SELNOTIA.ApplicationCore.Utility;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 {

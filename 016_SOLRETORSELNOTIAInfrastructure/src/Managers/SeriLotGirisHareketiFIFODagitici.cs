@@ -20,10 +20,12 @@ public static class SeriLotGirisHareketiFIFODagitici
         double miktar,
         IEnumerable<(int WavesTransactionLineId, double FistekiMiktar)> fistekiAtamalar)
     {
-        var girisHareketleri = periodContext.Services.SeriLot.SeriLotGirisHareketleriniBul(
+        var girisHareketleri = periodContext.Services.SeriLot.SeriLotStokYeriGirisHareketleriniBul(
             malzemeId: malzemeId,
             birimId: birimId,
-            ambarNo: ambarNo);
+            ambarNo: ambarNo,
+            minimumLotMiktari: 0,
+            netMaliyet: false);
 
         return Dagit(girisHareketleri, carpan1, carpan2, varyantId, erpStokYeriId, seriLotId, miktar, fistekiAtamalar);
     }

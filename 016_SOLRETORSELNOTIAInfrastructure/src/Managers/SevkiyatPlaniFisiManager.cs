@@ -1,8 +1,5 @@
-using SOLRETOR.SELNOTIA.ApplicationCore.Configuration.SolretorAyarlar.SistemModulAyarlari;
-using SOLRETOR.SELNOTIA.ApplicationCore.Contracts;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.Logo;
-using SOLRETOR.Logo.Contracts.Repositories;
 using SOLRETOR.Logo.Models;
 using SOLRETOR.Logo.Views;
 using SOLRETOR.SELNOTIA.ApplicationCore.Utils;
@@ -579,9 +576,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             // Kinds of checks other than these two fill nothing and return an empty list.
             switch (sistemParametreleri.BilesenKontrolTuru)
             {
-                case BilesenKontrolTuru.SevkiyatPlani:
+                case BilesenKontrolTuru.SevkiyatBileseni:
                     return await SevkiyatBilesenleriniDoldurAsync(secilenReceteler);
-                case BilesenKontrolTuru.MalzemeBilesenleri:
+                case BilesenKontrolTuru.MalzemeBileseni:
                     MalzemeBilesenleriniDoldur();
                     // Malzeme bileşenleri bilgisinde reçete seçimi listesi olmaz
                     return new List<SevkiyatPlaniFisSatiriReceteSecimIstegiDto>();

@@ -29,7 +29,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
         /// </summary>
         public int WebKullaniciSayisi()
         {
-            return DbContext.Kullanici.Count(x => x.Tur == KullaniciTur.WEB || x.Tur == KullaniciTur.MOBIL);
+            return DbContext.Kullanici.Count(x => x.Tur == KullaniciTuru.Web || x.Tur == KullaniciTuru.WebMobil);
         }
 
         public void Ekle(Kullanici kullanici)

@@ -1,11 +1,6 @@
-using SOLRETOR.SELNOTIA.ApplicationCore.Contracts.Repositories;
 using Microsoft.EntityFrameworkCore;
-using SOLRETOR.SELNOTIA.ApplicationCore.Common;
-using SOLRETOR.SELNOTIA.ApplicationCore.DTOs;
-using SOLRETOR.SELNOTIA.ApplicationCore.Enums;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Views;
-using SOLRETOR.VELNONIX.SDK.NET;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -70,7 +65,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
                 x.ERPStokYeriKodu,
                 x.SELNOTIAStokYeriId,
                 x.SonKullanmaTarihi,
-                IsaretliMiktar = x.Tur == 2 ? -x.AnaBirimMiktari : x.AnaBirimMiktari
+                IsaretliMiktar = x.Tur == MalzemeIzlemeHareketiTuru.Cikis ? -x.AnaBirimMiktari : x.AnaBirimMiktari
             })
                 .GroupBy
                 (x => new

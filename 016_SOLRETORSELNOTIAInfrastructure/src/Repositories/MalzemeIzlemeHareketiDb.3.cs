@@ -55,7 +55,7 @@ public partial class MalzemeIzlemeHareketiDb : Repository<MalzemeIzlemeHareketi>
             IzlemeNumarasi = x.IzlemeNumarasi,
             ERPStokYeriId = x.ERPStokYeriId,
             SELNOTIAStokYeriId = x.SELNOTIAStokYeriId,
-            IsaretliMiktar = x.Tur == 2 ? -x.AnaBirimMiktari : x.AnaBirimMiktari
+            IsaretliMiktar = x.Tur == MalzemeIzlemeHareketiTuru.Cikis ? -x.AnaBirimMiktari : x.AnaBirimMiktari
         })
         .GroupBy(x => new
         {

@@ -9,7 +9,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories;
 public partial class MalzemeIzlemeHareketiDb : Repository<MalzemeIzlemeHareketi>
 {
     public bool KoliPaletGirisiVarMi(string erpVeritabani, short firmaNo, short donemNo,
-                                    short ambarNo, int? koliId, int? paletId)
+                                    short ambarNo, int? koliId = null, int? paletId = null)
     {
 
         // Lifted comparison: a null id counts as not positive, so null, zero and negative ids are
@@ -21,8 +21,8 @@ public partial class MalzemeIzlemeHareketiDb : Repository<MalzemeIzlemeHareketi>
 
         IQueryable<MalzemeIzlemeHareketi> kpHarQ = DbContext.MalzemeIzlemeHareketi
             .Where(x => x.ERPVeritabani == erpVeritabani && x.FirmaNo == firmaNo && x.DonemNo == donemNo && x.AmbarNo == ambarNo
-                     && (x.Tur == Core.Enums.MalzemeIzlemeHareketiTur.KoliPaletFarkliAmbardanGiris
-                      || x.Tur == Core.Enums.MalzemeIzlemeHareketiTur.KoliAmbardanGiris));
+                     && (x.Tur == MalzemeIzlemeHareketiTuru.Giris
+                      || x.Tur == MalzemeIzlemeHareketiTuru.Paketleme));
 
         // When both ids are given, a movement must match box and pallet together.
         if (koliId > 0)

@@ -28,7 +28,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
                     x.FirmaNo == firmaNo &&
                     x.DonemNo == donemNo &&
                     x.AmbarNo == ambarNo &&
-                    (x.Tur == 1 || x.Tur == 2)
+                    (x.Tur == MalzemeIzlemeHareketiTuru.Giris || x.Tur == MalzemeIzlemeHareketiTuru.Cikis)
                 );
 
             // stok filtresi (null/boş olabilir)
@@ -75,7 +75,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
                     x.SELNOTIAStokYeriId,
                     x.IzlemeNumarasi,
                     x.SonKullanmaTarihi,
-                    IsaretliMiktar = (x.Tur == 2 ? -x.AnaBirimMiktari : x.AnaBirimMiktari)
+                    IsaretliMiktar = (x.Tur == MalzemeIzlemeHareketiTuru.Cikis ? -x.AnaBirimMiktari : x.AnaBirimMiktari)
                 })
 
                 .GroupBy(x => new

@@ -104,13 +104,13 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
                 // Any movement type other than these three is left out of the stock.
                 switch (toplam.Tur)
                 {
-                    case MalzemeIzlemeHareketiTuru.Rezerve:
+                    case MalzemeIzlemeHareketiTuru.Giris:
                         sonuc.Add(Kirilim(toplam.KoliId, toplam.PaletId, toplam.Miktar));
                         break;
-                    case MalzemeIzlemeHareketiTuru.Tuketim:
+                    case MalzemeIzlemeHareketiTuru.Cikis:
                         sonuc.Add(Kirilim(toplam.KoliId, toplam.PaletId, -toplam.Miktar));
                         break;
-                    case MalzemeIzlemeHareketiTuru.Transfer:
+                    case MalzemeIzlemeHareketiTuru.Paketleme:
                         sonuc.Add(Kirilim(toplam.KoliId, toplam.PaletId, toplam.Miktar));
                         // A transfer nets out of the same item, lot and location with no box or
                         // pallet. Its quantity moves from loose stock into the box or pallet, so

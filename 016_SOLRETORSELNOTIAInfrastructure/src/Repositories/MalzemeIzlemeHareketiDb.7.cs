@@ -19,7 +19,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
         public List<MalzemeAramaEslesmesi> IzlemeNumarasiIleMalzemeEslesmeleriniBul(string erpVeritabani, short firmaNo, short donemNo, string izlemeNumarasi)
         {
             IQueryable<MalzemeIzlemeHareketi> query = DbContext.MalzemeIzlemeHareketi
-                .Where(x => (x.Tur == MalzemeIzlemeHareketiTuru.Stok || x.Tur == MalzemeIzlemeHareketiTuru.Sayim)
+                .Where(x => (x.Tur == MalzemeIzlemeHareketiTuru.Giris || x.Tur == MalzemeIzlemeHareketiTuru.Cikis)
                     && x.ERPVeritabani == erpVeritabani && x.FirmaNo == firmaNo && x.DonemNo == donemNo
                     && x.IzlemeNumarasi == izlemeNumarasi);
 

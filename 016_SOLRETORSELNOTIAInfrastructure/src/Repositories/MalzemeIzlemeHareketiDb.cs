@@ -1,7 +1,5 @@
-using SOLRETOR.SELNOTIA.ApplicationCore.Dtos;
 using SOLRETOR.SELNOTIA.ApplicationCore.Filters;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.ApplicationCore.Repositories;
 using SOLRETOR.SELNOTIA.ApplicationCore.Views;
 using SOLRETOR.SELNOTIA.Infrastructure.Data;
 using System;
@@ -28,7 +26,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
 
             var query = DbContext.MalzemeIzlemeHareketi
                 .Where(x =>
-                    (x.Tur == MalzemeIzlemeHareketiTur.Giris || x.Tur == MalzemeIzlemeHareketiTur.Cikis) &&
+                    (x.Tur == MalzemeIzlemeHareketiTuru.Giris || x.Tur == MalzemeIzlemeHareketiTuru.Cikis) &&
                     x.MalzemeId == malzemeId &&
                     x.AmbarNo == ambarNo
                 );
@@ -58,18 +56,18 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
                     AmbarNo = grp.Key.AmbarNo,
 
                     ToplamGiris = (double?)grp
-                        .Where(x => x.Tur == MalzemeIzlemeHareketiTur.Giris)
+                        .Where(x => x.Tur == MalzemeIzlemeHareketiTuru.Giris)
                         .Sum(x => x.AnaBirimMiktari * hedefBirimCarpan1 / hedefBirimCarpan2) ?? 0,
 
                     ToplamCikis = (double?)grp
-                        .Where(x => x.Tur == MalzemeIzlemeHareketiTur.Cikis)
+                        .Where(x => x.Tur == MalzemeIzlemeHareketiTuru.Cikis)
                         .Sum(x => x.AnaBirimMiktari * hedefBirimCarpan1 / hedefBirimCarpan2) ?? 0,
 
                     KalanMiktar =
-                        ((double?)grp.Where(x => x.Tur == MalzemeIzlemeHareketiTur.Giris)
+                        ((double?)grp.Where(x => x.Tur == MalzemeIzlemeHareketiTuru.Giris)
                              .Sum(x => x.AnaBirimMiktari * hedefBirimCarpan1 / hedefBirimCarpan2) ?? 0)
                         -
-                        ((double?)grp.Where(x => x.Tur == MalzemeIzlemeHareketiTur.Cikis)
+                        ((double?)grp.Where(x => x.Tur == MalzemeIzlemeHareketiTuru.Cikis)
                              .Sum(x => x.AnaBirimMiktari * hedefBirimCarpan1 / hedefBirimCarpan2) ?? 0)
                 })
                 .ToList();
@@ -81,8 +79,8 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
 
             var query = DbContext.MalzemeIzlemeHareketi
                 .Where(x =>
-                    (x.Tur == MalzemeIzlemeHareketiTur.Giris ||
-                     x.Tur == MalzemeIzlemeHareketiTur.Cikis) &&
+                    (x.Tur == MalzemeIzlemeHareketiTuru.Giris ||
+                     x.Tur == MalzemeIzlemeHareketiTuru.Cikis) &&
                     x.ERPVeritabani == erpVeritabani &&
                     x.FirmaNo == firmaNo &&
                     x.DonemNo == donemNo);
@@ -100,18 +98,18 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
                     IzlemeNumarasi = group.Key,
 
                     GirisMiktari = group
-                        .Where(x => x.Tur == MalzemeIzlemeHareketiTur.Giris)
+                        .Where(x => x.Tur == MalzemeIzlemeHareketiTuru.Giris)
                         .Sum(x => filtre.HedefBirimCarpan2 == 0 ? 0 : (x.AnaBirimMiktari * filtre.HedefBirimCarpan1) / filtre.HedefBirimCarpan2),
 
                     CikisMiktari = group
-                        .Where(x => x.Tur == MalzemeIzlemeHareketiTur.Cikis)
+                        .Where(x => x.Tur == MalzemeIzlemeHareketiTuru.Cikis)
                         .Sum(x => filtre.HedefBirimCarpan2 == 0 ? 0 : (x.AnaBirimMiktari * filtre.HedefBirimCarpan1) / filtre.HedefBirimCarpan2),
 
                     KalanMiktar = 
-                        ((double?)group.Where(x => x.Tur == MalzemeIzlemeHareketiTur.Giris)
+                        ((double?)group.Where(x => x.Tur == MalzemeIzlemeHareketiTuru.Giris)
                          .Sum(x => filtre.HedefBirimCarpan2 == 0 ? 0 : (x.AnaBirimMiktari * filtre.HedefBirimCarpan1) / filtre.HedefBirimCarpan2) ?? 0)
                         -
-                        ((double?)group.Where(x => x.Tur == MalzemeIzlemeHareketiTur.Cikis)
+                        ((double?)group.Where(x => x.Tur == MalzemeIzlemeHareketiTuru.Cikis)
                          .Sum(x => filtre.HedefBirimCarpan2 == 0 ? 0 : (x.AnaBirimMiktari * filtre.HedefBirimCarpan1) / filtre.HedefBirimCarpan2) ?? 0)
                 })
                 .ToList();

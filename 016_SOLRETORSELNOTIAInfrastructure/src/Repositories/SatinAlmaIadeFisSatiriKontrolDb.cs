@@ -1,4 +1,3 @@
-using SOLRETOR.SELNOTIA.ApplicationCore.Interfaces.Repositories;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.Infrastructure.Data;
 

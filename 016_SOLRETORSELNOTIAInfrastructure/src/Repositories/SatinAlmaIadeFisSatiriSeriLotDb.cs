@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using SOLRETOR.SELNOTIA.ApplicationCore.Interfaces.Repositories;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.Infrastructure.Data;
 

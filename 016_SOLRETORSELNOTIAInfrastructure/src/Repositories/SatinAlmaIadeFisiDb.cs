@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using SOLRETOR.SELNOTIA.ApplicationCore.Filters;
-using SOLRETOR.SELNOTIA.ApplicationCore.Interfaces.Repositories;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.Infrastructure.Data;
 

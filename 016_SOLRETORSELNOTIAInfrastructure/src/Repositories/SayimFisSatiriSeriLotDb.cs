@@ -1,6 +1,5 @@
 using SOLRETOR.SELNOTIA.Infrastructure.Data;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.ApplicationCore.Services;
 using Microsoft.EntityFrameworkCore;
 using SOLRETOR.Logo;
 using System.Linq.Expressions;

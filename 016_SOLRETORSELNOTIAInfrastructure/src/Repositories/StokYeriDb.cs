@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using SOLRETOR.Logo.Functions;
 using SOLRETOR.SELNOTIA.ApplicationCore.Filters;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Views;
@@ -106,7 +105,7 @@ public class StokYeriDb : Repository<StokYeri>
         // ToplamGirisMiktari minus ToplamCikisMiktari.
         IQueryable<MalzemeIzlemeHareketi> hareketler = DbContext.MalzemeIzlemeHareketi
             .Where(x => x.DonemNo == donemNo && x.MalzemeId == malzemeId
-                        && (x.Tur == MalzemeIzlemeHareketiTur.Giris || x.Tur == MalzemeIzlemeHareketiTur.Cikis)
+                        && (x.Tur == MalzemeIzlemeHareketiTuru.Giris || x.Tur == MalzemeIzlemeHareketiTuru.Cikis)
                         );
 
 
@@ -153,23 +152,23 @@ public class StokYeriDb : Repository<StokYeri>
                 // ToplamGirisMiktari > toplam giris miktari 
                 ToplamGirisMiktari = hareketler
             .Where(x => x.SELNOTIAStokYeriId == stokYeri.Id // stok yeri filtresi
-                        && x.Tur == MalzemeIzlemeHareketiTur.Giris
+                        && x.Tur == MalzemeIzlemeHareketiTuru.Giris
                        )
             .Sum(x => (double?)x.AnaBirimMiktari * hedefBirimCarpan1 / hedefBirimCarpan2) ?? 0,
 
                 // ToplamCikisMiktari > toplam cikis miktari
                 ToplamCikisMiktari = hareketler
             .Where(x => x.SELNOTIAStokYeriId == stokYeri.Id  // stok yeri filtresi
-                        && x.Tur == MalzemeIzlemeHareketiTur.Cikis
+                        && x.Tur == MalzemeIzlemeHareketiTuru.Cikis
                         )
             .Sum(x => (double?)x.AnaBirimMiktari * hedefBirimCarpan1 / hedefBirimCarpan2) ?? 0,
 
                 // ToplamMiktar > toplam giris miktari - toplam cikis miktari
                 ToplamMiktar = hareketler
                     .Where(x => x.SELNOTIAStokYeriId == stokYeri.Id  // stok yeri filtresi
-                    && (x.Tur == MalzemeIzlemeHareketiTur.Giris || x.Tur == MalzemeIzlemeHareketiTur.Cikis)
+                    && (x.Tur == MalzemeIzlemeHareketiTuru.Giris || x.Tur == MalzemeIzlemeHareketiTuru.Cikis)
                     )
-                    .Sum(x => (double?)(x.Tur == MalzemeIzlemeHareketiTur.Giris
+                    .Sum(x => (double?)(x.Tur == MalzemeIzlemeHareketiTuru.Giris
                             ? x.AnaBirimMiktari
                             : (-x.AnaBirimMiktari))
                         * hedefBirimCarpan1 / hedefBirimCarpan2) ?? 0

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using SOLRETOR.SELNOTIA.ApplicationCore.IRepositories;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.Infrastructure.Data;
 

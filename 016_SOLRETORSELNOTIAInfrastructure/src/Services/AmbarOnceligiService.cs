@@ -1,5 +1,4 @@
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.Storage.ERPDatabase;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 {

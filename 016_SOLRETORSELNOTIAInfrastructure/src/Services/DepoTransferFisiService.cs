@@ -50,7 +50,7 @@ public class DepoTransferFisiService
 			FirmaNo = firmaNo,
 			DonemNo = donemNo,
 			FisTarihi = DateTime.Now,
-			Durum = kullaniciParametreleri.DepoTransferFisiOnaylansin ? DepoTransferFisiDurumu.OnayBekliyor : DepoTransferFisiDurumu.Onaylandi,
+			Durum = kullaniciParametreleri.DepoTransferFisiOnaylansin ? DepoTransferFisiDurumu.Beklemede : DepoTransferFisiDurumu.Onaylandi,
 			FisNo = "DT" + DateTime.Now.ToString("yyMMddHHmmss"),
 			OnayYapilsin = kullaniciParametreleri.DepoTransferFisiOnaylansin,
 			Islem = kullaniciParametreleri.DepoTransferFisiVarsayilanIslemTuru,
@@ -68,10 +68,10 @@ public class DepoTransferFisiService
 			DovizTuruSatirlar = parametreler.ParaBirimi,
 			DovizTuruGenel = parametreler.ParaBirimi switch
 			{
-				DovizTuruSatirlar.ParaBirimi => DovizTuruGenel.ParaBirimi,
-				DovizTuruSatirlar.GirisIsyeriDovizTuru => DovizTuruGenel.GirisIsyeriDovizTuru,
-				DovizTuruSatirlar.CikisIsyeriDovizTuru => DovizTuruGenel.GirisIsyeriDovizTuru,
-				DovizTuruSatirlar.MalzemeKartiDovizTuru => DovizTuruGenel.MalzemeKartiDovizTuru,
+				DovizTuruSatirlar.YerelParaBirimi => DovizTuruGenel.YerelParaBirimi,
+				DovizTuruSatirlar.RaporlamaDovizi => DovizTuruGenel.RaporlamaDovizi,
+				DovizTuruSatirlar.IslemDovizi => DovizTuruGenel.RaporlamaDovizi,
+				DovizTuruSatirlar.EURO => DovizTuruGenel.IslemDovizi,
 				_ => throw new NotImplementedException($"{parametreler.ParaBirimi} satır döviz türü tanımlı değil"),
 			},
 

@@ -48,7 +48,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
             };
 
             // bu numaranın bir alanı Genel Numara Şablonundan geliyorsa, o genel numara şablon alanının o günki son numarasını al (numara için)
-            foreach (var harf in genelNumaraSablonu.Alanlar.Where(x => x.Tur == GenelNumaraSablonAlaniTuru.ERPGenelNumaraSablonundanNumara))
+            foreach (var harf in genelNumaraSablonu.Alanlar.Where(x => x.Tur == GenelNumaraSablonAlaniTuru.GunlukArtanNumara))
             {
                 var gunlukSonNumara = _selnotia.GenelNumaraSablonuGunlukSonNumaraDb.Bul(erpVeritabani, firmaNo, donemNo, harf.Id, suan);
                 if (gunlukSonNumara != null)
@@ -101,7 +101,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
                     GunlukSonNumaralar = new()
                 };
 
-                foreach (var genelNumaraSablonAlani in genelNumaraSablonu.Alanlar.Where(x => x.Tur == GenelNumaraSablonAlaniTuru.ERPGenelNumaraSablonundanNumara))
+                foreach (var genelNumaraSablonAlani in genelNumaraSablonu.Alanlar.Where(x => x.Tur == GenelNumaraSablonAlaniTuru.GunlukArtanNumara))
                 {
                     var gunlukSonNumara = _selnotia.GenelNumaraSablonuGunlukSonNumaraDb.Bul(erpVeritabani, firmaNo, donemNo, genelNumaraSablonAlani.Id, hesaplamaDegerleri.Tarih);
                     if (gunlukSonNumara != null)
@@ -122,13 +122,13 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
                 {
                     switch (alan.Tur)
                     {
-                        case GenelNumaraSablonAlaniTuru.SiraNo:
+                        case GenelNumaraSablonAlaniTuru.ArtanNumara:
                             // Sequence fields are marked for update so that a counter advanced
                             // during the build is persisted.
                             _selnotia.GenelNumaraSablonAlaniDb.Guncelle(alan);
                             break;
 
-                        case GenelNumaraSablonAlaniTuru.ERPGenelNumaraSablonundanNumara:
+                        case GenelNumaraSablonAlaniTuru.GunlukArtanNumara:
                             // bu alanı hesaplamak için bir günlük son numarası kaydı bekleniyordu.
                             var gunlukSonNumara = hesaplamaDegerleri.GunlukSonNumaralar.FirstOrDefault(x => x.GenelNumaraSablonAlaniId == alan.Id && x.Yil == suan.Year && x.Ay == suan.Month && x.Gun == suan.Day);
                             if (gunlukSonNumara != null)

@@ -48,7 +48,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
                     FisTarihi = tarih,
                     GunlukSonNumaralar = new List<IzlemeNumarasiSablonuGunlukSonNumara>()
                 };
-                foreach (var alan in sablon.Alanlar.Where(x => x.Tur == IzlemeNumarasiSablonAlaniTuru.GunlukSonNumara))
+                foreach (var alan in sablon.Alanlar.Where(x => x.Tur == IzlemeNumarasiSablonAlaniTuru.GunlukArtanNumara))
                 {
                     // Only counters that already exist for today are collected; a missing one is
                     // left for NumaraOlustur to handle.
@@ -69,10 +69,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
                 {
                     switch (alan.Tur)
                     {
-                        case IzlemeNumarasiSablonAlaniTuru.Sayi:
+                        case IzlemeNumarasiSablonAlaniTuru.ArtanNumara:
                             _selnotia.IzlemeNumarasiSablonAlaniDb.Guncelle(alan);
                             break;
-                        case IzlemeNumarasiSablonAlaniTuru.GunlukSonNumara:
+                        case IzlemeNumarasiSablonAlaniTuru.GunlukArtanNumara:
                             // Matches on today's date so a counter for another day is never saved
                             // under today's key.
                             var gunlukSonNumara = degerler.GunlukSonNumaralar.FirstOrDefault(x => x.IzlemeNumarasiSablonAlaniId == alan.Id && x.Yil == tarih.Year && x.Ay == tarih.Month && x.Gun == tarih.Day);

@@ -226,13 +226,13 @@ public class KaliteKontrolFormGirisiService
 
 		if (sonGiris is null)
 		{
-			return KaliteKontrolDurumu.KaliteKontrolUygulanmadi;
+			return KaliteKontrolDurumu.Yapilmadi;
 		}
 
 		return sonGiris.Sonuc switch
 		{
-			KaliteKontrolFormGirisiSonuc.Kabul => KaliteKontrolDurumu.Basarili,
-			KaliteKontrolFormGirisiSonuc.Ret => KaliteKontrolDurumu.Basarisiz,
+			KaliteKontrolFormGirisiSonuc.Basarili => KaliteKontrolDurumu.Basarili,
+			KaliteKontrolFormGirisiSonuc.Basarisiz => KaliteKontrolDurumu.Basarisiz,
 			_ => throw new InvalidOperationException($"Kalite kontrol form girişi sonuç değeri beklenmeyen bir değer içeriyor. Sonuç: {sonGiris.Sonuc}")
 		};
 	}
@@ -261,7 +261,7 @@ public class KaliteKontrolFormGirisiService
 			MalzemeId = giris?.MalzemeId ?? 0,
 			MalzemeKodu = giris?.MalzemeKodu ?? string.Empty,
 			MalzemeAciklamasi = giris?.MalzemeAciklamasi ?? string.Empty,
-			Sonuc = giris?.Sonuc ?? KaliteKontrolFormGirisiSonuc.Ret,
+			Sonuc = giris?.Sonuc ?? KaliteKontrolFormGirisiSonuc.Basarisiz,
 			Aciklama = giris?.Aciklama ?? string.Empty,
 
 			Alanlar = form.Alanlar
@@ -360,7 +360,7 @@ public class KaliteKontrolFormGirisiService
 		// DosyaId, and template files on the field also have a DosyaId, so they are not uploaded
 		// again.
 		var eklenecekDosyaBilgiler = girisDto.Alanlar
-			.Where(alan => alan.Tur == KaliteKontrolFormAlanTuru.Dosya)
+			.Where(alan => alan.Tur == KaliteKontrolFormAlanTuru.EklenebilirGoruntu)
 			.SelectMany(x => x.Dosyalar)
 			.Where(x => x.DosyaId == 0).ToList();
 

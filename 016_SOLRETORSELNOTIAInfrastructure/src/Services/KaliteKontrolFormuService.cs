@@ -104,7 +104,7 @@ public class KaliteKontrolFormuService
         // DosyaId 0 marks a file not yet stored; only fields of type Dosya are scanned, so new
         // files on other field types are not stored.
         var eklenecekDosyalar = formDto.Alanlar
-                                       .Where(x => x.Tur == KaliteKontrolFormAlanTuru.Dosya)
+                                       .Where(x => x.Tur == KaliteKontrolFormAlanTuru.SabitGoruntu)
                                        .SelectMany(x => x.Dosyalar)
                                        .Where(x => x.DosyaId == 0)
                                        .ToList();

@@ -114,14 +114,14 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 				// is kept, because the flag resets as soon as a line is kept.
 				foreach (MalCikisFisSatiri satir in fis.Satirlar.OrderBy(x => x.SiraNo))
 				{
-					if (satir.Tur == MalCikisFisSatiriTuru.Stok && satir.Miktar == 0)
+					if (satir.Tur == MalCikisFisSatiriTuru.Malzeme && satir.Miktar == 0)
 					{
 						onceSatirSilindi = true;
 						continue;
 					}
 					// The flag only carries over to top-level AciklamaB lines. A sub-line or any
 					// other kept line clears it, so it cannot skip anything further down.
-					if (!satir.FisAltSatiri && satir.Tur == MalCikisFisSatiriTuru.AciklamaB && onceSatirSilindi)
+					if (!satir.FisAltSatiri && satir.Tur == MalCikisFisSatiriTuru.Indirim && onceSatirSilindi)
 						continue;
 					else
 						onceSatirSilindi = false;
@@ -186,7 +186,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 							// These flags are set before the ERP posting, but they become
 							// permanent only if both commits succeed. Any exception rolls them
 							// back.
-							fis.Durum = MalCikisFisiDurumu.Islendi;
+							fis.Durum = MalCikisFisiDurumu.AmbarFisiIslendi;
 							fis.ERPFisiIslendi = true;
 							fis.KayitStatusu++;
 							_selnotia.MalCikisFisiDb.Guncelle(fis);
@@ -362,7 +362,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 						if (irsaliye.INVOICE.EINVOICE == SOLRETOR.Logo.Models.INVOICE_EINVOICE.EFatura)
 							fis.FaturaTuru = MalCikisFisiFaturaTuru.EFatura;
 						else if (irsaliye.INVOICE.EINVOICE == SOLRETOR.Logo.Models.INVOICE_EINVOICE.EArsivFatura)
-							fis.FaturaTuru = MalCikisFisiFaturaTuru.EArsiv;
+							fis.FaturaTuru = MalCikisFisiFaturaTuru.EArsivFatura;
 						else
 							fis.FaturaTuru = MalCikisFisiFaturaTuru.Yok;
 					}
@@ -372,7 +372,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 					// Durum Logo together with IrsaliyeERPId is what ERPFisiniGeriAlAsync later
 					// uses to find and delete the stock slip.
 					fis.ERPFisiIslendi = true;
-					fis.Durum = MalCikisFisiDurumu.Logo;
+					fis.Durum = MalCikisFisiDurumu.IrsaliyeIslendi;
 					fis.IrsaliyeERPId = irsaliye.LOGICALREF;
 					fis.ERPIrsaliyeNo = irsaliye.FICHENO;
 					fis.KayitStatusu++;
@@ -505,7 +505,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 				}
 
 				// Mal çıkış fişi Logo'da işlenmiş ise
-				if (malCikisFisi.Durum == MalCikisFisiDurumu.Logo)
+				if (malCikisFisi.Durum == MalCikisFisiDurumu.IrsaliyeIslendi)
 				{
 					// A Durum of Logo is taken to mean IrsaliyeERPId is set, and the
 					// null-forgiving cast relies on that.
@@ -529,7 +529,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 							throw new InvalidOperationException("E-Fatura fişi geri alınamaz");
 						}
 
-						if (malCikisFisi.FaturaTuru == MalCikisFisiFaturaTuru.EArsiv)
+						if (malCikisFisi.FaturaTuru == MalCikisFisiFaturaTuru.EArsivFatura)
 						{
 							throw new InvalidOperationException("E-Arşiv fatura fişi geri alınamaz");
 						}
@@ -559,7 +559,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 				malCikisFisi.ERPFisiIslendi = false;
 
 				// Durum kaydedildi olarak geri çekilir
-				malCikisFisi.Durum = MalCikisFisiDurumu.Kaydedildi;
+				malCikisFisi.Durum = MalCikisFisiDurumu.Beklemede;
 
 				malCikisFisi.KayitStatusu++;
 				_selnotia.MalCikisFisiDb.Guncelle(malCikisFisi);
@@ -611,7 +611,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 				{
 					MalCikisFisSatiri satir = malCikisFisi.Satirlar[i];
 
-					if (satir.Tur != MalCikisFisSatiriTuru.Stok)
+					if (satir.Tur != MalCikisFisSatiriTuru.Malzeme)
 						continue;
 
 					var miktar = yuklemeFisiSatirlari.Where(x => x.MalCikisFisSatiriId == satir.Id).Sum(x => x.Miktar);
@@ -648,7 +648,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 			{
 				MalCikisFisSatiri satir = malCikisFisi.Satirlar[i];
 
-				if (satir.Tur != MalCikisFisSatiriTuru.Stok)
+				if (satir.Tur != MalCikisFisSatiriTuru.Malzeme)
 					continue;
 
 				// Each pass moves the second entry onto a new line split off by that entry's

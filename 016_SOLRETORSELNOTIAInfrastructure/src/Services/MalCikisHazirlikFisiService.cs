@@ -50,7 +50,7 @@ public class MalCikisHazirlikFisiService
             foreach (var malCikisFisiSatiri in malCikisFisi.Satirlar)
             {
                 // Only product lines take values; lines of any other kind keep what they had.
-                if (malCikisFisiSatiri.Tur == MalCikisFisSatiriTuru.Urun)
+                if (malCikisFisiSatiri.Tur == MalCikisFisSatiriTuru.Malzeme)
                 {
                     foreach (var malCikisHazirlikFisSatiri in fis.Satirlar)
                     {

@@ -200,7 +200,7 @@ public class MalCikisYuklemeFisiService
 
             foreach (var malCikisFisiSatiri in malCikisFisi.Satirlar)
             {
-                if (malCikisFisiSatiri.Tur == MalCikisFisSatiriTuru.Urun)
+                if (malCikisFisiSatiri.Tur == MalCikisFisSatiriTuru.Malzeme)
                 {
                     foreach (var malCikisYuklemeFisSatiri in fis.Satirlar)
                     {
@@ -267,11 +267,11 @@ public class MalCikisYuklemeFisiService
         int erpFisIslendiAdet = malCikisFisleri.Count(x => x.ERPFisiIslendi);
 
         if (erpFisIslendiAdet == 0)
-            yuklemeFisi.ERPFisiIslemeDurumu = MalCikisYuklemeFisiERPFisIslemeDurumu.Bekliyor;
+            yuklemeFisi.ERPFisiIslemeDurumu = MalCikisYuklemeFisiERPFisIslemeDurumu.Islenmedi;
         else if (erpFisIslendiAdet == fisIdleri.Count)
             yuklemeFisi.ERPFisiIslemeDurumu = MalCikisYuklemeFisiERPFisIslemeDurumu.Islendi;
         else
-            yuklemeFisi.ERPFisiIslemeDurumu = MalCikisYuklemeFisiERPFisIslemeDurumu.KismenIslendi;
+            yuklemeFisi.ERPFisiIslemeDurumu = MalCikisYuklemeFisiERPFisIslemeDurumu.KismiIslendi;
 
 
         _selnotia.MalCikisYuklemeFisiDb.Guncelle(yuklemeFisi);

@@ -108,11 +108,11 @@ public class MalKabulFisiService
             {
                 // The flag carries over only to the very next kept-or-dropped line; any line that
                 // is kept resets it.
-                if (satir.Tur == MalKabulFisSatiriTuru.SeriLot && satir.Miktar == 0)
+                if (satir.Tur == MalKabulFisSatiriTuru.Malzeme && satir.Miktar == 0)
                 {
                     satirKaldirilacak = true;
                 }
-                else if (!(!satir.FisAltSatiri && satir.Tur == MalKabulFisSatiriTuru.Boyutlandirma && satirKaldirilacak))
+                else if (!(!satir.FisAltSatiri && satir.Tur == MalKabulFisSatiriTuru.Indirim && satirKaldirilacak))
                 {
                     satirKaldirilacak = false;
                     satirlar.Add(satir);
@@ -181,7 +181,7 @@ public class MalKabulFisiService
                 periodService.StokFisi.Ekle(irsaliyeOlusturSonuc.Irsaliye);
                 fis.EIrsaliye = eIrsaliyeMukellefi;
                 fis.ERPFisiIslendi = true;
-                fis.Durum = MalKabulFisiDurumu.IrsaliyeOlusturuldu;
+                fis.Durum = MalKabulFisiDurumu.IrsaliyeIslendi;
                 fis.IrsaliyeERPId = irsaliyeOlusturSonuc.Irsaliye.LOGICALREF;
                 fis.ERPIrsaliyeNo = irsaliyeOlusturSonuc.Irsaliye.FICHENO;
                 // Incremented on every post, so this acts as a change counter for the slip row.
@@ -236,7 +236,7 @@ public class MalKabulFisiService
         for (var i = 0; i < malKabulFisi.Satirlar.Count; i++)
         {
             MalKabulFisSatiri satir = malKabulFisi.Satirlar[i];
-            if (satir.Tur != MalKabulFisSatiriTuru.SeriLot)
+            if (satir.Tur != MalKabulFisSatiriTuru.Malzeme)
             {
                 continue;
             }

@@ -6,7 +6,7 @@ using SOLRETOR.Logo.Filters;
 using SOLRETOR.Logo.Models;
 using SOLRETOR.Logo.Views;
 using SOLRETOR.SELNOTIA.ApplicationCore;
-using SOLRETOR.SELNOTIA.ApplicationCore.Constants;
+using static SOLRETOR.SELNOTIA.ApplicationCore.Constants;
 using SOLRETOR.SELNOTIA.ApplicationCore.DTO;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Text.Barcode;
@@ -113,13 +113,13 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 			{
 				aramaEslesmesi = MalzemeBarkoduIleAra(firmContext, okuma.DegerBul(BarkodSablonAlaniVeriTuru.MalzemeBarkodu));
 			}
-			else if (okuma.AlanVarMi(BarkodSablonAlaniVeriTuru.BirimliBarkod))
+			else if (okuma.AlanVarMi(BarkodSablonAlaniVeriTuru.MalzemeBirimliBarkod))
 			{
-				aramaEslesmesi = BirimliBarkodIleAra(erpVeritabani, firmaNo, donemNo, firmContext, okuma.DegerBul(BarkodSablonAlaniVeriTuru.BirimliBarkod));
+				aramaEslesmesi = BirimliBarkodIleAra(erpVeritabani, firmaNo, donemNo, firmContext, okuma.DegerBul(BarkodSablonAlaniVeriTuru.MalzemeBirimliBarkod));
 			}
-			else if (okuma.AlanVarMi(BarkodSablonAlaniVeriTuru.SeriLotKodu))
+			else if (okuma.AlanVarMi(BarkodSablonAlaniVeriTuru.MalzemeSeriLot))
 			{
-				aramaEslesmesi = SeriLotKoduIleAra(periodContext, okuma.DegerBul(BarkodSablonAlaniVeriTuru.SeriLotKodu));
+				aramaEslesmesi = SeriLotKoduIleAra(periodContext, okuma.DegerBul(BarkodSablonAlaniVeriTuru.MalzemeSeriLot));
 			}
 			else if (okuma.AlanVarMi(BarkodSablonAlaniVeriTuru.MalzemeUreticiKodu))
 			{
@@ -130,7 +130,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 				throw new InvalidOperationException("Akıllı barkod şablonunda malzeme bulma alanı bulunamadı");
 			}
 
-			string? izlemeNumarasi = (okuma.AlanVarMi(BarkodSablonAlaniVeriTuru.IzlemeNumarasi) ? okuma.DegerBul(BarkodSablonAlaniVeriTuru.IzlemeNumarasi) : null);
+			string? izlemeNumarasi = (okuma.AlanVarMi(BarkodSablonAlaniVeriTuru.MalzemeIzlemeNumarasi) ? okuma.DegerBul(BarkodSablonAlaniVeriTuru.MalzemeIzlemeNumarasi) : null);
 			// Default quantity comes from the sub-search: 1, or the scaled weight from a weighted
 			// barcode. An explicit quantity field in the template takes precedence.
 			double miktar = aramaEslesmesi.Miktar;
@@ -231,7 +231,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 					VaryantId = ((x.VARIANTREF > 0) ? new int?(x.VARIANTREF) : ((int?)null)),
 					BirimId = ((x.UNITLINEREF > 0) ? new int?(x.UNITLINEREF) : ((int?)null))
 				}).ToList();
-			return new AramaEslesmesi(MalzemeAramaEslesmeTuru.MalzemeBarkodu, eslesmeler);
+			return new AramaEslesmesi(MalzemeAramaEslesmeTuru.UrunBarkodu, eslesmeler);
 		}
 
 		private AramaEslesmesi BirimliBarkodIleAra(string erpVeritabani, short firmaNo, short donemNo, FirmContext firmContext, string barkod)
@@ -333,7 +333,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 				{
 					MalzemeId = x.LOGICALREF
 				}).ToList();
-			return new AramaEslesmesi(MalzemeAramaEslesmeTuru.UreticiKodu, eslesmeler);
+			return new AramaEslesmesi(MalzemeAramaEslesmeTuru.MalzemeUreticiKodu, eslesmeler);
 		}
 
 		private AramaEslesmesi KelimelerIleAra(FirmContext firmContext, short donemNo, string arama)
@@ -362,7 +362,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 			{
 				MalzemeId = x.Id
 			}).ToList();
-			return new AramaEslesmesi(MalzemeAramaEslesmeTuru.StokKoduAdi, eslesmeler);
+			return new AramaEslesmesi(MalzemeAramaEslesmeTuru.GenelArama, eslesmeler);
 		}
 
 		public List<string> AramaKelimeleriniAyikla(string arama)
@@ -708,7 +708,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 
 		private static void AkilliBarkodTarihleriniKontrolEt(AkilliBarkodOkuSonuc okuma)
 		{
-			AkilliBarkodAlanDegeri akilliBarkodAlanDegeri = okuma.Degerler.FirstOrDefault(x => x.Alan.VeriTuru == BarkodSablonAlaniVeriTuru.Tarih);
+			AkilliBarkodAlanDegeri akilliBarkodAlanDegeri = okuma.Degerler.FirstOrDefault(x => x.Alan.VeriTuru == BarkodSablonAlaniVeriTuru.OnceTarihKontrol);
 			if ((object)akilliBarkodAlanDegeri != null)
 			{
 				DateTime? dateTime = AkilliBarkodOkuyucu.ParseDate(akilliBarkodAlanDegeri.Deger, akilliBarkodAlanDegeri.Alan.Format);
@@ -726,7 +726,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 				}
 			}
 
-			AkilliBarkodAlanDegeri akilliBarkodAlanDegeri2 = okuma.Degerler.FirstOrDefault(x => x.Alan.VeriTuru == BarkodSablonAlaniVeriTuru.SonKullanmaTarihi);
+			AkilliBarkodAlanDegeri akilliBarkodAlanDegeri2 = okuma.Degerler.FirstOrDefault(x => x.Alan.VeriTuru == BarkodSablonAlaniVeriTuru.SonraTarihKontrol);
 			if ((object)akilliBarkodAlanDegeri2 != null)
 			{
 				DateTime? dateTime2 = AkilliBarkodOkuyucu.ParseDate(akilliBarkodAlanDegeri2.Deger, akilliBarkodAlanDegeri2.Alan.Format);

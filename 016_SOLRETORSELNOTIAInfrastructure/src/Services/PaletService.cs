@@ -1,7 +1,6 @@
 using System;
 using SOLRETOR.SELNOTIA.ApplicationCore;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.Storage.UOW;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 {

@@ -1,4 +1,3 @@
-using SOLRETOR.Logo.Context;
 using SOLRETOR.Logo.Filters;
 using SOLRETOR.SELNOTIA.ApplicationCore.DTO;
 using SOLRETOR.SELNOTIA.ApplicationCore.Filters;
@@ -644,7 +643,7 @@ public partial class RutPlaniService
 
 	private static void SatirdanLokasyonuDoldur(ExcelIceAktarSatirDto satir, RutPlaniLokasyon lokasyon, List<Ulke> ulkeler, List<Il> iller, List<Ilce> ilceler, List<string> hatalar)
 	{
-		MetniAta(satir, ExcelAktarimAyarAlaniDegerRutPlani.Unvan, 201, x => lokasyon.CariUnvan = x, hatalar);
+		MetniAta(satir, ExcelAktarimAyarAlaniDegerRutPlani.CariUnvan, 201, x => lokasyon.CariUnvan = x, hatalar);
 		MetniAta(satir, ExcelAktarimAyarAlaniDegerRutPlani.SevkiyatAdresiAciklama, 51, x => lokasyon.SevkiyatAdresiAciklama = x, hatalar);
 		MetniAta(satir, ExcelAktarimAyarAlaniDegerRutPlani.Adres1, 201, x => lokasyon.Adres1 = x, hatalar);
 		MetniAta(satir, ExcelAktarimAyarAlaniDegerRutPlani.Adres2, 201, x => lokasyon.Adres2 = x, hatalar);
@@ -659,9 +658,9 @@ public partial class RutPlaniService
 
 	private static void KonumuAta(ExcelIceAktarSatirDto satir, RutPlaniLokasyon lokasyon, List<Ulke> ulkeler, List<Il> iller, List<Ilce> ilceler, List<string> hatalar)
 	{
-		if (satir.Tanimli(ExcelAktarimAyarAlaniDegerRutPlani.UlkeKodu))
+		if (satir.Tanimli(ExcelAktarimAyarAlaniDegerRutPlani.UlkeKod))
 		{
-			var kod = satir.Deger(ExcelAktarimAyarAlaniDegerRutPlani.UlkeKodu);
+			var kod = satir.Deger(ExcelAktarimAyarAlaniDegerRutPlani.UlkeKod);
 			Ulke? ulke = null;
 
 			if (kod != null)
@@ -685,16 +684,16 @@ public partial class RutPlaniService
 			}
 		}
 
-		if (satir.Tanimli(ExcelAktarimAyarAlaniDegerRutPlani.IlKodu))
+		if (satir.Tanimli(ExcelAktarimAyarAlaniDegerRutPlani.IlKod))
 		{
-			var kod = satir.Deger(ExcelAktarimAyarAlaniDegerRutPlani.IlKodu);
+			var kod = satir.Deger(ExcelAktarimAyarAlaniDegerRutPlani.IlKod);
 			Il? il = null;
 
 			if (kod != null)
 			{
 				var ilAdaylari = iller.Where(x => x.Kod == kod).ToList();
 
-				if (satir.Deger(ExcelAktarimAyarAlaniDegerRutPlani.UlkeKodu) != null)
+				if (satir.Deger(ExcelAktarimAyarAlaniDegerRutPlani.UlkeKod) != null)
 					ilAdaylari = ilAdaylari.Where(x => x.UlkeId == lokasyon.UlkeId).ToList();
 
 				// With several candidates, the one in the current country is chosen. No match with
@@ -719,16 +718,16 @@ public partial class RutPlaniService
 				lokasyon.UlkeId = il.UlkeId;
 		}
 
-		if (satir.Tanimli(ExcelAktarimAyarAlaniDegerRutPlani.IlceKodu))
+		if (satir.Tanimli(ExcelAktarimAyarAlaniDegerRutPlani.IlceKod))
 		{
-			var kod = satir.Deger(ExcelAktarimAyarAlaniDegerRutPlani.IlceKodu);
+			var kod = satir.Deger(ExcelAktarimAyarAlaniDegerRutPlani.IlceKod);
 			Ilce? ilce = null;
 
 			if (kod != null)
 			{
 				var ilceAdaylari = ilceler.Where(x => x.Kod == kod).ToList();
 
-				if (satir.Deger(ExcelAktarimAyarAlaniDegerRutPlani.IlKodu) != null)
+				if (satir.Deger(ExcelAktarimAyarAlaniDegerRutPlani.IlKod) != null)
 					ilceAdaylari = ilceAdaylari.Where(x => x.IlId == lokasyon.IlId).ToList();
 
 				ilce = ilceAdaylari.Count == 1 ? ilceAdaylari[0] : ilceAdaylari.FirstOrDefault(x => x.IlId == lokasyon.IlId);

@@ -1,5 +1,4 @@
 using Microsoft.Extensions.Logging;
-using SOLRETOR.SELNOTIA.Storage.UOW;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 {

@@ -49,7 +49,7 @@ public class SatinAlmaIadeFisiService
             // reaches the lines right after it. The Hesap line itself is always dropped.
             foreach (var satir in fis.Satirlar.OrderBy(x => x.SiraNo))
             {
-                if (satir.Tur == SatinAlmaIadeFisSatiriTuru.Hesap && satir.Miktar == 0)
+                if (satir.Tur == SatinAlmaIadeFisSatiriTuru.Malzeme && satir.Miktar == 0)
                 {
                     bosKdvSatiriMi = true;
                     continue;
@@ -57,7 +57,7 @@ public class SatinAlmaIadeFisiService
 
                 // A Kdv line right after an empty Hesap line is dropped, unless it is a footer
                 // line. Any kept line clears the flag, so the flag never skips past a kept line.
-                if (!satir.FisAltSatiri && satir.Tur == SatinAlmaIadeFisSatiriTuru.Kdv && bosKdvSatiriMi)
+                if (!satir.FisAltSatiri && satir.Tur == SatinAlmaIadeFisSatiriTuru.Indirim && bosKdvSatiriMi)
                 {
                     continue;
                 }
@@ -196,14 +196,14 @@ public class SatinAlmaIadeFisiService
                     if (irsaliye.INVOICE.EINVOICE == INVOICE_EINVOICE.Evet)
                         fis.FaturaTuru = SatinAlmaIadeFisiFaturaTuru.EFatura;
                     else if (irsaliye.INVOICE.EINVOICE == INVOICE_EINVOICE.Hayir)
-                        fis.FaturaTuru = SatinAlmaIadeFisiFaturaTuru.EArsiv;
+                        fis.FaturaTuru = SatinAlmaIadeFisiFaturaTuru.EArsivFatura;
                     else
-                        fis.FaturaTuru = SatinAlmaIadeFisiFaturaTuru.Kagit;
+                        fis.FaturaTuru = SatinAlmaIadeFisiFaturaTuru.KagitFatura;
                 }
 
                 fis.EIrsaliye = irsaliye.EDESPATCH == 1;
                 fis.ERPFisiIslendi = true;
-                fis.Durum = SatinAlmaIadeFisiDurumu.ERPFisiIslendi;
+                fis.Durum = SatinAlmaIadeFisiDurumu.IrsaliyeIslendi;
                 fis.IrsaliyeERPId = irsaliye.LOGICALREF;
                 fis.ERPIrsaliyeNo = irsaliye.FICHENO;
                 fis.KayitStatusu++;
@@ -274,7 +274,7 @@ public class SatinAlmaIadeFisiService
 
             // The ERP records are touched only when Durum says the slip was posted. Otherwise only
             // the local fields are reset.
-            if (fis.Durum == SatinAlmaIadeFisiDurumu.ERPFisiIslendi)
+            if (fis.Durum == SatinAlmaIadeFisiDurumu.IrsaliyeIslendi)
             {
                 // This line assumes IrsaliyeERPId is set whenever Durum is ERPFisiIslendi. The
                 // posting path always sets both together.
@@ -292,7 +292,7 @@ public class SatinAlmaIadeFisiService
                     if (fis.FaturaTuru == SatinAlmaIadeFisiFaturaTuru.EFatura)
                         throw new InvalidOperationException("E-Fatura fişi geri alınamaz");
 
-                    if (fis.FaturaTuru == SatinAlmaIadeFisiFaturaTuru.EArsiv)
+                    if (fis.FaturaTuru == SatinAlmaIadeFisiFaturaTuru.EArsivFatura)
                         throw new InvalidOperationException("E-Arşiv fatura fişi geri alınamaz");
                 }
 
@@ -317,7 +317,7 @@ public class SatinAlmaIadeFisiService
             fis.IrsaliyeERPId = null;
             fis.ERPIrsaliyeNo = string.Empty;
             fis.ERPFisiIslendi = false;
-            fis.Durum = SatinAlmaIadeFisiDurumu.TaslakKaydedildi;
+            fis.Durum = SatinAlmaIadeFisiDurumu.Beklemede;
             fis.KayitStatusu++;
 
             _selnotia.SatinAlmaIadeFisiDb.Guncelle(fis);

@@ -52,12 +52,12 @@ public class SatisIadeFisiService
             var ilkCifts = false;
             foreach (var satir in fis.Satirlar.OrderBy(x => x.SiraNo))
             {
-                if (satir.Tur == SatisIadeFisSatiriTuru.Hareket && satir.Miktar == 0)
+                if (satir.Tur == SatisIadeFisSatiriTuru.Malzeme && satir.Miktar == 0)
                 {
                     ilkCifts = true;
                     continue;
                 }
-                else if (!satir.FisAltSatiri && satir.Tur == SatisIadeFisSatiriTuru.Depo && ilkCifts)
+                else if (!satir.FisAltSatiri && satir.Tur == SatisIadeFisSatiriTuru.Indirim && ilkCifts)
                 {
                     continue;
                 }
@@ -202,13 +202,13 @@ public class SatisIadeFisiService
                     }
                     else
                     {
-                        fis.FaturaTuru = SatisIadeFisiFaturaTuru.Fatura;
+                        fis.FaturaTuru = SatisIadeFisiFaturaTuru.KagitFatura;
                     }
                 }
 
                 fis.EIrsaliye = irsaliye.EDESPATCH == 1;
                 fis.ERPFisiIslendi = true;
-                fis.Durum = SatisIadeFisiDurumu.Faturalandi;
+                fis.Durum = SatisIadeFisiDurumu.IrsaliyeIslendi;
                 fis.IrsaliyeERPId = irsaliye.LOGICALREF;
                 fis.ERPIrsaliyeNo = irsaliye.FICHENO;
                 // KayitStatusu is incremented on every state change of the slip, both when
@@ -286,7 +286,7 @@ public class SatisIadeFisiService
 
             // The ERP document is only looked up and deleted when the slip is in the Faturalandi
             // state. In other states only the local slip fields are reset.
-            if (fis.Durum == SatisIadeFisiDurumu.Faturalandi)
+            if (fis.Durum == SatisIadeFisiDurumu.IrsaliyeIslendi)
             {
                 // IrsaliyeERPId is set whenever a slip is processed, so it is expected to be
                 // present here.
@@ -332,7 +332,7 @@ public class SatisIadeFisiService
             fis.IrsaliyeERPId = null;
             fis.ERPIrsaliyeNo = string.Empty;
             fis.ERPFisiIslendi = false;
-            fis.Durum = SatisIadeFisiDurumu.Bekliyor;
+            fis.Durum = SatisIadeFisiDurumu.Beklemede;
             fis.KayitStatusu++;
             _selnotia.SatisIadeFisiDb.Guncelle(fis);
 

@@ -72,7 +72,7 @@ public class SayimEmriService
             throw new InvalidOperationException($"{sayimEmri.EmirNo} numaralı sayım emri tamamlanamaz. Sayımlar toplandıktan sonra ambar miktarları değişti, sayımları yeniden toplayın: {string.Join(", ", degisenAmbarMiktarlari)}");
         }
 
-        if (sayimEmri.Tur == SayimFisiTuru.ERP)
+        if (sayimEmri.Tur == SayimFisiTuru.ERPSayimFisi)
         {
             await ERPFisleriniOlusturAsync(sayimEmri, kullaniciId);
         }

@@ -44,7 +44,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 
                 // Adjustment-type slips are counted as failures without opening an ERP
                 // transaction.
-                if (fis.Tur == SayimFisiTuru.Duzenleme)
+                if (fis.Tur == SayimFisiTuru.SELNOTIADuzenlemeSayimFisi)
                 {
                     sonuc.BasarisizAdet++;
                     sonuc.Mesajlar.Add($"{fis.FisNo} (#{fis.Id}) numaralı fiş türü düzenleme olduğu için erp fişi işlenemez");
@@ -241,7 +241,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
             }
 
             fis.ERPFisiIslendi = true;
-            fis.Durum = SayimFisiDurumu.ERPFisiOlusturuldu;
+            fis.Durum = SayimFisiDurumu.ERPFisiIslendi;
             // Incremented on every post and every undo.
             fis.KayitStatusu++;
 
@@ -329,7 +329,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
             }
 
             sayimFisi.ERPFisiIslendi = false;
-            sayimFisi.Durum = SayimFisiDurumu.Hazirlaniyor;
+            sayimFisi.Durum = SayimFisiDurumu.Beklemede;
             sayimFisi.KayitStatusu++;
             _selnotia.SayimFisiDb.Guncelle(sayimFisi);
 

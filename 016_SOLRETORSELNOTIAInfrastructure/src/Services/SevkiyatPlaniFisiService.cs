@@ -44,7 +44,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 
                 // The plan returns to waiting, so slips can be created again.
                 fis.MalCikisFisleriOlusturuldu = false;
-                fis.Durum = SevkiyatPlaniFisiDurumu.Beklemede;
+                fis.Durum = SevkiyatPlaniFisiDurumu.Planlaniyor;
                 _selnotia.SevkiyatPlaniFisiDb.Guncelle(fis);
                 await _selnotia.SaveChangesAsync();
 
@@ -109,12 +109,12 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
             // only when no loading slip exists.
             if (yuklemeFisleri.Any())
             {
-                if (yuklemeFisleri.Any(x => x.Durum == MalCikisYuklemeFisiDurumu.DevamEdiyor))
-                    fis.CikisDurumu = SevkiyatPlaniFisiCikisFisDurumu.MalCikisYuklemeFisiIleDevamEdiyor;
+                if (yuklemeFisleri.Any(x => x.Durum == MalCikisYuklemeFisiDurumu.Yukleniyor))
+                    fis.CikisDurumu = SevkiyatPlaniFisiCikisFisDurumu.Yukleniyor;
                 else if (_selnotia.MalCikisFisiDb.SevkiyatPlaniFisiIdIleBul(sevkiyatPlaniFisiId).All(x => x.ERPFisiIslendi))
-                    fis.CikisDurumu = SevkiyatPlaniFisiCikisFisDurumu.TamamlandiOlarakIsaretlendi;
+                    fis.CikisDurumu = SevkiyatPlaniFisiCikisFisDurumu.IrsaliyeOlusturuldu;
                 else
-                    fis.CikisDurumu = SevkiyatPlaniFisiCikisFisDurumu.MalCikisYuklemeFisiTamamlandi;
+                    fis.CikisDurumu = SevkiyatPlaniFisiCikisFisDurumu.Yuklendi;
 
                 _selnotia.SevkiyatPlaniFisiDb.Guncelle(fis);
                 _selnotia.SaveChanges();
@@ -127,10 +127,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
             {
                 // This also applies to the case where every preparation slip is complete, with at
                 // least one slip guaranteed by the check above.
-                if (hazirlikFisleri.All(x => x.Durum == MalCikisHazirlikFisiDurumu.TamamlandiOlarakIsaretlendi))
-                    fis.CikisDurumu = SevkiyatPlaniFisiCikisFisDurumu.MalCikisHazirlıkFisiTamamlandi;
+                if (hazirlikFisleri.All(x => x.Durum == MalCikisHazirlikFisiDurumu.Hazirlandi))
+                    fis.CikisDurumu = SevkiyatPlaniFisiCikisFisDurumu.Hazirlandi;
                 else
-                    fis.CikisDurumu = SevkiyatPlaniFisiCikisFisDurumu.MalCikisHazirlıkFisiIleDevamEdiyor;
+                    fis.CikisDurumu = SevkiyatPlaniFisiCikisFisDurumu.Hazirlaniyor;
 
                 _selnotia.SevkiyatPlaniFisiDb.Guncelle(fis);
                 _selnotia.SaveChanges();
@@ -161,7 +161,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
                 {
                     SevkiyatPlaniFisSatiri satir = satirlar[j];
 
-                    if (satir.Tur == SevkiyatPlaniFisSatiriTuru.Urun)
+                    if (satir.Tur == SevkiyatPlaniFisSatiriTuru.Malzeme)
                     {
                         double gerceklesenMiktar = 0.0;
                         foreach (MalCikisFisi malCikisFisi in malCikisFisleri)
@@ -351,7 +351,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 
             List<SevkiyatPlaniFisSatiri> urunSatirlari = fis.AltGruplar
                 .SelectMany(x => x.Satirlar)
-                .Where(x => x.Tur == SevkiyatPlaniFisSatiriTuru.Urun)
+                .Where(x => x.Tur == SevkiyatPlaniFisSatiriTuru.Malzeme)
                 .ToList();
 
             var ambarOncelikleri = _selnotia.AmbarOnceligiDb
@@ -549,7 +549,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
                 depoTransferFisi.SevkiyatPlaniFisiId = fis.Id;
                 depoTransferFisi.BelgeNo = fis.SevkiyatPlaniKodu;
                 depoTransferFisi.Aciklama = "Sevkiyat Planı: " + fis.SevkiyatPlaniKodu;
-                depoTransferFisi.Islem = DepoTransferFisiIslem.Yeni;
+                depoTransferFisi.Islem = DepoTransferFisiIslem.Planlama;
 
                 // The number must be unused both locally and in the ERP period's stock slips.
                 if (_selnotia.DepoTransferFisiDb.FisNoIleBul(depoTransferFisi.FisNo) is not null ||
@@ -572,7 +572,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 
                 // The status is raised to numbered only after all lines are added, and it starts
                 // as new while the manager fills them in.
-                depoTransferFisi.Islem = DepoTransferFisiIslem.NumaraVerilmis;
+                depoTransferFisi.Islem = DepoTransferFisiIslem.Kontrol;
                 KayitBilgisiAta(depoTransferFisi, kullaniciId, olusturmaTarihi);
                 // The header and every line share the same creator and timestamp, so they match
                 // the time in the slip number.

@@ -35,10 +35,10 @@ public class SiparisFisiService
             var siparisFisSatiriIdleri = liste.Liste.Select(x => x.Id).ToList();
             switch (modul)
             {
-                case SelnotiaModul.MalKabul:
+                case SelnotiaModul.MalKabulFisi:
                     kullanilanMiktarlar = _selnotia.MalKabulFisSatiriDb.SiparisFisSatiriKullanilanMiktarlariBul(erpVeritabani, firmaNo, donemNo, siparisFisSatiriIdleri);
                     break;
-                case SelnotiaModul.MalCikis:
+                case SelnotiaModul.MalCikisFisi:
                     kullanilanMiktarlar = _selnotia.MalCikisFisSatiriDb.SiparisFisSatiriKullanilanMiktarlariBul(erpVeritabani, firmaNo, donemNo, siparisFisSatiriIdleri);
                     break;
                 default:

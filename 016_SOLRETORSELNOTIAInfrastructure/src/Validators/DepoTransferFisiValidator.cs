@@ -85,10 +85,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
             switch (islemYeri)
             {
                 case IslemYeri.Kaydet:
-                    selnotiaStokYeriKontrolTuru = SELNOTIAStokYeriKontrolTuru.KaydetmeVeFisIsleme;
+                    selnotiaStokYeriKontrolTuru = SELNOTIAStokYeriKontrolTuru.Kaydederken;
                     break;
                 case IslemYeri.ERPFisiIsle:
-                    selnotiaStokYeriKontrolTuru = SELNOTIAStokYeriKontrolTuru.FisIsleme;
+                    selnotiaStokYeriKontrolTuru = SELNOTIAStokYeriKontrolTuru.ERPFisiIslerken;
                     break;
                 default: throw new InvalidOperationException($"{islemYeri} işlem yeri SELNOTIAStokYeriKontrolTuru nesnesine dönüştürülemiyor");
             }
@@ -111,7 +111,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
 
                 if (!sp.SELNOTIAIzlemeNumarasiSecimiZorunlulugu && // Eğer izleme numarası seçim zorunluluğu yoksa ve
                     !selnotiaStokYeriIcinMiktarKontroluYapilacak && // SELNOTIA stok yeri seçili değilse düzenlenecek malzeme izleme bilgisi de yoktur
-                    satir.Izleme == MalzemeIzlemeTuru.HareketYok && // İzleme bilgisi yoksa devam etmeye gerek yok
+                    satir.Izleme == MalzemeIzlemeTuru.IzlemeYapilmiyor && // İzleme bilgisi yoksa devam etmeye gerek yok
                     !satir.StokYeriTakibi && satir.SeriLotlar.Count == 0) // Stok yeri yoksa ve seri lot bilgisi yoksa
                 {
                     return (false, string.Empty);
@@ -138,7 +138,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
 
                 // Lines whose tracking kind is HareketYok are skipped. For all other lines, every
                 // lot must use the line's unit and must have a selected SeriLotId greater than 0.
-                if (satir.Izleme != MalzemeIzlemeTuru.HareketYok)
+                if (satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor)
                 {
                     for (int j = 0; j < satir.SeriLotlar.Count; j++)
                     {
@@ -309,7 +309,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
         (bool, string) MiktarLimitKontrolu()
         {
             // Planned-quantity limits apply only to outgoing slips. All other operations pass.
-            if (_depoTransferFisi.Islem != DepoTransferFisiIslem.Cikis)
+            if (_depoTransferFisi.Islem != DepoTransferFisiIslem.Kontrol)
             {
                 return (false, string.Empty);
             }
@@ -364,12 +364,12 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
                     // Each serial/lot entry must have exactly one exit movement and exactly one
                     // entry movement. Zero or two of either kind fails. Here i counts serial/lot
                     // entries within the line.
-                    if (seriLot.MalzemeIzlemeHareketleri.Count(x => x.Tur == MalzemeIzlemeHareketiTuru.CikisHareketi) != 1)
+                    if (seriLot.MalzemeIzlemeHareketleri.Count(x => x.Tur == MalzemeIzlemeHareketiTuru.Cikis) != 1)
                     {
                         return (true, $"Çıkış malzeme izleme bilgileri eksik veya hatalı. Satır İndeksi: {i}");
                     }
 
-                    if (seriLot.MalzemeIzlemeHareketleri.Count(x => x.Tur == MalzemeIzlemeHareketiTuru.GirisHareketi) != 1)
+                    if (seriLot.MalzemeIzlemeHareketleri.Count(x => x.Tur == MalzemeIzlemeHareketiTuru.Giris) != 1)
                     {
                         return (true, $"Giriş malzeme izleme bilgileri eksik veya hatalı. Satır İndeksi: {i}");
                     }

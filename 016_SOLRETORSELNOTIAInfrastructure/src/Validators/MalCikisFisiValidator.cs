@@ -218,8 +218,8 @@ public class MalCikisFisiValidator
         // IslemYeri member must be added here before it is passed to the location checks.
         return islemYeri switch
         {
-            IslemYeri.Kaydet => SELNOTIAStokYeriKontrolTuru.WMS,
-            IslemYeri.ERPFisiIsle => SELNOTIAStokYeriKontrolTuru.ERP,
+            IslemYeri.Kaydet => SELNOTIAStokYeriKontrolTuru.Kaydederken,
+            IslemYeri.ERPFisiIsle => SELNOTIAStokYeriKontrolTuru.ERPFisiIslerken,
             _ => throw new InvalidOperationException($"{islemYeri} işlem yeri SELNOTIAStokYeriKontrolTuru nesnesine dönüştürülemiyor")
         };
     }
@@ -268,7 +268,7 @@ public class MalCikisFisiValidator
             if (satir.Tur == MalCikisFisSatiriTuru.Malzeme && // malzeme ise
                 (sistemParametreleri.SELNOTIAIzlemeNumarasiSecimiZorunlulugu || // izleme numarası seçimi zorunlu olarak belirleninse
                 selnotiaStokYeriZorunlu || // SELNOTIA stok yeri zorunlu mu
-                satir.Izleme != MalzemeIzlemeTuru.TakipEdilmiyor || // izleme durumu edilmiyor değil mi
+                satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor || // izleme durumu edilmiyor değil mi
                 satir.StokYeriTakibi || // stok yeri takibi var mı
                 satir.SeriLotlar.Count != 0)) // seri lot satırları var mı
             {
@@ -299,7 +299,7 @@ public class MalCikisFisiValidator
             // Lines whose material is not tracked are skipped, so any unit or lot values on their
             // records are not validated here.
             if (satir.Tur == MalCikisFisSatiriTuru.Malzeme && // malzeme ise
-                satir.Izleme != MalzemeIzlemeTuru.TakipEdilmiyor) // izleme durumu edilmiyor değil
+                satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor) // izleme durumu edilmiyor değil
             {
                 for (int seriLotIndex = 0; seriLotIndex < satir.SeriLotlar.Count; seriLotIndex++) // seri lotlar bitene kadar dön
                 {
@@ -454,7 +454,7 @@ public class MalCikisFisiValidator
     {
         // The planning-quantity limits apply only to output slips; other slip kinds skip this
         // check.
-        if (_malCikisFisi.Islem != MalCikisFisiIslem.CikisFisi)
+        if (_malCikisFisi.Islem != MalCikisFisiIslem.Planlama)
         {
             return (false, string.Empty);
         }
@@ -492,7 +492,7 @@ public class MalCikisFisiValidator
     {
         // The quantity limits apply only to planning slips, comparing the entered quantity with
         // the planning quantity.
-        if (_malCikisFisi.Islem != MalCikisFisiIslem.PlanlamaFisi)
+        if (_malCikisFisi.Islem != MalCikisFisiIslem.Kontrol)
         {
             return (false, string.Empty);
         }

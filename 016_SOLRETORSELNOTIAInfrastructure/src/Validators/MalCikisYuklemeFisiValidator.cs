@@ -77,7 +77,7 @@ public class MalCikisYuklemeFisiValidator
 
         // Both Belirsiz and Islendi block deletion, so a slip whose ERP posting outcome is unknown
         // is treated as posted.
-        if (_malCikisYuklemeFisi.ERPFisiIslemeDurumu == MalCikisYuklemeFisiERPFisIslemeDurumu.Belirsiz ||
+        if (_malCikisYuklemeFisi.ERPFisiIslemeDurumu == MalCikisYuklemeFisiERPFisIslemeDurumu.KismiIslendi ||
             _malCikisYuklemeFisi.ERPFisiIslemeDurumu == MalCikisYuklemeFisiERPFisIslemeDurumu.Islendi)
         {
             hatalar.Add("Fiş işlendiği için silinemez.");

@@ -36,9 +36,9 @@ public class MalKabulFisiValidator
         switch (islemYeri)
         {
             case IslemYeri.Kaydet:
-                return SELNOTIAStokYeriKontrolTuru.Kabul_MalKabulFisiKaydet;
+                return SELNOTIAStokYeriKontrolTuru.Kaydederken;
             case IslemYeri.ERPFisiIsle:
-                return SELNOTIAStokYeriKontrolTuru.Kabul_MalKabulFisiERPFisindeIsle;
+                return SELNOTIAStokYeriKontrolTuru.ERPFisiIslerken;
             default:
                 throw new InvalidOperationException($"{islemYeri} işlem yeri SELNOTIAStokYeriKontrolTuru nesnesine dönüştürülemiyor");
         }
@@ -201,10 +201,10 @@ public class MalKabulFisiValidator
             var selnotiaKontroluZorunluMu = stokKontroluSELNOTIAYerindenMi && ambardaZorunluMu;
             
             //İzleme & seri/lot & stok yeri olmayan satırlarda izleme miktarı kontrolü yapmaya gerek yok
-            var satirIzlemeKontrolTakibiYok = satir.Tur != MalKabulFisSatiriTuru.Standart ||
+            var satirIzlemeKontrolTakibiYok = satir.Tur != MalKabulFisSatiriTuru.Malzeme ||
                                               (sistemParametreleri.SELNOTIAIzlemeNumarasiSecimiZorunlulugu == false &&
                                               selnotiaKontroluZorunluMu == false &&
-                                              satir.Izleme == MalzemeIzlemeTuru.Yok && 
+                                              satir.Izleme == MalzemeIzlemeTuru.IzlemeYapilmiyor && 
                                               satir.StokYeriTakibi == false && 
                                               satir.SeriLotlar.Count == 0);
             
@@ -239,7 +239,7 @@ public class MalKabulFisiValidator
             var satir = _malKabulFisi.Satirlar[satirIndeksi];
             
             // Only standard lines with tracking enabled have their serial/lot entries checked.
-            if(satir.Tur != MalKabulFisSatiriTuru.Standart || satir.Izleme == MalzemeIzlemeTuru.Yok)
+            if(satir.Tur != MalKabulFisSatiriTuru.Malzeme || satir.Izleme == MalzemeIzlemeTuru.IzlemeYapilmiyor)
             {
                 continue;
             }
@@ -279,7 +279,7 @@ public class MalKabulFisiValidator
         for (var satirIndeksi = 0; satirIndeksi < _malKabulFisi.Satirlar.Count; satirIndeksi++)
         {
             var satir = _malKabulFisi.Satirlar[satirIndeksi];
-            if (satir.Tur == MalKabulFisSatiriTuru.Standart)
+            if (satir.Tur == MalKabulFisSatiriTuru.Malzeme)
             {
                 // An empty list of entries passes, so this only checks entries that already exist.
                 var izlemeNumarasiEksikMi = satir.SeriLotlar.Any(x=> string.IsNullOrEmpty(x.GirisIzlemeNumarasi));
@@ -317,7 +317,7 @@ public class MalKabulFisiValidator
         {
             var satir = _malKabulFisi.Satirlar[satirIndeksi];
             
-            if (satir.Tur == MalKabulFisSatiriTuru.Standart && sistemParametreleri.SELNOTIAStokYeriZorunluAmbarlar.Contains(satir.AmbarNo) )
+            if (satir.Tur == MalKabulFisSatiriTuru.Malzeme && sistemParametreleri.SELNOTIAStokYeriZorunluAmbarlar.Contains(satir.AmbarNo) )
             {
                 // Both null and non-positive ids count as missing.
                 var stokYeriBilgisiEksikMi = satir.SeriLotlar.Any(x=> x.SELNOTIAStokYeriId is null or <= 0);
@@ -339,7 +339,7 @@ public class MalKabulFisiValidator
             var satir = _malKabulFisi.Satirlar[satirIndeksi];
             
             // Only standard lines that track stock locations need an ERP location on each entry.
-            if (satir.Tur == MalKabulFisSatiriTuru.Standart &&  satir.StokYeriTakibi)
+            if (satir.Tur == MalKabulFisSatiriTuru.Malzeme &&  satir.StokYeriTakibi)
             {
                 var stokYeriBilgisiEksikMi = satir.SeriLotlar.Any(x=> x.ERPStokYeriId <= 0);
             
@@ -387,7 +387,7 @@ public class MalKabulFisiValidator
     {
         // Planned quantity limits against the order apply only to slips created through the
         // MalKabulFisiIlk operation.
-        if (this._malKabulFisi.Islem != MalKabulFisiIslem.MalKabulFisiIlk)
+        if (this._malKabulFisi.Islem != MalKabulFisiIslem.Planlama)
         {
             return (false, string.Empty);
         }
@@ -421,7 +421,7 @@ public class MalKabulFisiValidator
     private (bool, string) MiktarLimitKontrolu()
     {
         // Actual quantity limits against the plan apply only to slips read from the ERP.
-        if (this._malKabulFisi.Islem != MalKabulFisiIslem.ERPFisOkuma)
+        if (this._malKabulFisi.Islem != MalKabulFisiIslem.Kontrol)
         {
             return (false, string.Empty);
         }

@@ -129,8 +129,8 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
             // until it is added to this switch.
             return islemYeri switch
             {
-                IslemYeri.Kaydet => SELNOTIAStokYeriKontrolTuru.IzlemeNumarasi,
-                IslemYeri.ERPFisiIsle => SELNOTIAStokYeriKontrolTuru.ERPFisi,
+                IslemYeri.Kaydet => SELNOTIAStokYeriKontrolTuru.Kaydederken,
+                IslemYeri.ERPFisiIsle => SELNOTIAStokYeriKontrolTuru.ERPFisiIslerken,
                 _ => throw new InvalidOperationException($"{islemYeri} işlem yeri SELNOTIAStokYeriKontrolTuru nesnesine dönüştürülemiyor")
             };
         }
@@ -168,10 +168,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
                 // condition is off and it has no serial/lot rows. Once any condition holds, the
                 // serial/lot quantities must add up to the line quantity, so a tracked line with
                 // no rows fails unless its quantity is 0.
-                if(satinAlmaIadeFisSatiri.Tur != SatinAlmaIadeFisSatiriTuru.MalzemeSatiri ||
+                if(satinAlmaIadeFisSatiri.Tur != SatinAlmaIadeFisSatiriTuru.Malzeme ||
                    !sistemParametreleri.SELNOTIAIzlemeNumarasiSecimiZorunlulugu &&
                    !ambardakiMalzemeIzlemeZorunlu &&
-                   satinAlmaIadeFisSatiri.Izleme == MalzemeIzlemeTuru.Normal &&
+                   satinAlmaIadeFisSatiri.Izleme == MalzemeIzlemeTuru.IzlemeYapilmiyor &&
                    !satinAlmaIadeFisSatiri.StokYeriTakibi &&
                    satinAlmaIadeFisSatiri.SeriLotlar.Count == 0)
                     continue;
@@ -196,7 +196,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
 
                 // Lines with Normal tracking are skipped even if they carry serial/lot rows, so
                 // their unit and SeriLotId are not checked.
-                if (satirFisSatiri.Tur != SatinAlmaIadeFisSatiriTuru.MalzemeSatiri || satirFisSatiri.Izleme == MalzemeIzlemeTuru.Normal)
+                if (satirFisSatiri.Tur != SatinAlmaIadeFisSatiriTuru.Malzeme || satirFisSatiri.Izleme == MalzemeIzlemeTuru.IzlemeYapilmiyor)
                     continue;
 
                 for (int j = 0; j < satirFisSatiri.SeriLotlar.Count; j++)
@@ -233,7 +233,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
             {
                 var satinAlmaIadeFisSatiri = _satinAlmaIadeFisi.Satirlar[i];
 
-                if (satinAlmaIadeFisSatiri.Tur != SatinAlmaIadeFisSatiriTuru.MalzemeSatiri)
+                if (satinAlmaIadeFisSatiri.Tur != SatinAlmaIadeFisSatiriTuru.Malzeme)
                     continue;
 
                 // Only serial/lot rows are checked. A material line with no rows raises no error
@@ -265,7 +265,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
             {
                 var satinAlmaIadeFisSatiri = _satinAlmaIadeFisi.Satirlar[i];
 
-                if (satinAlmaIadeFisSatiri.Tur != SatinAlmaIadeFisSatiriTuru.MalzemeSatiri)
+                if (satinAlmaIadeFisSatiri.Tur != SatinAlmaIadeFisSatiriTuru.Malzeme)
                     continue;
 
                 if(!sistemParametreleri.SELNOTIAStokYeriZorunluAmbarlar.Contains(satinAlmaIadeFisSatiri.AmbarNo))
@@ -287,7 +287,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
             {
                 var satinAlmaIadeFisSatiri = _satinAlmaIadeFisi.Satirlar[i];
 
-                if (satinAlmaIadeFisSatiri.Tur != SatinAlmaIadeFisSatiriTuru.MalzemeSatiri)
+                if (satinAlmaIadeFisSatiri.Tur != SatinAlmaIadeFisSatiriTuru.Malzeme)
                     continue;
 
                 if(!satinAlmaIadeFisSatiri.StokYeriTakibi)
@@ -331,7 +331,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
         (bool HataVar, string Mesaj) MiktarLimitKontrolu()
         {
             // Planned-quantity limits apply only to slips entered as returns without an order.
-            if(_satinAlmaIadeFisi.Islem != SatinAlmaIadeFisiIslem.SiparissizIadeGirisi)
+            if(_satinAlmaIadeFisi.Islem != SatinAlmaIadeFisiIslem.Kontrol)
                 return (false, string.Empty);
 
             var kullaniciParametreleri = _selnotia.KullaniciParametreleriniAl(_kullaniciId);

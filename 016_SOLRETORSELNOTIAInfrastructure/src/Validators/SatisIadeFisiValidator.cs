@@ -1,7 +1,5 @@
 using SOLRETOR.SELNOTIA.ApplicationCore.Utils;
-using SOLRETOR.SELNOTIA.ApplicationCore.Exceptions;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.SELNOTIA.Infrastructure.Database;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Validators;
 
@@ -119,8 +117,8 @@ public class SatisIadeFisiValidator
     {
         return islemYeri switch
         {
-            IslemYeri.Kaydet => SELNOTIAStokYeriKontrolTuru.KayitIslemi,
-            IslemYeri.ERPFisiIsle => SELNOTIAStokYeriKontrolTuru.ERPStokHareketiOlusturma,
+            IslemYeri.Kaydet => SELNOTIAStokYeriKontrolTuru.Kaydederken,
+            IslemYeri.ERPFisiIsle => SELNOTIAStokYeriKontrolTuru.ERPFisiIslerken,
             _ => throw new InvalidOperationException($"{islemYeri} işlem yeri SELNOTIAStokYeriKontrolTuru nesnesine dönüştürülemiyor")
         };
     }
@@ -163,7 +161,7 @@ public class SatisIadeFisiValidator
             // no mandatory SELNOTIA stock location for this warehouse in this operation, not tracked,
             // no stock location tracking and no serial/lot records. Any one of these conditions
             // makes the sum check below apply.
-            if (satir.Tur != SatisIadeFisSatiriTuru.Malzeme || (!sistemParametreleri.SELNOTIAIzlemeNumarasiSecimiZorunlulugu && !zorunluStokYeri && satir.Izleme == MalzemeIzlemeTuru.Izlenemez && !satir.StokYeriTakibi && satir.SeriLotlar.Count == 0))
+            if (satir.Tur != SatisIadeFisSatiriTuru.Malzeme || (!sistemParametreleri.SELNOTIAIzlemeNumarasiSecimiZorunlulugu && !zorunluStokYeri && satir.Izleme == MalzemeIzlemeTuru.IzlemeYapilmiyor && !satir.StokYeriTakibi && satir.SeriLotlar.Count == 0))
                 continue;
 
             var toplamIzlemeMiktari = satir.SeriLotlar.Sum(x => x.Miktar);
@@ -187,7 +185,7 @@ public class SatisIadeFisiValidator
             
             // Untracked material lines are not checked even if they carry serial/lot records. The
             // unit check runs before the id check, so a record with both faults reports the unit.
-            if (satir.Tur == SatisIadeFisSatiriTuru.Malzeme && satir.Izleme != MalzemeIzlemeTuru.Izlenemez)
+            if (satir.Tur == SatisIadeFisSatiriTuru.Malzeme && satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor)
             {
                 for (int j = 0; j < satir.SeriLotlar.Count; j++)
                 {
@@ -338,7 +336,7 @@ public class SatisIadeFisiValidator
     {
         // Sadece satış iadesi fişi olanlarda bu kontrol geçerli
         
-        if (_satisIadeFisi.Islem != SatisIadeFisiIslem.SatisIade)
+        if (_satisIadeFisi.Islem != SatisIadeFisiIslem.Kontrol)
         {
             return (false, string.Empty);
         }

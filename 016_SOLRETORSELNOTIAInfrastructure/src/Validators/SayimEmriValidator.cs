@@ -91,7 +91,7 @@ public class SayimEmriValidator
         foreach (var satir in FarkliSatirlar())
         {
             // Only tracked lines or lines with stock location tracking carry per-entry sources.
-            if (satir.Izleme != MalzemeIzlemeTuru.Yok || satir.StokYeriTakibi)
+            if (satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor || satir.StokYeriTakibi)
             {
                 foreach (var izleme in satir.Izlemeler.Where(x => x.SayimEksigiMiktari > 0))
                 {
@@ -113,7 +113,7 @@ public class SayimEmriValidator
     {
         foreach (var satir in FarkliSatirlar())
         {
-            if (satir.Izleme != MalzemeIzlemeTuru.Yok)
+            if (satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor)
             {
                 foreach (var izleme in satir.Izlemeler)
                 {
@@ -205,7 +205,7 @@ public class SayimEmriValidator
         var sistemParametreleri = _selnotia.SistemParametreleriniAl(_sayimEmri);
         // Runs only when the default control type equals KontrolEtme and the order's warehouse is
         // in the mandatory list.
-        if (sistemParametreleri.VarsayilanSELNOTIAStokYeriKontrolTuru != SELNOTIAStokYeriKontrolTuru.KontrolEtme)
+        if (sistemParametreleri.VarsayilanSELNOTIAStokYeriKontrolTuru != SELNOTIAStokYeriKontrolTuru.Kaydederken)
         {
             return (false, string.Empty);
         }

@@ -73,7 +73,7 @@ public class SayimFisiValidator
         for (var i = 0; i < _sayimFisi.Satirlar.Count; i++)
         {
             var sayimFisiSatiri = _sayimFisi.Satirlar[i];
-            if (sayimFisiSatiri.Izleme != MalzemeIzlemeTuru.Yok)
+            if (sayimFisiSatiri.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor)
             {
                 for (var j = 0; j < sayimFisiSatiri.Izlemeler.Count; j++)
                 {
@@ -97,7 +97,7 @@ public class SayimFisiValidator
     {
         // Applies only when the slip's control type is SadeceSeriLotStokYeri; an empty mandatory
         // warehouse list disables it.
-        if (_sayimFisi.SELNOTIAStokYeriKontrolTuru != SELNOTIAStokYeriKontrolTuru.SadeceSeriLotStokYeri)
+        if (_sayimFisi.SELNOTIAStokYeriKontrolTuru != SELNOTIAStokYeriKontrolTuru.Kaydederken)
         {
             return (false, string.Empty);
         }
@@ -174,7 +174,7 @@ public class SayimFisiValidator
     {
         foreach (var satir in _sayimFisi.Satirlar)
         {
-            if (satir.Izleme != MalzemeIzlemeTuru.Yok || satir.StokYeriTakibi)
+            if (satir.Izleme != MalzemeIzlemeTuru.IzlemeYapilmiyor || satir.StokYeriTakibi)
             {
                 // Entry quantities must add up to the line quantity within a tolerance, e.g.
                 // entries 3 and 2 against a line of 5 pass; 3 and 1.9 fail.

@@ -6,7 +6,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.DepoTransferRaporu {
     public class DepoTransferRaporuProvider : ReportProvider {
         public DepoTransferRaporuParametreler Parametreler { get; set; }
 
-        public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.SONUC_SAYFASI;
+        public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.DepoTransfer;
         public override string ReportName => "Depo Transfer Raporu";
         public override string ReportCategory => "Depo Transfer";
         public override int ReportNo => 0;

@@ -14,7 +14,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.KoliPaletRaporu
     public class KoliPaletRaporuProvider : ReportProvider
     {
         public KoliPaletRaporuParametreler Parametreler { get; set; }
-        public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.KoliPaleti;
+        public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.KoliPalet;
         public override string ReportName => "Koli Palet Raporu";
         public override string ReportCategory => "Lojistik > Koli Palet Raporu";
         public override int ReportNo => 0;

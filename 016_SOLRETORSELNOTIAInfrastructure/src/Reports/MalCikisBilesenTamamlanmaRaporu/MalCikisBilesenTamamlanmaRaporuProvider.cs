@@ -14,7 +14,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.MalCikisBilesenTamamlanmaRapo
     {
         public MalCikisBilesenTamamlanmaRaporuParametreler Parametreler { get; set; }
 
-        public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalCikisBilesenTamamlanmaRaporu;
+        public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalCikisBilesen;
         public override string ReportName => "Mal Çıkış Bileşen Tamamlanma Raporu";
         public override string ReportCategory => "Mal Çıkış";
         public override int ReportNo => 0;

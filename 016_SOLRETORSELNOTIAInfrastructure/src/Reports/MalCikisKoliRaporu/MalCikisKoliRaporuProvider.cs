@@ -10,7 +10,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.MalCikisKoliRaporu
     {
         public MalCikisKoliRaporuParametreler Parametreler { get; set; }
 
-        public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalCikisKoliRaporu;
+        public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalCikisKoli;
 
         public override string ReportName => "Koli Raporu";
 

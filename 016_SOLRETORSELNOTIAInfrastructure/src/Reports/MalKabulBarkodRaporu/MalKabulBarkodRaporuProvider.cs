@@ -14,7 +14,7 @@ public class MalKabulBarkodRaporuProvider : ReportProvider
 {
     public MalKabulBarkodRaporuParametreler? Parametreler { get; set; }
 
-    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalKabulBarkodRaporu;
+    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalKabulBarkod;
     public override string ReportName => "Mal Kabul Barkod Raporu";
     public override string ReportCategory => "Mal Kabul > Barkod Raporu";
     public override int ReportNo => 0;

@@ -11,7 +11,7 @@ public class MalKabulRaporuProvider : ReportProvider
 {
     public MalKabulRaporuParametreler? Parametreler { get; set; }
 
-    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalKabulFisi;
+    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalKabul;
     public override string ReportName => "Mal Kabul Raporu";
     public override string ReportCategory => "Mal Kabul";
     public override int ReportNo => 1;

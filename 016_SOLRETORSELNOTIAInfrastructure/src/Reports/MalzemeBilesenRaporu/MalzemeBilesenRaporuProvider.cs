@@ -12,7 +12,7 @@ public class MalzemeBilesenRaporuProvider : ReportProvider
     public MalzemeBilesenRaporuParametreler? Parametreler { get; set; }
 
     public override RaporTasarimiTuru DesignType =>
-        RaporTasarimiTuru.MalzemeBilesenRaporu;
+        RaporTasarimiTuru.MalzemeBilesen;
 
     public override string ReportName =>
         "Malzeme Bileşen Raporu";

@@ -14,7 +14,7 @@ public class MalzemeRaporuProvider : ReportProvider
 {
     public MalzemeRaporuParametreler? Parametreler { get; set; }
 
-    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalzemeRaporu;
+    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.Malzeme;
     public override string ReportName => "Malzeme Raporu";
     public override string ReportCategory => "Tanımlar > Malzemeler";
     public override int ReportNo => 0;

@@ -1,9 +1,7 @@
-using Dapper;
 using Microsoft.EntityFrameworkCore;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using ModelCari = SOLRETOR.Logo.Models.Cari;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.MalzemeStokYeriRaporlari
 {

@@ -12,7 +12,7 @@ public class MalzemeStokYeriRaporuProvider(SELNOTIAUnitOfWork selnotia) : Report
 {
     public MalzemeStokYeriRaporuFisParametreler Parametreler { get; set; } = new MalzemeStokYeriRaporuFisParametreler();
 
-    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalzemeStokYeri;
+    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.MalzemeStokYeriRaporu;
     public override string ReportName => "Malzeme Stok Yeri Raporu";
 
     public override string ReportCategory => "Malzeme Stok Yeri";

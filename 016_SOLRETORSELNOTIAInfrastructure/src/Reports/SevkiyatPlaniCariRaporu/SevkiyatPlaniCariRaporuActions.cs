@@ -1,8 +1,6 @@
-using Dapper;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using ModelCari = SOLRETOR.Logo.Models.Cari;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.SevkiyatPlaniCariRaporu
 {

@@ -10,7 +10,7 @@ public class SevkiyatPlaniCariRaporuProvider : ReportProvider
 {
     public SevkiyatPlaniCariRaporuParametreler? Parametreler { get; set; }
 
-    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.Liste;
+    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.SevkiyatPlaniCari;
     public override string ReportName => "Sevkiyat Planı Cari Raporu";
     public override string ReportCategory => "Sevkiyat Planı > Cari Raporu";
     public override int ReportNo => 1001;
@@ -45,7 +45,7 @@ public class SevkiyatPlaniCariRaporuProvider : ReportProvider
         // the dictionaries built from this list cover every key they are indexed with.
         var malzemeIdleri = fis.AltGruplar
             .SelectMany(grup => grup.Satirlar)
-            .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Normal)
+            .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Malzeme)
             .Select(satir => satir.UrunId)
             .Distinct()
             .ToList();
@@ -103,7 +103,7 @@ public class SevkiyatPlaniCariRaporuProvider : ReportProvider
                 RutPlaniEslesmemeNedeni = string.Empty,
                 Toplamlar = x
                     .SelectMany(grup => grup.Satirlar)
-                    .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Normal)
+                    .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Malzeme)
                     .GroupBy(satir => satir.Birim)
                     .Select(grup => new SevkiyatPlaniCariRaporuToplamRM
                     {
@@ -115,7 +115,7 @@ public class SevkiyatPlaniCariRaporuProvider : ReportProvider
                     .ToList(),
                 Malzemeler = x
                     .SelectMany(grup => grup.Satirlar)
-                    .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Normal)
+                    .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Malzeme)
                     .GroupBy(satir => satir.UrunId)
                     .Select(grup => new SevkiyatPlaniCariRaporuMalzemeRM
                     {
@@ -183,7 +183,7 @@ public class SevkiyatPlaniCariRaporuProvider : ReportProvider
                     SatisElemaniId = group.SatisElemaniId,
                     SatisElemaniKodu = group.SatisElemaniKodu,
                     Satirlar = group.Satirlar
-                        .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Normal)
+                        .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Malzeme)
                         .Select(satir =>
                         {
                             // The product and its barcodes are queried once per line. A missing

@@ -13,7 +13,7 @@ public class SevkiyatPlaniMalzemeRaporuProvider : ReportProvider
 {
     public SevkiyatPlaniMalzemeRaporuParametreler Parametreler { get; set; }
 
-    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.FastReport;
+    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.SevkiyatPlaniMalzeme;
 
     public override string ReportName => "Sevkiyat Planı Malzeme Raporu";
 

@@ -13,7 +13,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.SevkiyatPlaniSiparisRaporu;
 /// </summary>
 public class SevkiyatPlaniSiparisRaporuProvider : ReportProvider
 {
-    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.SevkiyatPlaniSiparisRaporu;
+    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.SevkiyatPlaniSiparis;
     public override string ReportName => "Sevkiyat Planı Sipariş Raporu";
     public override string ReportCategory => "Sevkiyat Planı > Sipariş Raporu";
     public override int ReportNo => 1001;
@@ -62,7 +62,7 @@ public class SevkiyatPlaniSiparisRaporuProvider : ReportProvider
                 CariUnvan = x.First().CariUnvan,
                 Toplamlar = x
                     .SelectMany(grup => grup.Satirlar)
-                    .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Urun)
+                    .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Malzeme)
                     .GroupBy(satir => satir.Birim)
                     .Select(grup => new SevkiyatPlaniSiparisRaporuToplamRM
                     {
@@ -119,7 +119,7 @@ public class SevkiyatPlaniSiparisRaporuProvider : ReportProvider
 
                         Satirlar = group
                             .Satirlar
-                            .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Urun)
+                            .Where(satir => satir.Tur == SevkiyatPlaniFisSatiriTuru.Malzeme)
                             .Select(satir =>
                             {
                                 // Runs two ERP lookups for every product line, so the query count

@@ -13,7 +13,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.StokYeriRaporu;
 /// </summary>
 public class StokYeriRaporuProvider : ReportProvider
 {
-    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.StokYeriRaporu;
+    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.StokYeri;
     public override string ReportName => "Stok Yeri Raporu";
     public override string ReportCategory => "Tanımlar > Stok Yeri";
     public override int ReportNo => 0;

@@ -1,4 +1,3 @@
-using SOLRETOR.SELNOTIA.ApplicationCore.IRepositories;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.StokYonetimRaporu;

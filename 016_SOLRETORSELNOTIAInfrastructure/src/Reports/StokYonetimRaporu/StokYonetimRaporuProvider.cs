@@ -29,7 +29,7 @@ public class StokYonetimRaporuProvider : ReportProvider
     /// <summary>
     /// Raporun tasarım türü
     /// </summary>
-    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.StokYonetimRaporu;
+    public override RaporTasarimiTuru DesignType => RaporTasarimiTuru.StokYonetim;
 
     /// <summary>
     /// Raporun adı.

@@ -1,6 +1,6 @@
 using System;
 
-namespace SOLRETOR.SELNOTIA.ApplicationCore.SOLRETOR.SELNOTIA.ApplicationCore
+namespace SOLRETOR.SELNOTIA.ApplicationCore
 {
     public class SELNOTIAException : Exception
     {
