@@ -52,6 +52,7 @@ namespace SOLRETOR.Lisans.Client.Commands
         /// </summary>
         public void OnReceiveMessage(string message)
         {
+            Message = message;
             var json = JsonNode.Parse(message);
             Sonuc = new LisansKontrolSonuc()
             {

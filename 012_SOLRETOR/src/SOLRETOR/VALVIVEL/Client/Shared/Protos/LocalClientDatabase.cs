@@ -1,5 +1,6 @@
 using ProtoBuf;
 using ProtoStream;
+using ProtoContractAttribute = ProtoBuf.ProtoContractAttribute;
 
 namespace SOLRETOR.VALVIVEL.Client.Shared.Protos
 {
