@@ -79,7 +79,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure
 
             // Only Hammadde consumption rows are listed; every other SarfTuru is left out of the
             // packaging screen.
-            IEnumerable<ReceteSarf> malzemeler = _velnonix.ReceteSarfDb.ReceteIdIleBul(_receteId).Where(x => x.Tur == SarfTuru.Hammadde);
+            IEnumerable<ReceteSarf> malzemeler = _velnonix.ReceteSarfDb.ReceteIdIleBul(_receteId).Where(x => x.Tur == SarfTuru.Malzeme);
             foreach (ReceteSarf malzeme in malzemeler)
             {
                 var item = new PaketlemeMalzemeViewModel();
@@ -132,7 +132,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure
             // The raw-material list is kept after ToList because both the packaging call and the
             // barcode lookup read it; only Hammadde rows are sent, so other consumption types
             // never become packages.
-            List<ReceteSarf> malzemeler = _velnonix.ReceteSarfDb.ReceteIdIleBul(_receteId).Where(x => x.Tur == SarfTuru.Hammadde).ToList();
+            List<ReceteSarf> malzemeler = _velnonix.ReceteSarfDb.ReceteIdIleBul(_receteId).Where(x => x.Tur == SarfTuru.Malzeme).ToList();
             List<Paket> result = _velnonix.ServiceContext.PaketlemeService.ReceteHammaddeleriniPaketOlarakAl(malzemeler.Select(x => x.Id).ToArray());
 
             List<MalzemeBirimBarkod> barkodlar = _velnonix.ErpContext.GetFirmContext(_firmaNo).Services.BirimBarkod.MalzemeyeAitIlkBarkodlariAl(null, malzemeler.Select(x => x.SarfAciklamasi).ToList());
@@ -177,7 +177,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure
             List<ReceteSarf> malzemeler = _velnonix.ReceteSarfDb.ReceteIdIleBul(_receteId);
             List<TanimliPaketV2Icerik> result = new List<TanimliPaketV2Icerik>();
 
-            foreach (var malzeme in malzemeler.Where(x => x.Tur == SarfTuru.Hammadde))
+            foreach (var malzeme in malzemeler.Where(x => x.Tur == SarfTuru.Malzeme))
             {
                 var icerik = new TanimliPaketV2Icerik();
                 icerik.Icerik = malzeme.SarfAciklamasi;
@@ -253,7 +253,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure
             List<PaketlemeMalzemeViewModel> model = new List<PaketlemeMalzemeViewModel>();
 
             // Only Hammadde consumption rows of the production order are listed.
-            IEnumerable<UretimSarf> malzemeler = _velnonix.UretimSarfDb.UretimIdIleBul(_uretimId).Where(x => x.Tur == SarfTuru.Hammadde);
+            IEnumerable<UretimSarf> malzemeler = _velnonix.UretimSarfDb.UretimIdIleBul(_uretimId).Where(x => x.Tur == SarfTuru.Malzeme);
             foreach (UretimSarf malzeme in malzemeler)
             {
                 var item = new PaketlemeMalzemeViewModel();
@@ -295,7 +295,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure
 
         public List<Paket> SarflariPaketOlarakAl()
         {
-            List<UretimSarf> malzemeler = _velnonix.UretimSarfDb.UretimIdIleBul(_uretimId).Where(x => x.Tur == SarfTuru.Hammadde).ToList();
+            List<UretimSarf> malzemeler = _velnonix.UretimSarfDb.UretimIdIleBul(_uretimId).Where(x => x.Tur == SarfTuru.Malzeme).ToList();
             // Unlike the recipe version, the production packaging call also takes the firm number
             // along with the consumption ids.
             List<Paket> result = _velnonix.ServiceContext.PaketlemeService.UretimHammaddeleriniPaketOlarakAl(_firmaNo, malzemeler.Select(x => x.Id).ToArray());
@@ -340,7 +340,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure
             List<UretimSarf> malzemeler = _velnonix.UretimSarfDb.UretimIdIleBul(_uretimId);
             List<TanimliPaketV2Icerik> result = new List<TanimliPaketV2Icerik>();
 
-            foreach (var malzeme in malzemeler.Where(x => x.Tur == SarfTuru.Hammadde))
+            foreach (var malzeme in malzemeler.Where(x => x.Tur == SarfTuru.Malzeme))
             {
                 var icerik = new TanimliPaketV2Icerik();
                 icerik.Icerik = malzeme.SarfAciklamasi;

@@ -1731,7 +1731,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure
             // Attaching them could add extra tracked entries just before SaveChanges. Only ids
             // whose status is Planli come back, so a missing id means "not planned" in the next
             // loop.
-            var planliUretimIdleri = _dbContext.Uretimler.AsNoTracking().Where(x => uretimIdleri.Contains(x.Id) && x.PlanlamaDurumu == ApplicationCore.Models.UretimPlanlamaDurumu.Planli).Select(x => x.Id).ToList();
+            var planliUretimIdleri = _dbContext.Uretimler.AsNoTracking().Where(x => uretimIdleri.Contains(x.Id) && x.PlanlamaDurumu == ApplicationCore.Models.UretimPlanlamaDurumu.Planlandi).Select(x => x.Id).ToList();
 
             foreach (var isEmri in yeniIsEmirleri)
             {
@@ -1739,7 +1739,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure
                 // stored with any status other than Planli, gives Planlanmamis. For example, if
                 // production 7 is Planli and production 9 is not, work orders under 7 get Planli
                 // and those under 9 get Planlanmamis.
-                isEmri.PlanlamaDurumu = planliUretimIdleri.Contains(isEmri.UretimId) ? ApplicationCore.Models.UretimPlanlamaDurumu.Planli : ApplicationCore.Models.UretimPlanlamaDurumu.Planlanmamis;
+                isEmri.PlanlamaDurumu = planliUretimIdleri.Contains(isEmri.UretimId) ? ApplicationCore.Models.UretimPlanlamaDurumu.Planlandi : ApplicationCore.Models.UretimPlanlamaDurumu.Planlaniyor;
             }
         }
 

@@ -33,7 +33,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
 
             var fis = new LG_FFF_PP_EMFICHE
             {
-                TRCODE = EMFICHE_TRCODE.MuhasebeMuavin,
+                TRCODE = EMFICHE_TRCODE.MahsupFisi,
                 FICHENO = $"MD{kayitZamani.ToString("yyMMddHHmmssfff")}",
                 DATE_ = fisTarihi.Value.Date,
                 DOCODE = string.Empty,

@@ -21,7 +21,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
 
             var erpFisi = new LG_FFF_PP_EMFICHE
             {
-                TRCODE = EMFICHE_TRCODE.MuhasebeMuavin,
+                TRCODE = EMFICHE_TRCODE.MahsupFisi,
                 FICHENO = $"GF{kayitZamani.ToString("yyMMddHHmmssfff")}",
                 DATE_ = kayitZamani.Date,
                 DOCODE = string.Empty,

@@ -14,21 +14,21 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
         {
             switch (tarihParametresi)
             {
-                case ERPFisTarihi.BilgisayarTarihi:
+                case ERPFisTarihi.GununTarihi:
                     // The computer's date includes the time of day; callers that want only the
                     // date must trim it.
                     return DateTime.Now;
 
-                case ERPFisTarihi.EmirKayitTarihi:
+                case ERPFisTarihi.KayitTarihi:
                     return uretim.KayitTarihi;
 
-                case ERPFisTarihi.EmirBaslangicTarihi:
+                case ERPFisTarihi.BaslamaTarihi:
                     return uretim.BaslangicTarihi;
 
-                case ERPFisTarihi.EmirBitisTarihi:
+                case ERPFisTarihi.BitisTarihi:
                     return uretim.BitisTarihi;
 
-                case ERPFisTarihi.EmirTerminTarihi:
+                case ERPFisTarihi.TerminTarihi:
                     return uretim.TerminTarihi;
 
                 // An enum value without a case here throws, so every new date option needs its own
@@ -45,10 +45,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
         {
             switch (tarihParametresi)
             {
-                case ERPSevkFisiTarihi.BilgisayarTarihi:
+                case ERPSevkFisiTarihi.GununTarihi:
                     return DateTime.Now;
 
-                case ERPSevkFisiTarihi.OperayonSonuTarihi:
+                case ERPSevkFisiTarihi.SevkFisiTarihi:
                     // The cast throws if FISTARIH is null, so the shipment voucher must already
                     // carry a date.
                     return (DateTime)sevkFisi.FISTARIH;

@@ -27,7 +27,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
 
             var fis = new LG_FFF_PP_EMFICHE
             {
-                TRCODE = EMFICHE_TRCODE.Mahsup,
+                TRCODE = EMFICHE_TRCODE.MahsupFisi,
                 FICHENO = $"MF{now.ToString("yyMMddHHmmss")}",
                 DATE_ = fisTarihi.Date,
                 DOCODE = uretim.BelgeNo,
@@ -53,7 +53,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
 
             // The amount-type setting decides the side: with SarfMalzemeAlis expenses are credited
             // (SIGN 1), otherwise debited (SIGN 0). Line 100 flips this for the counter line.
-            short hareketYonu = (short)(sistemAyarlari.MasrafKartiMuhasebeFisiTutarTuru == MasrafKartiMuhasebeFisiTutarTuruType.SarfMalzemeAlis ? 1 : 0);
+            short hareketYonu = (short)(sistemAyarlari.MasrafKartiMuhasebeFisiTutarTuru == MasrafKartiMuhasebeFisiTutarTuru.Alacak ? 1 : 0);
             Int16 satirNo = 1;
             double toplam = 0;
             double toplamDoviz = 0;

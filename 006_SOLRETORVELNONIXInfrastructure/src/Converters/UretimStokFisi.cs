@@ -82,9 +82,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
 
             LG_FFF_PP_STFICHE fis = new LG_FFF_PP_STFICHE()
             {
-                GRPCODE = STFICHE_GRPCODE.STFGROUP_PRODUCTION_INPUTPUT,
-                TRCODE = STFICHE_TRCODE.STFTR_PROD_INPUT_LABOR_INP,
-                IOCODE = IOCODE.STFIO_PROD_INPUT,
+                GRPCODE = STFICHE_GRPCODE.DigerMalzemeFisi,
+                TRCODE = STFICHE_TRCODE.SarfFisi,
+                IOCODE = IOCODE.Cikis,
 
                 FICHENO = $"SF{now:MMddHHmmssfff}",
                 DATE_ = fisTarihi.Date,
@@ -141,7 +141,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
             short satirNo = 1;
 
             double masrafOrani = this.MasrafOraniHesapla(uretim.Sarflar);
-            foreach (var sarf in uretim.Sarflar.Where(x => x.Tur == SarfTuru.Hammadde))
+            foreach (var sarf in uretim.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme))
             {
                 // Without shipment posting the quantity is the consumed amount less its scrap.
                 double miktar = sarf.Miktar - sarf.FireMiktari;
@@ -176,7 +176,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                 }
 
                 //Maliyet Oranı
-                if (parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.Sarfa || parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.HamMaddeSarfSebebiyle)
+                if (parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.SatirlaraDagitilsin || parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.SatirlaraDagitilsinVeMahsupFisineIslensin)
                 {
                     // Applied only in the two overhead modes that charge consumption; the same
                     // rate scales every raw-material line of this production.
@@ -206,14 +206,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                 LG_FFF_PP_STLINE stok = new LG_FFF_PP_STLINE()
                 {
                     STOCKREF = sarf.SarfERPId,
-                    LINETYPE = STLINE_LINETYPE.STF_PP_OUTPUT,
+                    LINETYPE = STLINE_LINETYPE.Malzeme,
                     STFICHELNNO = satirNo++,
                     TRCODE = (short)fis.TRCODE,
                     DATE_ = fis.DATE_,
                     FTIME = fis.FTIME,
                     SOURCEINDEX = short.Parse(sarf.Ambar.Split(',')[0]),
                     FACTORYNR = fis.FACTORYNR,
-                    IOCODE = IOCODE.STFIO_COST_INPUT,
+                    IOCODE = IOCODE.Cikis,
 
                     ACCOUNTREF = muhHesapStok?.ACCOUNTREF ?? 0,
                     VATACCREF = muhHesapVandS?.ACCOUNTREF ?? 0,
@@ -236,7 +236,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                     LINEEXP = sarf.EkAciklama,
 
                     SPECODE = sarf.ERPHareketOzelKodu,
-                    SPECODE2 = parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.StokFisi ? uretim.UretimIzlemeNo : sarf.ERPHareketOzelKodu2,
+                    SPECODE2 = parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.LogoHareketOzelKod2 ? uretim.UretimIzlemeNo : sarf.ERPHareketOzelKodu2,
                     VARIANTREF = varyantRef,
                     OUTPUTIDCODE = uretim.UretimIzlemeNo,
                     CENTERREF = sarf.MasrafMerkeziId,
@@ -261,7 +261,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                 if (parametreler.SarfSevkFisi != null)
                 {
                     stok.OUTPUTIDCODE = parametreler.SarfSevkFisi.SevkFisiIzlemeNo;
-                    if (parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.StokFisi)
+                    if (parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.LogoHareketOzelKod2)
                     {
                         stok.SPECODE2 = parametreler.SarfSevkFisi.SevkFisiIzlemeNo;
                     }
@@ -272,7 +272,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                     sonuc.MapSevkFisiSatiri.Add(sevkFisiSatiri, stok);
                 });
 
-                var seriLotlar = parametreler.SeriLotlar.Where(x => x.KayitTuru == UretimSeriLotKayitTuru.TuketimFisi && x.UretimSarfId == sarf.Id).ToList();
+                var seriLotlar = parametreler.SeriLotlar.Where(x => x.KayitTuru == UretimSeriLotKayitTuru.Sarf && x.UretimSarfId == sarf.Id).ToList();
 
                 if (parametreler.SevkIsle)
                 {
@@ -297,7 +297,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                         IOCODE = stok.IOCODE,
                         INVENNO = stok.SOURCEINDEX,
                         FICHETYPE = stok.TRCODE,
-                        SLTYPE = seriLot.SeriLotTuru == SeriNoLotTuru.SeriNo ? SERILOTN_SLTYPE.SLTYP_INVSERIAL : SERILOTN_SLTYPE.SLTYP_INVLOT,
+                        SLTYPE = seriLot.SeriLotTuru == SeriNoLotTuru.SeriNumarasi ? SERILOTN_SLTYPE.SeriNumarasi : SERILOTN_SLTYPE.LotNumarasi,
                         SLREF = seriLot.SeriLotId,
                         MAINAMOUNT = (seriLot.Miktar / sarf.Carpan1) * sarf.Carpan2,
                         UOMREF = seriLot.BirimId,
@@ -335,8 +335,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
         /// </summary>
         double MasrafOraniHesapla(IEnumerable<UretimSarf> satirlar)
         {
-            double hammaddeMaliyet = satirlar.Where(x => x.Tur == SarfTuru.Hammadde).Sum(x => x.Maliyet ?? 0);
-            double masrafMerkeziMaliyet = satirlar.Where(x => x.Tur == SarfTuru.SarfMalzemesi).Sum(x => x.Maliyet ?? 0);
+            double hammaddeMaliyet = satirlar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.Maliyet ?? 0);
+            double masrafMerkeziMaliyet = satirlar.Where(x => x.Tur == SarfTuru.Masraf).Sum(x => x.Maliyet ?? 0);
 
             // When no raw-material cost exists the rate is 1, so an overhead-applying setting
             // doubles every unit cost instead of leaving it unchanged.

@@ -19,7 +19,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
             var sonuc = new UretimStokFisiFireFisiOlusturSonuc();
 
             // Only material consumptions become lines; other types affect only the overhead ratio.
-            var satirlar = uretim.Sarflar.Where(x => x.Tur == SarfTuru.SarfMalzeme).ToList();
+            var satirlar = uretim.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).ToList();
 
             // The current time drives the slip number, the creation stamp and the line month and
             // year, while the slip date comes from the settings below.
@@ -36,9 +36,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
 
             var fis = new LG_FFF_PP_STFICHE()
             {
-                GRPCODE = STFICHE_GRPCODE.UretimFisi,
+                GRPCODE = STFICHE_GRPCODE.DigerMalzemeFisi,
                 TRCODE = STFICHE_TRCODE.FireFisi,
-                IOCODE = IOCODE.Giris,
+                IOCODE = IOCODE.Cikis,
                 FICHENO = "FF" + uretimTarihi.ToString("MMddHHmmssfff"),
                 DATE_ = fisTarihi.Date,
                 FTIME = fisTarihi.TimeOfDay.ToLogoInt32(),
@@ -113,7 +113,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                 {
                     // Overhead is added to the unit price only for these two settings; under any
                     // other setting the price stays the raw unit cost.
-                    if (parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.SadeceHareketeYansit || parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.HareketVeMalMaliyeteYansit)
+                    if (parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.SatirlaraDagitilsin || parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.SatirlaraDagitilsinVeMahsupFisineIslensin)
                     {
                         price += price * masrafOrani;
                     }
@@ -138,7 +138,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                     var stline = new LG_FFF_PP_STLINE()
                     {
                         STOCKREF = sarf.SarfERPId,
-                        LINETYPE = STLINE_LINETYPE.Normal,
+                        LINETYPE = STLINE_LINETYPE.Malzeme,
                         TRCODE = (short)fis.TRCODE,
                         DATE_ = fis.DATE_,
                         FTIME = fis.FTIME,
@@ -164,7 +164,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                         GUID = Guid.NewGuid().ToString().ToUpper(),
                         LINEEXP = sarf.EkAciklama,
                         SPECODE = sarf.ERPHareketOzelKodu,
-                        SPECODE2 = parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.ERPHareket ? uretim.UretimIzlemeNo : sarf.ERPHareketOzelKodu2,//Çıkış
+                        SPECODE2 = parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.LogoHareketOzelKod2 ? uretim.UretimIzlemeNo : sarf.ERPHareketOzelKodu2,//Çıkış
                         VARIANTREF = varyantId,
                         OUTPUTIDCODE = uretim.UretimIzlemeNo,
                         CENTERREF = sarf.MasrafMerkeziId,
@@ -183,7 +183,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                     if (parametreler.FireSevkFisi != null)
                     {
                         stline.OUTPUTIDCODE = parametreler.FireSevkFisi.SevkFisiIzlemeNo;
-                        if (parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.ERPHareket)
+                        if (parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.LogoHareketOzelKod2)
                             stline.SPECODE2 = parametreler.FireSevkFisi.SevkFisiIzlemeNo;
                     }
 
@@ -195,7 +195,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                         sonuc.MapSevkFisiSatiri.Add(sevkFisiSatiri, stline);
                     });
 
-                    var serilots = parametreler.SeriLotlar.Where(x => x.KayitTuru == UretimSeriLotKayitTuru.Sarf && x.UretimSarfId == sarf.Id).ToList();
+                    var serilots = parametreler.SeriLotlar.Where(x => x.KayitTuru == UretimSeriLotKayitTuru.Fire && x.UretimSarfId == sarf.Id).ToList();
                     // In dispatch mode only serial/lot rows of type UretimSeriLot tied to this
                     // dispatch slip are kept; other implementations of the interface are dropped.
                     if (parametreler.SevkIsle)
@@ -213,7 +213,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                             IOCODE = stline.IOCODE,
                             INVENNO = stline.SOURCEINDEX,
                             FICHETYPE = stline.TRCODE,
-                            SLTYPE = serilot.SeriLotTuru == SeriNoLotTuru.Lot ? SERILOTN_SLTYPE.Lot : SERILOTN_SLTYPE.Seri,
+                            SLTYPE = serilot.SeriLotTuru == SeriNoLotTuru.LotNumarasi ? SERILOTN_SLTYPE.LotNumarasi : SERILOTN_SLTYPE.SeriNumarasi,
                             SLREF = serilot.SeriLotId,
                             MAINAMOUNT = serilot.Miktar / sarf.Carpan1 * sarf.Carpan2,
                             UOMREF = serilot.BirimId,
@@ -260,8 +260,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
         {
             // Null costs count as zero, so a record with no costs gives zero here and the guard
             // below applies.
-            var giden = satirlar.Where(x => x.Tur == SarfTuru.SarfMalzeme).Sum(x => x.Maliyet ?? 0);
-            var gelen = satirlar.Where(x => x.Tur == SarfTuru.ArtiKenarPlaka).Sum(x => x.Maliyet ?? 0);
+            var giden = satirlar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.Maliyet ?? 0);
+            var gelen = satirlar.Where(x => x.Tur == SarfTuru.Masraf).Sum(x => x.Maliyet ?? 0);
             // With no outgoing cost the ratio is 1, which doubles every unit price when overhead
             // is applied.
             if (giden == 0)

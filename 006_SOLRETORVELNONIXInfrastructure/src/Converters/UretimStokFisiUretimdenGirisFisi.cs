@@ -42,9 +42,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
 
             LG_FFF_PP_STFICHE fis = new LG_FFF_PP_STFICHE()
             {
-                GRPCODE = STFICHE_GRPCODE.STFICHE_GRPCODE_STOCK,
-                TRCODE = STFICHE_TRCODE.TRCODE_13,
-                IOCODE = IOCODE.IOCODE_IN,
+                GRPCODE = STFICHE_GRPCODE.DigerMalzemeFisi,
+                TRCODE = STFICHE_TRCODE.UretimdenGirisFisi,
+                IOCODE = IOCODE.Giris,
                 FICHENO = "UG" + dateTimeNow.ToString("MMddHHmmssfff"),
                 DATE_ = fisTarihi.Date,
                 FTIME = fisTarihi.TimeOfDay.ToLogoInt32(),
@@ -106,7 +106,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                 // price. Overhead is the general cost total minus the material cost total.
                 // Example: general 1000, material 600, share 25 gives 400 * 25 / 100 = 100
                 // deducted.
-                if (parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.VELNONIX_Excel_Ingilizce_Tr || parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.VELNONIX_Excel_Ingilizce_Tr_Ingilizce)
+                if (parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.MuhasebeMahsupFisineIslensin || parametreler.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.MasraflarIslenmesin)
                 {
                     double masrafFiyat = (uretim.MaliyetGenelToplam.GetValueOrDefault() - uretim.MaliyetMalzemeToplam.GetValueOrDefault()) * mamul.MaliyetDagitimOrani / 100;
                     fiyat = fiyat - masrafFiyat;
@@ -158,7 +158,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                     LG_FFF_PP_STLINE stLine = new LG_FFF_PP_STLINE
                     {
                         STOCKREF = mamul.MamulERPId,
-                        LINETYPE = STLINE_LINETYPE.STLINE_LINETYPE_STOCK,
+                        LINETYPE = STLINE_LINETYPE.Malzeme,
                         TRCODE = (short)(int)fis.TRCODE,
                         DATE_ = fis.DATE_,
                         FTIME = fis.FTIME,
@@ -185,7 +185,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                         GUID = Guid.NewGuid().ToString().ToUpper(),
                         LINEEXP = mamul.EkAciklama,
                         SPECODE = mamul.ERPHareketOzelKodu,
-                        SPECODE2 = parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.YalnizcaUretimIzlemeNo ? uretim.UretimIzlemeNo : mamul.ERPHareketOzelKodu2,
+                        SPECODE2 = parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.LogoHareketOzelKod2 ? uretim.UretimIzlemeNo : mamul.ERPHareketOzelKodu2,
                         VARIANTREF = mamulVaryantId,
                         OUTPUTIDCODE = uretim.UretimIzlemeNo,
                         CENTERREF = mamul.MasrafMerkeziId,
@@ -209,7 +209,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                     if (parametreler.UretimdenGirisSevkFisi != null)
                     {
                         stLine.OUTPUTIDCODE = parametreler.UretimdenGirisSevkFisi.SevkFisiIzlemeNo;
-                        if (parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.YalnizcaUretimIzlemeNo)
+                        if (parametreler.SistemAyarlari.UretimCikisIzleme == UretimCikisIzleme.LogoHareketOzelKod2)
                         {
                             stLine.SPECODE2 = parametreler.UretimdenGirisSevkFisi.SevkFisiIzlemeNo;
                         }
@@ -226,7 +226,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
 
                     // Only serial/lot records of the production kind that belong to this product
                     // are attached. Their line numbers restart at 1 for each receipt line.
-                    var ilgiliSeriLotlar = parametreler.SeriLotlar.Where(x => x.KayitTuru == UretimSeriLotKayitTuru.Uretim && x.UretimMamulId == mamul.Id).ToList();
+                    var ilgiliSeriLotlar = parametreler.SeriLotlar.Where(x => x.KayitTuru == UretimSeriLotKayitTuru.Mamul && x.UretimMamulId == mamul.Id).ToList();
                     short msLINENR = 1;
                     foreach (var ilgiliSeriLotSatiri in ilgiliSeriLotlar)
                     {
@@ -238,7 +238,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                             IOCODE = stLine.IOCODE,
                             INVENNO = stLine.SOURCEINDEX,
                             FICHETYPE = stLine.TRCODE,
-                            SLTYPE = (ilgiliSeriLotSatiri.SeriLotTuru == SeriNoLotTuru.LOT ? SERILOTN_SLTYPE.SERILOTN_SLTYPE_LOT : SERILOTN_SLTYPE.SERILOTN_SLTYPE_SERI),
+                            SLTYPE = (ilgiliSeriLotSatiri.SeriLotTuru == SeriNoLotTuru.LotNumarasi ? SERILOTN_SLTYPE.LotNumarasi : SERILOTN_SLTYPE.SeriNumarasi),
                             SLREF = ilgiliSeriLotSatiri.SeriLotId,
                             MAINAMOUNT = (ilgiliSeriLotSatiri.Miktar / mamul.Carpan1 * mamul.Carpan2),
                             UOMREF = ilgiliSeriLotSatiri.BirimId,

@@ -19,7 +19,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
             var erpSeriLot = new LG_FFF_PP_SERILOTN()
             {
                 ITEMREF = uretimSeriLot.MalzemeId,
-                SLTYPE = (uretimSeriLot.SeriLotTuru == SeriNoLotTuru.LotNo) ? SERILOTN_SLTYPE.Lot : SERILOTN_SLTYPE.SeriNo,
+                SLTYPE = (uretimSeriLot.SeriLotTuru == SeriNoLotTuru.LotNumarasi) ? SERILOTN_SLTYPE.LotNumarasi : SERILOTN_SLTYPE.SeriNumarasi,
                 CODE = uretimSeriLot.SeriLotKodu,
                 NAME = uretimSeriLot.SeriLotAciklamasi,
                 GROUPLOTNO = uretimSeriLot.GrupLotNumarasi,

@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore;
 using SOLRETOR.VELNONIX.ApplicationCore;
 using SOLRETOR.VELNONIX.ApplicationCore.DTO;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.ViewModels;
 using System.Linq;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess

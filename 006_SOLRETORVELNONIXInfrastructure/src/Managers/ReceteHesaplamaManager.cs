@@ -6,7 +6,6 @@ using SOLRETOR.VELNONIX.ApplicationCore.Views;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SOLRETOR.VELNONIX.ApplicationCore.Entities;
 using SOLRETOR.Logo.Models;
 
 
@@ -50,22 +49,22 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             {
                 // With ReceteTarihi the current time is used for every line; otherwise the line's
                 // own rate date, falling back to now when it is null.
-                var araCalismaBaslangicTarih = _velnonix.SistemAyarlari.DovizKuruTarihi == DovizKuruTarihi.ReceteTarihi ? DateTime.Now : sarf.DovizTarihi ?? DateTime.Now;
+                var araCalismaBaslangicTarih = _velnonix.SistemAyarlari.DovizKuruTarihi == DovizKuruTarihi.GununTarihi ? DateTime.Now : sarf.DovizTarihi ?? DateTime.Now;
 
                 sarf.DovizKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, araCalismaBaslangicTarih, (CURTYPE)sarf.DovizTuru);                
-                var euroKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, araCalismaBaslangicTarih, CURTYPE.Euro);
+                var euroKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, araCalismaBaslangicTarih, CURTYPE.EUR);
 
                 // DovizVarsayilan derives the foreign unit cost from the local one; SatirDoviz
                 // derives the local unit cost from the line's foreign one. Other values leave both
                 // unit costs as entered.
                 switch ((ParaBirimiSatirlar)_receteDTO.ParaBirimiTur)
                 {
-                    case ParaBirimiSatirlar.DovizVarsayilan:
+                    case ParaBirimiSatirlar.YerelParaBirimi:
                         // A zero rate yields a zero foreign cost instead of dividing by zero.
                         // Example: unit cost 350, rate 35, two digits gives 10.00.
                         sarf.BirimMaliyetDoviz = sarf.DovizKuru == 0 ? 0 : Math.Round(sarf.BirimMaliyet / sarf.DovizKuru, kurHaneSayisa);
                         break;
-                    case ParaBirimiSatirlar.SatirDoviz:
+                    case ParaBirimiSatirlar.DovizliParaBirimi:
                         sarf.BirimMaliyet = Math.Round((sarf.BirimMaliyetDoviz ?? 0) * sarf.DovizKuru, kurHaneSayisa);
                         break;
                 }
@@ -150,28 +149,28 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             if (_velnonix.SistemAyarlari.MasraflariMarkubaDahilEt)
             {
                 toplamMalzemeBirimMaliyeti += _receteDTO.SarflarDTO
-                    .Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp == MarkupTuru.MarkupHesaplamaDahilDegil)
+                    .Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp == MarkupTuru.Yok)
                     .Sum(x => x.BirimMaliyet);
 
                 toplamMalzemeMaliyeti += _receteDTO.SarflarDTO
-                    .Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp == MarkupTuru.MarkupHesaplamaDahilDegil)
+                    .Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp == MarkupTuru.Yok)
                     .Sum(x => x.Maliyet);
             }
 
             foreach (var satir in _receteDTO.SarflarDTO
-                .Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp != MarkupTuru.MarkupHesaplamaDahilDegil))
+                .Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp != MarkupTuru.Yok))
             {
                 switch (satir.MarkUp)
                 {
                     // Satir fixes quantity to 1 and takes a percentage of summed unit costs.
                     // Example: unit costs summing to 200 at 15% gives 30.
-                    case MarkupTuru.Satir:
+                    case MarkupTuru.BirimMaliyet:
                         satir.Miktar = 1;
                         satir.BirimMaliyet = toplamMalzemeBirimMaliyeti * satir.MarkUpOrani.GetValueOrDefault() / 100;
                         break;
                     // Birim takes a percentage of summed line costs and keeps the line's own
                     // quantity, so the line cost scales with it.
-                    case MarkupTuru.Birim:
+                    case MarkupTuru.ToplamMaliyet:
                         satir.BirimMaliyet = toplamMalzemeMaliyeti * satir.MarkUpOrani.GetValueOrDefault() / 100;
                         break;
                     default:
@@ -183,7 +182,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             MaliyetleriHesaplaSatirlar();
         }
 
-        public void MaliyetleriERPMaliyetlerindenGuncelle(SarfMaliyetTuru maliyetTuru = SarfMaliyetTuru.Blank)
+        public void MaliyetleriERPMaliyetlerindenGuncelle(SarfMaliyetTuru maliyetTuru = SarfMaliyetTuru.SatirBazliMaliyetTuru)
         {
             // The index counts every line, including skipped ones, so it matches the position in
             // SarflarDTO for the transfer step.
@@ -198,7 +197,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
                 // Blank means each line uses its own costing method; any other value overrides all
                 // lines.
-                var kullanilacakMaliyetTuru = maliyetTuru == SarfMaliyetTuru.Blank ? sarf.MaliyetTuru : maliyetTuru;
+                var kullanilacakMaliyetTuru = maliyetTuru == SarfMaliyetTuru.SatirBazliMaliyetTuru ? sarf.MaliyetTuru : maliyetTuru;
                 // The per-line recalculation is suppressed and done once after the loop.
                 MaliyetTuruneGoreSarfMaliyetiniGuncelle(satirSira, sarf, kullanilacakMaliyetTuru, false);
             }
@@ -234,46 +233,46 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             switch (maliyetTuru)
             {
-                case SarfMaliyetTuru.SatinAlmaAlisFiyatKartiMaliyeti:
+                case SarfMaliyetTuru.TanimliSatinalmaFiyati:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SatinalmaFiyatKartiMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.SatisSatisFiyatKartiMaliyeti:
+                case SarfMaliyetTuru.TanimliSatisFiyati:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SatisFiyatKartiMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.OrtalamaMaliyet:
+                case SarfMaliyetTuru.OrtalamaMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.OrtalamaMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.SonSatinAlmaMaliyeti:
+                case SarfMaliyetTuru.SonSatinalmaMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatinAlmaMaliyeti(maliyetBilgileri);
                     break;
                 case SarfMaliyetTuru.SonSatisMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatisMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.SonSatinAlmaNetMaliyeti:
+                case SarfMaliyetTuru.SonSatinalmaMaliyetiNet:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatinAlmaNetMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.SonSatisNetMaliyeti:
+                case SarfMaliyetTuru.SonSatisMaliyetiNet:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatisNetMaliyeti(maliyetBilgileri);
                     break;
                 case SarfMaliyetTuru.SonUretimdenGirisMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonUretimdenGirisMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.ReceteMaliyeti:
+                case SarfMaliyetTuru.ReceteBirimMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.ReceteMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.StokFifoMaliyeti:
+                case SarfMaliyetTuru.FifoMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.StokFifoMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.SonAlisMaliyeti:
+                case SarfMaliyetTuru.SonGirisMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonGirisMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.Standart: //ortalamayla aynı
+                case SarfMaliyetTuru.ERPMaliyeti: //ortalamayla aynı
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.OrtalamaMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.StoktakilerinOrt:
+                case SarfMaliyetTuru.StoktaKalanlarinOrtalamasi:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.StoktaKalanlarinOrtalamasiMaliyeti(maliyetBilgileri);
                     break;
-                case SarfMaliyetTuru.TanimliMaliyet:
+                case SarfMaliyetTuru.MasrafTanimliFiyat:
                     sonuc = _velnonix.ServiceContext.MasrafService.TanimliMaliyetiAl(_firmaNo, sarf.SarfERPId);                    
                     break;
                 // Unhandled methods return an empty result rather than leaving the line unchanged

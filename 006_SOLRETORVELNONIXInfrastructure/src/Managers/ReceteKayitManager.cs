@@ -90,19 +90,19 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 DateTime tarih = DovizKuruHesaplamaTarihiAl(sarf);
                 // DovizTuru must have a value here; .Value throws if it is null.
                 sarf.DovizKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, tarih, (CURTYPE)sarf.DovizTuru.Value);
-                double euroKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, tarih, CURTYPE.Euro);
+                double euroKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, tarih, CURTYPE.EUR);
 
                 // ParaBirimiTur must also have a value. A mode other than the two cases listed
                 // leaves both unit costs as they are.
                 switch ((ParaBirimiSatirlar)_receteDTO.ParaBirimiTur.Value)
                 {
-                    case ParaBirimiSatirlar.MasterParaBirimi:
+                    case ParaBirimiSatirlar.YerelParaBirimi:
                         // The local price is the source. With BirimMaliyet 100 and rate 25,
                         // BirimMaliyetDoviz becomes 4. A zero rate gives 0 instead of a division
                         // error.
                         sarf.BirimMaliyetDoviz = sarf.DovizKuru == 0 ? 0 : sarf.BirimMaliyet / sarf.DovizKuru;
                         break;
-                    case ParaBirimiSatirlar.SarfParaBirimi:
+                    case ParaBirimiSatirlar.DovizliParaBirimi:
                         // The foreign price is the source. With BirimMaliyetDoviz 4 and rate 25,
                         // BirimMaliyet becomes 100. A missing foreign price counts as 0.
                         sarf.BirimMaliyet = sarf.BirimMaliyetDoviz.GetValueOrDefault() * sarf.DovizKuru;
@@ -126,7 +126,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         /// </summary>
         private DateTime DovizKuruHesaplamaTarihiAl(ReceteSarfDTO sarf)
         {
-            if (_velnonix.SistemAyarlari.DovizKuruTarihi != DovizKuruTarihi.SadeceReceteTarihi) return DateTime.Now;
+            if (_velnonix.SistemAyarlari.DovizKuruTarihi != DovizKuruTarihi.UretimTarihi) return DateTime.Now;
 
             return sarf.DovizTarihi ?? DateTime.Now;
         }
@@ -137,7 +137,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         /// </summary>
         private void ToplamMaliyetVeDovizHesapla()
         {
-            _receteDTO.MaliyetMalzemeToplam = _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Sarf).Sum(x => x.Maliyet);
+            _receteDTO.MaliyetMalzemeToplam = _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.Maliyet);
             _receteDTO.MaliyetMasrafToplam = _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Masraf).Sum(x => x.Maliyet);
             _receteDTO.MaliyetGenelToplam = _receteDTO.MaliyetMalzemeToplam + _receteDTO.MaliyetMasrafToplam;
             // The foreign total includes every row, blank ones too. A null MaliyetDoviz counts as
@@ -176,29 +176,29 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             // The per-unit basis is the plain sum of the unit costs, without quantities. The
             // line-cost basis is the sum of the line costs.
-            double malzemeBirimMaliyetToplami = _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Sarf).Sum(x => x.BirimMaliyet);
-            double malzemeMaliyetToplami = _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Sarf).Sum(x => x.Maliyet);
+            double malzemeBirimMaliyetToplami = _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.BirimMaliyet);
+            double malzemeMaliyetToplami = _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.Maliyet);
 
             // When this setting is on, fixed-amount expense rows join the basis, so percentage
             // markups apply to them as well.
             if (_velnonix.SistemAyarlari.MasraflariMarkubaDahilEt)
             {
-                malzemeBirimMaliyetToplami += _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp == MarkupTuru.SabitTutar).Sum(x => x.BirimMaliyet);
-                malzemeMaliyetToplami += _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp == MarkupTuru.SabitTutar).Sum(x => x.Maliyet);
+                malzemeBirimMaliyetToplami += _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp == MarkupTuru.Yok).Sum(x => x.BirimMaliyet);
+                malzemeMaliyetToplami += _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp == MarkupTuru.Yok).Sum(x => x.Maliyet);
             }
-            foreach (ReceteSarfDTO markup in _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp != MarkupTuru.SabitTutar))
+            foreach (ReceteSarfDTO markup in _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp != MarkupTuru.Yok))
             {
                 switch (markup.MarkUp)
                 {
                     // Based on the sum of unit costs. Miktar is forced to 1 so that the line cost
                     // equals the markup. Example: unit sum 200 and rate 10 give 20.
-                    case MarkupTuru.SarfTutarinaGore:
+                    case MarkupTuru.BirimMaliyet:
                         markup.Miktar = 1;
                         markup.BirimMaliyet = malzemeBirimMaliyetToplami * markup.MarkUpOrani.GetValueOrDefault() / 100;
                         break;
                     // Based on the sum of line costs. Miktar is left as the user entered it, so
                     // the line cost is quantity times the markup.
-                    case MarkupTuru.MasrafTutarinaGore:
+                    case MarkupTuru.ToplamMaliyet:
                         markup.BirimMaliyet = malzemeMaliyetToplami * markup.MarkUpOrani.GetValueOrDefault() / 100;
                         break;
                 }
@@ -218,7 +218,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             int sarfSira = 0;
             foreach (ReceteSarfDTO sarf in _receteDTO.SarflarDTO)
             {
-                if (sarf.Tur == SarfTuru.Sarf && !String.IsNullOrWhiteSpace(sarf.SarfKodu))
+                if (sarf.Tur == SarfTuru.Malzeme && !String.IsNullOrWhiteSpace(sarf.SarfKodu))
                 {
                     SarfSatiriMaliyetiniGuncelle(sarfSira, sarf.MaliyetTuru);
                 }
@@ -233,11 +233,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         /// </summary>
         public void MaliyetleriGuncelle(SarfMaliyetTuru maliyetTuru)
         {
-            if (maliyetTuru == SarfMaliyetTuru.Karisik) return;
+            if (maliyetTuru == SarfMaliyetTuru.SatirBazliMaliyetTuru) return;
             int sarfSira = 0;
             foreach (ReceteSarfDTO sarf in _receteDTO.SarflarDTO)
             {
-                if (sarf.Tur == SarfTuru.Sarf && !String.IsNullOrWhiteSpace(sarf.SarfKodu))
+                if (sarf.Tur == SarfTuru.Malzeme && !String.IsNullOrWhiteSpace(sarf.SarfKodu))
                 {
                     SarfSatiriMaliyetiniGuncelle(sarfSira, maliyetTuru);
                 }
@@ -257,7 +257,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         public void SarfSatiriMaliyetiniGuncelle(int index, SarfMaliyetTuru maliyetTuru)
         {
             ReceteSarfDTO sarf = _receteDTO.SarflarDTO[index];
-            if (maliyetTuru == SarfMaliyetTuru.TanimliMaliyet) //Tanımlı maliyet en üstteki toplu almadan geliyor,
+            if (maliyetTuru == SarfMaliyetTuru.ManuelMaliyetlendirme) //Tanımlı maliyet en üstteki toplu almadan geliyor,
             {
                 SarfSatiriMaliyetTuruDegistir(index, maliyetTuru);
                 return;
@@ -277,7 +277,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         /// </summary>
         public void SarfSatiriMaliyetiGuncelle(int index, MaliyetSonuc sonuc, SarfMaliyetTuru maliyetTuru)
         {
-            if (maliyetTuru == SarfMaliyetTuru.TanimliMaliyet) //Tanımlı maliyet en üstteki toplu almadan geliyor,
+            if (maliyetTuru == SarfMaliyetTuru.ManuelMaliyetlendirme) //Tanımlı maliyet en üstteki toplu almadan geliyor,
             {
                 SarfSatiriMaliyetTuruDegistir(index, maliyetTuru);
                 return;
@@ -299,7 +299,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // Only material rows have a warehouse. The first entry of the comma-separated list is
             // used, and it must parse as a short or short.Parse throws. Expense rows send
             // warehouse 0.
-            short ambarNo = sarf.Tur == SarfTuru.Sarf ? short.Parse(sarf.Ambar.Split(',')[0]) : (short)0;
+            short ambarNo = sarf.Tur == SarfTuru.Malzeme ? short.Parse(sarf.Ambar.Split(',')[0]) : (short)0;
             MaliyetAlmaBilgileri bilgi = new MaliyetAlmaBilgileri()
             {
                 MaliyetTuru = sarf.MaliyetTuru,
@@ -314,46 +314,46 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             };
             switch (sarf.MaliyetTuru)
             {
-                case SarfMaliyetTuru.SatinalmaFiyatKarti:
+                case SarfMaliyetTuru.TanimliSatinalmaFiyati:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SatinalmaFiyatKartiMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.SatisFiyatKarti:
+                case SarfMaliyetTuru.TanimliSatisFiyati:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SatisFiyatKartiMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.StokOrtalamasi:
+                case SarfMaliyetTuru.OrtalamaMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.OrtalamaMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.SonAlisFatura:
+                case SarfMaliyetTuru.SonSatinalmaMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatinAlmaMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.SonSatisFatura:
+                case SarfMaliyetTuru.SonSatisMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatisMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.SonAlisNetFiyati:
+                case SarfMaliyetTuru.SonSatinalmaMaliyetiNet:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatinAlmaNetMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.SonSatisNetFiyati:
+                case SarfMaliyetTuru.SonSatisMaliyetiNet:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatisNetMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.SonUretimdenGiris:
+                case SarfMaliyetTuru.SonUretimdenGirisMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonUretimdenGirisMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.Recete:
+                case SarfMaliyetTuru.ReceteBirimMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.ReceteMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.FifoToptan:
+                case SarfMaliyetTuru.FifoMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.StokFifoMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.SonGiren:
+                case SarfMaliyetTuru.SonGirisMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonGirisMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.StoktakiMevcutOrtalama:
+                case SarfMaliyetTuru.ERPMaliyeti:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.OrtalamaMaliyeti(bilgi);
                     break;
                 case SarfMaliyetTuru.StoktaKalanlarinOrtalamasi:
                     sonuc = _velnonix.ServiceContext.MalzemeMaliyetService.StoktaKalanlarinOrtalamasiMaliyeti(bilgi);
                     break;
-                case SarfMaliyetTuru.TanimliMasraf:
+                case SarfMaliyetTuru.MasrafTanimliFiyat:
                     sonuc = _velnonix.ServiceContext.MasrafService.TanimliMaliyetiAl(_firmaNo, sarf.SarfERPId);
                     break;
             }
@@ -422,7 +422,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             ReceteMamulDTO mamul = _receteDTO.MamullerDTO[index];
             double malzemeMiktariToplami = _receteDTO.SarflarDTO
-                .Where(x => x.Tur == SarfTuru.Sarf && x.BirimId == mamul.BirimId)
+                .Where(x => x.Tur == SarfTuru.Malzeme && x.BirimId == mamul.BirimId)
                 .Sum(x => x.Miktar);
 
             mamul.MiktarOran = malzemeMiktariToplami == 0 ? 0 : mamul.Miktar / malzemeMiktariToplami * 100;
@@ -437,7 +437,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             if (mamul.MiktarOran == 0) return;
 
             double malzemeMiktariToplami = _receteDTO.SarflarDTO
-                .Where(x => x.Tur == SarfTuru.Sarf && x.BirimId == mamul.BirimId)
+                .Where(x => x.Tur == SarfTuru.Malzeme && x.BirimId == mamul.BirimId)
                 .Sum(x => x.Miktar);
 
             mamul.Miktar = malzemeMiktariToplami == 0 ? 0 : malzemeMiktariToplami * mamul.MiktarOran.GetValueOrDefault() / 100;
@@ -496,8 +496,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 BirimId = seciliMalzeme.AnaBirimId,
                 Birim = seciliMalzeme.AnaBirim,
                 Miktar = MalzemeEklerkenMiktarAl(eskiMamul.Miktar, eskiMamul.MamulKodu),
-                MalzemeIzlemeTuru = seciliMalzeme.Izleme,
-                MalzemeTuru = seciliMalzeme.Tur,
+                MalzemeIzlemeTuru = (MalzemeIzlemeTuru)seciliMalzeme.Izleme,
+                MalzemeTuru = (MalzemeTuru)seciliMalzeme.Tur,
                 VaryantKodu = string.Empty,
                 VaryantAdi = string.Empty,
                 RotaTamamlamaZorunluluk = _velnonix.SistemAyarlari.UretimSevkteRotaTamamlamaZorunlulugu,
@@ -551,15 +551,15 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                     SarfAciklamasi3 = seciliMalzemeler[i].Aciklama3,
                     BirimSetiId = seciliMalzemeler[i].BirimSetiId,
                     Miktar = i == 0 ? MalzemeEklerkenMiktarAl(eskiSarf.Miktar, eskiSarf.SarfKodu) : 1,
-                    MalzemeIzlemeTuru = seciliMalzemeler[i].Izleme,
-                    MalzemeTuru = seciliMalzemeler[i].Tur,
+                    MalzemeIzlemeTuru = (MalzemeIzlemeTuru)seciliMalzemeler[i].Izleme,
+                    MalzemeTuru = (MalzemeTuru)seciliMalzemeler[i].Tur,
                     VaryantKodu = string.Empty,
                     VaryantAdi = string.Empty,
                     Ambar = ambar,
                     BirimMaliyetDoviz = 0,
                     MaliyetDoviz = 0,
                     MaliyetTuru = _velnonix.SistemAyarlari.SarfMaliyetTuru,
-                    MarkUp = MarkupTuru.SabitTutar,
+                    MarkUp = MarkupTuru.Yok,
                     MarkUpOrani = 0,
                     DovizTuru = (short)_velnonix.SistemAyarlari.UretimDovizTuru,
                     PaketMiktari = 0,
@@ -568,7 +568,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                     Carpan1 = malzemeBirimCarpani.Carpan1,
                     Carpan2 = malzemeBirimCarpani.Carpan2,
                     MasrafCarpani = 1,
-                    SevkiyatBilesenKontrol = _velnonix.SistemAyarlari.UretimDepoKontrolu != DepoKontrolu.Kontrol_Edilmesin,
+                    SevkiyatBilesenKontrol = _velnonix.SistemAyarlari.UretimDepoKontrolu != UretimDepoKontrolu.Yapilmayacak,
                     ReceteVarMi = _receteMamulIdleri.Contains(seciliMalzemeler[i].Id) ? "YM" : String.Empty
                 };
 
@@ -609,12 +609,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 SarfAciklamasi3 = String.Empty,
                 BirimSetiId = 0,
                 Miktar = 1,
-                MalzemeIzlemeTuru = MalzemeIzlemeTuru.Izlenmiyor,
+                MalzemeIzlemeTuru = MalzemeIzlemeTuru.IzlemeYapilmayacak,
                 MalzemeTuru = 0,
                 VaryantKodu = string.Empty,
                 VaryantAdi = string.Empty,
                 Ambar = String.Empty,
-                MaliyetTuru = SarfMaliyetTuru.TanimliMasraf,
+                MaliyetTuru = SarfMaliyetTuru.MasrafTanimliFiyat,
                 MarkUp = seciliMasraf.MarkupTuru,
                 MarkUpOrani = seciliMasraf.MarkupOrani,
                 PaketMiktari = 0,
@@ -772,7 +772,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             for (int i = 1; i <= _velnonix.SistemAyarlari.EkMamulSatirAdedi; i++)
             {
-                _receteDTO.MamullerDTO.Add(new ReceteMamulDTO() { Tur = MamulTuru.MamulFire });
+                _receteDTO.MamullerDTO.Add(new ReceteMamulDTO() { Tur = MamulTuru.EkMamul });
             }
 
             // First throws if both row counts are zero. The first row carries the whole cost
@@ -781,7 +781,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             _receteDTO.SarflarDTO = new List<ReceteSarfDTO>
             {
-                new ReceteSarfDTO() { Tur = SarfTuru.Sarf }
+                new ReceteSarfDTO() { Tur = SarfTuru.Malzeme }
             };
 
             _receteDTO.RotaPlanlari = new List<ReceteRotaPlani>();
@@ -802,7 +802,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             _kullaniciAyarlari = _velnonix.ServiceContext.AyarService.KullaniciAyarlariniAl(_kullaniciId);
 
             int mamulSayi = _receteDTO.MamullerDTO.Count(x => x.Tur == MamulTuru.Mamul);
-            int ekMamulSayi = _receteDTO.MamullerDTO.Count(x => x.Tur == MamulTuru.MamulFire);
+            int ekMamulSayi = _receteDTO.MamullerDTO.Count(x => x.Tur == MamulTuru.EkMamul);
 
             for (int i = 1; i <= _kullaniciAyarlari.VarsayilanMamulSatirAdedi - mamulSayi; i++)
             {
@@ -811,7 +811,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             for (int i = 1; i <= _velnonix.SistemAyarlari.EkMamulSatirAdedi - ekMamulSayi; i++)
             {
-                _receteDTO.MamullerDTO.Add(new ReceteMamulDTO() { Tur = MamulTuru.MamulFire });
+                _receteDTO.MamullerDTO.Add(new ReceteMamulDTO() { Tur = MamulTuru.EkMamul });
             }
             // Properties and machines are loaded before the codes and flags are filled in.
             ReceteOzellikSetiYukle();
@@ -871,7 +871,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             var mamulBilesenleriReceteMamulIdleri = new HashSet<int>(mamulBilesenleri
                 .Select(x => x.ReceteMamulId));
 
-            List<SarfOperasyonTanim> sarfOperasyonTanimlari = _velnonix.SarfOperasyonTanimDb.Bul(SarfOperasyonTanimTur.ReceteMamuller, new SarfOperasyonTanimFiltre() { KayitId = _receteDTO.Id });
+            List<SarfOperasyonTanim> sarfOperasyonTanimlari = _velnonix.SarfOperasyonTanimDb.Bul(SarfOperasyonTanimTur.Recete, new SarfOperasyonTanimFiltre() { KayitId = _receteDTO.Id });
 
             var hareketOzelKoduListe = _velnonix.HareketOzelKoduDb.Listele().ToDictionary(x => x.Id);
 
@@ -893,7 +893,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             }
             // Reloaded here so that the "YM" marks below reflect recipes that exist now.
             ReceteMamulIdleriniYukle();
-            foreach (ReceteSarfDTO sarf in _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Sarf))
+            foreach (ReceteSarfDTO sarf in _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Malzeme))
             {
                 // Both null and 0 mean no movement special code.
                 if (sarf.HareketOzelKodId != null && sarf.HareketOzelKodId != 0 && hareketOzelKoduListe.TryGetValue(sarf.HareketOzelKodId.Value, out HareketOzelKodu hareketOzelKodu))
@@ -958,8 +958,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // Recete için Özellik Setini Yükleme
             var receteOzellikSetiFiltre = new OzellikSetiKayitlariFiltre()
             {
-                Modul = OzellikModul.STokKarti,
-                Tur = OzellikTurModul.Recete,
+                Modul = OzellikModul.Recete,
+                Tur = OzellikTurModul.Modul,
                 KayitId = _receteDTO.Id
             };
 
@@ -967,7 +967,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             var receteOzellikDegeriFiltre = new OzellikDegerKayitlariFiltre()
             {
-                Modul = OzellikModul.STokKarti,
+                Modul = OzellikModul.Recete,
                 ModulKayitId = _receteDTO.Id,
                 KayitId = _receteDTO.Id
             };
@@ -980,16 +980,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             {
                 var mamulOzellikSetiFiltre = new OzellikSetiKayitlariFiltre()
                 {
-                    Modul = OzellikModul.STokKarti,
-                    Tur = OzellikTurModul.Malzeme,
+                    Modul = OzellikModul.Recete,
+                    Tur = OzellikTurModul.Mamul,
                     KayitId = mamul.Id
                 };
                 mamul.OzellikSeti = _velnonix.OzellikSetiKayitlariDb.Bul(mamulOzellikSetiFiltre).FirstOrDefault();
 
                 var mamulOzellikDegeriFiltre = new OzellikDegerKayitlariFiltre()
                 {
-                    Modul = OzellikModul.STokKarti,
-                    Tur = OzellikTurModul.Malzeme,
+                    Modul = OzellikModul.Recete,
+                    Tur = OzellikTurModul.Mamul,
                     KayitId = mamul.Id
                 };
                 mamul.OzellikDegerleri = _velnonix.OzellikDegerKayitlariDb.Listele(mamulOzellikDegeriFiltre);
@@ -1062,11 +1062,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         }
         private IsEmriIstasyondaGoruntulenmeTuru VarsayilanIstasyondaGoruntulenmeTuruAl()
         {
-            if (_velnonix.SistemAyarlari.UretimIstasyonlardaGoruntulenmesiVarsayilanSecimi == UretimIstasyonlardaGoruntulenmesiVarsayilanSecimi.Uretilebilir)
+            if (_velnonix.SistemAyarlari.UretimIstasyonlardaGoruntulenmesiVarsayilanSecimi == UretimIstasyonlardaGoruntulenmesiVarsayilanSecimi.HemenGoruntulensin)
             {
-                return IsEmriIstasyondaGoruntulenmeTuru.Uretilebilir;
+                return IsEmriIstasyondaGoruntulenmeTuru.Goruntulensin;
             }
-            return IsEmriIstasyondaGoruntulenmeTuru.Belirsiz;
+            return IsEmriIstasyondaGoruntulenmeTuru.Goruntulenmesin;
         }
         /// <summary>
         /// Swaps two route rows in both their OperasyonSirasi values and their list positions, so
@@ -1173,7 +1173,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 return $"Mamul satırları boş bırakılamaz.";
             }
             // Scrap-product rows may have quantity 0; other products may not.
-            if (_receteDTO.MamullerDTO.Any(x => !String.IsNullOrWhiteSpace(x.MamulKodu) && x.Miktar == 0 && x.Tur != MamulTuru.MamulFire))
+            if (_receteDTO.MamullerDTO.Any(x => !String.IsNullOrWhiteSpace(x.MamulKodu) && x.Miktar == 0 && x.Tur != MamulTuru.EkMamul))
             {
                 return $"Sıfır miktarlı mamuller logoya işlenemez. Miktarların sıfırdan büyük olması gerekir.";
             }
@@ -1198,7 +1198,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             {
                 return $"Sıfır miktarlı hammaddeler logoya işlenemez. Miktarların sıfırdan büyük olması gerekir.";
             }
-            if (_receteDTO.SarflarDTO.Any(x => x.Tur == SarfTuru.Sarf && !String.IsNullOrWhiteSpace(x.SarfKodu) && String.IsNullOrWhiteSpace(x.Birim)))
+            if (_receteDTO.SarflarDTO.Any(x => x.Tur == SarfTuru.Malzeme && !String.IsNullOrWhiteSpace(x.SarfKodu) && String.IsNullOrWhiteSpace(x.Birim)))
             {
                 return $"Birimi bulunamayan sarf satırları var.";
             }
@@ -1216,8 +1216,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // posted to accounting.
             if (_receteDTO.SarflarDTO.Any(x => x.Tur == SarfTuru.Masraf && !String.IsNullOrWhiteSpace(x.SarfKodu)))
             {
-                if ((_velnonix.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.MuhasebeyeVeMasrafYonetimine ||
-                    _velnonix.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.MuhasebeyeLuctSeciliIseMasrafYonetimine) &&
+                if ((_velnonix.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.MuhasebeMahsupFisineIslensin ||
+                    _velnonix.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.SatirlaraDagitilsinVeMahsupFisineIslensin) &&
                     String.IsNullOrWhiteSpace(_receteDTO.MuhasebeKarsiHesapKodu))
                 {
                     return $"Satırlardaki masrafların muhasebe fişlerine işlenebilmesi için karşı hesap planı seçiniz.";
@@ -1252,7 +1252,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         public SarfMaliyetTuru HammaddeMaliyetTuruAl()
         {
             List<SarfMaliyetTuru> maliyetTurleri = _receteDTO.SarflarDTO
-                .Where(x => x.Tur == SarfTuru.Sarf && !String.IsNullOrWhiteSpace(x.SarfKodu))
+                .Where(x => x.Tur == SarfTuru.Malzeme && !String.IsNullOrWhiteSpace(x.SarfKodu))
                 .Select(x => x.MaliyetTuru).Distinct().ToList();
 
             if (maliyetTurleri.Count == 0)
@@ -1261,7 +1261,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             }
             else if (maliyetTurleri.Count > 1)
             {
-                return SarfMaliyetTuru.Karisik;
+                return SarfMaliyetTuru.SatirBazliMaliyetTuru;
             }
             else
             {
@@ -1305,7 +1305,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 .Select(x => x.MamulERPId);
 
             var ekliSarflarMalzemeIdleri = _receteDTO.SarflarDTO
-                .Where((sarf, sira) => sira != haricSarfIndex && sarf.Tur == SarfTuru.Sarf)
+                .Where((sarf, sira) => sira != haricSarfIndex && sarf.Tur == SarfTuru.Malzeme)
                 .Select(x => x.SarfERPId);
 
             return new HashSet<int>(ekliMamullerMalzemeIdleri.Union(ekliSarflarMalzemeIdleri));
@@ -1349,7 +1349,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         }
         public void SarfAmbarlariniGuncelle(string yeniAmbar)
         {
-            foreach (ReceteSarfDTO sarf in _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Sarf && !String.IsNullOrWhiteSpace(x.SarfKodu)))
+            foreach (ReceteSarfDTO sarf in _receteDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Malzeme && !String.IsNullOrWhiteSpace(x.SarfKodu)))
             {
                 sarf.Ambar = yeniAmbar;
             }
@@ -1401,7 +1401,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             //Mamul
             IEnumerable<MalzemeHareketSatiriDTO> mamulMalzemeleri = _receteDTO.MamullerDTO
-                .Where(m => !string.IsNullOrWhiteSpace(m.MamulKodu) && !(m.Tur == MamulTuru.MamulFire && m.Miktar == 0))
+                .Where(m => !string.IsNullOrWhiteSpace(m.MamulKodu) && !(m.Tur == MamulTuru.EkMamul && m.Miktar == 0))
                 .Select(mamul => new MalzemeHareketSatiriDTO()
                 {
                     Kod = mamul.MamulKodu,
@@ -1411,7 +1411,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             //Sarf
             IEnumerable<MalzemeHareketSatiriDTO> sarfMalzemeleri = _receteDTO.SarflarDTO
-                .Where(x => x.Tur == SarfTuru.Sarf)
+                .Where(x => x.Tur == SarfTuru.Malzeme)
                 .Select(sarf => new MalzemeHareketSatiriDTO()
                 {
                     Kod = sarf.SarfKodu,

@@ -170,7 +170,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // Costs in a foreign currency are converted to local at the rate on the cost date,
             // when costs are kept in local currency. No foreign cost is kept, so the line stage
             // derives one in the production currency.
-            if (ayarlar.MaliyetDovizi == MaliyetDovizi.MaliyetYerelParaBirimindeTutulur)
+            if (ayarlar.MaliyetDovizi == MaliyetDovizi.UretimDovizi)
             {
                 DateTime maliyetKuruTarihi = KurTarihiAl(
                     ayarlar,
@@ -213,7 +213,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             // When costs are kept in local currency, the line always uses the production currency,
             // whatever the source currency was.
-            if (ayarlar.MaliyetDovizi == MaliyetDovizi.MaliyetYerelParaBirimindeTutulur)
+            if (ayarlar.MaliyetDovizi == MaliyetDovizi.UretimDovizi)
             {
                 return (CURTYPE)ayarlar.UretimDovizTuru;
             }
@@ -250,7 +250,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 // This branch applies only when ParaBirimiTur is 2 and costs are kept in foreign
                 // currency. Otherwise the movement's local cost is divided by the line-date rate.
                 if (ayarlar.ParaBirimiTur == 2
-                    && ayarlar.MaliyetDovizi == MaliyetDovizi.MaliyetDovizliTutulur)
+                    && ayarlar.MaliyetDovizi == MaliyetDovizi.GirisMaliyetiDovizi)
                 {
                     double maliyetKuru = KurAl(
                         ayarlar,
@@ -321,11 +321,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
                 // HareketTarihindeki takes the rate from the cost date, and BugunuKullan takes
                 // today's rate. Any other setting keeps the calculation date.
-                if (ayarlar.DovizKuruTarihi == DovizKuruTarihi.HareketTarihindeki)
+                if (ayarlar.DovizKuruTarihi == DovizKuruTarihi.GirisTarihi)
                 {
                     kurTarihi = MaliyetVeyaVarsayilan(maliyetTarihi, kurTarihi);
                 }
-                else if (ayarlar.DovizKuruTarihi == DovizKuruTarihi.BugunuKullan)
+                else if (ayarlar.DovizKuruTarihi == DovizKuruTarihi.GununTarihi)
                 {
                     kurTarihi = bugun;
                 }
@@ -369,11 +369,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             switch (tur)
             {
-                case SarfMaliyetTuru.MalzemeFiyatindan:
-                case SarfMaliyetTuru.MalzemeSonGirisFiyatindan:
-                case SarfMaliyetTuru.StokKartinAktifMaliyeti:
-                case SarfMaliyetTuru.StokFiyatListesindenKdvli:
-                case SarfMaliyetTuru.StokFiyatListesindenKdvsiz:
+                case SarfMaliyetTuru.ReceteBirimMaliyeti:
+                case SarfMaliyetTuru.FifoMaliyeti:
+                case SarfMaliyetTuru.OrtalamaMaliyeti:
+                case SarfMaliyetTuru.ERPMaliyeti:
+                case SarfMaliyetTuru.StoktaKalanlarinOrtalamasi:
                     return true;
                 default:
                     return false;
@@ -382,19 +382,19 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
         private static bool MaliyetHarekettenMi(SarfMaliyetTuru tur)
         {
-            return tur == SarfMaliyetTuru.StokuGiristenMaliyet
-                   || tur == SarfMaliyetTuru.GecenAyinSonGirisFiyatindan
-                   || tur == SarfMaliyetTuru.GecenAyinSonGirisKdvsizFiyatindan
-                   || tur == SarfMaliyetTuru.BelirtilenAyinSonGirisFiyatindan
-                   || tur == SarfMaliyetTuru.BelirtilenAyinSonKdvsizGirisFiyatindan
-                   || tur == SarfMaliyetTuru.DigerFiyatdan
+            return tur == SarfMaliyetTuru.SonGirisMaliyeti
+                   || tur == SarfMaliyetTuru.SonSatinalmaMaliyeti
+                   || tur == SarfMaliyetTuru.SonSatinalmaMaliyetiNet
+                   || tur == SarfMaliyetTuru.SonSatisMaliyeti
+                   || tur == SarfMaliyetTuru.SonSatisMaliyetiNet
+                   || tur == SarfMaliyetTuru.SonUretimdenGirisMaliyeti
                 ;
         }
 
         private static bool YerelParaBirimiMi(CURTYPE dovizTuru)
         {
             // Unknown is treated the same as local, so it never leads to a foreign conversion.
-            return dovizTuru == CURTYPE.Yerel || dovizTuru == CURTYPE.Unknown;
+            return dovizTuru == CURTYPE.YerelParaBirimi || dovizTuru == CURTYPE.Unknown;
         }
 
         private sealed class KaynakMaliyet

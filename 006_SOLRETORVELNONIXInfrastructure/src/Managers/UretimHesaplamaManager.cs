@@ -6,7 +6,6 @@ using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.Logo.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Views;
 using SOLRETOR.VELNONIX.ApplicationCore.Configuration;
-using SOLRETOR.VELNONIX.ApplicationCore.Extensions;
 using SOLRETOR.Logo.Services;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.Managers
@@ -45,21 +44,21 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             {
                 // Unless the setting asks for the production document date, the current moment is
                 // used. A line without DovizTarihi also falls back to now.
-                DateTime tarih = _velnonix.SistemAyarlari.DovizKuruTarihi != ApplicationCore.Configuration.DovizKuruTarihi.UretimBelgeTarihi ? DateTime.Now : sarf.DovizTarihi ?? DateTime.Now;
+                DateTime tarih = _velnonix.SistemAyarlari.DovizKuruTarihi != ApplicationCore.Configuration.DovizKuruTarihi.UretimTarihi ? DateTime.Now : sarf.DovizTarihi ?? DateTime.Now;
                 // DovizTuru must have a value here, or Value throws for any line with a SarfKodu.
                 sarf.DovizKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, tarih, (Logo.Models.CURTYPE)sarf.DovizTuru.Value);
-                double euroKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, tarih, CURTYPE.EURO);
+                double euroKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, tarih, CURTYPE.EUR);
 
                 switch (_uretimDTO.ParaBirimiTur)
                 {
                     //Sarf Satırları TL
-                    case ParaBirimiSatirlar.TL:
+                    case ParaBirimiSatirlar.YerelParaBirimi:
                         // With TL lines the foreign unit cost is derived from the TL cost. A
                         // missing rate gives 0 instead of dividing by zero.
                         sarf.BirimMaliyetDoviz = sarf.DovizKuru == 0 ? 0 : Math.Round(sarf.BirimMaliyet.GetValueOrDefault() / sarf.DovizKuru, kurusHaneSayisi);
                         break;
                     //Sarf Satırları Döviz
-                    case ParaBirimiSatirlar.Dövizİ:
+                    case ParaBirimiSatirlar.DovizliParaBirimi:
                         // With foreign-currency lines the TL unit cost is derived instead. For
                         // example, 2.5 at a rate of 30 gives 75.
                         sarf.BirimMaliyet = Math.Round(sarf.BirimMaliyetDoviz.GetValueOrDefault() * sarf.DovizKuru, kurusHaneSayisi);
@@ -93,7 +92,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             _uretimDTO.MaliyetMalzemeToplam = _uretimDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.Maliyet);
             _uretimDTO.MaliyetMasrafToplam = _uretimDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Masraf).Sum(x => x.Maliyet);
             // EkMaliyetToplam is stored but not added into MaliyetGenelToplam.
-            _uretimDTO.EkMaliyetToplam = _uretimDTO.MamullerDTO.Where(x => x.Tur == MamulTuru.Ana_Urun).Sum(x => x.EkMaliyet.GetValueOrDefault());
+            _uretimDTO.EkMaliyetToplam = _uretimDTO.MamullerDTO.Where(x => x.Tur == MamulTuru.Mamul).Sum(x => x.EkMaliyet.GetValueOrDefault());
 
             _uretimDTO.MaliyetGenelToplam = _uretimDTO.MaliyetMalzemeToplam + _uretimDTO.MaliyetMasrafToplam;
 
@@ -146,14 +145,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             {
                 switch (sarf.MarkUp)
                 {
-                    case MarkupTuru.Miktar:
+                    case MarkupTuru.BirimMaliyet:
                         sarf.Miktar = 1;
                         // The quantity is forced to 1, so this line's cost equals the percentage
                         // of the summed material unit costs. For example, unit costs 10 and 30 at
                         // 15% give a unit cost of 6.
                         sarf.BirimMaliyet = (malzemeBirimMaliyetToplam * sarf.MarkUpOrani.GetValueOrDefault()) / 100;
                         break;
-                    case MarkupTuru.Hesapla:
+                    case MarkupTuru.ToplamMaliyet:
                         // The Miktar is left as entered, so the line cost is the percentage of
                         // total material cost times that quantity.
                         sarf.BirimMaliyet = (malzemeMaliyetToplam * sarf.MarkUpOrani.GetValueOrDefault()) / 100;
@@ -167,7 +166,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             MaliyetleriHesaplaSatirlar();
         }
 
-        public void MaliyetleriERPMaliyetlerindenGuncelle(SarfMaliyetTuru maliyetTuru = SarfMaliyetTuru.Satir_Belirlenmemis)
+        public void MaliyetleriERPMaliyetlerindenGuncelle(SarfMaliyetTuru maliyetTuru = SarfMaliyetTuru.SatirBazliMaliyetTuru)
         {
             int index = -1;
             foreach (var sarf in _uretimDTO.SarflarDTO)
@@ -179,7 +178,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
                 // The argument overrides each line's own cost type. Only Satir_Belirlenmemis keeps
                 // the per-line choice.
-                SarfMaliyetTuru secilenMaliyetTuru = maliyetTuru == SarfMaliyetTuru.Satir_Belirlenmemis ? sarf.MaliyetTuru : maliyetTuru;
+                SarfMaliyetTuru secilenMaliyetTuru = maliyetTuru == SarfMaliyetTuru.SatirBazliMaliyetTuru ? sarf.MaliyetTuru : maliyetTuru;
 
                 // Recalculation is deferred so totals are computed once after all lines are
                 // updated.
@@ -223,47 +222,47 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             switch (maliyetTuru)
             {
-                case SarfMaliyetTuru.Satınalma_Fiyat_Kartı:
+                case SarfMaliyetTuru.TanimliSatinalmaFiyati:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SatinalmaFiyatKartiMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Satış_Fiyat_Kartı:
+                case SarfMaliyetTuru.TanimliSatisFiyati:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SatisFiyatKartiMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Ortalama_Maliyeti:
+                case SarfMaliyetTuru.OrtalamaMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.OrtalamaMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Son_Satınalma_Maliyeti:
+                case SarfMaliyetTuru.SonSatinalmaMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatinAlmaMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Son_Satış_Maliyeti:
+                case SarfMaliyetTuru.SonSatisMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatisMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Son_Satınalma_Net_Maliyeti:
+                case SarfMaliyetTuru.SonSatinalmaMaliyetiNet:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatinAlmaNetMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Son_Satış_Net_Maliyeti:
+                case SarfMaliyetTuru.SonSatisMaliyetiNet:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatisNetMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Son_Üretimden_Giriş_Maliyeti:
+                case SarfMaliyetTuru.SonUretimdenGirisMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonUretimdenGirisMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Reçete_Maliyeti:
+                case SarfMaliyetTuru.ReceteBirimMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.ReceteMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Stok_Fifo_Maliyeti:
+                case SarfMaliyetTuru.FifoMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.StokFifoMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Giriş_Fiyatı:
+                case SarfMaliyetTuru.SonGirisMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonGirisMaliyeti(maliyetAlmaBilgileri);
                     break;
                 // This calls the same service method as Ortalama_Maliyeti.
-                case SarfMaliyetTuru.Ortalama_Maliyeti_1:
+                case SarfMaliyetTuru.ERPMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.OrtalamaMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Stokta_Kalanların_Ortalaması:
+                case SarfMaliyetTuru.StoktaKalanlarinOrtalamasi:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.StoktaKalanlarinOrtalamasiMaliyeti(maliyetAlmaBilgileri);
                     break;
-                case SarfMaliyetTuru.Tanimli_Maliyet:
+                case SarfMaliyetTuru.MasrafTanimliFiyat:
                     maliyetSonuc = _velnonix.ServiceContext.MasrafService.TanimliMaliyetiAl(_firmaNo, sarf.SarfERPId);
                     break;
                 // Unknown types return an empty MaliyetSonuc instead of throwing.
@@ -327,7 +326,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             switch (birim)
             {
-                case MamulMiktarHesaplamaBirimi.Miktar:
+                case MamulMiktarHesaplamaBirimi.StokBirimi:
                     funcMamulMiktar = x => x.Miktar;
                     actionMamulMiktar = (x, val) => x.Miktar = val;
                     break;
@@ -343,7 +342,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             // Only main products give the new total. By-products are then scaled from it rather
             // than counted in it.
-            mamulMiktarToplam = _uretimDTO.MamullerDTO.Where(x => x.Tur == MamulTuru.Ana_Urun).Sum(funcMamulMiktar);
+            mamulMiktarToplam = _uretimDTO.MamullerDTO.Where(x => x.Tur == MamulTuru.Mamul).Sum(funcMamulMiktar);
 
             foreach (var sarf in _uretimDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Malzeme))
             {
@@ -376,7 +375,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // they are.
             if (oncekiMamulMiktarToplam != 0)
             {
-                foreach (var mamul in _uretimDTO.MamullerDTO.Where(x => x.Tur == MamulTuru.YanUrun_EkMaliyet && !string.IsNullOrWhiteSpace(x.MamulKodu)))
+                foreach (var mamul in _uretimDTO.MamullerDTO.Where(x => x.Tur == MamulTuru.EkMamul && !string.IsNullOrWhiteSpace(x.MamulKodu)))
                 {
                     double mamulOncekiMiktar = funcMamulMiktar(mamul);
                     double miktar = mamulMiktarToplam == 0 ? 0 : mamulOncekiMiktar / oncekiMamulMiktarToplam * mamulMiktarToplam;
@@ -420,11 +419,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             switch (_velnonix.SistemAyarlari.MaliyetHesaplamaTarihi)
             {
-                case MaliyetHesaplamaTarihi.UretimGirisTarihi:
+                case MaliyetHesaplamaTarihi.GununTarihi:
                     return DateTime.Now;
                 case MaliyetHesaplamaTarihi.UretimKayitTarihi:
                     return _uretimDTO.KayitTarihi;
-                case MaliyetHesaplamaTarihi.UretimBaslangicTarihi:
+                case MaliyetHesaplamaTarihi.UretimBaslamaTarihi:
                     return _uretimDTO.BaslangicTarihi;
                 case MaliyetHesaplamaTarihi.UretimBitisTarihi:
                     return _uretimDTO.BitisTarihi;
@@ -445,7 +444,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // cost.
             if (_velnonix.SistemAyarlari.MamulOrtalamaMaliyetDagitEkMamulDahilEtme)
             {
-                var ekMamullerMiktar = _uretimDTO.MamullerDTO.Where(x => !string.IsNullOrWhiteSpace(x.MamulKodu) && x.Tur == MamulTuru.YanUrun_EkMaliyet).Sum(x => x.Miktar);
+                var ekMamullerMiktar = _uretimDTO.MamullerDTO.Where(x => !string.IsNullOrWhiteSpace(x.MamulKodu) && x.Tur == MamulTuru.EkMamul).Sum(x => x.Miktar);
                 mamullerMiktarToplam -= ekMamullerMiktar;
             }
 

@@ -43,7 +43,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             SatirlariYenidenHesapla();
 
             // MarkUp Satırı Varsa Tekrar Hesaplama
-            if (_uretimDTO.Sarflar.Any(x => x.Tur == SarfTuru.Sarf))
+            if (_uretimDTO.Sarflar.Any(x => x.Tur == SarfTuru.Masraf))
             {
                 // This runs between the two passes. It reads raw-material BirimMaliyet and Maliyet
                 // values from the first pass and rewrites markup lines, which the second pass then
@@ -87,19 +87,19 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 // follows the setting read in DovizKuruHesaplamaTarihiAl, so a current-time
                 // setting can give a different rate each time.
                 sarf.DovizKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, dovizTarihi, (CURTYPE)sarf.DovizTuru.Value);
-                var euroKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, dovizTarihi, CURTYPE.Euro);
+                var euroKuru = _velnonix.ServiceContext.MalzemeMaliyetService.DovizKuruAl(_firmaNo, dovizTarihi, CURTYPE.EUR);
 
                 // The order's currency mode decides which unit price is the input. In TL mode the
                 // foreign price is derived from the local price, and in Doviz mode it is the other
                 // way round.
                 switch ((ParaBirimiSatirlar)_uretimDTO.ParaBirimiTur.Value)
                 {
-                    case ParaBirimiSatirlar.TL:
+                    case ParaBirimiSatirlar.YerelParaBirimi:
                         // Example: BirimMaliyet 350 with a rate of 35 gives BirimMaliyetDoviz 10.
                         // A zero rate gives 0 rather than a division error.
                         sarf.BirimMaliyetDoviz = sarf.DovizKuru == 0 ? 0 : sarf.BirimMaliyet.GetValueOrDefault() / sarf.DovizKuru;
                         break;
-                    case ParaBirimiSatirlar.Doviz:
+                    case ParaBirimiSatirlar.DovizliParaBirimi:
                         // Example: BirimMaliyetDoviz 10 at a rate of 35 gives BirimMaliyet 350.
                         // The local price entered by hand is overwritten here.
                         sarf.BirimMaliyet = sarf.BirimMaliyetDoviz.GetValueOrDefault() * sarf.DovizKuru;
@@ -122,7 +122,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             // Only the document-date setting uses the line's own currency date. Every other
             // setting uses the current time.
-            if (_velnonix.SistemAyarlari.DovizKuruTarihi != DovizKuruTarihi.DokumanTarihi)
+            if (_velnonix.SistemAyarlari.DovizKuruTarihi != DovizKuruTarihi.UretimTarihi)
                 return DateTime.Now;
 
             // A line with no DovizTarihi falls back to now even under the document-date setting.
@@ -135,8 +135,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         /// </summary>
         private void ToplamMaliyetVeDovizHesapla()
         {
-            _uretimDTO.MaliyetMalzemeToplam = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Hammadde).Sum(x => x.Maliyet);
-            _uretimDTO.MaliyetMasrafToplam = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(x => x.Maliyet);
+            _uretimDTO.MaliyetMalzemeToplam = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.Maliyet);
+            _uretimDTO.MaliyetMasrafToplam = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Masraf).Sum(x => x.Maliyet);
             // Only main products count toward EkMaliyetToplam. Extra costs on by-product rows are
             // ignored.
             _uretimDTO.EkMaliyetToplam = _uretimDTO.Mamuller.Where(x => x.Tur == MamulTuru.Mamul).Sum(x => x.EkMaliyet.GetValueOrDefault());
@@ -182,29 +182,29 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             // Both sums take values from the previous pass. The caller must price the raw-material
             // lines before this runs.
-            var totalHammaddeBirimMaliyet = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Hammadde).Sum(x => x.BirimMaliyet);
-            var totalHammaddeMaliyet = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Hammadde).Sum(x => x.Maliyet);
+            var totalHammaddeBirimMaliyet = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.BirimMaliyet);
+            var totalHammaddeMaliyet = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.Maliyet);
 
             // With this setting, ordinary expense lines (no markup) join the base. Markup lines
             // are never part of their own base.
             if (_velnonix.SistemAyarlari.MasraflariMarkubaDahilEt)
             {
-                totalHammaddeBirimMaliyet += _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MarkUp == MarkupTuru.Yok).Sum(x => x.BirimMaliyet);
-                totalHammaddeMaliyet += _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MarkUp == MarkupTuru.Yok).Sum(x => x.Maliyet);
+                totalHammaddeBirimMaliyet += _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp == MarkupTuru.Yok).Sum(x => x.BirimMaliyet);
+                totalHammaddeMaliyet += _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp == MarkupTuru.Yok).Sum(x => x.Maliyet);
             }
 
-            foreach (var sarf in _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MarkUp != MarkupTuru.Yok))
+            foreach (var sarf in _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Masraf && x.MarkUp != MarkupTuru.Yok))
             {
                 switch (sarf.MarkUp)
                 {
-                    case MarkupTuru.Miktar:
+                    case MarkupTuru.BirimMaliyet:
                         // Miktar markup fixes the quantity at 1. The unit cost becomes the
                         // percentage of the summed unit prices. Example: unit prices 10 and 30 at
                         // 5 percent give 2.
                         sarf.Miktar = 1;
                         sarf.BirimMaliyet = (totalHammaddeBirimMaliyet * sarf.MarkUpOrani.GetValueOrDefault()) / 100;
                         break;
-                    case MarkupTuru.BirimFiyat:
+                    case MarkupTuru.ToplamMaliyet:
                         // BirimFiyat markup keeps the entered quantity. The unit cost becomes the
                         // percentage of the summed line costs. Example: costs 400 and 600 at 5
                         // percent give 50 per unit.
@@ -224,7 +224,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             {
                 var item = _uretimDTO.Sarflar[i];
 
-                if (item.Tur != SarfTuru.Hammadde)
+                if (item.Tur != SarfTuru.Malzeme)
                     continue;
 
                 if (string.IsNullOrWhiteSpace(item.SarfKodu))
@@ -243,14 +243,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             // Esit stands for a mix of cost types (see HammaddeMaliyetTuruAl). It has no single
             // source, so nothing is changed and no recalculation runs.
-            if (maliyetTuru == SarfMaliyetTuru.Esit)
+            if (maliyetTuru == SarfMaliyetTuru.SatirBazliMaliyetTuru)
                 return;
 
             for (var i = 0; i < _uretimDTO.Sarflar.Count; i++)
             {
                 var item = _uretimDTO.Sarflar[i];
 
-                if (item.Tur != SarfTuru.Hammadde)
+                if (item.Tur != SarfTuru.Malzeme)
                     continue;
 
                 if (string.IsNullOrWhiteSpace(item.SarfKodu))
@@ -277,7 +277,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             // SonGelen only records the type. The unit prices already on the line are kept as they
             // are, with no service lookup.
-            if (maliyetTuru == SarfMaliyetTuru.SonGelen)
+            if (maliyetTuru == SarfMaliyetTuru.ManuelMaliyetlendirme)
             {
                 SarfSatiriMaliyetTuruDegistir(index, maliyetTuru);
                 return;
@@ -303,7 +303,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         /// </summary>
         public void SarfSatiriMaliyetiGuncelle(int index, MaliyetSonuc sonuc, SarfMaliyetTuru maliyetTuru)
         {
-            if (maliyetTuru == SarfMaliyetTuru.SonGelen)
+            if (maliyetTuru == SarfMaliyetTuru.ManuelMaliyetlendirme)
             {
                 SarfSatiriMaliyetTuruDegistir(index, maliyetTuru);
                 return;
@@ -320,7 +320,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // Ambar is a comma-separated value whose first part is the warehouse number.
             // short.Parse throws on a blank or non-numeric first part. Non-raw-material lines use
             // warehouse 0.
-            var ambarNo = sarf.Tur == SarfTuru.Hammadde ? short.Parse(sarf.Ambar.Split(',')[0]) : (short)0;
+            var ambarNo = sarf.Tur == SarfTuru.Malzeme ? short.Parse(sarf.Ambar.Split(',')[0]) : (short)0;
 
             var parametreler = new MaliyetAlmaBilgileri()
             {
@@ -339,46 +339,46 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // case here return an empty MaliyetSonuc.
             switch (sarf.MaliyetTuru)
             {
-                case SarfMaliyetTuru.FiyatKarti:
+                case SarfMaliyetTuru.TanimliSatinalmaFiyati:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SatinalmaFiyatKartiMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.SatisFiyatKarti:
+                case SarfMaliyetTuru.TanimliSatisFiyati:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SatisFiyatKartiMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.Ortalama:
+                case SarfMaliyetTuru.OrtalamaMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.OrtalamaMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.SonAlis:
+                case SarfMaliyetTuru.SonSatinalmaMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatinAlmaMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.SonSatis:
+                case SarfMaliyetTuru.SonSatisMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatisMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.SonAlisNetMaliyet:
+                case SarfMaliyetTuru.SonSatinalmaMaliyetiNet:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatinAlmaNetMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.SonSatisNetMaliyet:
+                case SarfMaliyetTuru.SonSatisMaliyetiNet:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonSatisNetMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.SonUretimdenGiris:
+                case SarfMaliyetTuru.SonUretimdenGirisMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonUretimdenGirisMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.Recete:
+                case SarfMaliyetTuru.ReceteBirimMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.ReceteMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.SonFIFO:
+                case SarfMaliyetTuru.FifoMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.StokFifoMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.SatinAlmaSozlesmesi:
+                case SarfMaliyetTuru.SonGirisMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.SonGirisMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.OrtalamayaGirenler:
+                case SarfMaliyetTuru.ERPMaliyeti:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.OrtalamaMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.StoktakilerinOrtalamasi:
+                case SarfMaliyetTuru.StoktaKalanlarinOrtalamasi:
                     maliyetSonuc = _velnonix.ServiceContext.MalzemeMaliyetService.StoktaKalanlarinOrtalamasiMaliyeti(parametreler);
                     break;
-                case SarfMaliyetTuru.MasrafKartimaliyetinden:
+                case SarfMaliyetTuru.MasrafTanimliFiyat:
                     // Expense-card costs are read by firm and item id only. The parameters built
                     // above are not used for this type.
                     maliyetSonuc = _velnonix.ServiceContext.MasrafService.TanimliMaliyetiAl(_firmaNo, sarf.SarfERPId);
@@ -447,7 +447,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             var mamul = _uretimDTO.Mamuller[index];
 
-            var birimToplami = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Hammadde && x.BirimId == mamul.BirimId).Sum(x => x.Miktar);
+            var birimToplami = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.BirimId == mamul.BirimId).Sum(x => x.Miktar);
             // Example: product 80 against 100 raw material in the same unit gives 80. With no
             // matching material the result is 0.
             mamul.MiktarOran = birimToplami == 0 ? 0 : (mamul.Miktar / birimToplami) * 100;
@@ -461,7 +461,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             if (mamul.MiktarOran == 0)
                 return;
 
-            var birimToplami = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Hammadde && x.BirimId == mamul.BirimId).Sum(x => x.Miktar);
+            var birimToplami = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.BirimId == mamul.BirimId).Sum(x => x.Miktar);
             // Example: 100 raw material at a rate of 80 gives 80.
             mamul.Miktar = birimToplami != 0 ? (birimToplami) * mamul.MiktarOran.GetValueOrDefault() / 100 : 0;
         }
@@ -537,7 +537,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             var oncekiToplam = _oncekiMamulMiktarToplami;
             var yeniToplam = _uretimDTO.Mamuller.Where(x => x.Tur == MamulTuru.Mamul).Sum(miktarSecici);
             var hareketAzaltisOrani = oncekiToplam == 0 ? 1 : yeniToplam / oncekiToplam;
-            foreach (var sarf in _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Hammadde))
+            foreach (var sarf in _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme))
             {
                 // Fixed-amount expense lines keep their quantity.
                 if (sarf.MasrafSabitMaliyet == 1) // Hareket Azaltım Atlanıyor
@@ -646,19 +646,19 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             var maliyetHesaplamaTarihi = _velnonix.SistemAyarlari.MaliyetHesaplamaTarihi;
             switch (maliyetHesaplamaTarihi)
             {
-                case MaliyetHesaplamaTarihi.IskontoTarihi:
+                case MaliyetHesaplamaTarihi.GununTarihi:
                     return DateTime.Now;
 
-                case MaliyetHesaplamaTarihi.DokumanTarihi:
+                case MaliyetHesaplamaTarihi.UretimKayitTarihi:
                     return _uretimDTO.KayitTarihi;
 
-                case MaliyetHesaplamaTarihi.UretimBaslangicTarihi:
+                case MaliyetHesaplamaTarihi.UretimBaslamaTarihi:
                     return _uretimDTO.BaslangicTarihi;
 
                 case MaliyetHesaplamaTarihi.UretimBitisTarihi:
                     return _uretimDTO.BitisTarihi;
 
-                case MaliyetHesaplamaTarihi.TerminTarihi:
+                case MaliyetHesaplamaTarihi.UretimTerminTarihi:
                     return _uretimDTO.TerminTarihi;
 
                 default:
@@ -741,11 +741,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 throw new VELNONIXException("Üretimden Çıkışta Bu Üretime Ait Sarf, Fire ya da Tüketim Çıkışı Bulunmamaktadır");
             }
 
-            foreach (var item in _uretimDTO.Sarflar.Where(x => x.Id > 0 && x.Tur == SarfTuru.Hammadde))
+            foreach (var item in _uretimDTO.Sarflar.Where(x => x.Id > 0 && x.Tur == SarfTuru.Malzeme))
             {
                 // Semi-finished materials are recorded as Tuketim entries and all others as Sarf,
                 // so each one is read from its own entry type.
-                var tur = item.MalzemeTuru == MalzemeTuru.YarıMamul ? ParcaliUretimTur.Tuketim : ParcaliUretimTur.Sarf;
+                var tur = item.MalzemeTuru == MalzemeTuru.Yarimamul ? ParcaliUretimTur.Tuketim : ParcaliUretimTur.Sarf;
                 var miktar = _velnonix.ServiceContext.UretimService.SarfTamamlananMiktariAl(item.Id, tur);
 
                 // A zero recorded amount keeps the planned quantity.
@@ -756,7 +756,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // The waste loop runs after the quantity loop because it compares against the updated
             // Miktar.
             var gunlukFireGirisDegistiMi = false;
-            foreach (var item in _uretimDTO.Sarflar.Where(x => x.Id > 0 && x.Tur == SarfTuru.Hammadde))
+            foreach (var item in _uretimDTO.Sarflar.Where(x => x.Id > 0 && x.Tur == SarfTuru.Malzeme))
             {
                 var fireMiktari = _velnonix.ServiceContext.UretimService.SarfTamamlananMiktariAl(item.Id, ParcaliUretimTur.Fire);
 
@@ -832,8 +832,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 BirimId = seciliMalzeme.AnaBirimId,
                 Birim = seciliMalzeme.AnaBirim,
                 Miktar = MalzemeEklerkenMiktarAl(mamulSatir.Miktar, mamulSatir.MamulKodu),
-                MalzemeIzlemeTuru = seciliMalzeme.Izleme,
-                MalzemeTuru = seciliMalzeme.Tur,
+                MalzemeIzlemeTuru = (MalzemeIzlemeTuru)seciliMalzeme.Izleme,
+                MalzemeTuru = (MalzemeTuru)seciliMalzeme.Tur,
                 VaryantKodu = string.Empty,
                 VaryantAdi = string.Empty,
                 EkAciklama = string.Empty,
@@ -887,8 +887,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                     SarfAciklamasi3 = seciliMalzemeler[i].Aciklama3,
                     BirimSetiId = seciliMalzemeler[i].BirimSetiId,
                     Miktar = i == 0 ? MalzemeEklerkenMiktarAl(sarfSatir.Miktar, sarfSatir.SarfKodu) : 1,
-                    MalzemeIzlemeTuru = seciliMalzemeler[i].Izleme,
-                    MalzemeTuru = seciliMalzemeler[i].Tur,
+                    MalzemeIzlemeTuru = (MalzemeIzlemeTuru)seciliMalzemeler[i].Izleme,
+                    MalzemeTuru = (MalzemeTuru)seciliMalzemeler[i].Tur,
                     VaryantKodu = string.Empty,
                     VaryantAdi = string.Empty,
                     EkAciklama = string.Empty,
@@ -941,12 +941,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 SarfAciklamasi3 = string.Empty,
                 BirimSetiId = 0,
                 Miktar = 1,
-                MalzemeIzlemeTuru = MalzemeIzlemeTuru.Izlenmez,
+                MalzemeIzlemeTuru = MalzemeIzlemeTuru.IzlemeYapilmayacak,
                 MalzemeTuru = default(MalzemeTuru),
                 VaryantKodu = string.Empty,
                 VaryantAdi = string.Empty,
                 Ambar = string.Empty,
-                MaliyetTuru = SarfMaliyetTuru.MasrafKartimaliyetinden,
+                MaliyetTuru = SarfMaliyetTuru.MasrafTanimliFiyat,
                 MarkUp = seciliMasraf.MarkupTuru,
                 MarkUpOrani = seciliMasraf.MarkupOrani,
                 PaketMiktari = 0,
@@ -1015,7 +1015,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // The tracking number is built from the DTO, so it has to come after the number and
             // dates are set.
             _uretimDTO.UretimIzlemeNo = _velnonix.ServiceContext.UretimService.UretimIzlemeNumarasiOlustur(_uretimDTO);
-            _uretimDTO.CikisKontrolBirimi = UretimKontrolBirimi.RotaYoksaMamul;
+            _uretimDTO.CikisKontrolBirimi = UretimKontrolBirimi.Mamul;
             _uretimDTO.IhracatAciklamasi = _velnonix.ServiceContext.UretimKayitService.IhracatAciklamasiAl(_uretimDTO.IhracatYapiliyorMu.GetValueOrDefault(), _uretimDTO.UretimNo, _uretimDTO.SiparisNo);
             _uretimDTO.Mamuller = new List<UretimMamulDTO>();
 
@@ -1030,7 +1030,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // The first row takes 100 percent. First() throws if both row-count settings are zero.
             _uretimDTO.Mamuller.First().MaliyetDagitimOrani = 100;
 
-            _uretimDTO.Sarflar = new List<UretimSarfDTO> { new UretimSarfDTO { Tur = SarfTuru.Hammadde } };
+            _uretimDTO.Sarflar = new List<UretimSarfDTO> { new UretimSarfDTO { Tur = SarfTuru.Malzeme } };
             _uretimDTO.IsEmirleri = new List<IsEmriDTO>();
 
             // The default route plan is loaded by the fixed id 1.
@@ -1072,7 +1072,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             // Keeps at least one empty raw-material row for entry.
             if (_uretimDTO.Sarflar.Count == 0)
-                _uretimDTO.Sarflar.Add(new UretimSarfDTO { Tur = SarfTuru.Hammadde });
+                _uretimDTO.Sarflar.Add(new UretimSarfDTO { Tur = SarfTuru.Malzeme });
 
             ReceteMamulIdleriniYukle();
         }
@@ -1083,7 +1083,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             _uretimDTO.MiktarHesaplamaBirimi = parametreler.VarsayilanMamulMiktarHesaplamaBirimi;
             _uretimDTO.UretimTuru = parametreler.VarsayilanUretimTuru;
-            _uretimDTO.MamulSarfHesaplamaYonu = parametreler.SarftanMamulMiktariHesapla ? MamulSarfHesaplamaYonu.SarftanMamuleDogru : MamulSarfHesaplamaYonu.MamuldenSarfaDogru;
+            _uretimDTO.MamulSarfHesaplamaYonu = parametreler.SarftanMamulMiktariHesapla ? MamulSarfHesaplamaYonu.SarftanMamulHesapla : MamulSarfHesaplamaYonu.MamuldenSarfHesapla;
             _uretimDTO.MamulSarfHesaplamaTuru = (int)parametreler.MamulSarfHesaplamaTuru;
             _uretimDTO.ParaBirimiTur = (short)parametreler.ParaBirimiSatirlar;
             _uretimDTO.IhracatYapiliyorMu = parametreler.IhracatUretimiYapilacakMi;
@@ -1121,7 +1121,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             }
 
             var uretimDtoMamulSarf = _velnonix.ServiceContext.UretimKayitService
-                .UretimDTOOlustur(new UretimOlusturmaBilgileri { Tur = UretimOlusturmaTuru.UretimId, UretimId = _uretimDTO.Id });
+                .UretimDTOOlustur(new UretimOlusturmaBilgileri { Tur = UretimOlusturmaTuru.UretimDegistir, UretimId = _uretimDTO.Id });
 
             if (uretimDtoMamulSarf == null || uretimDtoMamulSarf.Id <= 0)
             {
@@ -1228,9 +1228,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
         private IsEmriIstasyondaGoruntulenmeTuru VarsayilanIstasyondaGoruntulenmeTuruAl()
         {
-            return _velnonix.SistemAyarlari.UretimIstasyonlardaGoruntulenmesiVarsayilanSecimi == UretimIstasyonlardaGoruntulenmesiVarsayilanSecimi.Sonraki
-                ? IsEmriIstasyondaGoruntulenmeTuru.Sonraki
-                : IsEmriIstasyondaGoruntulenmeTuru.Hazirlaniyor;
+            return _velnonix.SistemAyarlari.UretimIstasyonlardaGoruntulenmesiVarsayilanSecimi == UretimIstasyonlardaGoruntulenmesiVarsayilanSecimi.HemenGoruntulensin
+                ? IsEmriIstasyondaGoruntulenmeTuru.Goruntulensin
+                : IsEmriIstasyondaGoruntulenmeTuru.Goruntulenmesin;
         }
 
         /// <summary>
@@ -1299,8 +1299,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 return "Maliyet dağıtım oranı düzenlenmelidir.";
 
             // The rate total is only checked when rates are in use (a sum above 0).
-            if (_uretimDTO.MamulSarfHesaplamaYonu == MamulSarfHesaplamaYonu.SarftanMamuleDogru
-                && _uretimDTO.MamulSarfHesaplamaTuru == (int)MamulSarfHesaplamaTuru.MiktarOranindanHesapla
+            if (_uretimDTO.MamulSarfHesaplamaYonu == MamulSarfHesaplamaYonu.SarftanMamulHesapla
+                && _uretimDTO.MamulSarfHesaplamaTuru == (int)MamulSarfHesaplamaTuru.Guncelle
                 && _uretimDTO.Mamuller.Sum(x => x.MiktarOran) > 0
                 && _uretimDTO.Mamuller.Sum(x => x.MiktarOran) != 100)
                 return "Mamul Miktar Oranı Toplamı %100 Değil.";
@@ -1311,7 +1311,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             if (_uretimDTO.Sarflar.Any(x => !string.IsNullOrWhiteSpace(x.SarfKodu) && x.Miktar == 0))
                 return "Sıfır miktarlı hammaddeler logoya işlenemez. Miktarların sıfırdan büyük olması gerekir.";
 
-            if (_uretimDTO.Sarflar.Any(x => x.Tur == SarfTuru.Hammadde && !string.IsNullOrWhiteSpace(x.SarfKodu) && string.IsNullOrWhiteSpace(x.Birim)))
+            if (_uretimDTO.Sarflar.Any(x => x.Tur == SarfTuru.Malzeme && !string.IsNullOrWhiteSpace(x.SarfKodu) && string.IsNullOrWhiteSpace(x.Birim)))
                 return "Birimi bulunamayan sarf satırları var.";
 
             var birimUyarisi = _velnonix.ServiceContext.BirimService.BolunemezBirimMiktarUyarisiOlustur(_firmaNo, MamulVeSarfMalzemeleriniHareketDTOListesineDondur());
@@ -1319,8 +1319,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             if (!String.IsNullOrWhiteSpace(birimUyarisi))
                 return birimUyarisi;
 
-            if (_uretimDTO.Sarflar.Any(x => x.Tur == SarfTuru.Sarf && !string.IsNullOrWhiteSpace(x.SarfKodu)) &&
-                (_velnonix.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.Muhasebeye || _velnonix.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.MuhasebeyeERP) &&
+            if (_uretimDTO.Sarflar.Any(x => x.Tur == SarfTuru.Masraf && !string.IsNullOrWhiteSpace(x.SarfKodu)) &&
+                (_velnonix.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.MuhasebeMahsupFisineIslensin || _velnonix.SistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.SatirlaraDagitilsinVeMahsupFisineIslensin) &&
                 string.IsNullOrWhiteSpace(_uretimDTO.MuhasebeKarsiHesapKodu))
             {
                 return "Satırlardaki masrafların muhasebe fişlerine işlenebilmesi için karşı hesap planı seçiniz.";
@@ -1378,7 +1378,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         private HashSet<int> EkliMalzemeIdleriniAl(int haricMamulIndex = -1, int haricSarfIndex = -1)
         {
             var mamulIdleri = _uretimDTO.Mamuller.Where((mamul, sira) => sira != haricMamulIndex).Select(x => x.MamulERPId);
-            var sarfIdleri = _uretimDTO.Sarflar.Where((sarf, sira) => sira != haricSarfIndex && sarf.Tur == SarfTuru.Hammadde).Select(x => x.SarfERPId);
+            var sarfIdleri = _uretimDTO.Sarflar.Where((sarf, sira) => sira != haricSarfIndex && sarf.Tur == SarfTuru.Malzeme).Select(x => x.SarfERPId);
             var ekliIdleri = mamulIdleri.Union(sarfIdleri);
             return new HashSet<int>(ekliIdleri);
         }
@@ -1427,7 +1427,6 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             var isEmri = _uretimDTO.IsEmirleri[index];
             isEmri.OzellikSeti = ozellikSeti;
             isEmri.OzellikDegerlerKayitlari = ozellikDegerleri ?? new List<OzellikDegerKayitlari>();
-            isEmri.OzellikSetId = ozellikSeti?.OzellikSetiId;
 
             _velnonix.ServiceContext.UretimKayitService.IsEmriOzellikleriniKaydet(isEmri, _uretimDTO.Id, _kullaniciId);
         }
@@ -1439,7 +1438,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         public SarfMaliyetTuru HammaddeMaliyetTuruAl()
         {
             var uygulananMaliyetTurleri = _uretimDTO.Sarflar
-                .Where(x => x.Tur == SarfTuru.Hammadde && !string.IsNullOrWhiteSpace(x.SarfKodu))
+                .Where(x => x.Tur == SarfTuru.Malzeme && !string.IsNullOrWhiteSpace(x.SarfKodu))
                 .Select(x => x.MaliyetTuru).Distinct().ToList();
 
             if (uygulananMaliyetTurleri.Count == 0)
@@ -1452,7 +1451,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 return uygulananMaliyetTurleri.First();
             }
 
-            return SarfMaliyetTuru.Esit;
+            return SarfMaliyetTuru.SatirBazliMaliyetTuru;
         }
 
         /// <summary>
@@ -1469,7 +1468,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             var setFiltre = new OzellikSetiKayitlariFiltre
             {
                 Modul = OzellikModul.Uretim,
-                Tur = OzellikTurModul.Genel,
+                Tur = OzellikTurModul.Modul,
                 KayitId = _uretimDTO.Id
             };
 
@@ -1510,17 +1509,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 var isEmriSetFiltre = new OzellikSetiKayitlariFiltre
                 {
                     Modul = OzellikModul.Uretim,
-                    Tur = OzellikTurModul.IsEmri,
+                    Tur = OzellikTurModul.Operasyon,
                     KayitId = isEmri.Id
                 };
 
                 isEmri.OzellikSeti = _velnonix.OzellikSetiKayitlariDb.Bul(isEmriSetFiltre).FirstOrDefault();
-                isEmri.OzellikSetId = isEmri.OzellikSeti?.OzellikSetiId;
 
                 var isEmriDegerFilter = new OzellikDegerKayitlariFiltre
                 {
                     Modul = OzellikModul.Uretim,
-                    Tur = OzellikTurModul.IsEmri,
+                    Tur = OzellikTurModul.Operasyon,
                     KayitId = isEmri.Id
                 };
 
@@ -1654,13 +1652,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 }
             }
 
-            var sarfOperasyonListesi = _velnonix.SarfOperasyonTanimDb.Bul(SarfOperasyonTanimTur.UretimSarfOperasyon, new SarfOperasyonTanimFiltre { KayitId = uretimDTO.Id });
+            var sarfOperasyonListesi = _velnonix.SarfOperasyonTanimDb.Bul(SarfOperasyonTanimTur.Uretim, new SarfOperasyonTanimFiltre { KayitId = uretimDTO.Id });
 
             var hareketOzelKodlari = _velnonix.HareketOzelKoduDb.Listele().ToDictionary(x => x.Id, x => x);
 
             ReceteMamulIdleriniYukle();
 
-            foreach (var sarf in uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Hammadde))
+            foreach (var sarf in uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme))
             {
                 if (sarf.HareketOzelKodId != null && sarf.HareketOzelKodId != 0 &&
                     hareketOzelKodlari.TryGetValue(sarf.HareketOzelKodId.GetValueOrDefault(), out var hareketOzelKodu))
@@ -1840,11 +1838,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             {
                 switch (ihracatUretimSatirTanim)
                 {
-                    case IhracatUretimSatirTanim.TeslimSekli:
+                    case IhracatUretimSatirTanim.HareketOzelKod1:
                         mamulDTO.ERPHareketOzelKodu = ihracatAciklamasi;
                         break;
 
-                    case IhracatUretimSatirTanim.AntrepoNo:
+                    case IhracatUretimSatirTanim.HareketOzelKod2:
                         mamulDTO.ERPHareketOzelKodu2 = ihracatAciklamasi;
                         break;
                 }
@@ -1853,11 +1851,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             {
                 switch (ihracatUretimSatirTanim)
                 {
-                    case IhracatUretimSatirTanim.TeslimSekli:
+                    case IhracatUretimSatirTanim.HareketOzelKod1:
                         sarfDTO.ERPHareketOzelKodu = ihracatAciklamasi;
                         break;
 
-                    case IhracatUretimSatirTanim.AntrepoNo:
+                    case IhracatUretimSatirTanim.HareketOzelKod2:
                         sarfDTO.ERPHareketOzelKodu2 = ihracatAciklamasi;
                         break;
                 }
@@ -1875,14 +1873,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
             switch (_velnonix.SistemAyarlari.IhracatUretimSatirTanim)
             {
-                case IhracatUretimSatirTanim.TeslimSekli:
+                case IhracatUretimSatirTanim.HareketOzelKod1:
                     if (mamulDTO != null)
                         mamulDTO.ERPHareketOzelKodu = _uretimDTO.IhracatAciklamasi;
                     else
                         sarfDTO.ERPHareketOzelKodu = _uretimDTO.IhracatAciklamasi;
                     break;
 
-                case IhracatUretimSatirTanim.AntrepoNo:
+                case IhracatUretimSatirTanim.HareketOzelKod2:
                     if (mamulDTO != null)
                         mamulDTO.ERPHareketOzelKodu2 = _uretimDTO.IhracatAciklamasi;
                     else
@@ -1965,7 +1963,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
         public void SarfAmbarlariniGuncelle(string yeniAmbar)
         {
-            var islemYapilacakSarflar = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Hammadde && !string.IsNullOrWhiteSpace(x.SarfKodu));
+            var islemYapilacakSarflar = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme && !string.IsNullOrWhiteSpace(x.SarfKodu));
 
             foreach (var sarf in islemYapilacakSarflar)
             {
@@ -2024,7 +2022,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                Miktar = mamul.Miktar
            });
 
-            var sarflar = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Hammadde)
+            var sarflar = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme)
                 .Select(sarf => new MalzemeHareketSatiriDTO
                 {
                     Kod = sarf.SarfKodu,
@@ -2126,7 +2124,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 StokFisiIdleri = ambarFisleri.Select(x => x.LOGICALREF).ToList(),
                 FisTurleri = new List<StokFisSatirTurleri>
                 {
-                    StokFisSatirTurleri.Ambar
+                    StokFisSatirTurleri.AmbarFisi
                 },
                 SatirTurleri = new List<STLINE_LINETYPE>
                 {
@@ -2177,7 +2175,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
 
                 sarfSatirlari.Add(new UretimSarfDTO
                 {
-                    Tur = SarfTuru.Hammadde,
+                    Tur = SarfTuru.Malzeme,
                     SiraNo = siraNo,
                     SarfERPId = malzeme.LOGICALREF,
                     SarfKodu = malzeme.CODE,
@@ -2190,13 +2188,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                     Miktar = satir.AMOUNT,
                     FireOrani = 0,
                     FireMiktari = 0,
-                    MalzemeIzlemeTuru = malzeme.TRACKTYPE,
-                    MalzemeTuru = malzeme.CARDTYPE,
+                    MalzemeIzlemeTuru = (MalzemeIzlemeTuru)malzeme.TRACKTYPE,
+                    MalzemeTuru = (MalzemeTuru)malzeme.CARDTYPE,
                     VaryantKodu = string.Empty,
                     VaryantAdi = string.Empty,
                     EkAciklama = string.Empty,
                     Ambar = sarfAmbari,
-                    MaliyetTuru = SarfMaliyetTuru.SonGelen,
+                    MaliyetTuru = SarfMaliyetTuru.ManuelMaliyetlendirme,
                     BirimMaliyet = birimMaliyet,
                     BirimMaliyetDoviz = birimMaliyetDoviz,
                     Maliyet = satir.AMOUNT * birimMaliyet,
@@ -2222,7 +2220,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             // Five empty rows are added for further entry.
             for (int i = 1; i <= 5; i++)
             {
-                sarfSatirlari.Add((new UretimSarfDTO { Tur = SarfTuru.Hammadde }));
+                sarfSatirlari.Add((new UretimSarfDTO { Tur = SarfTuru.Malzeme }));
             }
 
             _uretimDTO.Sarflar = sarfSatirlari;
@@ -2275,7 +2273,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             var uretimlerFiltre = new UretimFiltre
             {
                 UstUretimId = _uretimDTO.Id,
-                UretimTuru = VarsayilanUretimTuru.PaketlemedenUretim
+                UretimTuru = VarsayilanUretimTuru.Paketleme
             };
 
             // The order itself is filtered out of its own sub-orders.
@@ -2294,7 +2292,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                     continue;
 
                 var yarimamulMiktari = _velnonix.UretimSarfDb.UretimIdIleBul(paketlemeUretim.Id)
-                    .FirstOrDefault(x => x.Tur == SarfTuru.Hammadde && x.SarfERPId == ilkMamul.MamulERPId)?.Miktar ?? 0;
+                    .FirstOrDefault(x => x.Tur == SarfTuru.Malzeme && x.SarfERPId == ilkMamul.MamulERPId)?.Miktar ?? 0;
 
                 int refNo;
 
@@ -2540,10 +2538,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 {
                     // Consumption (2) leaves out semi-finished materials, semi-finished use (4)
                     // takes only those, and waste (3) lists all.
-                    if (tur == 2 && sarf.MalzemeTuru == MalzemeTuru.YarıMamul)
+                    if (tur == 2 && sarf.MalzemeTuru == MalzemeTuru.Yarimamul)
                         continue;
 
-                    if (tur == 4 && sarf.MalzemeTuru != MalzemeTuru.YarıMamul)
+                    if (tur == 4 && sarf.MalzemeTuru != MalzemeTuru.Yarimamul)
                         continue;
 
                     liste.Add(new ParcaliUretimLookUpViewModel

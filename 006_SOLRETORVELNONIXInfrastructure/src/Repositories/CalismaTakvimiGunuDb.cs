@@ -23,13 +23,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
 
         private static readonly Gun[] HaftaninGunleri =
         {
-            Gun.PAZARTESI,
-            Gun.SALI,
-            Gun.CARSAMBA,
-            Gun.PERSEMBE,
-            Gun.CUMA,
-            Gun.CUMARTESI,
-            Gun.PAZAR
+            Gun.Pazartesi,
+            Gun.Sali,
+            Gun.Carsamba,
+            Gun.Persembe,
+            Gun.Cuma,
+            Gun.Cumartesi,
+            Gun.Pazar
         };
 
         /// <summary>

@@ -1,3 +1,5 @@
+using SOLRETOR.VELNONIX.ApplicationCore.Views;
+using System;
 using System.Linq;
 using Microsoft.Extensions.Logging;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
@@ -69,5 +71,29 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             // Reached only when none of the three tables refers to the equipment.
             return true;
         }
-    }
+    
+        /// <summary>
+        /// Equipment management rows. A blank machine name matches all equipment, otherwise the
+        /// machine the equipment is on must contain it. The dates and firm are not used here; the
+        /// service adds the working time of the period from the equipment movements.
+        /// </summary>
+        public List<EkipmanYonetimViewModel> IstatistikleriAl(DateTime? baslangicTarihi, DateTime? bitisTarihi, string makineAdi, int firmaNo)
+        {
+            IQueryable<Ekipman> query = DbContext.Ekipmanlar;
+            if (!string.IsNullOrWhiteSpace(makineAdi))
+                query = query.Where(x => x.Makine.Contains(makineAdi));
+
+            return query.OrderBy(x => x.Kod).Select(x => new EkipmanYonetimViewModel
+            {
+                EkipmanId = x.Id,
+                EkipmanKod = x.Kod ?? string.Empty,
+                EkipmanAciklama = x.Aciklama ?? string.Empty,
+                EkipmanSeriNo = x.SeriNo ?? string.Empty,
+                Durum = x.Durum,
+                Aktif = x.Aktif,
+                DevirHizi = x.DevirHizi,
+                UretimCarpani = x.UretimCarpani
+            }).ToList();
+        }
+}
 }

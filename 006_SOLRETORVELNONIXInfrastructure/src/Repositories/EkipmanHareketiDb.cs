@@ -1,3 +1,5 @@
+using SOLRETOR.VELNONIX.ApplicationCore.Views;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Extensions.Logging;
@@ -39,5 +41,31 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                 .OrderByDescending(x => x.Id)
                 .FirstOrDefault();
         }
-    }
+    
+        /// <summary>
+        /// Running periods of the equipment between the dates (each bound inclusive and applied only
+        /// when given). A stop movement carries the time since the start before it, so the stop
+        /// rows are the running periods. A non-blank operasyonAdi keeps only movements of
+        /// operations whose name contains it.
+        /// </summary>
+        public List<EkipmanCalismaSuresiViewModel> ToplamCalismaSuresiniHesapla(int ekipmanId, DateTime? baslangic, DateTime? bitis, string operasyonAdi)
+        {
+            var query = DbContext.EkipmanHareketleri.Where(x => x.EkipmanId == ekipmanId && x.Islem == MakineDurumu.Durdu);
+            if (baslangic.HasValue) query = query.Where(x => x.Tarih >= baslangic.Value);
+            if (bitis.HasValue) query = query.Where(x => x.Tarih <= bitis.Value);
+            if (!string.IsNullOrWhiteSpace(operasyonAdi)) query = query.Where(x => x.OperasyonAdi.Contains(operasyonAdi));
+
+            return query.OrderBy(x => x.Tarih).ThenBy(x => x.Id).Select(x => new EkipmanCalismaSuresiViewModel
+            {
+                Id = x.EkipmanId,
+                Kod = x.EkipmanKodu,
+                Aciklama = x.EkipmanAciklamasi,
+                DevirHizi = x.DevirHizi,
+                SureGun = x.SureGun,
+                SureSaat = x.SureSaat,
+                SureDakika = x.SureDakika,
+                SureSaniye = x.SureSaniye
+            }).ToList();
+        }
+}
 }

@@ -1,5 +1,4 @@
 using Microsoft.Extensions.Logging;
-using SOLRETOR.VELNONIX.ApplicationCore.Interfaces.Repositories;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
 

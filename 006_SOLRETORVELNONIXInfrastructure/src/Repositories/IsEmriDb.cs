@@ -1,12 +1,10 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using SOLRETOR.VELNONIX.ApplicationCore.DTO;
-using SOLRETOR.VELNONIX.ApplicationCore.Enums;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Views;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
-using SOLRETOR.VELNONIX.Infrastructure.Extension;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,9 +70,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                                       .Include(x => x.Uretim.Statu).Include(x => x.Rota).Include(x => x.Operasyon).Include(x => x.Makineler)
                                       .ThenInclude(x => x.Makine).Include(x => x.Tarif).Include(x => x.Statu)
                                       .Where(x => x.Uretim.FirmaNo == firmaNoStr && x.Uretim.DonemNo == donemNo)
-                                      .Where(x => istasyondaGoruntulenmeKontroluYapma || x.Durum != IsEmriDurumu.Planli || x.IstasyondaGoruntulenmeTuru == IstasyondaGoruntulenmeTuru.Gorunsun ||
-                                                 (x.IstasyondaGoruntulenmeTuru == IstasyondaGoruntulenmeTuru.GorunsunTarihinde && x.IstasyondaGoruntulenmeTarihi <= DateTime.Now))
-                                      .Where(x => rotaSurecKontroluYapma || x.Islem == IsEmriIslemTuru.Tamamlan || x.Islem == IsEmriIslemTuru.TamamlandiOlarakIsaretle || x.Rota.SurecTuru == SurecTuru.OperasyonOperasyon ||
+                                      .Where(x => istasyondaGoruntulenmeKontroluYapma || x.Durum != IsEmriDurumu.Beklemede || x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.Goruntulensin ||
+                                                 (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.SecilenTarihtenSonraGoruntulensin && x.IstasyondaGoruntulenmeTarihi <= DateTime.Now))
+                                      .Where(x => rotaSurecKontroluYapma || x.Islem == IsEmriIslemTuru.RevizeTadilat || x.Islem == IsEmriIslemTuru.RevizeTekrarUretim || x.Rota.SurecTuru == RotaSurecTuru.Surecsiz ||
                                                   x.OperasyonSirasi == 1 || x.Uretim.IsEmirleri.First(y => y.OperasyonSirasi == x.OperasyonSirasi - 1).Durum == IsEmriDurumu.Tamamlandi ||
                                                   x.Uretim.IsEmirleri.First(y => y.OperasyonSirasi == x.OperasyonSirasi - 1).SurecDevamOnay == 1);
 
@@ -105,7 +103,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                 var makineIsEmirleri = isEmirleri.Where(x => x.Makineler.Any(y => y.MakineId == makine.Id)).ToList();
 
                 var bilgi = new IsEmriUretimToplamBilgisi { Id = makine.Id, Kod = makine.Kod, Aciklama = makine.Aciklama,
-                                                            Beklemede = makineIsEmirleri.Where(x => x.Durum == IsEmriDurumu.Planli).Count(),
+                                                            Beklemede = makineIsEmirleri.Where(x => x.Durum == IsEmriDurumu.Beklemede).Count(),
                                                             Basladi = makineIsEmirleri.Where(x => x.Durum == IsEmriDurumu.Basladi).Count(),
                                                             Tamamlandi = makineIsEmirleri.Where(x => x.Durum == IsEmriDurumu.Tamamlandi).Count(),
                                                             Durduruldu = makineIsEmirleri.Where(x => x.Durum == IsEmriDurumu.Durduruldu).Count(),
@@ -128,10 +126,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             IQueryable<IsEmri> isEmirleri = DbContext.IsEmirleri.AsTracking().Include(x => x.Uretim.Mamuller).Include(x => x.Uretim.IsEmirleri).Include(x => x.Uretim.Statu)
                                             .Include(x => x.Rota)
                                             .Where(x => x.Uretim.FirmaNo == firmaNoStr && x.Uretim.DonemNo == donemNo)
-                                            .Where(x => x.Islem == IsEmriIslemTuru.Uygulanmadi)
-                                            .Where(x => x.Rota.SurecTuru == SurecTuru.MakineMakine && x.OperasyonSirasi > 1)
-                                            .Where(x => x.IstasyondaGoruntulenmeTuru == IstasyondaGoruntulenmeTuru.Gorunsun ||
-                                                        (x.IstasyondaGoruntulenmeTuru == IstasyondaGoruntulenmeTuru.GorunsunTarihinde && x.IstasyondaGoruntulenmeTarihi <= DateTime.Now))
+                                            .Where(x => x.Islem == IsEmriIslemTuru.YeniUretim)
+                                            .Where(x => x.Rota.SurecTuru == RotaSurecTuru.Surecli && x.OperasyonSirasi > 1)
+                                            .Where(x => x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.Goruntulensin ||
+                                                        (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.SecilenTarihtenSonraGoruntulensin && x.IstasyondaGoruntulenmeTarihi <= DateTime.Now))
                                             .Where(x => x.Uretim.IsEmirleri.Where(y => y.OperasyonSirasi < x.OperasyonSirasi).Any(y => y.Durum != IsEmriDurumu.Tamamlandi && x.SurecDevamOnay != 1));
 
             // A null filter means no extra filtering, unlike the other queries, which use the
@@ -198,15 +196,15 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             IsEmri isEmri = IdIleBul(isEmriId);
 
             // An order that has itself been applied is treated as having nothing left to wait for.
-            if (isEmri.Islem != IsEmriIslemTuru.Uygulanmadi)
+            if (isEmri.Islem != IsEmriIslemTuru.YeniUretim)
             {
                 return true;
             }
 
             // Revisions are orders of the same production, other than this one, marked Tamamlan or
             // TamamlandiOlarakIsaretle whose RevizeReferansi points back to this order.
-            List<IsEmri> revizeIsEmirleri = UretimIdIleBul(isEmri.UretimId).Where(x => x.Id != isEmriId).ToList().Where(x => (x.Islem == IsEmriIslemTuru.Tamamlan ||
-                                                                                                                              x.Islem == IsEmriIslemTuru.TamamlandiOlarakIsaretle) && 
+            List<IsEmri> revizeIsEmirleri = UretimIdIleBul(isEmri.UretimId).Where(x => x.Id != isEmriId).ToList().Where(x => (x.Islem == IsEmriIslemTuru.RevizeTadilat ||
+                                                                                                                              x.Islem == IsEmriIslemTuru.RevizeTekrarUretim) && 
                                                                                                                                x.RevizeReferansi == isEmriId).ToList();
 
             // No revisions counts as complete.

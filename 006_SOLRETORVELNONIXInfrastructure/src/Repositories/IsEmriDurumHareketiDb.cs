@@ -1,5 +1,4 @@
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
-using SOLRETOR.VELNONIX.ApplicationCore.Interfaces.Repositories;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
 using Microsoft.Extensions.Logging;
@@ -58,7 +57,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         public bool IsEmrininBasladiDurumHareketiVarMi(int isEmriId)
         {
             
-            bool getir = DbContext.IsEmriDurumHareketleri.Any(x => x.IsEmriId == isEmriId && x.Islem==IsEmriDurumIslemi.Baslat);
+            bool getir = DbContext.IsEmriDurumHareketleri.Any(x => x.IsEmriId == isEmriId && x.Islem==IsEmriDurumu.Basladi);
             return getir;
         }
 
@@ -69,7 +68,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         public IsEmriDurumHareketi SonIstasyonKapaliOlmayanIsEmriHareketiniBul(int isEmriId)
         {
             IQueryable<IsEmriDurumHareketi> query = DbContext.IsEmriDurumHareketleri
-                .Where(x => x.IsEmriId == isEmriId && x.Islem!=IsEmriDurumIslemi.IstasyonKapat)
+                .Where(x => x.IsEmriId == isEmriId && x.Islem!=IsEmriDurumu.IstasyonKapali)
                 .OrderByDescending(x => x.Id)
                 .Take(1);
             return query.FirstOrDefault();

@@ -1,5 +1,4 @@
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
-using SOLRETOR.VELNONIX.ApplicationCore.Interfaces.Repositories;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
 using Microsoft.Extensions.Logging;

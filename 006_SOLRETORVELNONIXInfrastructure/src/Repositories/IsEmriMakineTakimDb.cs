@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Tools;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
 using System.Collections.Generic;
 using System.Linq;

@@ -62,7 +62,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                 .ToList();
 
             List<IsEmriMalzemeHareketi> hareketler = DbContext.IsEmriMalzemeHareketleri
-                .Where(x => isEmriIdleri.Contains(x.IsEmriId) && (x.Tur == ParcaliUretimTur.MamuldenUretimden || x.Tur == ParcaliUretimTur.MamuleEkMalzemedenUretimden))
+                .Where(x => isEmriIdleri.Contains(x.IsEmriId) && (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul))
                 .ToList();
 
             // Orders with RevizeReferansi of zero or below have no predecessor, so their movements
@@ -70,7 +70,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             List<int> revizeIsEmriIdleri = isEmirleri.Where(x => x.RevizeReferansi > 0).Select(x => x.RevizeReferansi).ToList();
 
             List<IsEmriMalzemeHareketi> revizeHareketler = DbContext.IsEmriMalzemeHareketleri
-                .Where(x => revizeIsEmriIdleri.Contains(x.IsEmriId) && (x.Tur == ParcaliUretimTur.MamuldenUretimden || x.Tur == ParcaliUretimTur.MamuleEkMalzemedenUretimden))
+                .Where(x => revizeIsEmriIdleri.Contains(x.IsEmriId) && (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul))
                 .ToList();
 
             List<IsEmriMamulMiktarBilgisi> MamulMiktarBilgisi = new List<IsEmriMamulMiktarBilgisi>();
@@ -97,7 +97,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                     // For a revision work order only the predecessor's movements whose RetTuru
                     // matches this order's operation count toward rejects and revisions; a
                     // KalanMiktar order keeps all of them.
-                    if (isEmri.Islem != IsEmriIslemTuru.KalanMiktar)
+                    if (isEmri.Islem != IsEmriIslemTuru.YeniUretim)
                     {
                         // Relies on IsEmriIslemTuru and ParcaliUretimRetTuru sharing numeric
                         // values for every operation other than KalanMiktar; reordering either
@@ -118,7 +118,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                         BirimId = mamul.BirimId,
                         Birim = mamul.Birim,
                         MamulMiktari = mamul.Miktar,
-                        TamamlananMiktar = isEmri.Islem == IsEmriIslemTuru.KalanMiktar ? gerceklesenHareketler.Sum(x => x.Miktar) : gerceklesenRevizeHareketler.Sum(x => x.RevizeMiktar.GetValueOrDefault()),
+                        TamamlananMiktar = isEmri.Islem == IsEmriIslemTuru.YeniUretim ? gerceklesenHareketler.Sum(x => x.Miktar) : gerceklesenRevizeHareketler.Sum(x => x.RevizeMiktar.GetValueOrDefault()),
                         SevkEdilenMiktar = gerceklesenHareketler.Sum(x => x.SevkEdilenMiktar.GetValueOrDefault()),
                         RetEdilenMiktar = gerceklesenRevizeHareketler.Sum(x => x.RetMiktar.GetValueOrDefault()),
                         RevizeEdilenMiktar = gerceklesenRevizeHareketler.Sum(x => x.RevizeMiktar.GetValueOrDefault()),
@@ -180,14 +180,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         /// order. Both finished-product types are treated as one kind. UretimdeRet, the default,
         /// means no filter on reject type.
         /// </summary>
-        public double GerceklesenMiktarAl(int isEmriId, int kayitId, ParcaliUretimTur tur, bool revizeMiktariMi = false, ParcaliUretimRetTuru retTur = ParcaliUretimRetTuru.UretimdeRet)
+        public double GerceklesenMiktarAl(int isEmriId, int kayitId, ParcaliUretimTur tur, bool revizeMiktariMi = false, ParcaliUretimRetTuru retTur = ParcaliUretimRetTuru.RetYok)
         {
             List<IsEmriMalzemeHareketi> hareketler;
 
-            if (tur == ParcaliUretimTur.MamuldenUretimden || tur == ParcaliUretimTur.MamuleEkMalzemedenUretimden)
+            if (tur == ParcaliUretimTur.Mamul || tur == ParcaliUretimTur.EkMamul)
             {
                 hareketler = IsEmriIdIleBul(isEmriId)
-                    .Where(x => x.KayitId == kayitId && (x.Tur == ParcaliUretimTur.MamuldenUretimden || x.Tur == ParcaliUretimTur.MamuleEkMalzemedenUretimden)).ToList();
+                    .Where(x => x.KayitId == kayitId && (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul)).ToList();
             }
             else
             {
@@ -195,7 +195,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                     .Where(x => x.KayitId == kayitId && x.Tur == tur).ToList();
             }
 
-            if (revizeMiktariMi && retTur != ParcaliUretimRetTuru.UretimdeRet)
+            if (revizeMiktariMi && retTur != ParcaliUretimRetTuru.RetYok)
             {
                 hareketler = hareketler.Where(x => x.RetTuru == retTur).ToList();
             }
@@ -221,7 +221,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         /// </summary>
         public bool IsEmriMamulVeyaEkMamulMalzemeHareketiVarMi(int uretimId)
         {
-            return DbContext.IsEmriMalzemeHareketleri.Any(x => x.UretimId == uretimId && (x.Tur == ParcaliUretimTur.MamuldenUretimden || x.Tur == ParcaliUretimTur.MamuleEkMalzemedenUretimden));
+            return DbContext.IsEmriMalzemeHareketleri.Any(x => x.UretimId == uretimId && (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul));
         }
     }
 }

@@ -95,7 +95,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             // do not appear in the result.
             var isEmirleri = DbContext.IsEmirleri
                 .Where(x => isEmriIdleri.Contains(x.Id) &&
-                            x.PlanlamaDurumu == PlanlamaDurumu.Planlandi)
+                            x.PlanlamaDurumu == UretimPlanlamaDurumu.Planlandi)
                 .Select(x => new
                 {
                     x.Id,

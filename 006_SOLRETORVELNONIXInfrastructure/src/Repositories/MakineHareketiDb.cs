@@ -1,3 +1,4 @@
+using SOLRETOR.VELNONIX.ApplicationCore.Views;
 using Microsoft.Extensions.Logging;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
@@ -49,6 +50,32 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
 
             return query.ToList();
         }
-    }
+    
+        /// <summary>
+        /// Running periods of the machine between the dates (each bound inclusive and applied only
+        /// when given). A stop movement carries the time since the start before it, so the stop
+        /// rows are the running periods. A non-blank operasyonAdi keeps only movements of
+        /// operations whose name contains it.
+        /// </summary>
+        public List<MakineCalismaSuresiViewModel> ToplamCalismaSuresiniHesapla(int makineId, DateTime? baslangic, DateTime? bitis, string operasyonAdi)
+        {
+            var query = DbContext.MakineHareketleri.Where(x => x.MakineId == makineId && x.Islem == MakineDurumu.Durdu);
+            if (baslangic.HasValue) query = query.Where(x => x.Tarih >= baslangic.Value);
+            if (bitis.HasValue) query = query.Where(x => x.Tarih <= bitis.Value);
+            if (!string.IsNullOrWhiteSpace(operasyonAdi)) query = query.Where(x => x.OperasyonAdi.Contains(operasyonAdi));
+
+            return query.OrderBy(x => x.Tarih).ThenBy(x => x.Id).Select(x => new MakineCalismaSuresiViewModel
+            {
+                Id = x.MakineId,
+                Kod = x.MakineKodu,
+                Aciklama = x.MakineAciklamasi,
+                DevirHizi = x.DevirHizi,
+                SureGun = x.SureGun,
+                SureSaat = x.SureSaat,
+                SureDakika = x.SureDakika,
+                SureSaniye = x.SureSaniye
+            }).ToList();
+        }
+}
     #endregion
 }

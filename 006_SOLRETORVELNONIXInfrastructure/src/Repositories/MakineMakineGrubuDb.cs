@@ -1,7 +1,6 @@
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Repositories;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Repositories;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
 using System.Collections.Generic;
 using System.Data.SqlClient;

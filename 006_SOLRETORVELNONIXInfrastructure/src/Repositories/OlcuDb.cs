@@ -23,7 +23,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             List<OlcuSecenek> olcuSecenekler = DbContext.OlcuSecenekler.ToList();
             foreach (Olcu item in olculer)
             {
-                if(item.Tur == OlcuTuru.Secim)
+                if(item.Tur == OlcuTuru.Secenek)
                 {
                     item.Secenekler.AddRange(olcuSecenekler.Where(x => x.OlcuId == item.Id));
                 }
@@ -34,7 +34,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         public Olcu IdIleBul(int id)
         {
             Olcu olcu = DbContext.Olculer.Where(x => x.Id == id).FirstOrDefault();
-            if (olcu != null && olcu.Tur == OlcuTuru.Secim)
+            if (olcu != null && olcu.Tur == OlcuTuru.Secenek)
             {
                 // Every option is loaded and then filtered in memory. This happens only when the
                 // measurement exists and is of type Secim.

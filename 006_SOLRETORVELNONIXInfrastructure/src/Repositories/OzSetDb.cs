@@ -1,4 +1,3 @@
-using Logo.Net;
 
 using Microsoft.Extensions.Logging;
 

@@ -3,10 +3,7 @@ using System.Linq;
 using Microsoft.Extensions.Logging;
 using Microsoft.EntityFrameworkCore;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
-using SOLRETOR.VELNONIX.Infrastructure.Data;
-using SOLRETOR.VELNONIX.ApplicationCore.ModelExtensions;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.TanimliTipler.Enumlar;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
 {

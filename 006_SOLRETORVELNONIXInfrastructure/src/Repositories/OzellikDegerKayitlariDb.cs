@@ -3,7 +3,6 @@ using Microsoft.Extensions.Logging;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Interfaces;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Specifications;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,5 +41,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             // new list therefore removes every stored value.
             silinecekOzellikDegerleri.ForEach(m => Sil(m));
         }
-    }
+    
+        /// <summary>
+        /// Same query as Bul: the filtered values with their property set and property loaded.
+        /// </summary>
+        public List<OzellikDegerKayitlari> Listele(OzellikDegerKayitlariFiltre filtre)
+        {
+            return Bul(filtre);
+        }
+}
 }

@@ -1,10 +1,8 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using SOLRETOR.VELNONIX.ApplicationCore.Extensions;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Interfaces;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Specifications;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
 using System.Collections.Generic;
 using System.Linq;

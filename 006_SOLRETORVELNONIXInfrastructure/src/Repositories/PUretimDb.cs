@@ -49,14 +49,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
 
             // TAMAMLANAN and MAMUL_GIRDI_MIKTARI are both treated as completion records.
             var hareketler = DbContext.PURETIM
-                .Where(x => isEmriIdleri.Contains(x.IsEmriId) && (x.Tur == ParcaliUretimTur.TAMAMLANAN || x.Tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI))
+                .Where(x => isEmriIdleri.Contains(x.IsEmriId) && (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul))
                 .ToList();
 
             // A RevizeReferansi of 0 or less means the work order is not a revision of another.
             var revizeIsEmirleri = isEmirleri.Where(x => x.RevizeReferansi > 0).Select(x => x.RevizeReferansi).ToList();
 
            var revizeHareketler = DbContext.PURETIM
-                .Where(x => revizeIsEmirleri.Contains(x.IsEmriId) && (x.Tur == ParcaliUretimTur.TAMAMLANAN || x.Tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI))
+                .Where(x => revizeIsEmirleri.Contains(x.IsEmriId) && (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul))
                 .ToList();
 
             var sonuc = new List<IsEmriMamulMiktarBilgisi>();
@@ -126,7 +126,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             //    --Mamul sevk edildi
             //    --Mamullerde red oldu
             var hareketler = DbContext.PURETIM
-                .Where(x => x.IsEmriId == isEmriId && (x.Tur == ParcaliUretimTur.TAMAMLANAN || x.Tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI) && x.KayitId == mamulId)
+                .Where(x => x.IsEmriId == isEmriId && (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul) && x.KayitId == mamulId)
                 .ToList();
 
             var revizeHareketler = new List<PURETIM>();
@@ -134,7 +134,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             // there is no reference.
             if (isEmri.RevizeReferansi != 0)
             {
-                revizeHareketler = DbContext.PURETIM.Where(x => x.IsEmriId == isEmri.RevizeReferansi && (x.Tur == ParcaliUretimTur.TAMAMLANAN || x.Tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI) && x.KayitId == mamulId).ToList();
+                revizeHareketler = DbContext.PURETIM.Where(x => x.IsEmriId == isEmri.RevizeReferansi && (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul) && x.KayitId == mamulId).ToList();
 
                 // The reject type filter applies only to the referenced work order's records. The
                 // own records are not filtered here.
@@ -174,13 +174,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         /// <summary>
         /// The first parameter is matched against IsEmriId, not the production id.
         /// </summary>
-        public double GerceklesenMiktarAl(int urtRoyId, int malzemeId, ParcaliUretimTur tur, bool revizeMiktariMi = false, ParcaliUretimRetTuru retTur = ParcaliUretimRetTuru.NORMAL)
+        public double GerceklesenMiktarAl(int urtRoyId, int malzemeId, ParcaliUretimTur tur, bool revizeMiktariMi = false, ParcaliUretimRetTuru retTur = ParcaliUretimRetTuru.RetYok)
         {
             List<PURETIM> hareketler;
             // Asking for either completion type returns both completion types together.
-            if (tur == ParcaliUretimTur.TAMAMLANAN || tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI)
+            if (tur == ParcaliUretimTur.Mamul || tur == ParcaliUretimTur.EkMamul)
             {
-                hareketler = IsEmriIdIleBul(urtRoyId).Where(x => x.KayitId == malzemeId && (x.Tur == ParcaliUretimTur.TAMAMLANAN || x.Tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI)).ToList();
+                hareketler = IsEmriIdIleBul(urtRoyId).Where(x => x.KayitId == malzemeId && (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul)).ToList();
             }
             else
             {
@@ -188,7 +188,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             }
 
             // Mamul veya Operasyon için, revize sekmesinden alınan miktarlar karşılığı
-            if (revizeMiktariMi && retTur != ParcaliUretimRetTuru.NORMAL)
+            if (revizeMiktariMi && retTur != ParcaliUretimRetTuru.RetYok)
             {
                 hareketler = hareketler.Where(x => x.RetTuru == retTur).ToList();
             }
@@ -215,9 +215,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         {
             List<PURETIM> hareketler;
             // Both completion types are combined here, as in GerceklesenMiktarAl.
-            if (tur == ParcaliUretimTur.TAMAMLANAN || tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI)
+            if (tur == ParcaliUretimTur.Mamul || tur == ParcaliUretimTur.EkMamul)
             {
-                hareketler = UretimIdIleBul(uretimId).Where(x => x.KayitId == malzemeId && (x.Tur == ParcaliUretimTur.TAMAMLANAN || x.Tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI)).ToList();
+                hareketler = UretimIdIleBul(uretimId).Where(x => x.KayitId == malzemeId && (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul)).ToList();
             }
             else
             {
@@ -231,8 +231,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             }
 
             // Records are split by RetTuru, and only NORMAL ones feed the per-work-order minimum.
-            var normallerHareketler = hareketler.Where(x => x.RetTuru == ParcaliUretimRetTuru.NORMAL).ToList();
-            var retlerHareketler = hareketler.Where(x => x.RetTuru != ParcaliUretimRetTuru.NORMAL).ToList();
+            var normallerHareketler = hareketler.Where(x => x.RetTuru == ParcaliUretimRetTuru.RetYok).ToList();
+            var retlerHareketler = hareketler.Where(x => x.RetTuru != ParcaliUretimRetTuru.RetYok).ToList();
 
             // Records are summed per work order and the smallest sum is taken, so the slowest work
             // order limits the completed amount. For example, if work order A sums to 30 and B to
@@ -243,13 +243,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                 .Select(x => x.Miktar)
                 .Min();
 
-            var sevk = hareketler.Where(x => x.SevkTuru == ParcaliUretimSevkTuru.SEVK).Sum(y => y.Miktar);
+            var sevk = hareketler.Where(x => x.SevkTuru == ParcaliUretimSevkTuru.Uretim).Sum(y => y.Miktar);
 
             // Only RED rejects count here, and their RevizeMiktar is used rather than Miktar. Null
             // RevizeMiktar values are skipped by Sum.
-            var red = retlerHareketler.Where(x => x.RetTuru == ParcaliUretimRetTuru.RED).Sum(y => y.RevizeMiktar).GetValueOrDefault();
+            var red = retlerHareketler.Where(x => x.RetTuru == ParcaliUretimRetTuru.Tadilat).Sum(y => y.RevizeMiktar).GetValueOrDefault();
 
-            if (tur == ParcaliUretimTur.TAMAMLANAN || tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI)
+            if (tur == ParcaliUretimTur.Mamul || tur == ParcaliUretimTur.EkMamul)
             {
                 // Shipped and rejected amounts are added on top of the smallest work-order total.
                 // For example, 20 completed, 5 shipped with SevkTuru SEVK and 2 RED revise gives
@@ -267,7 +267,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             return DbContext.PURETIM.Any(x => x.UretimId == uretimId);
         }
 
-        public bool ParcaliUretimMi(int uretimId, bool turSecilsinMi, ParcaliUretimTur tur = ParcaliUretimTur.TAMAMLANAN)
+        public bool ParcaliUretimMi(int uretimId, bool turSecilsinMi, ParcaliUretimTur tur = ParcaliUretimTur.Mamul)
         {
             var uretim = new List<PURETIM>();
 
@@ -275,9 +275,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             // selected, either completion type counts as completion.
             if (turSecilsinMi)
             {
-                if (tur == ParcaliUretimTur.TAMAMLANAN || tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI)
+                if (tur == ParcaliUretimTur.Mamul || tur == ParcaliUretimTur.EkMamul)
                 {
-                    uretim = UretimIdIleBul(uretimId).Where(x => x.Tur == ParcaliUretimTur.TAMAMLANAN || x.Tur == ParcaliUretimTur.MAMUL_GIRDI_MIKTARI).ToList();
+                    uretim = UretimIdIleBul(uretimId).Where(x => x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul).ToList();
                 }
                 else
                 {

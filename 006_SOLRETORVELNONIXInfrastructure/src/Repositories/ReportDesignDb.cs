@@ -1,7 +1,6 @@
 using Microsoft.Extensions.Logging;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
-using SOLRETOR.VELNONIX.Infrastructure.DbLogger;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

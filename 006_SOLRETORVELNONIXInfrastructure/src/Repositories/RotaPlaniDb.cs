@@ -1,3 +1,5 @@
+using Microsoft.EntityFrameworkCore;
+using SOLRETOR.VELNONIX.ApplicationCore.Views;
 using Microsoft.Extensions.Logging;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
@@ -98,5 +100,43 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             degis.ForEach(Guncelle);
             sil.ForEach(Sil);
         }
-    }
+    
+        /// <summary>
+        /// Plan rows of one route in operation order, each with its route, operation, station,
+        /// recipe and machines loaded and the route's description and process type copied onto it
+        /// for the selection screens.
+        /// </summary>
+        public List<RotaPlaniSecViewModel> RotaPlaniSecViewBul(int rotaId)
+        {
+            return DbContext.RotaPlanlari
+                .Include(x => x.Rota).Include(x => x.Operasyon).Include(x => x.Istasyon).Include(x => x.Tarif)
+                .Include(x => x.Makineler)
+                .Where(x => x.RotaId == rotaId)
+                .OrderBy(x => x.OperasyonSirasi)
+                .ToList()
+                .Select(x => new RotaPlaniSecViewModel
+                {
+                    Id = x.Id,
+                    RotaId = x.RotaId,
+                    RotaNo = x.RotaNo,
+                    RotaAdi = x.RotaAdi,
+                    OperasyonSirasi = x.OperasyonSirasi,
+                    OperasyonId = x.OperasyonId,
+                    OperasyonNo = x.OperasyonNo,
+                    OperasyonAdi = x.OperasyonAdi,
+                    IstasyonId = x.IstasyonId,
+                    IstasyonNo = x.IstasyonNo,
+                    IstasyonAdi = x.IstasyonAdi,
+                    TarifId = x.TarifId,
+                    Rota = x.Rota,
+                    Operasyon = x.Operasyon,
+                    Istasyon = x.Istasyon,
+                    Tarif = x.Tarif,
+                    Makineler = x.Makineler,
+                    RotaAciklama = x.Rota?.Aciklama ?? string.Empty,
+                    SurecTur = x.Rota?.SurecTuru ?? RotaSurecTuru.Surecsiz
+                })
+                .ToList();
+        }
+}
 }

@@ -58,7 +58,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         public string SonMamulSeriLotNumarasiAl(short firmaNo, short donemNo, SeriNoLotTuru tur, int? malzemeId)
         {
             string firmaNoStr = firmaNo.ToString();
-            IQueryable<SeriLotPlanlanan> query = DbContext.SeriLotPlanlananlar.Where(x => x.Uretim.FirmaNo == firmaNoStr && x.Uretim.DonemNo == donemNo).Where(x => x.KayitTuru == UretimTuru.Mamul && x.SeriLotTuru == tur);
+            IQueryable<SeriLotPlanlanan> query = DbContext.SeriLotPlanlananlar.Where(x => x.Uretim.FirmaNo == firmaNoStr && x.Uretim.DonemNo == donemNo).Where(x => x.KayitTuru == UretimSeriLotKayitTuru.Mamul && x.SeriLotTuru == tur);
             // A null or non-positive material id means the search covers all materials.
             if (malzemeId != null && malzemeId > 0) { query = query.Where(x => x.MalzemeId == malzemeId.Value); }
             return query.Max(x => x.SeriLotKodu);
@@ -73,7 +73,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             DateTime today = DateTime.Today;
             DateTime tomorrow = today.AddDays(1);
             string firmaNoStr = firmaNo.ToString();
-            IQueryable<SeriLotPlanlanan> query = DbContext.SeriLotPlanlananlar.Where(x => x.Uretim.FirmaNo == firmaNoStr && x.Uretim.DonemNo == donemNo).Where(x => x.KayitTuru == UretimTuru.Mamul && x.SeriLotTuru == tur).Where(x => x.Uretim.KayitTarihi >= today && x.Uretim.KayitTarihi < tomorrow);
+            IQueryable<SeriLotPlanlanan> query = DbContext.SeriLotPlanlananlar.Where(x => x.Uretim.FirmaNo == firmaNoStr && x.Uretim.DonemNo == donemNo).Where(x => x.KayitTuru == UretimSeriLotKayitTuru.Mamul && x.SeriLotTuru == tur).Where(x => x.Uretim.KayitTarihi >= today && x.Uretim.KayitTarihi < tomorrow);
             if (malzemeId != null && malzemeId > 0) { query = query.Where(x => x.MalzemeId == malzemeId.Value); }
             return query.Count();
         }

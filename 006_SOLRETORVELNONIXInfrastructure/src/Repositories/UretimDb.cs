@@ -1,9 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Query;
 using Microsoft.Extensions.Logging;
-using SOLRETOR.VELNONIX.ApplicationCore.Caching;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
-using SOLRETOR.VELNONIX.ApplicationCore.Infrastructure;
 using SOLRETOR.VELNONIX.ApplicationCore.Interfaces;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Views;

@@ -1,6 +1,4 @@
 using Microsoft.Extensions.Logging;
-using SOLRETOR.VELNONIX.ApplicationCore.Caching;
-using SOLRETOR.VELNONIX.ApplicationCore.Infrastructure;
 using SOLRETOR.VELNONIX.ApplicationCore.Interfaces;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;

@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Repositories;
 using SOLRETOR.VELNONIX.ApplicationCore.Views;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
 using System;
@@ -83,13 +82,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                         SeriLotAciklamasi = seriLot.SeriLotAciklamasi ?? string.Empty,
                         Miktar = seriLot.Miktar,
                         SonKullanmaTarihi = seriLot.SonKullanmaTarihi,
-                        MalzemeKodu = seriLot.KayitTuru == UretimSarfMamulKayitTuru.Mamul && seriLot.UretimMamulId != null
+                        MalzemeKodu = seriLot.KayitTuru == UretimSeriLotKayitTuru.Mamul && seriLot.UretimMamulId != null
                             ? seriLot.UretimMamul.MamulKodu ?? string.Empty
                             : seriLot.UretimSarf.SarfKodu ?? string.Empty,
-                        MalzemeAciklamasi = seriLot.KayitTuru == UretimSarfMamulKayitTuru.Mamul && seriLot.UretimMamulId != null
+                        MalzemeAciklamasi = seriLot.KayitTuru == UretimSeriLotKayitTuru.Mamul && seriLot.UretimMamulId != null
                             ? seriLot.UretimMamul.MamulAciklamasi ?? string.Empty
                             : seriLot.UretimSarf.SarfAciklamasi ?? string.Empty,
-                        Birim = seriLot.KayitTuru == UretimSarfMamulKayitTuru.Mamul && seriLot.UretimMamulId != null
+                        Birim = seriLot.KayitTuru == UretimSeriLotKayitTuru.Mamul && seriLot.UretimMamulId != null
                             ? seriLot.UretimMamul.Birim ?? string.Empty
                             : seriLot.UretimSarf.Birim ?? string.Empty,
                         PlanlananMi = false
@@ -120,13 +119,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                     SeriLotAciklamasi = x.Planlanan.SeriLotAciklamasi ?? string.Empty,
                     Miktar = x.Planlanan.Miktar,
                     SonKullanmaTarihi = x.Planlanan.SonKullanmaTarihi,
-                    MalzemeKodu = x.Planlanan.KayitTuru == UretimSarfMamulKayitTuru.Mamul && x.Planlanan.UretimMamulId != null
+                    MalzemeKodu = x.Planlanan.KayitTuru == UretimSeriLotKayitTuru.Mamul && x.Planlanan.UretimMamulId != null
                         ? x.Planlanan.UretimMamul.MamulKodu ?? string.Empty
                         : x.Planlanan.UretimSarf.SarfKodu ?? string.Empty,
-                    MalzemeAciklamasi = x.Planlanan.KayitTuru == UretimSarfMamulKayitTuru.Mamul && x.Planlanan.UretimMamulId != null
+                    MalzemeAciklamasi = x.Planlanan.KayitTuru == UretimSeriLotKayitTuru.Mamul && x.Planlanan.UretimMamulId != null
                         ? x.Planlanan.UretimMamul.MamulAciklamasi ?? string.Empty
                         : x.Planlanan.UretimSarf.SarfAciklamasi ?? string.Empty,
-                    Birim = x.Planlanan.KayitTuru == UretimSarfMamulKayitTuru.Mamul && x.Planlanan.UretimMamulId != null
+                    Birim = x.Planlanan.KayitTuru == UretimSeriLotKayitTuru.Mamul && x.Planlanan.UretimMamulId != null
                         ? x.Planlanan.UretimMamul.Birim ?? string.Empty
                         : x.Planlanan.UretimSarf.Birim ?? string.Empty,
                     PlanlananMi = true
@@ -173,7 +172,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         {
             var firmaNoStr = firmaNo.ToString();
             IQueryable<UretimSeriLot> sorgu = DbContext.UretimSeriLotlar
-                .Where(x => x.Uretim.FirmaNo == firmaNoStr && x.Uretim.DonemNo == donemNo && x.KayitTuru == UretimSarfMamulKayitTuru.Mamul && x.SeriLotTuru == tur);
+                .Where(x => x.Uretim.FirmaNo == firmaNoStr && x.Uretim.DonemNo == donemNo && x.KayitTuru == UretimSeriLotKayitTuru.Mamul && x.SeriLotTuru == tur);
 
             if (malzemeId > 0)
             {
@@ -198,7 +197,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             IQueryable<UretimSeriLot> sorgu = DbContext.UretimSeriLotlar
                 .Where(x => x.Uretim.FirmaNo == firmaNoStr
                     && x.Uretim.DonemNo == donemNo
-                    && x.KayitTuru == UretimSarfMamulKayitTuru.Mamul
+                    && x.KayitTuru == UretimSeriLotKayitTuru.Mamul
                     && x.SeriLotTuru == tur
                     && x.Uretim.KayitTarihi >= today
                     && x.Uretim.KayitTarihi < tomorrow);

@@ -221,13 +221,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         public bool IsEmrineAitRezerveIsEmirleriTamamlanmisMi(int uretimId, int isEmriId)
         {
             // A step that is not Normal is not checked and always passes.
-            if (IdIleBul(isEmriId).Islem != UretimIslemTuru.Normal)
+            if (IdIleBul(isEmriId).Islem != UretimIslemTuru.YeniUretim)
             {
                 return true;
             }
             // The step itself is excluded so that it is never counted as its own reserve.
             var tumOperasyonlar = UretimIdIleBul(uretimId).Where(x => x.Id != isEmriId).ToList();
-            var rezerveIsEmirleri = tumOperasyonlar.Where(x => (x.Islem == UretimIslemTuru.Emniyet || x.Islem == UretimIslemTuru.Revize) && x.RevizeReferansi == isEmriId).ToList();
+            var rezerveIsEmirleri = tumOperasyonlar.Where(x => (x.Islem == UretimIslemTuru.RevizeTadilat || x.Islem == UretimIslemTuru.RevizeTekrarUretim) && x.RevizeReferansi == isEmriId).ToList();
             // With no reserve steps there is nothing to wait for.
             if (rezerveIsEmirleri == null || rezerveIsEmirleri.Count == 0)
             {

@@ -73,7 +73,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                     // Zero means no default product tree recipe. An alternative selection may
                     // still replace it, but only when the material has more than one recipe.
-                    int receteId = _mamuller.FirstOrDefault(x => x.MamulERPId == sarf.SarfERPId && x.Tur == MamulTuru.UrunAgaci)?.ReceteId ?? 0;
+                    int receteId = _mamuller.FirstOrDefault(x => x.MamulERPId == sarf.SarfERPId && x.Tur == MamulTuru.Mamul)?.ReceteId ?? 0;
 
                     if (cokluReceteVarmi && _alternatifReceteSecimleri.TryGetValue(nodeKey, out int alternatifSecilenReceteId))
                     {
@@ -87,7 +87,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         if (!_receteMamulDict.TryGetValue(receteId, out List<ReceteMamul> receteMamuller))
                             continue;
 
-                        ReceteMamul receteMamul = receteMamuller.FirstOrDefault(x => x.MamulERPId == sarf.SarfERPId && x.Tur == MamulTuru.UrunAgaci);
+                        ReceteMamul receteMamul = receteMamuller.FirstOrDefault(x => x.MamulERPId == sarf.SarfERPId && x.Tur == MamulTuru.Mamul);
                         if (receteMamul == null)
                             continue;
 
@@ -106,7 +106,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                             List<UretimSarf> receteSarfUretimSarflari = new List<UretimSarf>();
                             Dictionary<int, UretimSarf> receteSarflariDict = new Dictionary<int, UretimSarf>();
 
-                            BirimService birimServis = _velnonix.ErpContext.GetFirmContext(_acilanUretim.FirmaNoAl()).Services.Birim;
+                            var birimServis = _velnonix.ErpContext.GetFirmContext(_acilanUretim.FirmaNoAl()).Services.Birim;
 
                             foreach (ReceteSarf receteSarf in receteSarflari)
                             {
@@ -236,7 +236,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 if (_receteMamulDict.TryGetValue(kirilimRow.ReceteId, out List<ReceteMamul> receteMamuller))
                 {
-                    ReceteMamul urunAgaciMamul = receteMamuller.FirstOrDefault(x => x.MamulERPId == urunAgaciSarf.SarfERPId && x.Tur == MamulTuru.UrunAgaci);
+                    ReceteMamul urunAgaciMamul = receteMamuller.FirstOrDefault(x => x.MamulERPId == urunAgaciSarf.SarfERPId && x.Tur == MamulTuru.Mamul);
 
                     if (urunAgaciMamul != null)
                     {
@@ -299,11 +299,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             switch (_velnonix.SistemAyarlari.UretilecekYariMamullerListesiUretimMiktari)
             {
-                case UretilecekYariMamullerListesiUretimMiktari.SarfMiktarini:
+                case UretilecekYariMamullerListesiUretimMiktari.SarfMiktari:
                     kirilim.UretilecekMiktar = kirilim.IhtiyacSarfMiktari;
                     break;
                     
-                case UretilecekYariMamullerListesiUretimMiktari.IhtiyacMiktarini:
+                case UretilecekYariMamullerListesiUretimMiktari.IhtiyacMiktari:
                     kirilim.UretilecekMiktar = kirilim.IhtiyacMiktari;
                     break;
             }
@@ -351,11 +351,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 switch (_velnonix.SistemAyarlari.UretilecekYariMamullerListesiUretimMiktari)
                 {
-                    case UretilecekYariMamullerListesiUretimMiktari.SarfMiktarini:
+                    case UretilecekYariMamullerListesiUretimMiktari.SarfMiktari:
                         kirilim.UretilecekMiktar = kirilim.IhtiyacSarfMiktari;
                         break;
 
-                    case UretilecekYariMamullerListesiUretimMiktari.IhtiyacMiktarini:
+                    case UretilecekYariMamullerListesiUretimMiktari.IhtiyacMiktari:
                         kirilim.UretilecekMiktar = kirilim.IhtiyacMiktari;
                         break;
                 }
@@ -383,7 +383,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     Uretim olusanUretim = receteUretimServis.RecetedenUretimOlustur(kirilim.ReceteId, kullaniciId, firmaNo, donemNo);
 
                     // Modeldeki planlanan uretim miktari receteten gelen default degeriyle karsilastirilir, degeri degistiyse orantili sekilde receteden gelen miktarlari guncellenir
-                    double uretimMiktari = _mamuller.FirstOrDefault(x => x.ReceteId == kirilim.ReceteId && x.MamulERPId == kirilim.ReceteMamulId && x.Tur == MamulTuru.UrunAgaci)?.Miktar ?? 0;
+                    double uretimMiktari = _mamuller.FirstOrDefault(x => x.ReceteId == kirilim.ReceteId && x.MamulERPId == kirilim.ReceteMamulId && x.Tur == MamulTuru.Mamul)?.Miktar ?? 0;
                     // The planned amount of the new order is compared with the recipe's default
                     // amount, and the recipe quantities are scaled in proportion.
                     receteUretimServis.RecetedenUretimMiktarlariAyarla(uretimMiktari, kirilim.UretilecekMiktar, olusanUretim);
@@ -454,10 +454,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             List<Recete> receteler = _velnonix.ReceteDb.Bul(uretim.FirmaNoAl(), new ReceteFiltre { Aktif = true });
             List<int> receteIdleri = receteler.Select(x => x.Id).ToList();
-            List<ReceteMamul> mamuller = _velnonix.ReceteMamulDb.Bul(uretim.FirmaNoAl(), new ReceteMamulFiltre { ReceteIdleri = receteIdleri, Tur = MamulTuru.UrunAgaci });
+            List<ReceteMamul> mamuller = _velnonix.ReceteMamulDb.Bul(uretim.FirmaNoAl(), new ReceteMamulFiltre { ReceteIdleri = receteIdleri, Tur = MamulTuru.Mamul });
             Dictionary<int, UretimSarf> yeniSarfSozlugu = new Dictionary<int, UretimSarf>();
 
-            BirimService birimServis = _velnonix.ErpContext.GetFirmContext(uretim.FirmaNoAl()).Services.Birim;
+            var birimServis = _velnonix.ErpContext.GetFirmContext(uretim.FirmaNoAl()).Services.Birim;
 
             foreach (UretimSarf sarf in uretim.Sarflar)
             {
@@ -480,7 +480,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             return yeniSarfSozlugu.Select(x => x.Value).ToList();
         }
 
-        private void AyniSarfMiktarBirlestir(BirimService birimServis, UretimSarf ekliSarf, UretimSarf birlestirilecekSarf)
+        private void AyniSarfMiktarBirlestir(SOLRETOR.Logo.Services.BirimService birimServis, UretimSarf ekliSarf, UretimSarf birlestirilecekSarf)
         {
             // Units are converted only when they differ; the merged amount is always kept in the
             // unit of the entry that is already stored.

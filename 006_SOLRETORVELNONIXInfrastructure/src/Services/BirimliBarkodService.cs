@@ -24,7 +24,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // The VELNONIX setting is always the fallback. Logo is consulted only when the barcode
             // type is ERP.
             int velnonixDeger = _velnonix.SistemAyarlari.BirimliBarkodOndalikHaneSayisi;
-            if (_velnonix.SistemAyarlari.Barcodetype != ApplicationCore.Configuration.BarcodeType.ERP)
+            if (_velnonix.SistemAyarlari.Barcodetype != ApplicationCore.Configuration.BarcodeType.Evet)
             {
                 return velnonixDeger;
             }
@@ -54,7 +54,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 {
                     MalzemeIdleri = { malzemeId },
                     BirimIdleri = { birimId },
-                    Tur = UNITBARCODE_TYP.Birimli
+                    Tur = UNITBARCODE_TYP.BirimliBarkod
                 })
                 .FirstOrDefault();
             // An extra weighted barcode in UNITBARCODE takes precedence over the unit's main

@@ -631,7 +631,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var sablonId = _velnonix.SistemAyarlari.VarsayilanOzelVardiyaSablonTasarimi;
             var sablon = sablonId > 0 ? _velnonix.SablonVeNumaralarDb.IdIleBul(sablonId) : null;
 
-            if (sablon?.Tur == SablonVeNumaralarTuru.OzelVardiyalar &&
+            if (sablon?.Tur == SablonVeNumaralarTuru.OzelVardiya &&
                 sablon.Detaylar != null && sablon.Detaylar.Any())
             {
                 // The current time fills the date fields of the template, while the start and end

@@ -54,12 +54,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 }));                
             }
 
-            if (uretim.CikisKontrolBirimi.HasFlag(UretimKontrolBirimi.Sarf))
+            if (uretim.CikisKontrolBirimi.HasFlag(UretimKontrolBirimi.Hammadde))
             {
                 sevkler.AddRange(uretim.Sarflar.Select(x => new CikisKontrolFormGirisiSevk 
                 {
                     Modul = CikisKontrolFormGirisiSevkModul.Uretim,
-                    Tur = CikisKontrolFormGirisiSevkMalzemeTuru.Sarf,
+                    Tur = CikisKontrolFormGirisiSevkMalzemeTuru.Hammadde,
                     CikisKontrolFormuId = formId,
                     UretimId = x.UretimId,
                     MalzemeId = x.SarfERPId,
@@ -89,12 +89,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var sablon = new CikisKontrolFormGirisiSablon();
 
             if (tur == CikisKontrolFormGirisiTuru.Uretim ||
-                tur == CikisKontrolFormGirisiTuru.UretimPaket)
+                tur == CikisKontrolFormGirisiTuru.UretimPaketleme)
             {
                 sablon.Uretim = _velnonix.UretimDb.IdIleBul(id);
             }
             else if (tur == CikisKontrolFormGirisiTuru.SOLRETORProje ||
-                tur == CikisKontrolFormGirisiTuru.SOLRETORProjePaket)
+                tur == CikisKontrolFormGirisiTuru.SOLRETORProjePaketleme)
             {
                 sablon.SOLRETORProje = _velnonix.SOLRETORProjeDb.IdIleBul(id);
             }
@@ -115,11 +115,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     sablon.Sevkler.AddRange(UretimSevkListesiAl(x.Id, formId));
                 });
             }
-            else if (tur == CikisKontrolFormGirisiTuru.UretimPaket)
+            else if (tur == CikisKontrolFormGirisiTuru.UretimPaketleme)
             {
                 sablon.Paketler = _velnonix.TanimliPaketV2Db.IdIleBul(TanimliPaketModul.Uretim, id);
             }
-            else if (tur == CikisKontrolFormGirisiTuru.SOLRETORProjePaket)
+            else if (tur == CikisKontrolFormGirisiTuru.SOLRETORProjePaketleme)
             {
                 var uretimFiltre = new UretimFiltre();
                 uretimFiltre.SOLRETORProjeId = id;

@@ -31,7 +31,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 // If the order's file database is missing, the list stays empty and the fallback
                 // still runs, but the copies are then written into that same database.
-                dosyalar = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimReceteWord, uretimId);
+                dosyalar = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimMamul, uretimId);
             }
 
             if (dosyalar.Count == 0)
@@ -44,7 +44,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                     if (_velnonix.DosyaDb.DosyaVeritabaniVarMi(teklif.DosyaVeritabani))
                     {
-                        dosyalar = _velnonix.DosyaDb.Bul(teklif.DosyaVeritabani, DosyaTuru.TeklifWord, teklif.Id);
+                        dosyalar = _velnonix.DosyaDb.Bul(teklif.DosyaVeritabani, DosyaTuru.TeklifMamul, teklif.Id);
                     }
                 }
 
@@ -59,7 +59,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                         if (_velnonix.DosyaDb.DosyaVeritabaniVarMi(recete.DosyaVeritabani))
                         {
-                            dosyalar = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteWord, receteId);
+                            dosyalar = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteMamul, receteId);
                         }
                     }
                 }
@@ -71,7 +71,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     // copy again.
                     var yeni = new Dosya
                     {
-                        Tur = DosyaTuru.UretimReceteWord,
+                        Tur = DosyaTuru.UretimMamul,
                         ModulId = uretimId,
                         KayitId = d.KayitId,
                         Ad = d.Ad,
@@ -89,7 +89,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             if (_velnonix.DosyaDb.DosyaVeritabaniVarMi(uretim.DosyaVeritabani))
             {
-                dosyalar = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimMontajPasted, uretimId);
+                dosyalar = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimHammadde, uretimId);
             }
 
             if (dosyalar.Count == 0)
@@ -100,7 +100,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                     if (_velnonix.DosyaDb.DosyaVeritabaniVarMi(teklif.DosyaVeritabani))
                     {
-                        dosyalar = _velnonix.DosyaDb.Bul(teklif.DosyaVeritabani, DosyaTuru.TeklifMontajPasted, teklif.Id);
+                        dosyalar = _velnonix.DosyaDb.Bul(teklif.DosyaVeritabani, DosyaTuru.TeklifHammadde, teklif.Id);
                     }
                 }
 
@@ -113,7 +113,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                         if (_velnonix.DosyaDb.DosyaVeritabaniVarMi(recete.DosyaVeritabani))
                         {
-                            dosyalar = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteMontajPasted, receteId);
+                            dosyalar = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteHammadde, receteId);
                         }
                     }
                 }
@@ -122,7 +122,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 {
                     var yeni = new Dosya
                     {
-                        Tur = DosyaTuru.UretimMontajPasted,
+                        Tur = DosyaTuru.UretimHammadde,
                         ModulId = uretimId,
                         KayitId = d.KayitId,
                         Ad = d.Ad,
@@ -151,8 +151,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // kinds eligible for copying.
             if (_velnonix.DosyaDb.DosyaVeritabaniVarMi(teklif.DosyaVeritabani))
             {
-                dosyalar = _velnonix.DosyaDb.Bul(teklif.DosyaVeritabani, DosyaTuru.TeklifWord, teklifId);
-                dosyalarPasted = _velnonix.DosyaDb.Bul(teklif.DosyaVeritabani, DosyaTuru.TeklifMontajPasted, teklifId);
+                dosyalar = _velnonix.DosyaDb.Bul(teklif.DosyaVeritabani, DosyaTuru.TeklifMamul, teklifId);
+                dosyalarPasted = _velnonix.DosyaDb.Bul(teklif.DosyaVeritabani, DosyaTuru.TeklifHammadde, teklifId);
             }
 
             // Without a recipe there is nothing to copy from, so the method returns early.
@@ -171,12 +171,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             if (dosyalar.Count == 0)
             {
-                dosyalar = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteWord, recete.Id);
+                dosyalar = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteMamul, recete.Id);
                 foreach (var d in dosyalar)
                 {
                     var yeni = new Dosya
                     {
-                        Tur = DosyaTuru.TeklifWord,
+                        Tur = DosyaTuru.TeklifMamul,
                         ModulId = teklifId,
                         KayitId = d.KayitId,
                         Ad = d.Ad,
@@ -189,12 +189,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             }
             if (dosyalarPasted.Count == 0)
             {
-                dosyalarPasted = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteMontajPasted, recete.Id);
+                dosyalarPasted = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteHammadde, recete.Id);
                 foreach (var d in dosyalarPasted)
                 {
                     var yeni = new Dosya
                     {
-                        Tur = DosyaTuru.TeklifMontajPasted,
+                        Tur = DosyaTuru.TeklifHammadde,
                         ModulId = teklifId,
                         KayitId = d.KayitId,
                         Ad = d.Ad,

@@ -38,7 +38,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             // Only production-end and serial/lot labels may omit a record id; every other label
             // type needs a positive one.
-            if (kayit.Tur != EtiketYazdirmaTuru.UretimSonu && kayit.Tur != EtiketYazdirmaTuru.SeriLot && kayit.KayitId <= 0)
+            if (kayit.Tur != EtiketYazdirmaTuru.Mamul && kayit.Tur != EtiketYazdirmaTuru.SeriLot && kayit.KayitId <= 0)
                 throw new InvalidOperationException($"{kayit.Tur} etiketi kaydı için kayıt referansı gereklidir");
 
             // A zero or negative count is treated as one printed label rather than rejected.

@@ -377,7 +377,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             SistemAyarlari ayarlar = _velnonix.SistemAyarlari;
             string aktifDosyaVt = _velnonix.DosyaVtDb.AktifDosyaVeritabaniBul();
-            MamulSarfHesaplamaYonu yon = ayarlar.SarftanMamulMiktariHesapla ? MamulSarfHesaplamaYonu.SarftanHesapla : MamulSarfHesaplamaYonu.MamuldenHesapla;
+            MamulSarfHesaplamaYonu yon = ayarlar.SarftanMamulMiktariHesapla ? MamulSarfHesaplamaYonu.SarftanMamulHesapla : MamulSarfHesaplamaYonu.MamuldenSarfHesapla;
             int hesapTuru = (int)ayarlar.MamulSarfHesaplamaTuru;
 
             // The first route plan in the list is used for every recipe; with no route defined,
@@ -472,7 +472,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     Boy = 0,
                     En = 0,
                     EkAciklama = siparis.Aciklama ?? string.Empty,
-                    Tur = MamulTuru.NormalUrun,
+                    Tur = MamulTuru.Mamul,
                     Yukseklik = 0,
                     Istasyon = string.Empty,
                     VaryantAdi = string.Empty,
@@ -487,8 +487,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     BirimId = malzemeBirimi.LOGICALREF,
                     Carpan1 = malzemeBirimi.CONVFACT1,
                     Carpan2 = malzemeBirimi.CONVFACT2,
-                    MalzemeIzlemeTuru = malzeme.TRACKTYPE,
-                    MalzemeTuru = malzeme.CARDTYPE
+                    MalzemeIzlemeTuru = (MalzemeIzlemeTuru)malzeme.TRACKTYPE,
+                    MalzemeTuru = (MalzemeTuru)malzeme.CARDTYPE
                 }
             };
 
@@ -528,7 +528,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                     sarflar.Add(new ReceteSarfDTO()
                     {
-                        Tur = SarfTuru.YariMamul,
+                        Tur = SarfTuru.Malzeme,
                         Miktar = row.Miktar,
                         Birim = row.Birim,
                         Ambar = AmbarFormatla(row.Ambar, ambarlar),
@@ -537,7 +537,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         BirimMaliyetDoviz = row.DovizliBirimFiyat,
                         DovizKuru = ToDoubleSafe(row.DovizKuru),
                         DovizTarihi = DateTime.Now,
-                        MarkUp = MarkupTuru.OranYuzde,
+                        MarkUp = MarkupTuru.Yok,
                         MarkUpOrani = 0,
                         BirimMaliyet = row.DovizliBirimFiyat,
                         Maliyet = row.DovizliBirimFiyat * row.Miktar,
@@ -551,8 +551,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         FireOrani = 0,
                         FireMiktari = 0,
                         EkAciklama = row.EkAciklama,
-                        MalzemeIzlemeTuru = erpMalzeme.TRACKTYPE,
-                        MalzemeTuru = erpMalzeme.CARDTYPE,
+                        MalzemeIzlemeTuru = (MalzemeIzlemeTuru)erpMalzeme.TRACKTYPE,
+                        MalzemeTuru = (MalzemeTuru)erpMalzeme.CARDTYPE,
                         MaliyetTuru = SarfMaliyetTuruBelirle(row.FiyatKaynagiTrCode),
                         MasrafMerkeziId = _stokMasrafMerkezi?.LOGICALREF ?? _stokMasrafMerkezi?.LOGICALREF ?? 0,
                         MasrafMerkeziKod = _stokMasrafMerkezi?.CODE ?? _stokMasrafMerkezi?.CODE ?? string.Empty,
@@ -571,7 +571,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             if (fiyatKaynagiTrCode != 0 && Enum.IsDefined(typeof(SarfMaliyetTuru), (short)fiyatKaynagiTrCode))
                 return (SarfMaliyetTuru)(short)fiyatKaynagiTrCode;
 
-            return SarfMaliyetTuru.Varsayilan;
+            return SarfMaliyetTuru.ManuelMaliyetlendirme;
         }
 
         /// <summary>

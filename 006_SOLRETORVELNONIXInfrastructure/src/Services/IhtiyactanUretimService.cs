@@ -96,7 +96,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             // Planning details are written only for orders in the planned state; the flag is read
             // after the save above, so any change that call makes to PlanlamaDurumu counts here.
-            if (uretim.PlanlamaDurumu.GetValueOrDefault() == UretimPlanlamaDurumu.PlanliSiparisEmri)
+            if (uretim.PlanlamaDurumu.GetValueOrDefault() == UretimPlanlamaDurumu.Planlandi)
             {
                 _velnonix.ServiceContext.UretimKayitService.UretimPlanlamaBilgileriniKaydet(uretim);
             }
@@ -118,7 +118,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         /// </summary>
         private double SeciliMamulReceteMiktariniAl(IhtiyactanUretimSatiriDTO satir)
         {
-            var receteMamulleri = _velnonix.ReceteMamulDb.ReceteIdIleBul(satir.ReceteId).Where(x => x.Tur == MamulTuru.AnaMamul).ToList();
+            var receteMamulleri = _velnonix.ReceteMamulDb.ReceteIdIleBul(satir.ReceteId).Where(x => x.Tur == MamulTuru.Mamul).ToList();
             if (receteMamulleri.Count == 0)
                 return 0;
 

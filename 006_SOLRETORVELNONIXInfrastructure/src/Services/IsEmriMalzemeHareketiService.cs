@@ -1,7 +1,6 @@
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Views;
-using SOLRETOR.VELNONIX.Infrastructure.Db;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,14 +39,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var hareketler = _velnonix.IsEmriMalzemeHareketiDb.UretimIdIleBul(uretimId);
             // Scrap movements (Hurda) count toward stock output. Waste (Fire) is compared
             // separately against FireMiktari.
-            var stokCikislar = hareketler.Where(x => x.Tur == ParcaliUretimTur.Cikis || x.Tur == ParcaliUretimTur.Hurda).ToList();
+            var stokCikislar = hareketler.Where(x => x.Tur == ParcaliUretimTur.Sarf || x.Tur == ParcaliUretimTur.Tuketim).ToList();
             var fireler = hareketler.Where(x => x.Tur == ParcaliUretimTur.Fire).ToList();
 
             foreach (var sarf in uretim.Sarflar)
             {
                 // Only batch/serial issue consumptions are checked. All other consumption types
                 // never produce a message.
-                if (sarf.Tur == SarfTuru.PartiSeriCikisi)
+                if (sarf.Tur == SarfTuru.Malzeme)
                 {
                     // A consumption with no matching movement is skipped, not reported, so an
                     // untouched consumption does not count as a mismatch.
@@ -79,12 +78,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var uretim = _velnonix.UretimDb.IdIleBul(uretimId);
             if (uretim == null) return;
 
-            var durum = UretimdenGirisCikisEsitlikDurumu.Baslanmadi;
+            var durum = UretimdenGirisCikisEsitlikDurumu.MiktarYok;
             if (_velnonix.IsEmriMalzemeHareketiDb.IsEmriMalzemeHareketiVarMi(uretimId))
             {
                 durum = MalzemelerinGirisCikisMiktariIlePlanlamaMiktariFarklariniAl(uretimId).Any()
-                   ? UretimdenGirisCikisEsitlikDurumu.Esitlenmedi
-                   : UretimdenGirisCikisEsitlikDurumu.Esitlendi;
+                   ? UretimdenGirisCikisEsitlikDurumu.MiktarFarkli
+                   : UretimdenGirisCikisEsitlikDurumu.MiktarEsit;
             }
             uretim.UretimdenGirisCikisEsitlikDurumu = durum;
             _velnonix.UretimDb.Guncelle(uretim);
@@ -125,7 +124,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var isEmirleri = _velnonix.IsEmriDb.UretimIdIleBul(uretimId);
             var hareketler = _velnonix.IsEmriMalzemeHareketiDb.UretimIdIleBul(uretimId);
             // Only shipment slip lines count as shipped quantity.
-            var fisSatirlari = _velnonix.UretimFisSatirDb.UretimIdIleBul(uretimId).Where(x => x.UretimFisTur == UretimFisTur.Sevk).ToList();
+            var fisSatirlari = _velnonix.UretimFisSatirDb.UretimIdIleBul(uretimId).Where(x => x.UretimFisTur == UretimFisTur.UretimdenGirisParcali).ToList();
 
             return mamuller.Select(mamul =>
             {
@@ -182,7 +181,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             var mamuller = _velnonix.UretimMamulDb.UretimIdIleBul(uretimId);
             var tumIsEmirleri = _velnonix.IsEmriDb.UretimIdIleBul(uretimId);
-            var isEmirleri = tumIsEmirleri.Where(x => x.Islem == IsEmriIslemTuru.Operasyon).ToList();
+            var isEmirleri = tumIsEmirleri.Where(x => x.Islem == IsEmriIslemTuru.YeniUretim).ToList();
             var hareketler = _velnonix.IsEmriMalzemeHareketiDb.UretimIdIleBul(uretimId);
 
             var toplamlar = new List<UretimdenGirisOperasyonToplamViewModel>();
@@ -216,7 +215,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         IstasyonId = isEmri.IstasyonId,
                         IstasyonNo = isEmri.IstasyonNo,
                         Istasyon = isEmri.IstasyonAdi,
-                        GerceklesenMiktar = _velnonix.IsEmriMalzemeHareketiDb.GerceklesenMiktarAl(isEmri.Id, mamul.Id, tur, false, ParcaliUretimRetTuru.Gerceklesen),
+                        GerceklesenMiktar = _velnonix.IsEmriMalzemeHareketiDb.GerceklesenMiktarAl(isEmri.Id, mamul.Id, (ParcaliUretimTur)tur, false, ParcaliUretimRetTuru.RetYok),
                         GerceklesenToplamRevizeMiktar = gerceklesenToplamRevizeMiktar
                     });
                 }
@@ -231,7 +230,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         /// </summary>
         private static double GerceklesenToplamRevizeMiktarHesapla(int mamulId, List<IsEmri> tumIsEmirleri, List<IsEmriMalzemeHareketi> hareketler)
         {
-            var gerceklesenler = tumIsEmirleri.Where(x => x.Islem == IsEmriIslemTuru.SonOperasyon).ToList();
+            var gerceklesenler = tumIsEmirleri.Where(x => x.Islem == IsEmriIslemTuru.RevizeTekrarUretim).ToList();
 
             return gerceklesenler.Any()
                 ? gerceklesenler

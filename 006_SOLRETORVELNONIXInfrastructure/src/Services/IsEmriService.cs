@@ -75,7 +75,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // An acceptance work order can only be completed once its revision work orders are
                 // completed. Revision work orders in turn need at least one material movement
                 // before they can be completed.
-                if (isEmri.Islem == IsEmriIslemTuru.Kabul)
+                if (isEmri.Islem == IsEmriIslemTuru.YeniUretim)
                 {
                     var revizeIsEmirleriTamamlandiMi = _velnonix.IsEmriDb.IsEmrineAitRevizeIsEmirleriTamamlandiMi(isEmri.Id);
                     if (!revizeIsEmirleriTamamlandiMi)
@@ -83,7 +83,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         throw new InvalidOperationException("İş emrine ait revize iş emri olduğu için bu iş emri tamamlanamaz");
                     }
                 }
-                else if (isEmri.Islem == IsEmriIslemTuru.TeslimAlRevize || isEmri.Islem == IsEmriIslemTuru.TeslimAlSevkRevize)
+                else if (isEmri.Islem == IsEmriIslemTuru.RevizeTadilat || isEmri.Islem == IsEmriIslemTuru.RevizeTekrarUretim)
                 {
                     var malzemeHareketleri = _velnonix.IsEmriMalzemeHareketiDb.IsEmriIdIleBul(isEmri.Id);
                     if (malzemeHareketleri.Count == 0)
@@ -105,7 +105,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             isEmriDurumHareket.Tarih = DateTime.Now;
             isEmriDurumHareket.Islem = durum;
             isEmriDurumHareket.Aciklama = durum.ToDisplayString();
-            isEmriDurumHareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Planlanan;
+            isEmriDurumHareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Bekleme;
             isEmriDurumHareket.RotaId = isEmri.RotaId;
             isEmriDurumHareket.RotaNo = isEmri.RotaNo;
             isEmriDurumHareket.RotaAdi = isEmri.RotaAdi;
@@ -131,13 +131,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 switch (sonIsemriDurumHareket.Islem)
                 {
                     case IsEmriDurumu.Basladi:
-                        isEmriDurumHareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Aktif;
+                        isEmriDurumHareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Calisma;
                         break;
-                    case IsEmriDurumu.IstasyonuKapatildi:
-                        isEmriDurumHareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Issiz;
+                    case IsEmriDurumu.IstasyonKapali:
+                        isEmriDurumHareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.PasifIstasyonKapali;
                         break;
                     default:
-                        isEmriDurumHareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Planlanan;
+                        isEmriDurumHareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Bekleme;
                         break;
                 }
 
@@ -165,7 +165,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 // With no earlier movement there is no gap to measure, so the durations keep their
                 // default values and the time type is idle.
-                isEmriDurumHareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Issiz;
+                isEmriDurumHareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.PasifIstasyonKapali;
             }
 
             _velnonix.IsEmriDurumHareketiDb.Ekle(isEmriDurumHareket);
@@ -205,7 +205,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // Here the production is assumed to exist, because only started and stopped
                 // productions are moved to started. A production that is already started or
                 // completed is left unchanged.
-                if(uretim.Durum == UretimDurumu.Bekliyor || uretim.Durum == UretimDurumu.Durdu)
+                if(uretim.Durum == UretimDurumu.Beklemede || uretim.Durum == UretimDurumu.Durduruldu)
                 {
                     _velnonix.ServiceContext.UretimService.UretimDurumunuDegistir(uretim.Id, UretimDurumu.Basladi);
                 }
@@ -217,7 +217,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // value must be added to this switch.
             switch (durum)
             {
-                case IsEmriDurumu.Bekliyor:
+                case IsEmriDurumu.Beklemede:
                     _velnonix.ServiceContext.NotificationService.IsEmriIptalEdildi(isEmri.Id, "İş emri bekleme durumuna alındı", kullaniciId);
                     break;
                 case IsEmriDurumu.Basladi:
@@ -226,13 +226,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 case IsEmriDurumu.Tamamlandi:
                     _velnonix.ServiceContext.NotificationService.IsEmriTamamlandi(isEmri.Id, "İş emri tamamlandı durumuna alındı", kullaniciId);
                     break;
-                case IsEmriDurumu.Durdu:
+                case IsEmriDurumu.Durduruldu:
                     _velnonix.ServiceContext.NotificationService.IsEmriDurduruldu(isEmri.Id, "İş emri durduruldu durumuna alındı", kullaniciId);
                     break;
-                case IsEmriDurumu.Parkta:
+                case IsEmriDurumu.Park:
                     _velnonix.ServiceContext.NotificationService.IsEmriParkaAlindi(isEmri.Id, "İş emri park durumuna alındı", kullaniciId);
                     break;
-                case IsEmriDurumu.IstasyonuKapatildi:
+                case IsEmriDurumu.IstasyonKapali:
                     _velnonix.ServiceContext.NotificationService.IsEmriIstasyonuKapatildi(isEmri.Id, "İş emri istasyon kapalı durumuna alındı", kullaniciId);
                     break;
                 default:
@@ -324,7 +324,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // A deliver-and-ship revision counts as a revision of its acceptance step only
                 // when the first order with the same revision reference has the same operation
                 // sequence.
-                if (isEmri.Islem == IsEmriIslemTuru.TeslimAlSevkRevize)
+                if (isEmri.Islem == IsEmriIslemTuru.RevizeTekrarUretim)
                 {
                     var kabulIsEmri = isEmri.Uretim.IsEmirleri.Where(x => x.RevizeReferansi == isEmri.RevizeReferansi).ToList().FirstOrDefault();
                     if (kabulIsEmri != null)
@@ -361,7 +361,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         IstasyonAdi = isEmri.IstasyonAdi,
                         Durum = isEmri.Durum,
                         Islem = isEmri.Islem,
-                        KabulIslemindeSarflariGuncellemekIcinSor = isEmri.Islem == IsEmriIslemTuru.TeslimAlRevize || revizeIsEmriMi,
+                        KabulIslemindeSarflariGuncellemekIcinSor = isEmri.Islem == IsEmriIslemTuru.RevizeTadilat || revizeIsEmriMi,
                         PlanlananSureSaat = isEmri.SureSaat,
                         PlanlananSureDakika = isEmri.SureDakika,
                         PlanlananSureSaniye = isEmri.SureSaniye,
@@ -460,8 +460,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         /// </summary>
         private void IsEmriSureleriGuncelle(IsEmri isEmri, List<IsEmriDurumHareketi> isEmriHareketleri)
         {
-            var aktifHareketler = isEmriHareketleri.Where(x => x.GecenZamanTuru == OperasyonIslemGecenZamanTuru.Aktif);
-            var pasifHareketler = isEmriHareketleri.Where(x => x.GecenZamanTuru == OperasyonIslemGecenZamanTuru.Planlanan);
+            var aktifHareketler = isEmriHareketleri.Where(x => x.GecenZamanTuru == OperasyonIslemGecenZamanTuru.Calisma);
+            var pasifHareketler = isEmriHareketleri.Where(x => x.GecenZamanTuru == OperasyonIslemGecenZamanTuru.Bekleme);
             var sonHareketTarihi = isEmriHareketleri.Max(x => x.Tarih);
 
             // Days are folded into hours, but minutes and seconds are summed without carrying. Two
@@ -492,13 +492,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             bool tamamlanabilirMi = true;
             switch (_velnonix.SistemAyarlari.IsEmriTamamlamaKontrolSeviye)
             {
-                case IsEmriTamamlamaKontrolSeviye.Yapilmada:
+                case IsEmriTamamlamaKontrolSeviye.UretimdenGiris:
                     tamamlanabilirMi = _velnonix.IsEmriMalzemeHareketiDb.IsEmriIdIleBul(isEmriId).Count > 0;
                     break;
-                case IsEmriTamamlamaKontrolSeviye.FisOlusturulmada:
+                case IsEmriTamamlamaKontrolSeviye.Sevk:
                     tamamlanabilirMi = _velnonix.UretimFisSatirDb.UretimIdIleBul(uretimId).Count > 0;
                     break;
-                case IsEmriTamamlamaKontrolSeviye.ErpEntegrasyonunda:
+                case IsEmriTamamlamaKontrolSeviye.ErpFisi:
                     tamamlanabilirMi = _velnonix.UretimFisSatirDb.UretimIdIleBul(uretimId).Where(x => x.ErpFisId != 0).Count() > 0;
                     break;
             }
@@ -540,11 +540,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     Id = grup.Key,
                     Kod = grup.First().IstasyonNo.ToString(),
                     Aciklama = grup.First().IstasyonAdi,
-                    Beklemede = grup.Count(x => x.Durum == IsEmriDurumu.Bekliyor),
+                    Beklemede = grup.Count(x => x.Durum == IsEmriDurumu.Beklemede),
                     Basladi = grup.Count(x => x.Durum == IsEmriDurumu.Basladi),
                     Tamamlandi = grup.Count(x => x.Durum == IsEmriDurumu.Tamamlandi),
-                    Durduruldu = grup.Count(x => x.Durum == IsEmriDurumu.Durdu),
-                    Park = grup.Count(x => x.Durum == IsEmriDurumu.Parkta)
+                    Durduruldu = grup.Count(x => x.Durum == IsEmriDurumu.Durduruldu),
+                    Park = grup.Count(x => x.Durum == IsEmriDurumu.Park)
                 });
             }
 
@@ -578,11 +578,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     Id = grup.Key,
                     Kod = grup.First().OperasyonNo.ToString(),
                     Aciklama = grup.First().OperasyonAdi,
-                    Beklemede = grup.Count(x => x.Durum == IsEmriDurumu.Bekliyor),
+                    Beklemede = grup.Count(x => x.Durum == IsEmriDurumu.Beklemede),
                     Basladi = grup.Count(x => x.Durum == IsEmriDurumu.Basladi),
                     Tamamlandi = grup.Count(x => x.Durum == IsEmriDurumu.Tamamlandi),
-                    Durduruldu = grup.Count(x => x.Durum == IsEmriDurumu.Durdu),
-                    Park = grup.Count(x => x.Durum == IsEmriDurumu.Parkta)
+                    Durduruldu = grup.Count(x => x.Durum == IsEmriDurumu.Durduruldu),
+                    Park = grup.Count(x => x.Durum == IsEmriDurumu.Park)
                 });
             }
 
@@ -652,7 +652,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 if (i == 0)
                 {
                     // İlk hareket: önceki hareket yok, süre 0
-                    hareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Issiz;
+                    hareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.PasifIstasyonKapali;
                     SureyiSifirla(hareket);
                 }
                 else
@@ -663,13 +663,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     switch (oncekiHareket.Islem)
                     {
                         case IsEmriDurumu.Basladi:
-                            hareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Aktif;
+                            hareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Calisma;
                             break;
-                        case IsEmriDurumu.IstasyonuKapatildi:
-                            hareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Issiz;
+                        case IsEmriDurumu.IstasyonKapali:
+                            hareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.PasifIstasyonKapali;
                             break;
                         default:
-                            hareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Planlanan;
+                            hareket.GecenZamanTuru = OperasyonIslemGecenZamanTuru.Bekleme;
                             break;
                     }
                     

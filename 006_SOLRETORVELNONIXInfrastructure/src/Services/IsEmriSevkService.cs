@@ -4,7 +4,6 @@ using SOLRETOR.VELNONIX.ApplicationCore.DTO;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.Infrastructure.Repositories;
-using SOLRETOR.VELNONIX.Infrastructure.ServiceContexts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,12 +30,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             // Only shipment and stocking are accepted here. Rejects go through
             // IsEmriMamulRetKaydet.
-            if (parametreler.SevkTuru != ParcaliUretimSevkTuru.Sevk && parametreler.SevkTuru != ParcaliUretimSevkTuru.Stoklama)
+            if (parametreler.SevkTuru != ParcaliUretimSevkTuru.Operasyon && parametreler.SevkTuru != ParcaliUretimSevkTuru.Uretim)
                 throw new InvalidOperationException("Girilen sevk türü bilgisi doğru değil");
 
             IsEmri isEmri = _velnonix.IsEmriDb.IdIleBul(isEmriId);
 
-            if (isEmri.Durum != IsEmriDurumu.Baslandi)
+            if (isEmri.Durum != IsEmriDurumu.Basladi)
                 throw new InvalidOperationException("Sevk bilgisi girebilmek için iş emri durumunun başladı olması gerekir");
 
             Rota rota = _velnonix.RotaDb.IdIleBul(isEmri.RotaId);
@@ -69,7 +68,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             IsEmriMalzemeHareketiFiltre isEmriMalzemeHareketiFiltreParametreleri = new IsEmriMalzemeHareketiFiltre()
             {
                 KayitId = uretimMamul.Id,
-                Tur = uretimMamul.Tur
+                Tur = (ParcaliUretimTur)uretimMamul.Tur
             };
 
             // These are all movements already recorded for this product row, across every order of
@@ -79,13 +78,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // For the two characteristic-list operations, the quantity is recorded as a revision
             // amount instead of a produced amount. The operation type is cast straight into the
             // reject type, so the two enums must keep matching values for these members.
-            var karakterlistiMi = isEmri.Islem == IsEmriIslemTuru.Karakterlisti || isEmri.Islem == IsEmriIslemTuru.KarakterlistiTest;
+            var karakterlistiMi = isEmri.Islem == IsEmriIslemTuru.RevizeTadilat || isEmri.Islem == IsEmriIslemTuru.RevizeTekrarUretim;
             var sonTuketimTarihi = _velnonix.ServiceContext.MalzemeService.UretimdenGirisSonTuketimTarihiAl(isEmri.UretimId, uretimMamul.MamulERPId, parametreler.Tarih);
             var isEmriMalzemeHareketiYeni = new IsEmriMalzemeHareketi
             {
                 UretimId = isEmri.UretimId,
                 IsEmriId = isEmriId,
-                Tur = uretimMamul.Tur == MamulTuru.ERP ? ParcaliUretimTur.Uretim : ParcaliUretimTur.UretimMamulNSX,
+                Tur = uretimMamul.Tur == MamulTuru.Mamul ? ParcaliUretimTur.Mamul : ParcaliUretimTur.EkMamul,
                 KayitId = parametreler.UretimMamulId,
                 SevkTuru = parametreler.SevkTuru,
                 Tarih = parametreler.Tarih,
@@ -141,7 +140,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             IsEmri isEmri = _velnonix.IsEmriDb.IdIleBul(isEmriId);
 
-            if (isEmri.Durum != IsEmriDurumu.Baslandi)
+            if (isEmri.Durum != IsEmriDurumu.Basladi)
                 throw new InvalidOperationException("Sevk bilgisi girebilmek için iş emri durumunun başladı olması gerekir");
 
             UretimSarf uretimSarf = _velnonix.UretimSarfDb.IdIleBul(parametreler.UretimSarfId);
@@ -157,7 +156,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 IsEmriId = isEmriId,
                 Tur = tur,
                 KayitId = parametreler.UretimSarfId,
-                SevkTuru = ParcaliUretimSevkTuru.Belirtilmedi,
+                SevkTuru = ParcaliUretimSevkTuru.Sarf,
                 Tarih = parametreler.Tarih,
                 Miktar = parametreler.Miktar,
                 Aciklama = parametreler.Aciklama ?? string.Empty,
@@ -196,7 +195,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             IsEmri isEmri = _velnonix.IsEmriDb.IdIleBul(isEmriId);
 
-            if (isEmri.Durum != IsEmriDurumu.Baslandi)
+            if (isEmri.Durum != IsEmriDurumu.Basladi)
                 throw new InvalidOperationException($"Ret bilgisi girebilmek için iş emri durumunun başladı olması gerekir. Id: {isEmriId}");
 
             if (isEmri.Islem != IsEmriIslemTuru.YeniUretim)
@@ -212,9 +211,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 UretimId = isEmri.UretimId,
                 IsEmriId = isEmriId,
-                Tur = uretimMamul.Tur == MamulTuru.ERP ? ParcaliUretimTur.Uretim : ParcaliUretimTur.UretimMamulNSX,
+                Tur = uretimMamul.Tur == MamulTuru.Mamul ? ParcaliUretimTur.Mamul : ParcaliUretimTur.EkMamul,
                 KayitId = parametreler.UretimMamulId,
-                SevkTuru = ParcaliUretimSevkTuru.Ret,
+                SevkTuru = ParcaliUretimSevkTuru.Sarf,
                 Tarih = parametreler.Tarih,
                 Miktar = 0,
                 Aciklama = parametreler.Aciklama ?? string.Empty,
@@ -260,7 +259,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             int tadilatIsEmriKaynakSirasi = 1;
             List<IsEmri> kaynakIsEmirleri = new List<IsEmri>();
-            if (islem == IsEmriIslemTuru.Tadilat)
+            if (islem == IsEmriIslemTuru.RevizeTadilat)
             {
                 // The first operation keeps source order 1. A repeated rework on it therefore
                 // copies the first order again, and the copy goes to the end.
@@ -269,7 +268,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     SevkRevizeIsEmriOperasyonSecimi tadilatIsEmriKaynakSecimi = _velnonix.SistemAyarlari.SevkRevizeTadilatIsEmriOperasyonSecim;
                     switch (tadilatIsEmriKaynakSecimi)
                     {
-                        case SevkRevizeIsEmriOperasyonSecimi.UrunlerinHangiIstasyonDaProduceEdilecegi:
+                        case SevkRevizeIsEmriOperasyonSecimi.BirOncekiOperasyon:
                             {
                                 // This takes the closest earlier new-production operation. Max
                                 // throws on an empty sequence, so there must be a new-production
@@ -280,7 +279,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                                                             .Max(x => x.OperasyonSirasi);
                                 break;
                             }
-                        case SevkRevizeIsEmriOperasyonSecimi.URETILENURUNLERINHANGIISTASYONDATEMDIGICIKTIGI:
+                        case SevkRevizeIsEmriOperasyonSecimi.IlgiliOperasyon:
                             {
                                 tadilatIsEmriKaynakSirasi = islemYapilanIsEmri.OperasyonSirasi;
                                 break;
@@ -298,7 +297,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     throw new InvalidOperationException($"Kaynak iş emri bulunamadı. İş Emri Id: {islemYapilanIsEmriId}");
                 kaynakIsEmirleri.Add(kaynakIsEmriTadilat);
             }
-            else if (islem == IsEmriIslemTuru.KismiSevk)
+            else if (islem == IsEmriIslemTuru.RevizeTekrarUretim)
             {
                 //Not: Kısmi sevk seçildiğinde seçilen iş emri ve öncesindeki tüm yeni üretim iş emirleri kaynak olarak kopyalanır.
                 List<IsEmri> kaynakYeniUretimIsEmirleri = uretimdekiTumIsEmirleri

@@ -5,7 +5,6 @@ using SOLRETOR.VELNONIX.ApplicationCore;
 using SOLRETOR.VELNONIX.ApplicationCore.DTO;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Utils;
-using SOLRETOR.VELNONIX.Infrastructure.Data;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.Services
 {
@@ -53,14 +52,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 // Every mode falls back to the current time when its source date is missing, so
                 // the result is never null.
-                case PlanlamaBaslangicModu.SurecliRotaOperasyonBagimli:
+                case PlanlamaBaslangicModu.SurecliRotaBitisi:
                     return SurecliRotaOncekiOperasyonBitisiniBul(isEmri)
                            ?? DateTime.Now;
                 case PlanlamaBaslangicModu.BelirliTarih:
                     return belirliTarih ?? DateTime.Now;
                 case PlanlamaBaslangicModu.Bugun:
                     return DateTime.Now;
-                case PlanlamaBaslangicModu.Otomatik:
+                case PlanlamaBaslangicModu.SonIsEmrindenSonra:
                 default:
                     // Otomatik starts after the last planned end for this operation on the given
                     // resources, ignoring this order's own plan.

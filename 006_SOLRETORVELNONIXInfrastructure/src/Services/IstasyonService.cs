@@ -44,9 +44,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             // Drops cancelled orders and orders whose display date has not yet come, so the counts
             // only hold what the station can see now.
-            isemirleri = isemirleri.Where(x => x.Durum != IsEmriDurumu.Iptal
-                    && (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.Hemen ||
-                        (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.Belirli &&
+            isemirleri = isemirleri.Where(x => x.Durum != IsEmriDurumu.Tamamlandi
+                    && (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.Goruntulensin ||
+                        (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.SecilenTarihtenSonraGoruntulensin &&
                             x.IstasyondaGoruntulenmeTarihi < simdi))).ToList();
 
 
@@ -60,7 +60,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     var isler = isemirleri.Where(x => x.IstasyonId == ist.Id).ToList();
 
                     var aktifUretimler = isler.Count(x => x.Durum == IsEmriDurumu.Basladi);
-                    var parktakiUretimler = isler.Count(x => x.Durum == IsEmriDurumu.Baslamadi);
+                    var parktakiUretimler = isler.Count(x => x.Durum == IsEmriDurumu.Beklemede);
                     // Counts every order that has not started, so parked orders are also in this
                     // number, before the process-waiting ones are taken away further down.
                     var pasif = isler.Count(x => x.Durum != IsEmriDurumu.Basladi);
@@ -88,9 +88,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             IsEmriFiltre filtre = new IsEmriFiltre { BaslangicTarihiIlk = baslangicTarihi, BitisTarihiSon = bitisTarihi };
 
-            filtre.Durumlar.Add(IsEmriDurumu.Baslamadi);
-            filtre.Durumlar.Add(IsEmriDurumu.Gerekceli);
-            filtre.Durumlar.Add(IsEmriDurumu.Duraklatildi);
+            filtre.Durumlar.Add(IsEmriDurumu.Beklemede);
+            filtre.Durumlar.Add(IsEmriDurumu.Durduruldu);
+            filtre.Durumlar.Add(IsEmriDurumu.Park);
             filtre.Durumlar.Add(IsEmriDurumu.IstasyonKapali);
 
             var isemirleri2 = _velnonix.IsEmriDb.Bul(firmaNo, filtre);
@@ -122,9 +122,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // Loads all of the firm's orders again for every station, with the same cancel and
                 // display-time rules as the first query, so that staff are counted only on orders
                 // the station can see.
-                var isEmirleriTumu = _velnonix.IsEmriDb.Bul(firmaNo, new IsEmriFiltre()).Where(x => x.Durum != IsEmriDurumu.Iptal && !string.IsNullOrEmpty(x.OperatorIdleri) && x.IstasyonId == model.IstasyonId
-                     && (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.Hemen ||
-                            (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.Belirli
+                var isEmirleriTumu = _velnonix.IsEmriDb.Bul(firmaNo, new IsEmriFiltre()).Where(x => x.Durum != IsEmriDurumu.Tamamlandi && !string.IsNullOrEmpty(x.OperatorIdleri) && x.IstasyonId == model.IstasyonId
+                     && (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.Goruntulensin ||
+                            (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.SecilenTarihtenSonraGoruntulensin
                                 && x.IstasyondaGoruntulenmeTarihi < simdi))).Select(x => x.OperatorIdleri).ToList();
 
                 var opidler = new List<int>();
@@ -157,7 +157,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         public bool IstasyonKapaliMi(int istasyonId)
         {
             var durum = IstasyonDurumuAl(istasyonId);
-            return durum == IstasyonDurum.Kapali;
+            return durum == IstasyonDurum.Durdu;
         }
 
         public IstasyonDurum IstasyonDurumuAl(int istasyonId)
@@ -173,7 +173,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             if (hareket == null)
             {
-                return IstasyonDurum.Acik;
+                return IstasyonDurum.Basladi;
             }
 
             return hareket.Durum;
@@ -219,10 +219,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 IstasyonId = istasyonId,
                 Durumlar = new List<IsEmriDurumu>() {
-                IsEmriDurumu.Gerekceli,
+                IsEmriDurumu.Durduruldu,
                 IsEmriDurumu.Basladi,
-                IsEmriDurumu.Duraklatildi,
-                IsEmriDurumu.Baslamadi,
+                IsEmriDurumu.Park,
+                IsEmriDurumu.Beklemede,
                 IsEmriDurumu.IstasyonKapali
                 }
             };
@@ -241,13 +241,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // to its last state that was not station-closed, or to not-started if it has none.
                 var duruma = IsEmriDurumu.IstasyonKapali;
 
-                if (yeniIstasyonDurumu == IstasyonDurum.Acik)
+                if (yeniIstasyonDurumu == IstasyonDurum.Basladi)
                 {
                     var durumhareket = _velnonix.IsEmriDurumHareketiDb.SonIstasyonKapaliOlmayanIsEmriHareketiniBul(isemri.Id);
 
                     if (durumhareket == null)
                     {
-                        duruma = IsEmriDurumu.Baslamadi;
+                        duruma = IsEmriDurumu.Beklemede;
                     }
                     else
                     {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using SOLRETOR.Logo.Common.IO;
 using SOLRETOR.VELNONIX.ApplicationCore;
-using SOLRETOR.VELNONIX.ApplicationCore.Common.Utils;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
-using SOLRETOR.VELNONIX.ApplicationCore.InterfacesIO;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Views;
 
@@ -140,29 +137,29 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // included. The local total next to it comes from the stored grand total instead.
                 uretimToplam.pToplamDovizMaliyet = Math.Round(planlananSarflar.Sum(y => y.MaliyetDoviz ?? 0), MamulOndalik);
                 uretimToplam.pToplamSarfMaliyet = Math.Round(
-                    planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru != MalzemeTuru.SarfMalzeme)
+                    planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru != MalzemeTuru.TüketimMali)
                         .Sum(y => y.Maliyet ?? 0), MamulOndalik);
                 uretimToplam.pToplamSarfDovizMaliyet = Math.Round(
-                    planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru != MalzemeTuru.SarfMalzeme)
+                    planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru != MalzemeTuru.TüketimMali)
                         .Sum(y => y.MaliyetDoviz ?? 0), MamulOndalik);
                 uretimToplam.pToplamTuketimMaliyet = Math.Round(
-                    planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru == MalzemeTuru.SarfMalzeme)
+                    planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru == MalzemeTuru.TüketimMali)
                         .Sum(y => y.Maliyet ?? 0), MamulOndalik);
                 uretimToplam.pToplamTuketimDovizMaliyet = Math.Round(
-                    planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru == MalzemeTuru.SarfMalzeme)
+                    planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru == MalzemeTuru.TüketimMali)
                         .Sum(y => y.MaliyetDoviz ?? 0), MamulOndalik);
                 uretimToplam.pToplamMasrafMaliyet = D(planlananUretim.MaliyetMasrafToplam);
                 uretimToplam.pToplamMasrafDovizMaliyet = Math.Round(
                     planlananSarflar.Where(x => x.Tur == SarfTuru.Masraf).Sum(y => y.MaliyetDoviz ?? 0), MamulOndalik);
 
-                var toplamMiktarS = planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(y => y.Miktar ?? 0);
+                var toplamMiktarS = planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(y => y.Miktar ?? 0);
                 if (toplamMiktarS > 0)
                 {
                     // The unit cost divides the stored material total by the quantity of every
                     // Sarf row, consumables included. For example, 1200 / 300 = 4.
                     uretimToplam.pSarfBirimMaliyet = Math.Round(D(planlananUretim.MaliyetMalzemeToplam) / toplamMiktarS, MamulOndalik);
                     uretimToplam.pSarfBirimDovizMaliyet = Math.Round(
-                        planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(y => y.MaliyetDoviz ?? 0) / toplamMiktarS, MamulOndalik);
+                        planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(y => y.MaliyetDoviz ?? 0) / toplamMiktarS, MamulOndalik);
                 }
 
                 var toplamMiktarM = planlananSarflar.Where(x => x.Tur == SarfTuru.Masraf).Sum(y => y.Miktar ?? 0);
@@ -191,16 +188,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             uretimToplam.bToplamMaliyet = D(uretim.MaliyetGenelToplam);
             uretimToplam.bToplamDovizMaliyet = Math.Round(uretimSarflar.Sum(y => y.MaliyetDoviz ?? 0), MamulOndalik);
             uretimToplam.bToplamSarfMaliyet = Math.Round(
-                uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru != MalzemeTuru.SarfMalzeme)
+                uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru != MalzemeTuru.TüketimMali)
                     .Sum(y => y.Maliyet ?? 0), MamulOndalik);
             uretimToplam.bToplamSarfDovizMaliyet = Math.Round(
-                uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru != MalzemeTuru.SarfMalzeme)
+                uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru != MalzemeTuru.TüketimMali)
                     .Sum(y => y.MaliyetDoviz ?? 0), MamulOndalik);
             uretimToplam.bToplamTuketimMaliyet = Math.Round(
-                uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru == MalzemeTuru.SarfMalzeme)
+                uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru == MalzemeTuru.TüketimMali)
                     .Sum(y => y.Maliyet ?? 0), MamulOndalik);
             uretimToplam.bToplamTuketimDovizMaliyet = Math.Round(
-                uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru == MalzemeTuru.SarfMalzeme)
+                uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru == MalzemeTuru.TüketimMali)
                     .Sum(y => y.MaliyetDoviz ?? 0), MamulOndalik);
             uretimToplam.bToplamMasrafMaliyet = D(uretim.MaliyetMasrafToplam);
             uretimToplam.bToplamMasrafDovizMaliyet = Math.Round(
@@ -209,12 +206,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // The actual side mirrors the planned side. The differences are that the quantities
             // are summed without a null fallback and the stored figures come from the production
             // record.
-            var uMiktarS = uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(y => y.Miktar);
+            var uMiktarS = uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(y => y.Miktar);
             if (uMiktarS > 0)
             {
                 uretimToplam.bSarfBirimMaliyet = Math.Round(D(uretim.MaliyetMalzemeToplam) / uMiktarS, MamulOndalik);
                 uretimToplam.bSarfBirimDovizMaliyet = Math.Round(
-                    uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(y => y.MaliyetDoviz ?? 0) / uMiktarS, MamulOndalik);
+                    uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(y => y.MaliyetDoviz ?? 0) / uMiktarS, MamulOndalik);
             }
 
             var uMiktarM = uretimSarflar.Where(x => x.Tur == SarfTuru.Masraf).Sum(y => y.Miktar);
@@ -243,8 +240,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             if (uretimFisSatirlar.Count > 0)
             {
-                var uFisSatirlar = uretimFisSatirlar.Where(x => x.UretimFisTur == UretimFisTur.Uretim).ToList();
-                var tFisSatirlar = uretimFisSatirlar.Where(x => x.UretimFisTur == UretimFisTur.Tuketim).ToList();
+                var uFisSatirlar = uretimFisSatirlar.Where(x => x.UretimFisTur == UretimFisTur.UretimdenGiris).ToList();
+                var tFisSatirlar = uretimFisSatirlar.Where(x => x.UretimFisTur == UretimFisTur.Sarf).ToList();
 
                 if (uFisSatirlar.Count > 0)
                 {
@@ -262,10 +259,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     // Material rows are issues whose material type is not consumable. Consumable
                     // rows are issues of the consumable type. The same split is used on the P and
                     // B sides and in SarfRaporlariYukle.
-                    var sarfMalzemeIdleri = uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru != MalzemeTuru.SarfMalzeme)
+                    var sarfMalzemeIdleri = uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru != MalzemeTuru.TüketimMali)
                                                          .Select(x => x.SarfERPId)
                                                          .ToList();
-                    var tuketimMalzemeIdleri = uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru == MalzemeTuru.SarfMalzeme)
+                    var tuketimMalzemeIdleri = uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru == MalzemeTuru.TüketimMali)
                                                             .Select(x => x.SarfERPId)
                                                             .ToList();
 
@@ -409,12 +406,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     // shows the same totals. Only the per-unit figures differ, divided by this
                     // product's quantity.
                     uretimMamulSatir.pToplamSarfMaliyet = Math.Round(
-                        planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(y => y.Maliyet ?? 0), MamulOndalik);
+                        planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(y => y.Maliyet ?? 0), MamulOndalik);
 
                     if (toplamMiktar > 0)
                     {
                         uretimMamulSatir.pSarfBirimMaliyet = Math.Round(
-                            planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(y => y.Maliyet ?? 0) / toplamMiktar, MamulOndalik);
+                            planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(y => y.Maliyet ?? 0) / toplamMiktar, MamulOndalik);
                         uretimMamulSatir.pToplamMasrafMaliyet = Math.Round(
                             planlananSarflar.Where(x => x.Tur == SarfTuru.Masraf).Sum(y => y.Maliyet ?? 0), MamulOndalik);
                         uretimMamulSatir.pMasrafBirimMaliyet = Math.Round(
@@ -437,12 +434,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     uretimMamulSatir.bMiktar = toplamMiktar;
                     uretimMamulSatir.bDagitimOrani = filtre.Average(y => y.MaliyetDagitimOrani);
                     uretimMamulSatir.bToplamSarfMaliyet = Math.Round(
-                        uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(y => y.Maliyet ?? 0), MamulOndalik);
+                        uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(y => y.Maliyet ?? 0), MamulOndalik);
 
                     if (toplamMiktar > 0)
                     {
                         uretimMamulSatir.bSarfBirimMaliyet = Math.Round(
-                            uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(y => y.Maliyet ?? 0) / toplamMiktar, MamulOndalik);
+                            uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(y => y.Maliyet ?? 0) / toplamMiktar, MamulOndalik);
                         uretimMamulSatir.bToplamMasrafMaliyet = Math.Round(
                             uretimSarflar.Where(x => x.Tur == SarfTuru.Masraf).Sum(y => y.Maliyet ?? 0), MamulOndalik);
                         uretimMamulSatir.bMasrafBirimMaliyet = Math.Round(
@@ -461,10 +458,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 if (uretimFisSatirlar.Count > 0)
                 {
-                    var uFisSatirlar = uretimFisSatirlar.Where(x => x.UretimFisTur == UretimFisTur.Uretim && x.MalzemeErpId == mamulId).ToList();
+                    var uFisSatirlar = uretimFisSatirlar.Where(x => x.UretimFisTur == UretimFisTur.UretimdenGiris && x.MalzemeErpId == mamulId).ToList();
                     // Production slip lines are filtered to this product, but consumption lines
                     // are not. The G material total is therefore the order-wide consumption cost.
-                    var tFisSatirlar = uretimFisSatirlar.Where(x => x.UretimFisTur == UretimFisTur.Tuketim).ToList();
+                    var tFisSatirlar = uretimFisSatirlar.Where(x => x.UretimFisTur == UretimFisTur.Sarf).ToList();
 
                     if (uFisSatirlar.Count > 0)
                     {
@@ -544,18 +541,18 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Tuketimler.
             if (detayTur == "sarf")
             {
-                mamulSarfIdleri = planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru != MalzemeTuru.SarfMalzeme)
+                mamulSarfIdleri = planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru != MalzemeTuru.TüketimMali)
                                                   .Select(x => x.SarfERPId)
-                                                  .Concat(uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru != MalzemeTuru.SarfMalzeme)
+                                                  .Concat(uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru != MalzemeTuru.TüketimMali)
                                                                        .Select(x => x.SarfERPId))
                                                   .Distinct()
                                                   .ToList();
             }
             else
             {
-                mamulSarfIdleri = planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru == MalzemeTuru.SarfMalzeme)
+                mamulSarfIdleri = planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru == MalzemeTuru.TüketimMali)
                                                   .Select(x => x.SarfERPId)
-                                                  .Concat(uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeTuru == MalzemeTuru.SarfMalzeme)
+                                                  .Concat(uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeTuru == MalzemeTuru.TüketimMali)
                                                                        .Select(x => x.SarfERPId))
                                                   .Distinct()
                                                   .ToList();
@@ -569,10 +566,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // The descriptive fields prefer the first planned issue row for the id, and fall
                 // back to the first actual one. The id list only holds ids present in one of the
                 // two lists, so First() finds a match.
-                var sarfSatir = planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf)
+                var sarfSatir = planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme)
                     .Any(x => x.SarfERPId == id)
-                    ? (object)planlananSarflar.First(x => x.Tur == SarfTuru.Sarf && x.SarfERPId == id)
-                    : uretimSarflar.First(x => x.Tur == SarfTuru.Sarf && x.SarfERPId == id);
+                    ? (object)planlananSarflar.First(x => x.Tur == SarfTuru.Malzeme && x.SarfERPId == id)
+                    : uretimSarflar.First(x => x.Tur == SarfTuru.Malzeme && x.SarfERPId == id);
 
                 var uretimSarfSatir = new IzlemeAraclariUretimMaliyetViewModel();
 
@@ -593,9 +590,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         break;
                 }
 
-                if (planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf).Any(x => x.SarfERPId == id))
+                if (planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme).Any(x => x.SarfERPId == id))
                 {
-                    var filtre = planlananSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.SarfERPId == id).ToList();
+                    var filtre = planlananSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.SarfERPId == id).ToList();
                     var miktar = filtre.Sum(x => x.Miktar ?? 0);
                     uretimSarfSatir.pMiktar = miktar;
 
@@ -608,9 +605,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     uretimSarfSatir.pToplamMaliyet = Math.Round(filtre.Sum(x => x.Maliyet ?? 0), SarfOndalik);
                 }
 
-                if (uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf).Any(x => x.SarfERPId == id))
+                if (uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme).Any(x => x.SarfERPId == id))
                 {
-                    var filtre = uretimSarflar.Where(x => x.Tur == SarfTuru.Sarf && x.SarfERPId == id).ToList();
+                    var filtre = uretimSarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.SarfERPId == id).ToList();
                     var miktar = filtre.Sum(x => x.Miktar);
                     uretimSarfSatir.bMiktar = miktar;
 
@@ -627,7 +624,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 {
                     // The G side of a material row sums only consumption slip lines for that
                     // material ERP id. Production slip lines are ignored here.
-                    var filtre = uretimFisSatirlar.Where(x => x.UretimFisTur == UretimFisTur.Tuketim && x.MalzemeErpId == id).ToList();
+                    var filtre = uretimFisSatirlar.Where(x => x.UretimFisTur == UretimFisTur.Sarf && x.MalzemeErpId == id).ToList();
                     if (filtre.Count > 0)
                     {
                         var toplamMaliyet = filtre.Sum(x => x.ToplamMaliyet);

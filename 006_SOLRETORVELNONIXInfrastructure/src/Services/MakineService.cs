@@ -243,7 +243,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 {
                     // diğer makinelerde durdu ise iş emri de durdu olacak 
                     var isEmriIdler = new List<int> { isEmriMakineId };
-                    _velnonix.ServiceContext.IsEmriService.IsEmriDurumunuDegistir(isEmri.Id, IsEmriDurumu.Durdu, null, isEmriIdler, kullaniciId);
+                    _velnonix.ServiceContext.IsEmriService.IsEmriDurumunuDegistir(isEmri.Id, IsEmriDurumu.Durduruldu, null, isEmriIdler, kullaniciId);
                 }
                 else
                 {

@@ -117,10 +117,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var uretimFisleri = _velnonix.UretimFisDb.UretimIdIleBul(uretimId);
             // Only produced-product output slips and product-return slips feed the distribution
             // voucher.
-            var stokFisIdler = uretimFisleri.Where(x => x.TUR == UretimFisTur.UretilenMamulCikis || x.TUR == UretimFisTur.MamulIade).ToList();
+            var stokFisIdler = uretimFisleri.Where(x => x.TUR == UretimFisTur.UretimdenGiris || x.TUR == UretimFisTur.UretimdenGirisParcali).ToList();
             // The production slip of this type is the only marker that the distribution voucher
             // was posted, so at most one exists per production.
-            var maliyetDagitimFisi = uretimFisleri.FirstOrDefault(x => x.TUR == UretimFisTur.MaliyetDagitimMuhasebeMahsupFisi);
+            var maliyetDagitimFisi = uretimFisleri.FirstOrDefault(x => x.TUR == UretimFisTur.MaliyetDagitimMuhasebeMahsup);
             var erpLogoAyari = _velnonix.ServiceContext.AyarService.ERPLogoAyarlariniAl();
 
             // The production stores its firm number as text, so it is parsed here. The firmaNo
@@ -157,7 +157,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var hesapKartFiltre =
                 new KartMuhasebeHesabiFiltre
                 {
-                    KartTuru = Logo.Models.CRDACREF_TRCODE.StkDosyasi, 
+                    KartTuru = Logo.Models.CRDACREF_TRCODE.Malzeme, 
                 };
             hesapKartFiltre.KartIdleri.AddRange(uretim.Mamuller.Select(x => x.MamulERPId));
 
@@ -188,7 +188,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 maliyetDagitimFisi = new URETIMFIS
                 {
                     UREF = uretimId,
-                    TUR = UretimFisTur.MaliyetDagitimMuhasebeMahsupFisi,
+                    TUR = UretimFisTur.MaliyetDagitimMuhasebeMahsup,
                     TARIH = DateTime.Now,
                     FISTARIH = erpFisi.DATE_,
                     ACK = string.Empty,
@@ -219,7 +219,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         public void MaliyetDagitimMuhasebeMahsupFisiGeriAl(int uretimId,short firmaNo, short donemNo)
         {
             var maliyetDagitimFisi = _velnonix.UretimFisDb
-                                         .UretimIdIleBul(uretimId).FirstOrDefault(x => x.TUR == UretimFisTur.MaliyetDagitimMuhasebeMahsupFisi);
+                                         .UretimIdIleBul(uretimId).FirstOrDefault(x => x.TUR == UretimFisTur.MaliyetDagitimMuhasebeMahsup);
 
             if (maliyetDagitimFisi == null)
                 throw new InvalidOperationException("Maliyet dağıtım muhasee mahsup fişi zaten işlenmemiş durumda olduğu için işlem yapılmadı");

@@ -201,16 +201,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             double kur = 0;
             switch (_velnonix.SistemAyarlari.DovizKuruAlani)
             {
-                case DovizKuruAlani.DovizAlis:
+                case DovizKuruAlani.Tur1:
                     kur = dovizKuru.RATES1;
                     break;
-                case DovizKuruAlani.DovizSatis:
+                case DovizKuruAlani.Tur2:
                     kur = dovizKuru.RATES2;
                     break;
-                case DovizKuruAlani.EfektifAlis:
+                case DovizKuruAlani.Tur3:
                     kur = dovizKuru.RATES3;
                     break;
-                case DovizKuruAlani.EfektifSatis:
+                case DovizKuruAlani.Tur4:
                     kur = dovizKuru.RATES4;
                     break;
                 default:
@@ -243,7 +243,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var filtre = new StokFisSatiriFiltre()
             {
                 MalzemeIdleri = new List<int> { bilgiler.MalzemeId },
-                SatirTurleri = new List<STLINE_LINETYPE> { STLINE_LINETYPE.Mal },
+                SatirTurleri = new List<STLINE_LINETYPE> { STLINE_LINETYPE.Malzeme },
                 IptalEdildi = false,
                 TarihSon = bilgiler.Tarih
             };
@@ -251,13 +251,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // slip filter unset.
             switch (bilgiler.MaliyetTuru)
             {
-                case SarfMaliyetTuru.DurumaGoreMaliyet:
-                case SarfMaliyetTuru.DurumaGoreNetMaliyet:
-                    filtre.FisTurleri = new List<StokFisSatirTurleri> { StokFisSatirTurleri.Satinalma, StokFisSatirTurleri.SrvYoldanCikmaIrsaliyesi, StokFisSatirTurleri.IadeIrsaliye };
+                case SarfMaliyetTuru.SonSatisMaliyeti:
+                case SarfMaliyetTuru.SonSatisMaliyetiNet:
+                    filtre.FisTurleri = new List<StokFisSatirTurleri> { StokFisSatirTurleri.ParekendeSatisFaturasi, StokFisSatirTurleri.ToptanSatisFaturasi, StokFisSatirTurleri.VerilenHizmetFaturasi };
                     break;
-                case SarfMaliyetTuru.SonSatinAlmaMaliyeti:
-                case SarfMaliyetTuru.SonSatinAlmaNetMaliyeti:
-                    filtre.FisTurleri = new List<StokFisSatirTurleri> { StokFisSatirTurleri.SatinalmaIrsaliyesi, StokFisSatirTurleri.AlinanHizmetFaturasi, StokFisSatirTurleri.KapanisFisi };
+                case SarfMaliyetTuru.SonSatinalmaMaliyeti:
+                case SarfMaliyetTuru.SonSatinalmaMaliyetiNet:
+                    filtre.FisTurleri = new List<StokFisSatirTurleri> { StokFisSatirTurleri.SatinalmaFaturasi, StokFisSatirTurleri.AlinanHizmetFaturasi, StokFisSatirTurleri.MustahsilMakbuzu };
                     break;
                 case SarfMaliyetTuru.SonUretimdenGirisMaliyeti:
                     //Urunun uretiminden giriyor ise bunlardan gelmeli
@@ -394,7 +394,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             maliyetSonuc.DovizKuru = secilenSatir.DovizKuru;
 
             //Net maliyet durumunda net tutarlardan işlem görmelidir
-            bool netMaliyet = bilgiler.MaliyetTuru == SarfMaliyetTuru.DurumaGoreNetMaliyet || bilgiler.MaliyetTuru == SarfMaliyetTuru.SonSatinAlmaNetMaliyeti;
+            bool netMaliyet = bilgiler.MaliyetTuru == SarfMaliyetTuru.SonSatisMaliyetiNet || bilgiler.MaliyetTuru == SarfMaliyetTuru.SonSatinalmaMaliyetiNet;
 
             //Hangi birim icin maliyet hesaplanacak
             var hedefBirimCarpani = _velnonix.ErpContext.GetFirmContext(bilgiler.FirmaNo).Services.Malzeme.MalzemeBirimCarpaniBul(bilgiler.MalzemeId, bilgiler.BirimId);

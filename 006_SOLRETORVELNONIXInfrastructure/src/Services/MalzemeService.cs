@@ -68,32 +68,32 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var referansTarih = DateTime.Now;
             switch (_velnonix.SistemAyarlari.UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi)
             {
-                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.BaslangicTarihi:
+                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.UretimBaslamaTarihi:
                     referansTarih = uretim.BaslangicTarihi;
                     break;
 
-                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.BitisTarihi:
+                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.UretimBitisTarihi:
                     referansTarih = uretim.BitisTarihi;
                     break;
 
-                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.KayitTarihi:
+                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.UretimKayitTarihi:
                     referansTarih = uretim.KayitTarihi;
                     break;
 
-                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.TerminTarihi:
+                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.UretimTerminTarihi:
                     referansTarih = uretim.TerminTarihi;
                     break;
 
-                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.UretimdenGiris:
+                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.GununTarihi:
                     referansTarih = DateTime.Now;
                     break;
 
-                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.Bugun:
+                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.GununBaslangicTarihi:
                     // Today has no time part, so this result starts at midnight. UretimdenGiris
                     // keeps the current time of day.
                     referansTarih = DateTime.Today;
                     break;
-                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.IsEmriMalzemeHareketiTarihi:
+                case UretimdenGirisMalzemeSonTuketimTarihiReferansTarihi.UretimdenGirisTarihi:
                     referansTarih = isEmriMalzemeHareketiTarihi;
                     break;
             }
@@ -259,7 +259,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 uyarilar.ErpMalzemeSilinen.Add(kod);
                 return;
             }
-            else if (malzeme.ACTIVE == ACTIVE.KullanimDisi)
+            else if (malzeme.ACTIVE == ACTIVE.Pasif)
             {
                 uyarilar.ErpMalzemeKullanimDisi.Add(kod);
                 return;

@@ -845,13 +845,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             var receteBilesenPaketleri = _velnonix.TanimliPaketV2Db
                 .Bul(TanimliPaketModul.Recete, receteId)
-                .Where(x => x.PaketlemeTuru == TanimliPaketV2PaketlemeTuru.Bilesen)
+                .Where(x => x.PaketlemeTuru == TanimliPaketV2PaketlemeTuru.MamulBilesen)
                 .ToList();
             if (receteBilesenPaketleri.Count == 0) return;
 
             var uretimBilesenPaketleri = _velnonix.TanimliPaketV2Db
                 .Bul(TanimliPaketModul.Uretim, uretimId)
-                .Where(x => x.PaketlemeTuru == TanimliPaketV2PaketlemeTuru.Bilesen)
+                .Where(x => x.PaketlemeTuru == TanimliPaketV2PaketlemeTuru.MamulBilesen)
                 .ToList();
             if (uretimBilesenPaketleri.Count == 0) return;
 
@@ -1052,7 +1052,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 Modul = modul,
                 ModulId = anaRef,
-                Tur = TanimliPaketV2ReferansTuru.Master,
+                Tur = TanimliPaketV2ReferansTuru.Mamul,
                 ModulKayitId = modulKayitId,
                 MalzemeId = malzemeId,
                 MalzemeKodu = malzemeKodu ?? string.Empty,
@@ -1061,7 +1061,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 BirimId = birimId,
                 Birim = birim ?? string.Empty,
                 DuzenlenecekPaketMiktari = 1,
-                PaketlemeTuru = TanimliPaketV2PaketlemeTuru.Bilesen,
+                PaketlemeTuru = TanimliPaketV2PaketlemeTuru.MamulBilesen,
                 ParcaMiktari = 0,
                 ToplamMiktar = 1,
                 VarsayilanIcerikTuru = _velnonix.SistemAyarlari.PaketlemeIcerikTur,

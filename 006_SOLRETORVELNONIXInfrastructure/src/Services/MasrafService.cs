@@ -1,12 +1,8 @@
 using Microsoft.Extensions.Logging;
-using SOLRETOR.Logo.Enums;
 using SOLRETOR.Logo.Models;
 using SOLRETOR.Logo.Services;
-using SOLRETOR.VELNONIX.ApplicationCore.Enums;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using System;
-using static SOLRETOR.VELNONIX.ApplicationCore.Constants.VELNONIXConstant;
-using static SOLRETOR.VELNONIX.ApplicationCore.Functions.VELNONIXFunction;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.Services
 {

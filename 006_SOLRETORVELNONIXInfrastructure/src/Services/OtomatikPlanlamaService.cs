@@ -43,18 +43,18 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 IsEmirleriniDahilEt = true
             };
 
-            filtre.Durumlar.Add(UretimDurumu.PlanlaniyorHazirlaniyor);
-            filtre.Durumlar.Add(UretimDurumu.Uretiliyor);
+            filtre.Durumlar.Add(UretimDurumu.Beklemede);
+            filtre.Durumlar.Add(UretimDurumu.Basladi);
 
             var satirlar = new List<OtomatikPlanlamaUretimSatiri>();
 
             foreach (var uretim in _velnonix.UretimDb.Bul(firmaNo, donemNo, filtre))
             {
                 var isEmirleri = uretim.IsEmirleri ?? new List<IsEmri>();
-                var planlanabilir = isEmirleri.Where(x => x.Durum != IsEmriDurumu.Tamamlandı).ToList();
+                var planlanabilir = isEmirleri.Where(x => x.Durum != IsEmriDurumu.Tamamlandi).ToList();
                 // Finalized work orders are not counted as still to be planned; they are listed
                 // only when kesinlesmisleriDahilEt is set.
-                var planlanacakSayisi = planlanabilir.Count(x => x.PlanlamaDurumu != UretimPlanlamaDurumu.Kesinlesti);
+                var planlanacakSayisi = planlanabilir.Count(x => x.PlanlamaDurumu != UretimPlanlamaDurumu.Planlandi);
 
                 // Productions with only completed work orders are never listed.
                 if (planlanabilir.Count == 0)
@@ -78,7 +78,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     Durum = uretim.Durum,
                     DurumAciklamasi = uretim.Durum.ToDisplayString(),
                     PlanlamaDurumu = uretim.PlanlamaDurumu,
-                    PlanlamaDurumuAciklamasi = (uretim.PlanlamaDurumu ?? UretimPlanlamaDurumu.BekliyorOnay).ToDisplayString(),
+                    PlanlamaDurumuAciklamasi = (uretim.PlanlamaDurumu ?? UretimPlanlamaDurumu.Planlaniyor).ToDisplayString(),
                     IsEmriSayisi = isEmirleri.Count,
                     PlanlanacakIsEmriSayisi = planlanacakSayisi
                 });
@@ -156,7 +156,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var satir = SatirOlustur(uretim, isEmri);
                 uretimSonucu.IsEmirleri.Add(satir);
 
-                if (isEmri.Durum == IsEmriDurumu.Tamamlandı)
+                if (isEmri.Durum == IsEmriDurumu.Tamamlandi)
                 {
                     satir.Durum = "Atlandı";
                     satir.Aciklama = "İş emri tamamlanmış.";
@@ -166,7 +166,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var yenidenPlanla = secenekler.PlanlananlariYenidenPlanla ||
                     (yenidenPlanlanacakIsEmriIdleri != null && yenidenPlanlanacakIsEmriIdleri.Contains(isEmri.Id));
 
-                if (isEmri.PlanlamaDurumu == UretimPlanlamaDurumu.Kesinlesti && !yenidenPlanla)
+                if (isEmri.PlanlamaDurumu == UretimPlanlamaDurumu.Planlandi && !yenidenPlanla)
                 {
                     MevcutPlaniYaz(satir, isEmri);
                     // A kept (Kesinlesti) plan still feeds the chain, so later sequential work
@@ -186,16 +186,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     // Reached only when re-planning was requested; the existing plan is pulled
                     // back first, because OnizlemeOlustur and Onayla run against an unlocked work
                     // order.
-                    if (isEmri.PlanlamaDurumu == UretimPlanlamaDurumu.Kesinlesti)
+                    if (isEmri.PlanlamaDurumu == UretimPlanlamaDurumu.Planlandi)
                     {
                         uygunlukService.YenidenPlanlamayaCek(isEmri.Id);
-                        isEmri.PlanlamaDurumu = UretimPlanlamaDurumu.BekliyorOnay;
+                        isEmri.PlanlamaDurumu = UretimPlanlamaDurumu.Planlaniyor;
                     }
 
                     int? tercihIstasyon = (isEmri.IstasyonId > 0) ? (int?)isEmri.IstasyonId : null;
 
                     var onizleme = uygunlukService.OnizlemeOlustur(
-                        isEmri.Id, PlanlamaBaslangicModu.Tarih, enErkenBaslangic, tercihIstasyon, null, null,
+                        isEmri.Id, PlanlamaBaslangicModu.BelirliTarih, enErkenBaslangic, tercihIstasyon, null, null,
                         new PlanlamaSecenekleri { OzelVardiyalariKullan = secenekler.OzelVardiyalariKullan });
 
                     uygunlukService.Onayla(isEmri.Id, onizleme, tercihIstasyon, null, null, PlanAciklamasi);
@@ -417,8 +417,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Weekends are suggested as holiday shifts and weekdays as overtime; public holidays
             // on weekdays are not detected here.
             return (an.DayOfWeek == DayOfWeek.Saturday || an.DayOfWeek == DayOfWeek.Sunday)
-                ? OzelVardiyaTuru.ResmiTatil
-                : OzelVardiyaTuru.FazlaMesai;
+                ? OzelVardiyaTuru.HaftaSonuCalismasi
+                : OzelVardiyaTuru.EkCalisma;
         }
 
         private static TimeSpan YukariYuvarla(TimeSpan sure)
@@ -538,7 +538,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             foreach (var rotaId in isEmirleri.Select(x => x.RotaId).Where(x => x > 0).Distinct())
             {
                 var rota = _velnonix.RotaDb.IdIleBul(rotaId);
-                if (rota != null && rota.SurecTuru == RotaSurecTuru.SurecliPlanlama)
+                if (rota != null && rota.SurecTuru == RotaSurecTuru.Surecli)
                     surecliRotalar.Add(rotaId);
             }
 

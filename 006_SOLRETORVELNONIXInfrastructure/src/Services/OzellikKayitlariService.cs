@@ -5,7 +5,6 @@ using SOLRETOR.VELNONIX.ApplicationCore.DTO;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using Microsoft.Extensions.Logging;
-using SOLRETOR.VELNONIX.ApplicationCore.Service.Extensions;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.Services
 {
@@ -61,7 +60,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             List<IGrouping<int, OzellikSecenegi>> _ozellikGroup =
                 _velnonix.OzellikSecenegiDb.Listele().Where(x => x.Aktif).ToList().GroupBy(x => x.OzellikId).ToList();
 
-            foreach (var ozellik in ozellikler.Where(x => x.Tur == OzellikTur.CokluSecim))
+            foreach (var ozellik in ozellikler.Where(x => x.Tur == OzellikTur.Secenek))
             {
                 foreach (var item in _ozellikGroup.Where(x => x.Key == ozellik.Id))
                 {

@@ -5,7 +5,6 @@ using SOLRETOR.VELNONIX.ApplicationCore.DTO;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using Microsoft.Extensions.Logging;
-using SOLRETOR.VELNONIX.ApplicationCore.Service.Extensions;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.Services
 {

@@ -134,7 +134,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             }
 
             var basliklar = _velnonix.TanimliPaketV2BaslikDb.Bul(modul, anaRef);
-            return basliklar.Any(x => x.PaketlemeTuru == TanimliPaketV2PaketlemeTuru.KaliteEtiketli);
+            return basliklar.Any(x => x.PaketlemeTuru == TanimliPaketV2PaketlemeTuru.ParcaBazliPaketle);
         }
 
         private void EksikBasliklariEkle(TanimliPaketModul modul, int anaRef, TanimliPaketV2ReferansTuru tur, List<TanimliPaketV2Baslik> basliklar, short firmaNo)
@@ -155,7 +155,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // header is added next to it.
             var mevcutRefler = new HashSet<int>(
                 basliklar
-                    .Where(y => y.Tur == tur || y.PaketlemeTuru == TanimliPaketV2PaketlemeTuru.KaliteEtiketli)
+                    .Where(y => y.Tur == tur || y.PaketlemeTuru == TanimliPaketV2PaketlemeTuru.ParcaBazliPaketle)
                     .Select(y => y.ModulKayitId));
 
             foreach (var malzeme in malzemeler.Where(x => !mevcutRefler.Contains(x.Ref)).ToList())
@@ -257,7 +257,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             }
 
             var receteTanimliPaketBasliklar = TanimliPaketBasliklariAl(TanimliPaketModul.Recete, receteId, TanimliPaketV2ReferansTuru.Mamul, firmaNo);
-            var receteBilesenTanimliPaketBasliklar = TanimliPaketBasliklariAl(TanimliPaketModul.Recete, receteId, TanimliPaketV2ReferansTuru.Bilesen, firmaNo);
+            var receteBilesenTanimliPaketBasliklar = TanimliPaketBasliklariAl(TanimliPaketModul.Recete, receteId, TanimliPaketV2ReferansTuru.Sarf, firmaNo);
 
             var yeniTanimliPaketBasliklar = new List<TanimliPaketV2Baslik>();
 
@@ -339,14 +339,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // Only raw-material (Hammadde) consumption lines are copied. Headers for other
                 // consumption types, and headers whose ERP material has no matching production
                 // line, are dropped.
-                var receteDetay = receteSarflar.FirstOrDefault(x => x.Id == tanimliPaketBaslik.ModulKayitId && x.Tur == SarfTuru.Hammadde);
+                var receteDetay = receteSarflar.FirstOrDefault(x => x.Id == tanimliPaketBaslik.ModulKayitId && x.Tur == SarfTuru.Malzeme);
 
                 if (receteDetay == null)
                 {
                     continue;
                 }
 
-                var uretimDetay = uretimSarflar.FirstOrDefault(x => x.SarfERPId == receteDetay.SarfERPId && x.Tur == SarfTuru.Hammadde);
+                var uretimDetay = uretimSarflar.FirstOrDefault(x => x.SarfERPId == receteDetay.SarfERPId && x.Tur == SarfTuru.Malzeme);
 
                 if (uretimDetay == null)
                 {
@@ -566,7 +566,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             // Quality-labelled packaging is always reported as Mamul. Otherwise the type of the
             // first header is returned, which assumes all headers share one type.
-            if (basliklar.Any(x => x.PaketlemeTuru == TanimliPaketV2PaketlemeTuru.KaliteEtiketli))
+            if (basliklar.Any(x => x.PaketlemeTuru == TanimliPaketV2PaketlemeTuru.ParcaBazliPaketle))
             {
                 return TanimliPaketV2ReferansTuru.Mamul;
             }

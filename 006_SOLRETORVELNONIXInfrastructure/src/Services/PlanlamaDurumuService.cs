@@ -71,7 +71,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         public void IsEmirleriniUretimDurumunaUyarla(int uretimId, UretimPlanlamaDurumu? uretimDurumu)
         {
             // A null production state is treated as Bekliyor.
-            UretimPlanlamaDurumu durum = uretimDurumu ?? UretimPlanlamaDurumu.Bekliyor;
+            UretimPlanlamaDurumu durum = uretimDurumu ?? UretimPlanlamaDurumu.Planlaniyor;
 
             List<IsEmri> isEmirleri = _velnonix.IsEmriDb.UretimIdIleBul(uretimId);
             if (isEmirleri.Count == 0)
@@ -81,11 +81,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             List<IsEmri> degisecekIsEmirleri;
 
-            if (durum == UretimPlanlamaDurumu.Acil)
+            if (durum == UretimPlanlamaDurumu.Planlandi)
             {
-                degisecekIsEmirleri = isEmirleri.Where(x => x.PlanlamaDurumu != UretimPlanlamaDurumu.Acil).ToList();
+                degisecekIsEmirleri = isEmirleri.Where(x => x.PlanlamaDurumu != UretimPlanlamaDurumu.Planlandi).ToList();
             }
-            else if (isEmirleri.All(x => x.PlanlamaDurumu == UretimPlanlamaDurumu.Acil))
+            else if (isEmirleri.All(x => x.PlanlamaDurumu == UretimPlanlamaDurumu.Planlandi))
             {
                 degisecekIsEmirleri = isEmirleri;
             }
@@ -116,9 +116,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 return;
             }
 
-            UretimPlanlamaDurumu hesaplananDurum = isEmirleri.All(x => x.PlanlamaDurumu == UretimPlanlamaDurumu.Acil)
-                ? UretimPlanlamaDurumu.Acil
-                : UretimPlanlamaDurumu.Bekliyor;
+            UretimPlanlamaDurumu hesaplananDurum = isEmirleri.All(x => x.PlanlamaDurumu == UretimPlanlamaDurumu.Planlandi)
+                ? UretimPlanlamaDurumu.Planlandi
+                : UretimPlanlamaDurumu.Planlaniyor;
 
             Uretim uretim = _velnonix.UretimDb.IdIleBul(uretimId);
             // A null stored state compares as the enum's default value, so it may count as already
@@ -138,11 +138,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             bool planlanmisUretimVar = _velnonix.PlanlananUretimDb.UretimIdIleBul(uretimId) != null;
             UretimKayitService uretimKayitService = _velnonix.ServiceContext.UretimKayitService;
 
-            if (hesaplananDurum == UretimPlanlamaDurumu.Acil && !planlanmisUretimVar)
+            if (hesaplananDurum == UretimPlanlamaDurumu.Planlandi && !planlanmisUretimVar)
             {
                 uretimKayitService.UretimPlanlamaBilgileriniKaydet(_velnonix.UretimDb.IdIleBul(uretimId));
             }
-            else if (hesaplananDurum == UretimPlanlamaDurumu.Bekliyor && planlanmisUretimVar)
+            else if (hesaplananDurum == UretimPlanlamaDurumu.Planlaniyor && planlanmisUretimVar)
             {
                 uretimKayitService.UretimPlanlamaBilgileriniSil(uretimId);
             }

@@ -21,7 +21,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         public ProsesKaliteKontrolFormGirisiDTO IdIleBul(int id)
         {
             ProsesKaliteKontrolFormGirisi model = _velnonix.ProsesKaliteKontrolFormGirisiDb.IdIleBul(id);
-            List<Dosya> dosyalar = _velnonix.DosyaDb.Bul(model.DosyaVeritabani, DosyaTuru.ProsesKaliteKontrolFormGirisi, model.Id);
+            List<Dosya> dosyalar = _velnonix.DosyaDb.Bul(model.DosyaVeritabani, DosyaTuru.ProsesKaliteKontrol, model.Id);
             ProsesKaliteKontrolFormGirisiDTO formDto = new ProsesKaliteKontrolFormGirisiDTO
             {
                 Id = model.Id,
@@ -108,7 +108,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 {
                     // Files are looked up in the database the entry was stored under, taken from
                     // the submitted DTO, but deleted through the currently active file database.
-                    List<Dosya> dosyalar = _velnonix.DosyaDb.Bul(girisDto.DosyaVeritabani, DosyaTuru.ProsesKaliteKontrolFormGirisi, girisDto.Id);
+                    List<Dosya> dosyalar = _velnonix.DosyaDb.Bul(girisDto.DosyaVeritabani, DosyaTuru.ProsesKaliteKontrol, girisDto.Id);
                     foreach (Dosya dosya in dosyalar)
                     {
                         // A file is kept only if some submitted value still lists it by id; files
@@ -161,7 +161,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         // are neither moved nor updated.
                         if (dosya.Id == 0)
                         {
-                            dosya.Tur = DosyaTuru.ProsesKaliteKontrolFormGirisi;
+                            dosya.Tur = DosyaTuru.ProsesKaliteKontrol;
                             // ModulId links the file to the entry and KayitId to the value;
                             // IdIleBul relies on KayitId to give each value its files.
                             dosya.ModulId = model.Id;
@@ -176,14 +176,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 if (girisDto.IsEmriId > 0)
                 {
                     IsEmri isEmri = _velnonix.IsEmriDb.IdIleBul(girisDto.IsEmriId.Value);
-                    isEmri.KaliteKontrolSonuc = girisDto.Sonuc;
+                    isEmri.KaliteKontrolSonuc = (IsEmriKaliteKontrolSonucu)girisDto.Sonuc;
                     _velnonix.IsEmriDb.Guncelle(isEmri);
                     _velnonix.SaveChanges();
                 }
                 else
                 {
                     Uretim uretim = _velnonix.UretimDb.IdIleBul(girisDto.UretimId);
-                    uretim.KaliteKontrolSonuc = girisDto.Sonuc;
+                    uretim.KaliteKontrolSonuc = (UretimKaliteKontrolSonucu)girisDto.Sonuc;
                     _velnonix.UretimDb.Guncelle(uretim);
                     _velnonix.SaveChanges();
                 }

@@ -142,7 +142,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     {
                         // Product-type consumables must exist among the target materials. Every
                         // other type is looked up among the target cost items by the same code.
-                        if (sarf.Tur == SarfTuru.Urun)
+                        if (sarf.Tur == SarfTuru.Malzeme)
                         {
                             if (!hedefFirmaMalzemeKodSeti.Contains(sarf.SarfKodu))
                             {
@@ -286,7 +286,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     yeniReceteSarf.Recete = yeniRecete;
                     // The ERP reference is resolved the same way as in the check step: products
                     // from materials, everything else from cost items.
-                    yeniReceteSarf.SarfERPId = (yeniReceteSarf.Tur == SarfTuru.Urun) ?
+                    yeniReceteSarf.SarfERPId = (yeniReceteSarf.Tur == SarfTuru.Malzeme) ?
                                                 hedefFirmaMalzemelerDict[yeniReceteSarf.SarfKodu] : hedefFirmaMasraflarDict[yeniReceteSarf.SarfKodu];
 
                     _velnonix.ReceteSarfDb.Ekle(yeniReceteSarf);
@@ -541,7 +541,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
 
                 //Type 1 => MAMUL DOKUMAN
-                foreach (var dosya in _velnonix.DosyaDb.Bul(eskiRecete.DosyaVeritabani, DosyaTuru.MamulDokuman, eskiRecete.Id))
+                foreach (var dosya in _velnonix.DosyaDb.Bul(eskiRecete.DosyaVeritabani, DosyaTuru.ReceteMamul, eskiRecete.Id))
                 {
                     // A document's KayitId is a source material LOGICALREF. It is mapped to the
                     // target material through its CODE, and it is logged and skipped when either
@@ -578,7 +578,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
 
                 //Type 4 => SARF DOKUMAN
-                foreach (var dosya in _velnonix.DosyaDb.Bul(eskiRecete.DosyaVeritabani, DosyaTuru.SarfDokuman, eskiRecete.Id))
+                foreach (var dosya in _velnonix.DosyaDb.Bul(eskiRecete.DosyaVeritabani, DosyaTuru.ReceteHammadde, eskiRecete.Id))
                 {
                     if (!kaynakFirmaMalzemelerDict.TryGetValue(dosya.KayitId, out var kaynakMalzeme))
                     {

@@ -1,4 +1,4 @@
-using Excel;
+using ExcelDataReader;
 using SOLRETOR.Logo;
 using SOLRETOR.Logo.Filters;
 using SOLRETOR.Logo.Models;
@@ -481,7 +481,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             var rotaPlanlari = _velnonix.RotaPlaniDb.Listele();
             var aktifVt = _velnonix.DosyaVtDb.AktifDosyaVeritabaniBul();
-            var mamulSarfHesaplaYon = _velnonix.SistemAyarlari.SarftanMamulMiktariHesapla == true ? MamulSarfHesaplamaYonu.SarftanMamulMiktarıHesapla : MamulSarfHesaplamaYonu.MamuldenSarfHesapla;
+            var mamulSarfHesaplaYon = _velnonix.SistemAyarlari.SarftanMamulMiktariHesapla == true ? MamulSarfHesaplamaYonu.SarftanMamulHesapla : MamulSarfHesaplamaYonu.MamuldenSarfHesapla;
             var mamuldenSarfHesaplamaTuru = (int)_velnonix.SistemAyarlari.MamulSarfHesaplamaTuru;
 
             // Codes created in this run are added to this list further down, so a recipe code
@@ -601,8 +601,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     mamul.MamulAciklamasi3 = mamulBilgi.NAME4;
                     mamul.BirimSetiId = mamulBilgi.UNITSETREF;
                     mamul.MiktarOran = 0;
-                    mamul.MalzemeIzlemeTuru = mamulBilgi.TRACKTYPE;
-                    mamul.MalzemeTuru = mamulBilgi.CARDTYPE;
+                    mamul.MalzemeIzlemeTuru = (MalzemeIzlemeTuru)mamulBilgi.TRACKTYPE;
+                    mamul.MalzemeTuru = (MalzemeTuru)mamulBilgi.CARDTYPE;
 
                     mamullerDTO.Add(mamul);
                     if (anaMamul) anaMamul = false;
@@ -617,7 +617,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     sarf.MaliyetDoviz = 0;
                     sarf.DovizTarihi = DateTime.Now;
                     sarf.DovizTuru = (short)_velnonix.SistemAyarlari.UretimDovizTuru;
-                    sarf.MarkUp = MarkupTuru.Tutar;
+                    sarf.MarkUp = MarkupTuru.Yok;
                     sarf.MarkUpOrani = 0;
 
                     if (receteSarfSatir.Tur == ExceldenReceteSatirTuru.Sarf)
@@ -646,8 +646,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         sarf.SarfAciklamasi2 = sarfBilgi.NAME3;
                         sarf.SarfAciklamasi3 = sarfBilgi.NAME4;
                         sarf.BirimSetiId = sarfBilgi.UNITSETREF;
-                        sarf.MalzemeIzlemeTuru = sarfBilgi.TRACKTYPE;
-                        sarf.MalzemeTuru = sarfBilgi.CARDTYPE;
+                        sarf.MalzemeIzlemeTuru = (MalzemeIzlemeTuru)sarfBilgi.TRACKTYPE;
+                        sarf.MalzemeTuru = (MalzemeTuru)sarfBilgi.CARDTYPE;
                     }
                     else
                     {
@@ -863,7 +863,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     excelSatirlari.Add(satir);
                 }
 
-                var sarfOperasyonlar = _velnonix.SarfOperasyonTanimDb.Bul(SarfOperasyonTanimTur.Sarf, new SarfOperasyonTanimFiltre { KayitId = recete.Id });
+                var sarfOperasyonlar = _velnonix.SarfOperasyonTanimDb.Bul(SarfOperasyonTanimTur.Recete, new SarfOperasyonTanimFiltre { KayitId = recete.Id });
 
                 foreach (var sarf in recete.Sarflar)
                 {

@@ -112,7 +112,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 if (receteDTO.SarflarDTO.Any(x => x.SarfOperasyonTanimlari != ""))
                 {
                     List<SarfOperasyonTanim> listeSarfOpTanim = GuncelSarfOperasyonTanimListesiniGetir(receteDTO.SarflarDTO, recete.Id);
-                    _velnonix.SarfOperasyonTanimDb.TopluEkleGuncelleSil(SarfOperasyonTanimTur.ReceteSarfListesi, recete.Id, listeSarfOpTanim);
+                    _velnonix.SarfOperasyonTanimDb.TopluEkleGuncelleSil(SarfOperasyonTanimTur.Recete, recete.Id, listeSarfOpTanim);
                 }
 
                 foreach (var plan in receteDTO.RotaPlanlari)
@@ -163,9 +163,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         private List<SarfOperasyonTanim> GuncelSarfOperasyonTanimListesiniGetir(List<ReceteSarfDTO> sarflarDTO, int receteId)
         {
             List<SarfOperasyonTanim> listeSarfOpTanim = new List<SarfOperasyonTanim>();
-            // Only entries of type SarfTuru.Sarf get operation links; other consumable types are
+            // Only entries of type SarfTuru.Malzeme get operation links; other consumable types are
             // ignored even if they carry operation text.
-            foreach (ReceteSarfDTO sarfDTO in sarflarDTO.Where(x => x.Tur == SarfTuru.Sarf))
+            foreach (ReceteSarfDTO sarfDTO in sarflarDTO.Where(x => x.Tur == SarfTuru.Malzeme))
             {
                 if (!string.IsNullOrWhiteSpace(sarfDTO.SarfOperasyonTanimlari))
                 {
@@ -177,7 +177,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     {
                         SarfOperasyonTanim sarfOpTanim = new SarfOperasyonTanim()
                         {
-                            Tur = SarfOperasyonTanimTur.ReceteSarfListesi,
+                            Tur = SarfOperasyonTanimTur.Recete,
                             KayitId = receteId,
                             SarfErpId = sarfDTO.SarfERPId,
                             OperasyonId = Convert.ToInt32(operasyon)
@@ -246,13 +246,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 // Documents are looked up in the database named by the recipe, so this must run
                 // before the recipe entity is removed.
-                List<Dosya> receteDosyalari = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.Recete, receteId);
-                List<Dosya> receteRotaPlaniDosyalari = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteRotaPlani, receteId);
+                List<Dosya> receteDosyalari = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteMamul, receteId);
+                List<Dosya> receteRotaPlaniDosyalari = _velnonix.DosyaDb.Bul(recete.DosyaVeritabani, DosyaTuru.ReceteHammadde, receteId);
                 // Both recipe documents and routing plan documents are deleted together.
                 List<Dosya> receteDosyalari_ = receteDosyalari.Concat(receteRotaPlaniDosyalari).ToList();
 
                 List<SarfOperasyonTanim> sarfOpTanimListesi = _velnonix.SarfOperasyonTanimDb
-                    .Bul(SarfOperasyonTanimTur.ReceteSarfListesi, new SarfOperasyonTanimFiltre()
+                    .Bul(SarfOperasyonTanimTur.Recete, new SarfOperasyonTanimFiltre()
                                                                     {
                                                                         KayitId = receteId
                                                                     });
@@ -316,7 +316,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // write.
                 List<SarfOperasyonTanim> listeSarfOpTanim = GuncelSarfOperasyonTanimListesiniGetir(guncelReceteDTO.SarflarDTO, eskiRecete.Id);
 
-                _velnonix.SarfOperasyonTanimDb.TopluEkleGuncelleSil(SarfOperasyonTanimTur.ReceteSarfListesi, eskiRecete.Id, listeSarfOpTanim);
+                _velnonix.SarfOperasyonTanimDb.TopluEkleGuncelleSil(SarfOperasyonTanimTur.Recete, eskiRecete.Id, listeSarfOpTanim);
 
                 _velnonix.ServiceContext.NotificationService.ReceteDegistirildi(_guncelReceteDTO.Id, _guncelReceteDTO.ReceteAciklamasi, kullaniciId);
 
@@ -582,7 +582,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             }
 
             Recete kopyalananRecete = _velnonix.ReceteDb.IdIleBul(kopyalananReceteId);
-            List<Dosya> kopyalananReceteDosya = _velnonix.DosyaDb.Bul(kopyalananRecete.DosyaVeritabani, DosyaTuru.Recete, kopyalananRecete.Id);
+            List<Dosya> kopyalananReceteDosya = _velnonix.DosyaDb.Bul(kopyalananRecete.DosyaVeritabani, DosyaTuru.ReceteMamul, kopyalananRecete.Id);
 
             if (!kopyalananReceteDosya.Any())
             {
@@ -603,7 +603,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 }
             }
 
-            List<Dosya> kopyalananReceteRotaPlaniDosya = _velnonix.DosyaDb.Bul(kopyalananRecete.DosyaVeritabani, DosyaTuru.ReceteRotaPlani, kopyalananRecete.Id);
+            List<Dosya> kopyalananReceteRotaPlaniDosya = _velnonix.DosyaDb.Bul(kopyalananRecete.DosyaVeritabani, DosyaTuru.ReceteHammadde, kopyalananRecete.Id);
 
             if (!kopyalananReceteRotaPlaniDosya.Any())
             {
@@ -659,7 +659,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         /// </summary>
         public List<RaporTasarimi> MamulEtiketRaporTasarimlariniAl()
         {
-            return _velnonix.RaporTasarimiDb.ModulIleBul(RaporModulu.MamulEtiketleri);
+            return _velnonix.RaporTasarimiDb.ModulIleBul(RaporModulu.MamulEtiket);
         }
     }
 }

@@ -33,12 +33,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // A supplied list is filtered in memory and the store is not queried, so firmaNo is
             // used only when the list is null.
             var receteIdler = (receteMamulListesi != null ?
-                                receteMamulListesi.Where(x => x.MamulERPId == mamulErpId && x.Tur == MamulTuru.Malzeme)
+                                receteMamulListesi.Where(x => x.MamulERPId == mamulErpId && x.Tur == MamulTuru.Mamul)
                                     .ToList() :
                                 _velnonix.ReceteMamulDb.Bul(firmaNo, new ReceteMamulFiltre()
                                 {
                                     MalzemeId = mamulErpId,
-                                    Tur = MamulTuru.Malzeme
+                                    Tur = MamulTuru.Mamul
                                 }))
                             .Select(x => x.ReceteId)
                             .Distinct();

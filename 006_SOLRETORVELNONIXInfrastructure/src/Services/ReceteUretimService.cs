@@ -2,9 +2,7 @@ using Microsoft.Extensions.Logging;
 using SOLRETOR.VELNONIX.ApplicationCore.Configuration;
 using SOLRETOR.VELNONIX.ApplicationCore.DTO;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
-using SOLRETOR.VELNONIX.ApplicationCore.Helpers;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
-using SOLRETOR.VELNONIX.Infrastructure.Database;
 using SOLRETOR.VELNONIX.Infrastructure.Mappers;
 using System;
 using System.Collections.Generic;
@@ -249,11 +247,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             uretimDTO.TerminTarihi = tarih;
             // Called after the number, firm, period and dates are set, so it sees them.
             uretimDTO.UretimIzlemeNo = _velnonix.ServiceContext.UretimService.UretimIzlemeNumarasiOlustur(uretimDTO);
-            uretimDTO.UretimdenGirisCikisEsitlikDurumu = UretimdenGirisCikisEsitlikDurumu.Yok;
+            uretimDTO.UretimdenGirisCikisEsitlikDurumu = UretimdenGirisCikisEsitlikDurumu.MiktarYok;
             uretimDTO.RezerveDurumu = 0;
-            uretimDTO.KaliteKontrolSonuc = UretimKaliteKontrolSonucu.Yok;
+            uretimDTO.KaliteKontrolSonuc = UretimKaliteKontrolSonucu.Tanimsiz;
             uretimDTO.AnaUretimNo = yeniUretimNo;
-            uretimDTO.CikisKontrolBirimi = UretimKontrolBirimi.UretimMiktari;
+            uretimDTO.CikisKontrolBirimi = UretimKontrolBirimi.Mamul;
             uretimDTO.MuhasebeKarsiHesapId = _recete.MuhasebeKarsiHesapId ?? 0;
             uretimDTO.MuhasebeKarsiHesapKodu = _recete.MuhasebeKarsiHesapKodu;
             uretimDTO.MuhasebeKarsiHesapAciklamasi = _recete.MuhasebeKarsiHesapAciklamasi;
@@ -269,11 +267,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             uretimDTO.ERPFisiIslendi = 0;
             uretimDTO.ParaBirimiTur = _recete.ParaBirimiTur;
             uretimDTO.GrupNo = yeniUretimNo;
-            uretimDTO.UretimTuru = _recete.ReceteTuru;
+            uretimDTO.UretimTuru = (VarsayilanUretimTuru)_recete.ReceteTuru;
             uretimDTO.PlanlamaDurumu = _velnonix.SistemAyarlari.UretimPlanlamaDurumu;
             // Only rows of type Sarf count toward the total. Example: Sarf rows of 3 and 2 plus
             // another type of 4 give 5.
-            uretimDTO.SarfToplamMiktari = _recete.Sarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(x => x.Miktar);
+            uretimDTO.SarfToplamMiktari = _recete.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.Miktar);
             uretimDTO.MiktarHesaplamaBirimi = _recete.MiktarHesaplamaBirimi;
             uretimDTO.EtiketTasarimReferanslari = _recete.EtiketTasarimReferanslari;
             uretimDTO.EtiketAciklamaSatirlari = _recete.EtiketAciklamaSatirlari;
@@ -479,7 +477,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 isEmriDTO.TarifId = rotaPlan.TarifId;
                 isEmriDTO.Tarif = rotaPlan.Tarif;
                 isEmriDTO.TarifIcerik = rotaPlan.TarifIcerik;
-                isEmriDTO.Durum = IsEmriDurumu.EmriHazirlandi;
+                isEmriDTO.Durum = IsEmriDurumu.Beklemede;
                 isEmriDTO.RotaSurecTuruAciklamasi = rotaTuru.ToDisplayString();
                 // A plan without a total duration throws here.
                 isEmriDTO.Sure = rotaPlan.Sure.Value;
@@ -495,8 +493,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 isEmriDTO.PartnerNo = 0;
                 isEmriDTO.PartnerOperatorAdi = string.Empty;
                 isEmriDTO.PARTNERVM = 0;
-                isEmriDTO.KaliteKontrolSonuc = IsEmriKaliteKontrolSonucu.Yok;
-                isEmriDTO.Islem = IsEmriIslemTuru.Genel;
+                isEmriDTO.KaliteKontrolSonuc = IsEmriKaliteKontrolSonucu.Tanimsiz;
+                isEmriDTO.Islem = IsEmriIslemTuru.YeniUretim;
                 isEmriDTO.StatuId = 0;
                 isEmriDTO.BaslangicTarihi = DateTime.Now;
                 isEmriDTO.BitisTarihi = isEmriDTO.BaslangicTarihi.Add(new TimeSpan(isEmriDTO.SureGun, isEmriDTO.SureSaat, isEmriDTO.SureDakika, isEmriDTO.SureSaniye));
@@ -523,7 +521,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var receteOzelliSetFiltre = new OzellikSetiKayitlariFiltre()
             {
                 Modul = OzellikModul.Recete,
-                Tur = OzellikTurModul.Uretim,
+                Tur = OzellikTurModul.Modul,
                 KayitId = recete.Id,
                 ModulKayitId = recete.Id
             };
@@ -543,7 +541,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var receteOzelliDegeriFiltre = new OzellikDegerKayitlariFiltre()
                 {
                     Modul = OzellikModul.Recete,
-                    Tur = OzellikTurModul.Uretim,
+                    Tur = OzellikTurModul.Modul,
                     KayitId = recete.Id,
                     ModulKayitId = recete.Id
                 };
@@ -795,15 +793,15 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var uretimDTO = UretimMapper.UretimEntityToDto(uretim);
             uretim.UretimIzlemeNo = _velnonix.ServiceContext.UretimService.UretimIzlemeNumarasiOlustur(uretimDTO);
 
-            uretim.UretimdenGirisCikisEsitlikDurumu = UretimdenGirisCikisEsitlikDurumu.Yok;
+            uretim.UretimdenGirisCikisEsitlikDurumu = UretimdenGirisCikisEsitlikDurumu.MiktarYok;
             uretim.RezerveDurumu = 0;
-            uretim.KaliteKontrolSonuc = UretimKaliteKontrolSonucu.Yok;
+            uretim.KaliteKontrolSonuc = UretimKaliteKontrolSonucu.Tanimsiz;
             // Start and end times both come from the same moment, so a new order begins with zero
             // length.
             uretim.BitisSaati = tarih.ToString("HH:mm:ss");
             uretim.BaslangicSaati = tarih.ToString("HH:mm:ss");
             uretim.AnaUretimNo = yeniUretimNo;
-            uretim.CikisKontrolBirimi = UretimKontrolBirimi.UretimMiktari;
+            uretim.CikisKontrolBirimi = UretimKontrolBirimi.Mamul;
             uretim.MuhasebeKarsiHesapId = _recete.MuhasebeKarsiHesapId ?? 0;
             uretim.MuhasebeKarsiHesapKodu = _recete.MuhasebeKarsiHesapKodu;
             uretim.MuhasebeKarsiHesapAciklamasi = _recete.MuhasebeKarsiHesapAciklamasi;
@@ -816,9 +814,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             uretim.ERPFisiIslendi = 0;
             uretim.ParaBirimiTur = _recete.ParaBirimiTur;
             uretim.GrupNo = yeniUretimNo;
-            uretim.UretimTuru = _recete.ReceteTuru;
+            uretim.UretimTuru = (VarsayilanUretimTuru)_recete.ReceteTuru;
             uretim.PlanlamaDurumu = _velnonix.SistemAyarlari.UretimPlanlamaDurumu;
-            uretim.SarfToplamMiktari = _recete.Sarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(x => x.Miktar);
+            uretim.SarfToplamMiktari = _recete.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.Miktar);
             uretim.MiktarHesaplamaBirimi = _recete.MiktarHesaplamaBirimi;
             uretim.EtiketTasarimReferanslari = _recete.EtiketTasarimReferanslari;
             uretim.EtiketAciklamaSatirlari = _recete.EtiketAciklamaSatirlari;
@@ -1017,7 +1015,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 isEmri.TarifId = rotaPlan.TarifId;
                 isEmri.Tarif = rotaPlan.Tarif;
                 isEmri.TarifIcerik = rotaPlan.TarifIcerik;
-                isEmri.Durum = IsEmriDurumu.EmriHazirlandi;
+                isEmri.Durum = IsEmriDurumu.Beklemede;
                 // Sure is nullable on the plan, and .Value throws when a plan has no total
                 // duration.
                 isEmri.Sure = rotaPlan.Sure.Value;
@@ -1033,8 +1031,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 isEmri.PartnerNo = 0;
                 isEmri.PartnerOperatorAdi = string.Empty;
                 isEmri.PARTNERVM = 0;
-                isEmri.KaliteKontrolSonuc = IsEmriKaliteKontrolSonucu.Yok;
-                isEmri.Islem = IsEmriIslemTuru.Genel;
+                isEmri.KaliteKontrolSonuc = IsEmriKaliteKontrolSonucu.Tanimsiz;
+                isEmri.Islem = IsEmriIslemTuru.YeniUretim;
                 isEmri.StatuId = 0;
                 isEmri.BaslangicTarihi = DateTime.Now;
                 // The end is the start plus days, hours, minutes and seconds. Example: 0 days, 2
@@ -1073,13 +1071,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 //kaynak
                 KaynakModul = OzellikModul.Recete,
-                KaynakTur = OzellikTurModul.Uretim,
+                KaynakTur = OzellikTurModul.Modul,
                 KaynakModulKayitId = _recete.Id,
                 KaynakKayitId = _recete.Id,
 
                 //hedef
                 HedefModul = OzellikModul.Uretim,
-                HedefTur = OzellikTurModul.Uretim,
+                HedefTur = OzellikTurModul.Modul,
                 HedefModulKayitId = uretimId,
                 HedefKayitId = uretimId,
 
@@ -1195,7 +1193,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             uretim.Miktar = uretim.Mamuller.Sum(x => x.Miktar);
             // Same filter as when the order is first built, so the total stays comparable after
             // scaling.
-            uretim.SarfToplamMiktari = uretim.Sarflar.Where(x => x.Tur == SarfTuru.Sarf).Sum(x => x.Miktar);
+            uretim.SarfToplamMiktari = uretim.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).Sum(x => x.Miktar);
             // Marks the order as updated without saving; the caller decides when to commit.
             _velnonix.UretimDb.Guncelle(uretim);
         }

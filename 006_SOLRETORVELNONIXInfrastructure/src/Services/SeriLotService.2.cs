@@ -38,13 +38,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var seriLotlar = _velnonix.UretimSeriLotDb.UretimIdIleBul(uretimId);
             var mamuller = _velnonix.UretimMamulDb.UretimIdIleBul(uretimId);
             // Only standard consumptions are checked, both for consumption and for scrap.
-            var sarflar = _velnonix.UretimSarfDb.UretimIdIleBul(uretimId).Where(x => x.Tur == SarfTuru.Standart).ToList();
+            var sarflar = _velnonix.UretimSarfDb.UretimIdIleBul(uretimId).Where(x => x.Tur == SarfTuru.Malzeme).ToList();
             foreach (var mamul in mamuller)
             {
                 var fisSatirMamul = mamulHareketleri.FirstOrDefault(x => x.UretimHareketId == mamul.Id);
                 if (fisSatirMamul == null) continue;
                 var erpMamul = _velnonix.ErpContext.GetFirmContext(frimaNo).ITEMS.IdIleBul(mamul.MamulERPId);
-                if (erpMamul.TRACKTYPE == ITEMS_TRACKTYPE.Yok) continue;
+                if (erpMamul.TRACKTYPE == ITEMS_TRACKTYPE.IzlemeYapilmiyor) continue;
                 var seriLotlarMamul = seriLotlar.Where(x =>
                     x.KayitTuru == UretimSeriLotKayitTuru.Mamul &&
                     x.UretimFisId == fisSatirMamul.UretimFisId &&
@@ -68,7 +68,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var fireMiktari = fireHareketleri.FirstOrDefault(x => x.UretimHareketId == sarf.Id)?.Miktar ?? 0;
                 if (fisSatirSarf == null) continue;
                 var erpSarf = _velnonix.ErpContext.GetFirmContext(frimaNo).ITEMS.IdIleBul(sarf.SarfERPId);
-                if (erpSarf.TRACKTYPE == ITEMS_TRACKTYPE.Yok) continue;
+                if (erpSarf.TRACKTYPE == ITEMS_TRACKTYPE.IzlemeYapilmiyor) continue;
                 var seriLotlarSarf = seriLotlar.Where(x =>
                     x.KayitTuru == UretimSeriLotKayitTuru.Sarf &&
                     x.UretimFisId == fisSatirSarf.UretimFisId &&
@@ -90,7 +90,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var fiSatirFire = fireHareketleri.FirstOrDefault(x => x.UretimHareketId == sarf.Id);
                 if (fiSatirFire == null) continue;
                 var erpSarf = _velnonix.ErpContext.GetFirmContext(frimaNo).ITEMS.IdIleBul(sarf.SarfERPId);
-                if (erpSarf.TRACKTYPE == ITEMS_TRACKTYPE.Yok) continue;
+                if (erpSarf.TRACKTYPE == ITEMS_TRACKTYPE.IzlemeYapilmiyor) continue;
                 var seriLotlarFire = seriLotlar.Where(x =>
                     x.KayitTuru == UretimSeriLotKayitTuru.Fire &&
                     x.UretimFisId == fiSatirFire.UretimFisId &&
@@ -335,7 +335,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // attached to them are deleted, and any consumption with nonzero scrap keeps its
             // records.
             var firesizSarfIdleri = _velnonix.UretimSarfDb.UretimIdIleBul(uretimId)
-                .Where(x => x.Tur == SarfTuru.Standart && x.FireMiktari == 0)
+                .Where(x => x.Tur == SarfTuru.Malzeme && x.FireMiktari == 0)
                 .Select(x => x.Id)
                 .ToList();
             if (firesizSarfIdleri.Count == 0)

@@ -97,7 +97,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             }
 
             // Products already shipped in the ERP are left out in both modes.
-            List<UretimMamul> mamullerTR = uretim.Mamuller.Where(x => !x.ERPdeSevkEdildi()).ToList();
+            // The production rows keep no ERP shipment reference of their own, so "shipped in the
+            // ERP" is read from the shipment slip lines already posted (ErpFisId above 0).
+            var erpSevkSatirlari = _velnonix.UretimFisSatirDb.UretimIdIleBul(uretimId).Where(x => x.ErpFisId > 0).ToList();
+            var erpdeSevkEdilenMamulIdleri = new HashSet<int>(erpSevkSatirlari.Where(x => x.UretimFisTur == UretimFisTur.UretimdenGirisParcali).Select(x => x.UretimHareketId));
+            var erpdeSevkEdilenSarfIdleri = new HashSet<int>(erpSevkSatirlari.Where(x => x.UretimFisTur == UretimFisTur.SarfParcali || x.UretimFisTur == UretimFisTur.FireParcali).Select(x => x.UretimHareketId));
+            List<UretimMamul> mamullerTR = uretim.Mamuller.Where(x => !erpdeSevkEdilenMamulIdleri.Contains(x.Id)).ToList();
 
             sonuc.UretimdenGirisSevkFisi = uretimdenGirisFisi;
             // In saved mode, a missing entry slip leaves Mamuller unset, not empty. The same
@@ -143,7 +148,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             }
 
             // Rows that already have an ERP shipment slip, meaning an id above 0, are excluded.
-            List<UretimSarf> sarflarTR = uretim.Sarflar.Where(x => x.Tur == SarfTuru.Sarf && x.ErpSevkFisiId <= 0).ToList();
+            List<UretimSarf> sarflarTR = uretim.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme && !erpdeSevkEdilenSarfIdleri.Contains(x.Id)).ToList();
             sonuc.SarfSevkFisi = sarfFisi;
             if (fisKaydedilmisMi)
             {
@@ -186,7 +191,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 }).ToList();
             }
 
-            List<UretimSarf> firelerTR = uretim.Sarflar.Where(x => x.Tur == SarfTuru.Fire && x.ErpSevkFisiId <= 0).ToList();
+            List<UretimSarf> firelerTR = uretim.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme && !erpdeSevkEdilenSarfIdleri.Contains(x.Id)).ToList();
             sonuc.FireSevkFisi = fireFisi;
             if (fisKaydedilmisMi)
             {
@@ -270,7 +275,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // suggestions are appended to this same list, and it is the list returned to the
             // caller.
             var mevcutSatirlar = parametreler.MevcutSatirlariAl()
-                .Where(x => x.PlanlananMi() == planlanan && x.KayitTuru == UretimSeriLotKayitTuru.Serbest)
+                .Where(x => x.PlanlananMi() == planlanan && x.KayitTuru == UretimSeriLotKayitTuru.Mamul)
                 .ToList();
             // Rows from the opposite side (planned against actual) are never changed; they are
             // only passed along so their quantities count when the available stock is computed.
@@ -278,17 +283,17 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 .Where(x => x.PlanlananMi() != planlanan)
                 .ToList();
 
-            foreach (UretimSeriLotEkraniSarfSatiri uretimSarf in parametreler.Sarflar.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeIzlemeTuru != MalzemeIzlemeTuru.IzlemeYapilmaz).ToList())
+            foreach (UretimSeriLotEkraniSarfSatiri uretimSarf in parametreler.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeIzlemeTuru != MalzemeIzlemeTuru.IzlemeYapilmayacak).ToList())
             {
                 // The slip line is matched on UretimHareketId equal to the consumption row id.
                 // When there is no slip or no matching line, the line id stays null.
                 SarfVeyaFireIcinOtomatikDoldur(firmaNo, donemNo, uretim, uretimSarf, UretimSeriLotKayitTuru.Sarf, uretimFisIdleri, sarfFisi?.ID, sarfFisi?.Satirlar.FirstOrDefault(x => x.UretimHareketId == uretimSarf.Id)?.Id, parametreler.Siralama, planlanan, mevcutSatirlar, diger);
             }
 
-            // Rows taken from Fireler are still filtered on Tur == SarfTuru.Sarf, the same as the
+            // Rows taken from Fireler are still filtered on Tur == SarfTuru.Malzeme, the same as the
             // consumption loop; only untracked rows and rows with a quantity of 0.0000001 or less
             // are skipped here.
-            foreach (UretimSeriLotEkraniSarfSatiri uretimSarf in parametreler.Fireler.Where(x => x.Tur == SarfTuru.Sarf && x.MalzemeIzlemeTuru != MalzemeIzlemeTuru.IzlemeYapilmaz && x.Miktar > 0.0000001).ToList())
+            foreach (UretimSeriLotEkraniSarfSatiri uretimSarf in parametreler.Fireler.Where(x => x.Tur == SarfTuru.Malzeme && x.MalzemeIzlemeTuru != MalzemeIzlemeTuru.IzlemeYapilmayacak && x.Miktar > 0.0000001).ToList())
             {
                 SarfVeyaFireIcinOtomatikDoldur(firmaNo, donemNo, uretim, uretimSarf, UretimSeriLotKayitTuru.Fire, uretimFisIdleri, fireFisi?.ID, fireFisi?.Satirlar.FirstOrDefault(x => x.UretimHareketId == uretimSarf.Id)?.Id, parametreler.Siralama, planlanan, mevcutSatirlar, diger);
             }

@@ -1,7 +1,5 @@
-using SOLRETOR.VELNONIX.ApplicationCore.AyarAlanlari;
 using SOLRETOR.VELNONIX.ApplicationCore.DTO;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
-using SOLRETOR.VELNONIX.ApplicationCore.KodTanimi;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Views;
 using SOLRETOR.VELNONIX.IO;
@@ -70,7 +68,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             var planlar = _velnonix.SeriLotPlanlananDb.Bul(firmaNo, donemNo, new SeriLotPlanlananFiltre()
             {
-                KayitTuru = UretimSeriLotKayitTuru.Uretim,
+                KayitTuru = UretimSeriLotKayitTuru.Mamul,
                 UretimMamulId = parametreler.UretimMamulId,
                 UretimiDahilEt = true,
                 UretimMamuluDahilEt = true,
@@ -189,7 +187,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var uretimMiktarlariniAc = UretimMiktarKaynagiLotlariniSec(planSeriLotlar, gercekSeriLotlar);
 
             var mevcutMamulMiktari = uretimMiktarlariniAc
-                .Where(x => x.KayitTuru == UretimSeriLotKayitTuru.Uretim && x.UretimMamulId != null && x.UretimMamulId > 0)
+                .Where(x => x.KayitTuru == UretimSeriLotKayitTuru.Mamul && x.UretimMamulId != null && x.UretimMamulId > 0)
                 .GroupBy(x => x.UretimMamulId.Value)
                 .ToDictionary(g => g.Key, g => g.Sum(x => x.Miktar));
 

@@ -42,7 +42,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             for (int i = 0; i < uretimDTO.Mamuller.Count; i++)
             {
                 var mamul = uretimDTO.Mamuller[i];
-                if (mamul.Tur != MamulTuru.Mamul || mamul.MalzemeIzlemeTuru != MalzemeIzlemeTuru.LotTakip || !mamulMiktarlar.TryGetValue(mamul.Id, out var lot)) continue;
+                if (mamul.Tur != MamulTuru.Mamul || mamul.MalzemeIzlemeTuru != MalzemeIzlemeTuru.LotNumarasi || !mamulMiktarlar.TryGetValue(mamul.Id, out var lot)) continue;
                 // In delta mode the lot value is added to the current quantity, for example 10 +
                 // (-2.5) = 7.5. Otherwise it replaces the quantity. The result is rounded to the
                 // product quantity digits.
@@ -98,7 +98,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             for (int i = 0; i < uretimDTO.Sarflar.Count; i++)
             {
                 var sarf = uretimDTO.Sarflar[i];
-                if (sarf.Tur != SarfTuru.Sarf || sarf.MalzemeIzlemeTuru != MalzemeIzlemeTuru.LotTakip) continue;
+                if (sarf.Tur != SarfTuru.Malzeme || sarf.MalzemeIzlemeTuru != MalzemeIzlemeTuru.LotNumarasi) continue;
                 // In absolute mode a value at or below the tolerance is ignored, so the side
                 // counts as unchanged. In delta mode any value counts, including zero or a
                 // negative one.
@@ -120,7 +120,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // Only lines with a per-unit markup whose fixed-cost flag is not 1 follow the
                 // product ratio. All other lines keep a ratio of 1, so their unentered side stays
                 // unchanged.
-                double oran = sarf.MasrafSabitMaliyet != 1 && sarf.MarkUp == MarkupTuru.Birim ? mamulOrani : 1.0;
+                double oran = sarf.MasrafSabitMaliyet != 1 && sarf.MarkUp == MarkupTuru.ToplamMaliyet ? mamulOrani : 1.0;
                 var yeniSarf = LottanGelenMiktar(sarf.SarfMiktari, satir.SarfMiktari, farkOlarakUygula, oran, miktarHaneSayisi);
                 var yeniFire = LottanGelenMiktar(sarf.FireMiktari, satir.FireMiktari, farkOlarakUygula, oran, miktarHaneSayisi);
                 if (Math.Abs(sarf.SarfMiktari - yeniSarf) > 0.0000001 || Math.Abs(sarf.FireMiktari - yeniFire) > 0.0000001) { manager.SarfMiktariDegistir(satir.SarfIndex, yeniSarf, yeniFire); degisim = true; }
@@ -140,7 +140,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Only the first product of type Mamul is considered, and only if it is lot-tracked
             // and received a positive new quantity.
             var mamul = uretimDTO.Mamuller.FirstOrDefault(x => x.Tur == MamulTuru.Mamul);
-            if (mamul == null || mamul.MalzemeIzlemeTuru != MalzemeIzlemeTuru.LotTakip || !mamulYeniMiktarlar.TryGetValue(mamul.Id, out var miktar) || miktar <= 0.0000001) return;
+            if (mamul == null || mamul.MalzemeIzlemeTuru != MalzemeIzlemeTuru.LotNumarasi || !mamulYeniMiktarlar.TryGetValue(mamul.Id, out var miktar) || miktar <= 0.0000001) return;
             _velnonix.ServiceContext.UretimKayitService.LotMiktarinaGoreYalinUretimMiktarlariniGuncelle(uretimDTO.Id, miktar);
         }
 
@@ -158,14 +158,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 .ToList();
 
             var sarflar = uretimDTO.Sarflar
-                .Where(x => x.Id > 0 && x.Tur == SarfTuru.Sarf && !string.IsNullOrWhiteSpace(x.SarfKodu) && SeriLotIzlemeliMi(x.MalzemeIzlemeTuru))
+                .Where(x => x.Id > 0 && x.Tur == SarfTuru.Malzeme && !string.IsNullOrWhiteSpace(x.SarfKodu) && SeriLotIzlemeliMi(x.MalzemeIzlemeTuru))
                 .ToList();
 
             if (mamuller.Count == 0 && sarflar.Count == 0) return string.Empty;
 
             var uretimId = uretimDTO.Id;
             var uretimFisler = _velnonix.UretimFisDb.UretimIdIleBul(uretimId);
-            var mamulFisVar = uretimFisler.Any(x => x.TUR == UretimFisTur.Mamul);
+            var mamulFisVar = uretimFisler.Any(x => x.TUR == UretimFisTur.UretimdenGiris);
             var sarfFisVar = uretimFisler.Any(x => x.TUR == UretimFisTur.Sarf);
             var fireFisVar = uretimFisler.Any(x => x.TUR == UretimFisTur.Fire);
             var seriLotlar = UretimSeriLotlariniBirlesikAl(uretimId);
@@ -183,7 +183,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 if (erpMalzeme == null) continue;
                 // The check applies only when the item is also serial- or lot-tracked on the ERP
                 // side. Items that cannot be found by id or by code are skipped.
-                if (erpMalzeme.TRACKTYPE != ITEMS_TRACKTYPE.SeriNoTakip && erpMalzeme.TRACKTYPE != ITEMS_TRACKTYPE.LotNoTakip) continue;
+                if (erpMalzeme.TRACKTYPE != ITEMS_TRACKTYPE.SeriNumarasi && erpMalzeme.TRACKTYPE != ITEMS_TRACKTYPE.LotNumarasi) continue;
 
                 var snMiktari = SeriLotSnMiktarToplami(seriLotlar, UretimSeriLotKayitTuru.Mamul, mamul.Id);
                 if (!ToleransliEsitMi(snMiktari, mamul.Miktar, 1e-10)) mamulUyariVar = true;
@@ -193,7 +193,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 var erpMalzeme = firmaContext.ITEMS.IdIleBul(sarf.SarfERPId) ?? firmaContext.ITEMS.KodIleBul(sarf.SarfKodu);
                 if (erpMalzeme == null) continue;
-                if (erpMalzeme.TRACKTYPE != ITEMS_TRACKTYPE.SeriNoTakip && erpMalzeme.TRACKTYPE != ITEMS_TRACKTYPE.LotNoTakip) continue;
+                if (erpMalzeme.TRACKTYPE != ITEMS_TRACKTYPE.SeriNumarasi && erpMalzeme.TRACKTYPE != ITEMS_TRACKTYPE.LotNumarasi) continue;
 
                 if (!sarfFisVar)
                 {
@@ -221,7 +221,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
         private static bool SeriLotIzlemeliMi(MalzemeIzlemeTuru izlemeTuru)
         {
-            return izlemeTuru == MalzemeIzlemeTuru.SeriTakip || izlemeTuru == MalzemeIzlemeTuru.LotTakip;
+            return izlemeTuru == MalzemeIzlemeTuru.SeriNumarasi || izlemeTuru == MalzemeIzlemeTuru.LotNumarasi;
         }
 
         private static double SeriLotSnMiktarToplami(List<ISeriLotSatiri> seriLotlar, UretimSeriLotKayitTuru kayitTuru, int uretimHareketId)
@@ -243,10 +243,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             var isEmri = _velnonix.IsEmriDb.IdIleBul(isEmriId);
             if (isEmri == null) throw new InvalidOperationException($"İş emri bulunamadı. Id: {isEmriId}");
-            if (isEmri.Islem != IsEmriIslemTuru.Islem) return false;
+            if (isEmri.Islem != IsEmriIslemTuru.YeniUretim) return false;
             // Close-and-ship always requires automatic serial/lot creation. Otherwise it is
             // required only on the last operation.
-            if (sevkTuru == ParcaliUretimSevkTuru.KapatVeSevkEt) return true;
+            if (sevkTuru == ParcaliUretimSevkTuru.Uretim) return true;
 
             return SonOperasyonIsEmriMi(isEmri);
         }
@@ -256,7 +256,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // The last operation is the highest sequence among the production's work orders of
             // type Islem. If there are none, the given order's own sequence is used, so it counts
             // as last.
-            var sonOperasyonSirasi = _velnonix.IsEmriDb.UretimIdIleBul(isEmri.UretimId).Where(x => x.Islem == IsEmriIslemTuru.Islem).Select(x => x.OperasyonSirasi).DefaultIfEmpty(isEmri.OperasyonSirasi).Max();
+            var sonOperasyonSirasi = _velnonix.IsEmriDb.UretimIdIleBul(isEmri.UretimId).Where(x => x.Islem == IsEmriIslemTuru.YeniUretim).Select(x => x.OperasyonSirasi).DefaultIfEmpty(isEmri.OperasyonSirasi).Max();
             return isEmri.OperasyonSirasi == sonOperasyonSirasi;
         }
 
@@ -267,7 +267,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             if (parametreler.Adet < 1) return "Oluşturulacak seri/lot adedi en az 1 olmalıdır";
             // Larger counts must be split across several acceptances.
             if (parametreler.Adet > UretimGerceklesmeAzamiSeriLotAdedi) return $"Tek kabulde en fazla {UretimGerceklesmeAzamiSeriLotAdedi} adet seri/lot satırı oluşturulabilir. Daha fazlası için ikinci bir kabul giriniz.";
-            if (izlemeTuru == MalzemeIzlemeTuru.LotTakip && parametreler.IcerikMiktari <= 0.0000001) return "Seri/lot içerik miktarı sıfırdan büyük olmalıdır";
+            if (izlemeTuru == MalzemeIzlemeTuru.LotNumarasi && parametreler.IcerikMiktari <= 0.0000001) return "Seri/lot içerik miktarı sıfırdan büyük olmalıdır";
             // A starting number shorter than 4 characters after trimming is rejected as if it were
             // missing.
             if (string.IsNullOrWhiteSpace(parametreler.BaslangicNo) || parametreler.BaslangicNo.Trim().Length < 4) return "Başlangıç numarası alanı gereklidir";
@@ -306,7 +306,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         private double UretimGerceklesmeIcerikMiktariniHesapla(UretimGerceklesmeSeriLotOlusturParametreler parametreler, UretimMamul uretimMamul)
         {
             // Serial-tracked items always hold exactly 1 per serial.
-            return uretimMamul.MalzemeIzlemeTuru == MalzemeIzlemeTuru.SeriTakip
+            return uretimMamul.MalzemeIzlemeTuru == MalzemeIzlemeTuru.SeriNumarasi
                 ? 1.0
                 : Math.Round(parametreler.IcerikMiktari, _velnonix.SistemAyarlari.MiktarHaneSayisiMamul);
         }
@@ -324,7 +324,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var uretimMamul = _velnonix.UretimMamulDb.IdIleBul(parametreler.UretimMamulId);
             if (uretimMamul == null) throw new InvalidOperationException($"Üretim mamulü bulunamadı. Id: {parametreler.UretimMamulId}");
 
-            var seriLotTuru = uretimMamul.MalzemeIzlemeTuru == MalzemeIzlemeTuru.SeriTakip ? SeriNoLotTuru.SeriNo : SeriNoLotTuru.LotNo;
+            var seriLotTuru = uretimMamul.MalzemeIzlemeTuru == MalzemeIzlemeTuru.SeriNumarasi ? SeriNoLotTuru.SeriNumarasi : SeriNoLotTuru.LotNumarasi;
             var icerikMiktari = UretimGerceklesmeIcerikMiktariniHesapla(parametreler, uretimMamul);
             if (icerikMiktari <= 0) throw new InvalidOperationException("Seri/lot içerik miktarı sıfırdan büyük olmalıdır");
 

@@ -10,7 +10,6 @@ using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Text;
 using SOLRETOR.VELNONIX.IO;
-using SOLRETOR.VELNONIX.IO.EntityFramework;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -93,7 +92,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             // Serial rows always hold exactly one unit, so the quantity passed in is ignored for
             // them; only lots take the rounded content quantity.
-            double yeniMiktar = seriLotPlanlanan.SeriLotTuru == SeriNoLotTuru.Seri ? 1 : Math.Round(icerikMiktari, _velnonix.SistemAyarlari.MiktarHaneSayisiMamul);
+            double yeniMiktar = seriLotPlanlanan.SeriLotTuru == SeriNoLotTuru.SeriNumarasi ? 1 : Math.Round(icerikMiktari, _velnonix.SistemAyarlari.MiktarHaneSayisiMamul);
             // Written as a negated comparison so that NaN is rejected as well as zero and negative
             // values.
             if (!(yeniMiktar > 0))
@@ -178,8 +177,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             if (satirlar.Count == 0)
                 return false;
 
-            var firmContext = _velnonix.ErpContext.GetFirmContext(firmNo: firmaNo);
-            var seriLotKayitlari = firmContext.GetPeriodContext(periodNo: donemNo).SLTRANS.Bul(new SeriLotHareketiFiltre
+            var firmContext = _velnonix.ErpContext.GetFirmContext(firmaNo);
+            var seriLotKayitlari = firmContext.GetPeriodContext(donemNo).SLTRANS.Bul(new SeriLotHareketiFiltre
             {
                 Idler = satirlar.Select(x => x.KaynakSeriLotHareketiId).Distinct().ToList(),
             });
@@ -213,8 +212,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             var kayitTurleri = new List<UretimSeriLotKayitTuru>
             {
-                UretimSeriLotKayitTuru.HammaddeSarf,
-                UretimSeriLotKayitTuru.YariMamulSarf
+                UretimSeriLotKayitTuru.Sarf,
+                UretimSeriLotKayitTuru.Fire
             };
 
             var isEmriVarMi = _velnonix.IsEmriMalzemeHareketiDb.IsEmriMalzemeHareketiVarMi(uretim.Id);
@@ -249,7 +248,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Only lot rows that point to an ERP source transaction can be compared with a
             // remaining amount.
             return sonuc
-                .Where(x => x.SeriLotTuru == SeriNoLotTuru.Lot && x.KaynakSeriLotHareketiId > 0)
+                .Where(x => x.SeriLotTuru == SeriNoLotTuru.LotNumarasi && x.KaynakSeriLotHareketiId > 0)
                 .ToList();
         }
 
@@ -258,7 +257,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var result = string.Empty;
             switch (_velnonix.SistemAyarlari.YeniLotNumarasi)
             {
-                case YeniLotNumarasi.CalismayiDegistirmeyecek:
+                case YeniLotNumarasi.SonNumara:
                     {
                         int? filtreMalzemeId = null;
                         // Unless one template is shared across products, the last number is
@@ -283,10 +282,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         }
                     }
                     break;
-                case YeniLotNumarasi.UretimNo:
+                case YeniLotNumarasi.UretimNumarasi:
                     result = uretimNo;
                     break;
-                case YeniLotNumarasi.KayitTarihi:
+                case YeniLotNumarasi.OtomatikNumara:
                     // The suffix is always 001, so every number created on the same day with this
                     // setting is the same.
                     result = $"{DateTime.Now.ToString("yyyy-MM-dd")}-{1:000}";
@@ -327,10 +326,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var uretimMamulPlanlanan = new SeriLotPlanlanan
                 {
                     UretimId = uretimId,
-                    KayitTuru = UretimSeriLotKayitTuru.MamulUretim,
+                    KayitTuru = UretimSeriLotKayitTuru.Mamul,
                     UretimMamulId = uretimMamul.Id,
                     MalzemeId = uretimMamul.MamulERPId,
-                    SeriLotTuru = uretimMamul.MalzemeIzlemeTuru,
+                    SeriLotTuru = (SeriNoLotTuru)uretimMamul.MalzemeIzlemeTuru,
                     SeriLotId = logoSeriLot.LOGICALREF,
                     SeriLotKodu = logoSeriLot.CODE,
                     SeriLotAciklamasi = logoSeriLot.NAME,
@@ -350,7 +349,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         public LG_FFF_PP_SERILOTN UretimMamulSeriLotNumarasiUret(Uretim uretim, UretimMamul uretimMamul)
         {
             // Any tracking type other than serial is treated as lot.
-            var seriLotTuru = uretimMamul.MalzemeIzlemeTuru == MalzemeIzlemeTuru.Seri ? SeriNoLotTuru.Seri : SeriNoLotTuru.Lot;
+            var seriLotTuru = uretimMamul.MalzemeIzlemeTuru == MalzemeIzlemeTuru.SeriNumarasi ? SeriNoLotTuru.SeriNumarasi : SeriNoLotTuru.LotNumarasi;
             var lotNumarasi = UretimMamulYeniSeriLotNumarasiAl(uretim.FirmaNoAl(), uretim.DonemNo, uretim.UretimNo, uretimMamul.MamulERPId, seriLotTuru);
 
             var seriLotNumarasiUretDto = new SeriLotNumarasiUretDto
@@ -379,13 +378,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 case SeriLotSonKullanmaSuresiHesapTarihi.KayitTarihi:
                     baseTarih = uretim.KayitTarihi;
                     break;
-                case SeriLotSonKullanmaSuresiHesapTarihi.BaslangicTarihi:
+                case SeriLotSonKullanmaSuresiHesapTarihi.BaslamaTarihi:
                     baseTarih = uretim.BaslangicTarihi;
                     break;
                 case SeriLotSonKullanmaSuresiHesapTarihi.BitisTarihi:
                     baseTarih = uretim.BitisTarihi;
                     break;
-                case SeriLotSonKullanmaSuresiHesapTarihi.YayinlanmaTarihi:
+                case SeriLotSonKullanmaSuresiHesapTarihi.TerminTarihi:
                     baseTarih = uretim.TerminTarihi;
                     break;
             }
@@ -419,7 +418,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             foreach (var seriLot in seriLotlar)
             {
-                if (seriLot.KayitTuru == UretimSeriLotKayitTuru.MamulUretim)
+                if (seriLot.KayitTuru == UretimSeriLotKayitTuru.Mamul)
                 {
                     if (HareketSeriLotIleUyumluMu(mamulMalzemeIdleri, seriLot.UretimMamulId, seriLot.MalzemeId))
                         continue;

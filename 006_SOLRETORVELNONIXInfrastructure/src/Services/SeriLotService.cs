@@ -5,19 +5,17 @@ using SOLRETOR.Logo.Filters;
 using SOLRETOR.Logo.Services;
 using SOLRETOR.VELNONIX.ApplicationCore;
 using SOLRETOR.VELNONIX.ApplicationCore.DTO;
-using SOLRETOR.VELNONIX.ApplicationCore.Extensions;
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Views;
 using SOLRETOR.VELNONIX.Infrastructure;
-using SOLRETOR.VELNONIX.Infrastructure.RepositoryServices;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.Services
 {
-    public class SeriLotService
+    public partial class SeriLotService
     {
         private readonly VELNONIXUnitOfWork _velnonix;
         private readonly ILogger<SeriLotService> _logger;
@@ -109,13 +107,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // Only unsaved receipt-movement rows take part, matching the record type used in
                 // the lookup.
                 var kullanilmayanGirisHareketSatirlari = parametreler.KaydedilmemisSatirlariAl()
-                    .Where(x => x.KayitTuru == UretimSeriLotKayitTuru.GirisHareket)
+                    .Where(x => x.KayitTuru == UretimSeriLotKayitTuru.Sarf)
                     .ToList();
 
                 gercekKayitlar = AcikSeriLotTaahhutleriniAl(
                     firmaNo,
                     donemNo,
-                    UretimSeriLotKayitTuru.GirisHareket,
+                    UretimSeriLotKayitTuru.Sarf,
                     seriLotlar.Select(x => x.Id).ToList(),
                     null,
                     parametreler.UretimId,
@@ -135,7 +133,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 {
                     MalzemeId = seriLot.MalzemeId,
                     SeriLotId = seriLot.Id,
-                    SeriLotTuru = seriLot.Tur,
+                    SeriLotTuru = (SeriNoLotTuru)seriLot.Tur,
                     SeriLotKodu = seriLot.Kod,
                     SeriLotAciklamasi = seriLot.Aciklama,
                     BirimId = seriLot.BirimId,
@@ -146,7 +144,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 // Only lot-type records are listed, and only if the ERP stock or the quantity
                 // committed in productions is positive. Serials and empty lots are dropped.
-                if (secDto.SeriLotTuru == SeriNoLotTuru.Lot &&
+                if (secDto.SeriLotTuru == SeriNoLotTuru.LotNumarasi &&
                     (secDto.ERPMiktari > 0 || secDto.UretimMiktari > 0))
                     sonuclar.Add(secDto);
             }
@@ -161,8 +159,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var firmaContext = _velnonix.ErpContext.GetFirmContext(firmaNo);
             var donemContext = firmaContext.GetPeriodContext(donemNo);
             var birimService = firmaContext.Services.Birim;
-            var hareketler = donemContext.Services.SeriLot.SeriLotGirisHareketleriniBul(parametreler.MalzemeId, parametreler.BirimId,
-                parametreler.AmbarNo);
+            var hareketler = donemContext.Services.SeriLot.SeriLotStokYeriGirisHareketleriniBul(parametreler.MalzemeId, parametreler.BirimId,
+                parametreler.AmbarNo, 0, false);
 
             List<ISeriLotSatiri> kayitlar = new List<ISeriLotSatiri>();
             // No movements means no lookup and an empty result.
@@ -194,10 +192,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     SeriLotHareketiId = hareket.Id,
                     GirisFisId = hareket.GirisFisId,
                     GirisFisSatiriId = hareket.GirisFisSatiriId,
-                    GirisFisTuru = hareket.GirisFisTuru,
+                    GirisFisTuru = (StokFisiTuru)hareket.GirisFisTuru,
                     GirisFisNo = hareket.GirisFisNo,
                     GirisFisTarihi = hareket.GirisFisTarihi,
-                    SeriLotTuru = hareket.SeriLotTuru,
+                    SeriLotTuru = (SeriNoLotTuru)hareket.SeriLotTuru,
                     SeriLotId = hareket.SeriLotId,
                     SeriLotKodu = hareket.SeriLotKodu,
                     SeriLotAciklamasi = hareket.SeriLotAciklamasi,

@@ -40,7 +40,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             // For special code compatibility, the parents are material group codes and the
             // children are special codes of the field chosen as KanatOzelKodAlan.
-            if (tur == TeklifKonfiguratorUyumlulukTur.OzelKodUyumlulugu)
+            if (tur == TeklifKonfiguratorUyumlulukTur.KanatTipi)
             {
                 anaKodlar = _velnonix.ErpContext.GetFirmContext(firmaNo).SPECODES.MalzemeGrupKodlariniListele();
                 // Exactly one filter flag is set, so Bul returns codes of that single special code
@@ -52,7 +52,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 filtre.OzelKod5 = ayarlar.KanatOzelKodAlan == KonfiguratorOzelKodAlan.OzelKod5;
                 altKodlar = _velnonix.ErpContext.GetFirmContext(firmaNo).SPECODES.Bul(filtre);
             }
-            else if (tur == TeklifKonfiguratorUyumlulukTur.ModelUyumlulugu)
+            else if (tur == TeklifKonfiguratorUyumlulukTur.SacTipi)
             {
                 // For model compatibility, the parents come from the KanatOzelKodAlan field and
                 // the children from the SacOzelKodAlan field, reusing the same filter object.
@@ -185,12 +185,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             // The child list here is the full material special code list, not filtered by the
             // configured field as the checklist is.
-            if (tur == TeklifKonfiguratorUyumlulukTur.OzelKodUyumlulugu)
+            if (tur == TeklifKonfiguratorUyumlulukTur.KanatTipi)
             {
                 anaKodlar = _velnonix.ErpContext.GetFirmContext(firmaNo).SPECODES.MalzemeGrupKodlariniListele();
                 altKodlar = _velnonix.ErpContext.GetFirmContext(firmaNo).SPECODES.MalzemeOzelKodlariniListele();
             }
-            else if (tur == TeklifKonfiguratorUyumlulukTur.ModelUyumlulugu)
+            else if (tur == TeklifKonfiguratorUyumlulukTur.SacTipi)
             {
                 anaKodlar = _velnonix.ErpContext.GetFirmContext(firmaNo).SPECODES.MalzemeOzelKodlariniListele();
                 altKodlar = _velnonix.ErpContext.GetFirmContext(firmaNo).SPECODES.MalzemeOzelKodlariniListele();

@@ -150,7 +150,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             uretimDTO.MuhasebeMasrafMerkeziId = _teklif.MuhasebeMasrafMerkeziId;
             // Only Normal consumption lines count toward this total. Fixed-expense and other line
             // types are left out.
-            uretimDTO.SarfToplamMiktari = _teklif.Sarflar.Where(x => x.Tur == ApplicationCoreModel.SarfTuru.Normal).Sum(x => x.Miktar ?? 0);
+            uretimDTO.SarfToplamMiktari = _teklif.Sarflar.Where(x => x.Tur == ApplicationCoreModel.SarfTuru.Malzeme).Sum(x => x.Miktar ?? 0);
             uretimDTO.EkMaliyetToplam = 0;
             uretimDTO.DepoKontrol = (short)0;
             uretimDTO.RezerveDurumu = (short)0;
@@ -159,7 +159,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // A blank group number falls back to the production number, the same way AnaUretimNo
             // does.
             uretimDTO.GrupNo = string.IsNullOrWhiteSpace(_teklif.GRNO) ? uretimNo : _teklif.GRNO;
-            uretimDTO.CikisKontrolBirimi = ApplicationCoreModel.UretimKontrolBirimi.Miktar;
+            uretimDTO.CikisKontrolBirimi = ApplicationCoreModel.UretimKontrolBirimi.Mamul;
             uretimDTO.UretimdenGirisCikisEsitlikDurumu = 0;
             uretimDTO.PlanlamaDurumu = _velnonix.SistemAyarlari.UretimPlanlamaDurumu;
             uretimDTO.KaliteKontrolZorunlulugu = (short)(_velnonix.SistemAyarlari.UretimKaliteKontrolZorunluluk ? 1 : 0);
@@ -190,7 +190,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             if (!TryParseReceteId(_teklif.ReceteId, out var receteId))
             {
                 uretimDTO.UretimTuru = _velnonix.SistemAyarlari.VarsayilanUretimTuru;
-                uretimDTO.MamulSarfHesaplamaYonu = _velnonix.SistemAyarlari.SarftanMamulMiktariHesapla ? MamulSarfHesaplamaYonu.Sarftan : MamulSarfHesaplamaYonu.Mamulden;
+                uretimDTO.MamulSarfHesaplamaYonu = _velnonix.SistemAyarlari.SarftanMamulMiktariHesapla ? MamulSarfHesaplamaYonu.SarftanMamulHesapla : MamulSarfHesaplamaYonu.MamuldenSarfHesapla;
                 uretimDTO.MamulSarfHesaplamaTuru = (int)_velnonix.SistemAyarlari.MamulSarfHesaplamaTuru;
                 uretimDTO.MiktarHesaplamaBirimi = _velnonix.SistemAyarlari.VarsayilanMamulMiktarHesaplamaBirimi;
                 uretimDTO.ReceteOnayi = true;
@@ -207,7 +207,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 return;
             }
 
-            uretimDTO.UretimTuru = recete.ReceteTuru;
+            uretimDTO.UretimTuru = (VarsayilanUretimTuru)recete.ReceteTuru;
             uretimDTO.MamulSarfHesaplamaYonu = recete.MamulSarfHesaplamaYonu;
             uretimDTO.MamulSarfHesaplamaTuru = recete.MamuldenSarfHesaplamaTuru;
             uretimDTO.MiktarHesaplamaBirimi = recete.MiktarHesaplamaBirimi;
@@ -301,13 +301,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var uretimSarf = new UretimSarfDTO
                 {
                     SiraNo = teklifSarf.SiraNo,
-                    Tur = teklifSarf.Tur ?? ApplicationCoreModel.SarfTuru.Normal,
+                    Tur = teklifSarf.Tur ?? ApplicationCoreModel.SarfTuru.Malzeme,
                     SarfERPId = teklifSarf.SarfERPId ?? 0,
                     SarfKodu = teklifSarf.SarfKodu,
                     SarfAciklamasi = teklifSarf.SarfAciklamasi,
                     SarfAciklamasi2 = teklifSarf.SarfAciklamasi2,
                     SarfAciklamasi3 = teklifSarf.SarfAciklamasi3,
-                    MalzemeIzlemeTuru = (teklifSarf.Tur == ApplicationCoreModel.SarfTuru.Normal) ? MalzemeIzlemeTuruAl(firmaNo, teklifSarf.SarfKodu) : ApplicationCoreModel.MalzemeIzlemeTuru.MalzemeIzlemeYok, //Teknoloji teklifte malzeme izleme türü tutmadığı için sarf kaydındaki ürünün koduna göre malzeme izleme türü belirleniyor.
+                    MalzemeIzlemeTuru = (teklifSarf.Tur == ApplicationCoreModel.SarfTuru.Malzeme) ? MalzemeIzlemeTuruAl(firmaNo, teklifSarf.SarfKodu) : ApplicationCoreModel.MalzemeIzlemeTuru.IzlemeYapilmayacak, //Teknoloji teklifte malzeme izleme türü tutmadığı için sarf kaydındaki ürünün koduna göre malzeme izleme türü belirleniyor.
                     MalzemeTuru = teklifSarf.MalzemeTuru,
                     Carpan1 = teklifSarf.Carpan1,
                     Carpan2 = teklifSarf.Carpan2,
@@ -344,7 +344,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 // Only fixed-expense lines whose ERP id was found get MasrafSabitMaliyet. Other
                 // lines, and fixed-expense lines with no id or no match, leave it unset.
-                if (teklifSarf.Tur == ApplicationCoreModel.SarfTuru.MasrafSabit)
+                if (teklifSarf.Tur == ApplicationCoreModel.SarfTuru.Masraf)
                 {
                     if (teklifSarf.SarfERPId.HasValue && masrafSabitTutarlari.TryGetValue(teklifSarf.SarfERPId.Value, out var sabitTutar))
                     {
@@ -367,7 +367,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var teklifUretimOzellikSetiFiltre = new OzellikSetiKayitlariFiltre()
             {
                 Modul = OzellikModul.Teklif,
-                Tur = OzellikTurModul.Genel,
+                Tur = OzellikTurModul.Modul,
                 KayitId = _teklif.Id,
                 ModulKayitId = _teklif.Id
             };
@@ -387,7 +387,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var teklifUretimOzellikDegerleriFiltre = new OzellikDegerKayitlariFiltre()
                 {
                     Modul = OzellikModul.Teklif,
-                    Tur = OzellikTurModul.Genel,
+                    Tur = OzellikTurModul.Modul,
                     KayitId = _teklif.Id,
                     ModulKayitId = _teklif.Id
                 };
@@ -420,7 +420,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     var teklifMamulOzellikSetiFiltre = new OzellikSetiKayitlariFiltre()
                     {
                         Modul = OzellikModul.Teklif,
-                        Tur = OzellikTurModul.TeklifMamul,
+                        Tur = OzellikTurModul.Mamul,
                         KayitId = teklifMamul.Id,
                         ModulKayitId = _teklif.Id
                     };
@@ -440,7 +440,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         var teklifMamulUretimOzellikDegerleriFiltre = new OzellikDegerKayitlariFiltre()
                         {
                             Modul = OzellikModul.Teklif,
-                            Tur = OzellikTurModul.TeklifMamul,
+                            Tur = OzellikTurModul.Mamul,
                             KayitId = teklifMamul.Id,
                             ModulKayitId = _teklif.Id
                         };
@@ -517,7 +517,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 isEmriDTO.TarifId = isEmriDTO.TarifId ?? 0;
                 isEmriDTO.TarifIcerik = isEmriDTO.TarifIcerik ?? string.Empty;
                 isEmriDTO.ExtraAciklama = string.Empty;
-                isEmriDTO.IstasyondaGoruntulenmeTuru = IsEmriIstasyondaGoruntulenmeTuru.Gosterilmedi;
+                isEmriDTO.IstasyondaGoruntulenmeTuru = IsEmriIstasyondaGoruntulenmeTuru.Goruntulenmesin;
                 isEmriDTO.IstasyondaGoruntulenmeTarihi = simdi;
                 isEmriDTO.BaslangicTarihi = simdi;
                 // The end time is the start time plus the operation's day, hour, minute and second
@@ -599,11 +599,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Only the two line settings write a value. Any other setting writes nothing.
             switch (_velnonix.SistemAyarlari.IhracatUretimSatirTanim)
             {
-                case IhracatUretimSatirTanim.Satir1:
+                case IhracatUretimSatirTanim.HareketOzelKod1:
                     satir.ERPHareketOzelKodu = uretimDTO.IhracatAciklamasi;
                     break;
 
-                case IhracatUretimSatirTanim.Satir2:
+                case IhracatUretimSatirTanim.HareketOzelKod2:
                     satir.ERPHareketOzelKodu2 = uretimDTO.IhracatAciklamasi;
                     break;
             }
@@ -620,18 +620,18 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 if (string.IsNullOrWhiteSpace(malzemeKodu))
                 {
-                    return ApplicationCoreModel.MalzemeIzlemeTuru.MalzemeIzlemeYok;
+                    return ApplicationCoreModel.MalzemeIzlemeTuru.IzlemeYapilmayacak;
                 }
 
                 var logoUrun = _velnonix.ErpContext.GetFirmContext(firmaNo).ITEMS.KodIleBul(malzemeKodu);
                 // The ERP track type is cast straight to the local enum, so both must keep the
                 // same numeric values.
-                return logoUrun is null ? ApplicationCoreModel.MalzemeIzlemeTuru.MalzemeIzlemeYok : (ApplicationCoreModel.MalzemeIzlemeTuru)logoUrun.TRACKTYPE;
+                return logoUrun is null ? ApplicationCoreModel.MalzemeIzlemeTuru.IzlemeYapilmayacak : (ApplicationCoreModel.MalzemeIzlemeTuru)logoUrun.TRACKTYPE;
             }
             catch (Exception exc)
             {
                 _logger.LogWarning(exc, "Malzeme izleme türü alınamadı. Kod={Kod}", malzemeKodu);
-                return ApplicationCoreModel.MalzemeIzlemeTuru.MalzemeIzlemeYok;
+                return ApplicationCoreModel.MalzemeIzlemeTuru.IzlemeYapilmayacak;
             }
         }
 
@@ -643,7 +643,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Ids are de-duplicated before querying, since several lines can refer to the same
             // fixed expense.
             var masrafIdleri = _teklif.Sarflar
-                .Where(x => x.Tur == ApplicationCoreModel.SarfTuru.MasrafSabit && x.SarfERPId.HasValue)
+                .Where(x => x.Tur == ApplicationCoreModel.SarfTuru.Masraf && x.SarfERPId.HasValue)
                 .Select(x => x.SarfERPId!.Value)
                 .Distinct()
                 .ToList();

@@ -50,14 +50,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Only order slips and sales-type production slips are returned; a slip whose order
             // header cannot be found in the period yields a null element, so callers must expect
             // nulls in the list.
-            return _velnonix.UretimFisDb.UretimIdIleBul(uretimId).Where(x => x.TUR == UretimFisTur.SiparisFisi || x.TUR == UretimFisTur.UretimFisiSatis).Select(fis =>
+            return _velnonix.UretimFisDb.UretimIdIleBul(uretimId).Where(x => x.TUR == UretimFisTur.LogoSiparis || x.TUR == UretimFisTur.StogaUretim).Select(fis =>
             {
                 // Sipariş miktarı bilgisini bul
                 UretimFisSatir fisSatiri = _velnonix.UretimFisSatirDb.UretimFisIdIleBul(fis.ID).FirstOrDefault();
 
                 // Sales-type slips carry only the quantity and the stock slip reference; no
                 // customer, description or due date data is read for them.
-                if (fis.TUR == UretimFisTur.UretimFisiSatis)
+                if (fis.TUR == UretimFisTur.StogaUretim)
                 {
                     var yalinFis = new YalinUretimFisi()
                     {
@@ -149,7 +149,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                     // Planned finished goods with zero quantity are skipped; any other kind is
                     // listed even at zero quantity.
-                    foreach (var mamul in mamuller.Where(x => x.Tur != MamulTuru.Planlanan || x.Miktar > 0))
+                    foreach (var mamul in mamuller.Where(x => x.Tur != MamulTuru.EkMamul || x.Miktar > 0))
                     {
                         var sevkFisi = new UretimFisSatirViewModel()
                         {
@@ -182,15 +182,15 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                     break;
                 }
-                case UretimFisTur.SarfMalzemeCikisi:
-                case UretimFisTur.FireCikisFisi:
+                case UretimFisTur.Sarf:
+                case UretimFisTur.Fire:
                 {
                     // Scrap slips use the same used-material consumption records as consumption
                     // slips; only the quantity field taken from each record differs.
                     var filtre = new UretimSarfFiltre()
                     {
                         UretimId = uretimId,
-                        Tur = SarfTuru.KullanilanMalzeme
+                        Tur = SarfTuru.Malzeme
                     };
 
                     var sarflar = _velnonix.UretimSarfDb.Bul(firmaNo, filtre);
@@ -211,7 +211,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                             Aciklama = sarf.SarfAciklamasi,
                             Aciklama2 = sarf.SarfAciklamasi2,
                             Aciklama3 = sarf.SarfAciklamasi3,
-                            Miktar = tur == UretimFisTur.FireCikisFisi ? sarf.FireMiktari : sarf.Miktar,
+                            Miktar = tur == UretimFisTur.Fire ? sarf.FireMiktari : sarf.Miktar,
                             Birim = sarf.Birim,
                             BirimMaliyet = Math.Round(sarf.BirimMaliyet ?? 0, 1),
                             BirimMaliyetDoviz = Math.Round(sarf.BirimMaliyetDoviz ?? 0, 1),
@@ -222,7 +222,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         // Remaining plan quantity is the sum of movements not yet on a shipment
                         // slip minus the sum of those already on one, e.g. 10 unassigned and 4
                         // assigned give 6; scrap rows always get 0.
-                        sevkFisi.PlanKalanMiktar = tur != UretimFisTur.SarfMalzemeCikisi ? 0 :
+                        sevkFisi.PlanKalanMiktar = tur != UretimFisTur.Sarf ? 0 :
                            uretimHareketleri.Where(x => x.SevkFisiId == null || x.SevkFisiId == 0).Sum(y => y.Miktar) - uretimHareketleri.Where(x => x.SevkFisiId > 0).Sum(y => y.Miktar);
 
                         fisler.Add(sevkFisi);
@@ -324,7 +324,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             // A fractional quantity on a serial-tracked item stops the whole operation before
             // anything is written, and every offending item code is listed in the message.
-            var hataliMalzemeler = malzemeler.Where(x => x.TRACKTYPE == ITEMS_TRACKTYPE.Serial).Select(x => x.CODE).ToList();
+            var hataliMalzemeler = malzemeler.Where(x => x.TRACKTYPE == ITEMS_TRACKTYPE.SeriNumarasi).Select(x => x.CODE).ToList();
 
             if (hataliMalzemeler.Count > 0)
             {
@@ -372,8 +372,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 // The piece-movement kinds tied to each slip type are gathered here, so only
                 // movements matching a slip that is actually created are marked as shipped below.
-                seciliTurler.Add(ParcaliUretimTur.Uretim);
-                seciliTurler.Add(ParcaliUretimTur.KabulSiparisan);
+                seciliTurler.Add(ParcaliUretimTur.Mamul);
+                seciliTurler.Add(ParcaliUretimTur.EkMamul);
 
                 foreach (var mamul in mamuller)
                 {
@@ -390,7 +390,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var fis = new URETIMFIS()
                 {
                     ID = 0,
-                    TUR = UretimFisTur.SarfMalzemeCikisi,
+                    TUR = UretimFisTur.Sarf,
                     UREF = uretimId,
                     LFNO = "",
                     LFREF = 0,
@@ -405,7 +405,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 _velnonix.UretimFisDb.Ekle(fis);
 
                 seciliTurler.Add(ParcaliUretimTur.Sarf);
-                seciliTurler.Add(ParcaliUretimTur.KullanilanMalzeme);
+                seciliTurler.Add(ParcaliUretimTur.Tuketim);
 
                 foreach (var sarf in sarflar)
                 {
@@ -420,7 +420,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var fis = new URETIMFIS()
                 {
                     ID = 0,
-                    TUR = UretimFisTur.FireCikisFisi,
+                    TUR = UretimFisTur.Fire,
                     UREF = uretimId,
                     LFNO = "",
                     LFREF = 0,
@@ -459,12 +459,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // With an acceptance selection, production and order-acceptance movements are
                 // limited to the selected acceptance lines; consumption and scrap movements stay
                 // as they are.
-                uretimParcaMalzemeleri = uretimParcaMalzemeleri.Where(x => (x.Tur != ParcaliUretimTur.Uretim && x.Tur != ParcaliUretimTur.KabulSiparisan) || seciliKabulSatiriIdleri.Contains(x.Id)).ToList();
+                uretimParcaMalzemeleri = uretimParcaMalzemeleri.Where(x => (x.Tur != ParcaliUretimTur.Mamul && x.Tur != ParcaliUretimTur.EkMamul) || seciliKabulSatiriIdleri.Contains(x.Id)).ToList();
             }
 
             if (uretimParcaMalzemeleri.Count > 0)
             {
-                List<UretimFisTur> parcaliUretimTurleri = new List<UretimFisTur>() { UretimFisTur.UretimdenGiris, UretimFisTur.SarfMalzemeCikisi, UretimFisTur.FireCikisFisi };
+                List<UretimFisTur> parcaliUretimTurleri = new List<UretimFisTur>() { UretimFisTur.UretimdenGiris, UretimFisTur.Sarf, UretimFisTur.Fire };
 
                 // Lines of this production from every earlier call are included, not only those
                 // made now, so a movement can be matched to a line from an older slip of the same
@@ -477,17 +477,17 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     {
                         var hareket = new List<UretimFisSatir>();
 
-                        if (parca.Tur == ParcaliUretimTur.Uretim || parca.Tur == ParcaliUretimTur.KabulSiparisan)
+                        if (parca.Tur == ParcaliUretimTur.Mamul || parca.Tur == ParcaliUretimTur.EkMamul)
                         {
                             hareket = uretimdenGelenMalzemeler.Where(x => x.UretimFisTur == UretimFisTur.UretimdenGiris && x.UretimHareketId == parca.KayitId).ToList();
                         }
-                        else if (parca.Tur == ParcaliUretimTur.KullanilanMalzeme || parca.Tur == ParcaliUretimTur.Sarf)
+                        else if (parca.Tur == ParcaliUretimTur.Tuketim || parca.Tur == ParcaliUretimTur.Sarf)
                         {
-                            hareket = uretimdenGelenMalzemeler.Where(x => x.UretimFisTur == UretimFisTur.SarfMalzemeCikisi && x.UretimHareketId == parca.KayitId).ToList();
+                            hareket = uretimdenGelenMalzemeler.Where(x => x.UretimFisTur == UretimFisTur.Sarf && x.UretimHareketId == parca.KayitId).ToList();
                         }
                         else if (parca.Tur == ParcaliUretimTur.Fire)
                         {
-                            hareket = uretimdenGelenMalzemeler.Where(x => x.UretimFisTur == UretimFisTur.FireCikisFisi && x.UretimHareketId == parca.KayitId).ToList();
+                            hareket = uretimdenGelenMalzemeler.Where(x => x.UretimFisTur == UretimFisTur.Fire && x.UretimHareketId == parca.KayitId).ToList();
                         }
 
                         // A movement with no matching line is still updated but keeps a null or
@@ -523,8 +523,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var turler = new List<UretimFisTur>()
             {
                 UretimFisTur.UretimdenGiris,
-                UretimFisTur.SarfMalzemeCikisi,
-                UretimFisTur.FireCikisFisi
+                UretimFisTur.Sarf,
+                UretimFisTur.Fire
             };
 
             // All users are loaded once so each listed group can get a name without a query per
@@ -543,8 +543,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 {
                     URETIMFIS temelFis = fisler.First();
                     URETIMFIS uretimdenGirisFisi = fisler.FirstOrDefault(x => x.TUR == UretimFisTur.UretimdenGiris);
-                    URETIMFIS cikisFisi = fisler.FirstOrDefault(x => x.TUR == UretimFisTur.SarfMalzemeCikisi);
-                    URETIMFIS fireCikisFisi = fisler.FirstOrDefault(x => x.TUR == UretimFisTur.FireCikisFisi);
+                    URETIMFIS cikisFisi = fisler.FirstOrDefault(x => x.TUR == UretimFisTur.Sarf);
+                    URETIMFIS fireCikisFisi = fisler.FirstOrDefault(x => x.TUR == UretimFisTur.Fire);
 
                     var eleman = new UretimFisiListeSatirViewModel();
 
@@ -613,7 +613,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 // Only consumption lines not yet posted, i.e. ERP slip id 0, are checked, because
                 // posted quantities already left stock.
-                if (item.UretimFisTur == UretimFisTur.SarfMalzemeCikisi && item.ErpFisId == 0)
+                if (item.UretimFisTur == UretimFisTur.Sarf && item.ErpFisId == 0)
                 {
                     UretimSarf uretimSarf = _velnonix.UretimSarfDb.IdIleBul(item.UretimHareketId);
 
@@ -795,7 +795,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Account and variant data is loaded for finished goods and used materials only,
             // because the converters need them for those lines.
             List<int> kartIdleri = uretim.Mamuller.Select(x => x.MamulERPId).ToList();
-            kartIdleri.AddRange(uretim.Sarflar.Where(x => x.Tur == SarfTuru.KullanilanMalzeme).Select(x => x.SarfERPId));
+            kartIdleri.AddRange(uretim.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).Select(x => x.SarfERPId));
 
             List<LG_FFF_CRDACREF> malzemeMuhasebeHesaplari = firmContext.CRDACREF.Bul(new KartMuhasebeHesabiFiltre()
             {
@@ -813,8 +813,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // A slip type that already has local slips made before posting is not posted again
             // here; it has been or will be posted through the shipment-slip path.
             bool uretimdenGirisFisiVar = fisler.Any(x => x.TUR == UretimFisTur.UretimdenGiris);
-            bool sarfFisiVar = fisler.Any(x => x.TUR == UretimFisTur.SarfMalzemeCikisi);
-            bool fireFisiVar = fisler.Any(x => x.TUR == UretimFisTur.FireCikisFisi);
+            bool sarfFisiVar = fisler.Any(x => x.TUR == UretimFisTur.Sarf);
+            bool fireFisiVar = fisler.Any(x => x.TUR == UretimFisTur.Fire);
 
             List<int> eklenenStokFisiLogicalrefListesi = new List<int>();
             List<int> eklenenMuhasebeFisiLogicalrefListesi = new List<int>();
@@ -925,7 +925,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     URETIMFIS uretimdenGirisSevkFisi = new URETIMFIS()
                     {
                         UREF = uretim.Id,
-                        TUR = UretimFisTur.UretimdenGirisSevk,
+                        TUR = UretimFisTur.UretimdenGirisParcali,
                         TARIH = ilkFisTarihi,
                         ACK = string.Empty,
                         LFREF = uretimdenGirisConverterResult.Fis.LOGICALREF,
@@ -944,7 +944,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         UretimFisSatir uretimFisSatir = new UretimFisSatir
                         {
                             UretimFis = uretimdenGirisSevkFisi,
-                            UretimFisTur = UretimFisTur.UretimdenGirisSevk,
+                            UretimFisTur = UretimFisTur.UretimdenGirisParcali,
                             UretimId = mamul.UretimId,
                             UretimHareketId = mamul.Id,
                             MalzemeErpId = mamul.MamulERPId,
@@ -955,7 +955,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                             Miktar = stokFisiSatiri.AMOUNT,
                             BirimMaliyet = stokFisiSatiri.PRICE,
                             ToplamMaliyet = stokFisiSatiri.TOTAL,
-                            DovizTuru = stokFisiSatiri.TRCURR,
+                            DovizTuru = (DovizTuru)stokFisiSatiri.TRCURR,
                             DovizKuru = stokFisiSatiri.TRRATE,
                             BirimMaliyetDoviz = stokFisiSatiri.TRRATE > 0 ? (stokFisiSatiri.PRICE / stokFisiSatiri.TRRATE) : 0,
                             ToplamMaliyetDoviz = stokFisiSatiri.TRRATE > 0 ? (stokFisiSatiri.TOTAL / stokFisiSatiri.TRRATE) : 0,
@@ -980,7 +980,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     _velnonix.LFRefDb.Ekle(new LFREF
                     {
                         UretimId = uretim.Id,
-                        FisTuru = UretimERPFisTuru.SarfMalzemeCikisi,
+                        FisTuru = UretimERPFisTuru.SarfFisi,
                         ERPFisId = sarfFisiConverterResult.Fis.LOGICALREF,
                         FirmaNo = firmaNo,
                         DonemNo = donemNo
@@ -989,14 +989,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     _velnonix.LFNODb.Ekle(new LFNO
                     {
                         UretimId = uretim.Id,
-                        FisTuru = UretimERPFisTuru.SarfMalzemeCikisi,
+                        FisTuru = UretimERPFisTuru.SarfFisi,
                         FisNo = sarfFisiConverterResult.Fis.FICHENO,
                     });
 
                     URETIMFIS sarfSevkFisi = new URETIMFIS()
                     {
                         UREF = uretim.Id,
-                        TUR = UretimFisTur.SarfMalzemeCikisiSevk,
+                        TUR = UretimFisTur.SarfParcali,
                         TARIH = ilkFisTarihi,
                         ACK = string.Empty,
                         LFREF = sarfFisiConverterResult.Fis.LOGICALREF,
@@ -1015,7 +1015,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         UretimFisSatir uretimFisSatir = new UretimFisSatir
                         {
                             UretimFis = sarfSevkFisi,
-                            UretimFisTur = UretimFisTur.SarfMalzemeCikisiSevk,
+                            UretimFisTur = UretimFisTur.SarfParcali,
                             UretimId = sarf.UretimId,
                             UretimHareketId = sarf.Id,
                             MalzemeErpId = sarf.SarfERPId,
@@ -1026,7 +1026,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                             Miktar = stokFisiSatiri.AMOUNT,
                             BirimMaliyet = stokFisiSatiri.PRICE,
                             ToplamMaliyet = stokFisiSatiri.TOTAL,
-                            DovizTuru = stokFisiSatiri.TRCURR,
+                            DovizTuru = (DovizTuru)stokFisiSatiri.TRCURR,
                             DovizKuru = stokFisiSatiri.TRRATE,
                             BirimMaliyetDoviz = stokFisiSatiri.TRRATE > 0 ? (stokFisiSatiri.PRICE / stokFisiSatiri.TRRATE) : 0,
                             ToplamMaliyetDoviz = stokFisiSatiri.TRRATE > 0 ? (stokFisiSatiri.TOTAL / stokFisiSatiri.TRRATE) : 0,
@@ -1049,7 +1049,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     _velnonix.LFRefDb.Ekle(new LFREF
                     {
                         UretimId = uretim.Id,
-                        FisTuru = UretimERPFisTuru.FireCikisFisi,
+                        FisTuru = UretimERPFisTuru.FireFisi,
                         ERPFisId = fireFisiConverterResult.Fis.LOGICALREF,
                         FirmaNo = firmaNo,
                         DonemNo = donemNo
@@ -1058,14 +1058,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     _velnonix.LFNODb.Ekle(new LFNO
                     {
                         UretimId = uretim.Id,
-                        FisTuru = UretimERPFisTuru.FireCikisFisi,
+                        FisTuru = UretimERPFisTuru.FireFisi,
                         FisNo = fireFisiConverterResult.Fis.FICHENO,
                     });
 
                     URETIMFIS fireFisi = new URETIMFIS()
                     {
                         UREF = uretim.Id,
-                        TUR = UretimFisTur.FireFisiSevk,
+                        TUR = UretimFisTur.FireParcali,
                         TARIH = ilkFisTarihi,
                         ACK = string.Empty,
                         LFREF = fireFisiConverterResult.Fis.LOGICALREF,
@@ -1084,7 +1084,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         UretimFisSatir uretimFisSatir = new UretimFisSatir
                         {
                             UretimFis = fireFisi,
-                            UretimFisTur = UretimFisTur.FireFisiSevk,
+                            UretimFisTur = UretimFisTur.FireParcali,
                             UretimId = sarf.UretimId,
                             UretimHareketId = sarf.Id,
                             MalzemeErpId = sarf.SarfERPId,
@@ -1095,7 +1095,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                             Miktar = stokFisiSatiri.AMOUNT,
                             BirimMaliyet = stokFisiSatiri.PRICE,
                             ToplamMaliyet = stokFisiSatiri.TOTAL,
-                            DovizTuru = stokFisiSatiri.TRCURR,
+                            DovizTuru = (DovizTuru)stokFisiSatiri.TRCURR,
                             DovizKuru = stokFisiSatiri.TRRATE,
                             BirimMaliyetDoviz = stokFisiSatiri.TRRATE > 0 ? (stokFisiSatiri.PRICE / stokFisiSatiri.TRRATE) : 0,
                             ToplamMaliyetDoviz = stokFisiSatiri.TRRATE > 0 ? (stokFisiSatiri.TOTAL / stokFisiSatiri.TRRATE) : 0,
@@ -1114,7 +1114,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // the setting chooses expense or journal slips.
                 if (uretim.Sarflar.Any(x => x.Tur == SarfTuru.Masraf))
                 {
-                    if (sistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.MasrafFisi || sistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.MuhasebeFisi)
+                    if (sistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.MuhasebeMahsupFisineIslensin || sistemAyarlari.MasrafIslemeSekli == MasrafIslemeSekli.SatirlaraDagitilsinVeMahsupFisineIslensin)
                     {
                         List<Masraf> masraflar = _velnonix.MasrafDb.Bul(Convert.ToInt16(uretim.FirmaNo), new MasrafFiltre());
 
@@ -1141,7 +1141,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         _velnonix.UretimFisDb.Ekle(new URETIMFIS()
                         {
                             UREF = uretim.Id,
-                            TUR = UretimFisTur.MasrafMahsupFisi,
+                            TUR = UretimFisTur.Muhasebe,
                             TARIH = ilkFisTarihi,
                             ACK = string.Empty,
                             LFREF = masrafFisi.LOGICALREF,
@@ -1157,7 +1157,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 // Status and the processed flag are set in the same save as the slips, so a
                 // failure leaves the production unprocessed.
-                uretim.Durum = UretimDurumu.ERPIslendi;
+                uretim.Durum = UretimDurumu.Tamamlandi;
                 uretim.ERPFisiIslendi = 1;
 
                 _velnonix.UretimDb.Guncelle(uretim);
@@ -1227,14 +1227,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Only slips made during posting are deleted; slips made before posting and their
             // lines are kept.
             List<URETIMFIS> fisler = _velnonix.UretimFisDb.UretimIdIleBul(uretimId).Where(x =>
-            x.TUR == UretimFisTur.UretimdenGirisSevk ||
-            x.TUR == UretimFisTur.SarfMalzemeCikisiSevk ||
-            x.TUR == UretimFisTur.FireFisiSevk ||
-            x.TUR == UretimFisTur.MasrafMahsupFisi
+            x.TUR == UretimFisTur.UretimdenGirisParcali ||
+            x.TUR == UretimFisTur.SarfParcali ||
+            x.TUR == UretimFisTur.FireParcali ||
+            x.TUR == UretimFisTur.Muhasebe
             ).ToList();
 
-            List<LFREF> refs = lfRefListesi.Where(x => x.FisTuru == UretimERPFisTuru.UretimdenGirisFisi || x.FisTuru == UretimERPFisTuru.SarfMalzemeCikisi || x.FisTuru == UretimERPFisTuru.FireCikisFisi).ToList();
-            List<LFNO> lfNoFisleri = lfNoListesi.Where(x => x.FisTuru == UretimERPFisTuru.UretimdenGirisFisi || x.FisTuru == UretimERPFisTuru.SarfMalzemeCikisi || x.FisTuru == UretimERPFisTuru.FireCikisFisi).ToList();
+            List<LFREF> refs = lfRefListesi.Where(x => x.FisTuru == UretimERPFisTuru.UretimdenGirisFisi || x.FisTuru == UretimERPFisTuru.SarfFisi || x.FisTuru == UretimERPFisTuru.FireFisi).ToList();
+            List<LFNO> lfNoFisleri = lfNoListesi.Where(x => x.FisTuru == UretimERPFisTuru.UretimdenGirisFisi || x.FisTuru == UretimERPFisTuru.SarfFisi || x.FisTuru == UretimERPFisTuru.FireFisi).ToList();
 
             LFREF muhasebeRefFisi = lfRefListesi.FirstOrDefault(x => x.FisTuru == UretimERPFisTuru.MuhasebeFisi);
             LFNO muhasebeNoFisi = lfNoListesi.FirstOrDefault(x => x.FisTuru == UretimERPFisTuru.MuhasebeFisi);
@@ -1245,7 +1245,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             PeriodContext periodContext = firmContext.GetPeriodContext(donemNo);
 
             List<int> kartIdleri = uretim.Mamuller.Select(x => x.MamulERPId).ToList();
-            kartIdleri.AddRange(uretim.Sarflar.Where(x => x.Tur == SarfTuru.KullanilanMalzeme).Select(x => x.SarfERPId));
+            kartIdleri.AddRange(uretim.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).Select(x => x.SarfERPId));
 
             List<LG_FFF_CRDACREF> malzemeMuhasebeHesaplari = firmContext.CRDACREF.Bul(new KartMuhasebeHesabiFiltre()
             {
@@ -1299,7 +1299,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 uretim.ERPFisiIslendi = 0;
                 // The status is not returned to a stored earlier value but set to the default from
                 // system settings.
-                uretim.Durum = sistemAyarlari.VarsayilanUretimGeriAlmaDurumu;
+                uretim.Durum = (UretimDurumu)sistemAyarlari.VarsayilanUretimGeriAlmaDurumu;
 
                 _velnonix.UretimDb.Guncelle(uretim);
 
@@ -1389,7 +1389,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                     // With skipping on, productions not in the processed state leave no result
                     // row; with it off they get an error row.
-                    if (uretim.Durum != UretimDurumu.ERPIslendi && tamamlanmamisUretimleriAtla)
+                    if (uretim.Durum != UretimDurumu.Tamamlandi && tamamlanmamisUretimleriAtla)
                     {
                         continue;
                     }
@@ -1402,7 +1402,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                     sonuclar.Add(sonuc);
 
-                    if (uretim.Durum != UretimDurumu.ERPIslendi)
+                    if (uretim.Durum != UretimDurumu.Tamamlandi)
                     {
                         sonuc.Hata = $"'{uretim.UretimNo}' numaralı üretim tamamlanmadığı için erp fişleri işlenmedi";
                     }
@@ -1453,7 +1453,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             StokFisiService stokFisiService = new StokFisiService(periodContext);
 
             List<int> kartIdleri = uretim.Mamuller.Select(x => x.MamulERPId).ToList();
-            kartIdleri.AddRange(uretim.Sarflar.Where(x => x.Tur == SarfTuru.KullanilanMalzeme).Select(x => x.SarfERPId));
+            kartIdleri.AddRange(uretim.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).Select(x => x.SarfERPId));
 
             List<LG_FFF_CRDACREF> malzemeMuhasebeHesaplari = firmContext.CRDACREF.Bul(new KartMuhasebeHesabiFiltre()
             {
@@ -1519,7 +1519,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     _velnonix.LFRefDb.Ekle(new LFREF
                     {
                         UretimId = uretim.Id,
-                        FisTuru = UretimERPFisTuru.SarfMalzemeCikisiSevk,
+                        FisTuru = UretimERPFisTuru.SarfFisiUretimSevk,
                         ERPFisId = result.Fis.LOGICALREF,
                         FirmaNo = firmaNo,
                         DonemNo = donemNo
@@ -1528,7 +1528,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     _velnonix.LFNODb.Ekle(new LFNO
                     {
                         UretimId = uretim.Id,
-                        FisTuru = UretimERPFisTuru.SarfMalzemeCikisiSevk,
+                        FisTuru = UretimERPFisTuru.SarfFisiUretimSevk,
                         FisNo = result.Fis.FICHENO,
                     });
 
@@ -1550,7 +1550,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         // The total is recomputed as quantity times the ERP price, while the
                         // foreign-currency total comes from the ERP line total.
                         item.ToplamMaliyet = item.Miktar * item.BirimMaliyet;
-                        item.DovizTuru = stline.TRCURR;
+                        item.DovizTuru = (DovizTuru)stline.TRCURR;
                         item.DovizKuru = stline.TRRATE;
                         item.BirimMaliyetDoviz = stline.TRRATE > 0 ? (stline.PRICE / stline.TRRATE) : 0;
                         item.ToplamMaliyetDoviz = stline.TRRATE > 0 ? (stline.TOTAL / stline.TRRATE) : 0;
@@ -1584,7 +1584,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     _velnonix.LFRefDb.Ekle(new LFREF
                     {
                         UretimId = uretim.Id,
-                        FisTuru = UretimERPFisTuru.FireFisiSevk,
+                        FisTuru = UretimERPFisTuru.FireFisiUretimSevk,
                         ERPFisId = result.Fis.LOGICALREF,
                         FirmaNo = firmaNo,
                         DonemNo = donemNo
@@ -1593,7 +1593,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     _velnonix.LFNODb.Ekle(new LFNO
                     {
                         UretimId = uretim.Id,
-                        FisTuru = UretimERPFisTuru.FireFisiSevk,
+                        FisTuru = UretimERPFisTuru.FireFisiUretimSevk,
                         FisNo = result.Fis.FICHENO,
                     });
 
@@ -1611,7 +1611,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         item.ErpFisSatirId = stline.LOGICALREF;
                         item.BirimMaliyet = stline.PRICE;
                         item.ToplamMaliyet = item.Miktar * item.BirimMaliyet;
-                        item.DovizTuru = stline.TRCURR;
+                        item.DovizTuru = (DovizTuru)stline.TRCURR;
                         item.DovizKuru = stline.TRRATE;
                         item.BirimMaliyetDoviz = stline.TRRATE > 0 ? (stline.PRICE / stline.TRRATE) : 0;
                         item.ToplamMaliyetDoviz = stline.TRRATE > 0 ? (stline.TOTAL / stline.TRRATE) : 0;
@@ -1651,7 +1651,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         _velnonix.LFRefDb.Ekle(new LFREF
                         {
                             UretimId = uretim.Id,
-                            FisTuru = UretimERPFisTuru.UretimdenGirisSevk,
+                            FisTuru = UretimERPFisTuru.UretimdenGirisFisiUretimSevk,
                             ERPFisId = result.Fis.LOGICALREF,
                             FirmaNo = firmaNo,
                             DonemNo = donemNo
@@ -1660,7 +1660,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         _velnonix.LFNODb.Ekle(new LFNO
                         {
                             UretimId = uretim.Id,
-                            FisTuru = UretimERPFisTuru.UretimdenGirisSevk,
+                            FisTuru = UretimERPFisTuru.UretimdenGirisFisiUretimSevk,
                             FisNo = result.Fis.FICHENO,
                         });
 
@@ -1678,7 +1678,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                                 item.ErpFisSatirId = stline.LOGICALREF;
                                 item.BirimMaliyet = stline.PRICE;
                                 item.ToplamMaliyet = item.Miktar * item.BirimMaliyet;
-                                item.DovizTuru = stline.TRCURR;
+                                item.DovizTuru = (DovizTuru)stline.TRCURR;
                                 item.DovizKuru = stline.TRRATE;
                                 item.BirimMaliyetDoviz = stline.TRRATE > 0 ? (stline.PRICE / stline.TRRATE) : 0;
                                 item.ToplamMaliyetDoviz = stline.TRRATE > 0 ? (stline.TOTAL / stline.TRRATE) : 0;
@@ -1727,8 +1727,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             List<LFREF> lfRefListesi = _velnonix.LFRefDb.UretimIdIleBul(uretimId);
             List<LFNO> lfNoListesi = _velnonix.LFNODb.UretimIdIleBul(uretimId);
 
-            lfRefListesi = lfRefListesi.Where(x => x.FisTuru == UretimERPFisTuru.SarfMalzemeCikisiSevk || x.FisTuru == UretimERPFisTuru.FireFisiSevk || x.FisTuru == UretimERPFisTuru.UretimdenGirisSevk).ToList();
-            lfNoListesi = lfNoListesi.Where(x => x.FisTuru == UretimERPFisTuru.SarfMalzemeCikisiSevk || x.FisTuru == UretimERPFisTuru.FireFisiSevk || x.FisTuru == UretimERPFisTuru.UretimdenGirisSevk).ToList();
+            lfRefListesi = lfRefListesi.Where(x => x.FisTuru == UretimERPFisTuru.SarfFisiUretimSevk || x.FisTuru == UretimERPFisTuru.FireFisiUretimSevk || x.FisTuru == UretimERPFisTuru.UretimdenGirisFisiUretimSevk).ToList();
+            lfNoListesi = lfNoListesi.Where(x => x.FisTuru == UretimERPFisTuru.SarfFisiUretimSevk || x.FisTuru == UretimERPFisTuru.FireFisiUretimSevk || x.FisTuru == UretimERPFisTuru.UretimdenGirisFisiUretimSevk).ToList();
 
             SistemAyarlari sistemAyarlari = _velnonix.ServiceContext.AyarService.SistemAyarlariniAl();
 
@@ -1750,12 +1750,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     // unposted slip does nothing.
                     if (sarfSevkFisi.LFREF > 0)
                     {
-                        foreach (var item in lfRefListesi.Where(x => x.FisTuru == UretimERPFisTuru.SarfMalzemeCikisiSevk && x.ERPFisId == sarfSevkFisi.LFREF))
+                        foreach (var item in lfRefListesi.Where(x => x.FisTuru == UretimERPFisTuru.SarfFisiUretimSevk && x.ERPFisId == sarfSevkFisi.LFREF))
                         {
                             _velnonix.LFRefDb.Sil(item);
                         }
 
-                        foreach (var item in lfNoListesi.Where(x => x.FisTuru == UretimERPFisTuru.SarfMalzemeCikisiSevk && x.FisNo == sarfSevkFisi.LFNO))
+                        foreach (var item in lfNoListesi.Where(x => x.FisTuru == UretimERPFisTuru.SarfFisiUretimSevk && x.FisNo == sarfSevkFisi.LFNO))
                         {
                             _velnonix.LFNODb.Sil(item);
                         }
@@ -1811,12 +1811,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                         if (fireSevkFisi.LFREF > 0)
                         {
-                            foreach (var item in lfRefListesi.Where(x => x.FisTuru == UretimERPFisTuru.FireFisiSevk && x.ERPFisId == fireSevkFisi.LFREF))
+                            foreach (var item in lfRefListesi.Where(x => x.FisTuru == UretimERPFisTuru.FireFisiUretimSevk && x.ERPFisId == fireSevkFisi.LFREF))
                             {
                                 _velnonix.LFRefDb.Sil(item);
                             }
 
-                            foreach (var item in lfNoListesi.Where(x => x.FisTuru == UretimERPFisTuru.FireFisiSevk && x.FisNo == fireSevkFisi.LFNO))
+                            foreach (var item in lfNoListesi.Where(x => x.FisTuru == UretimERPFisTuru.FireFisiUretimSevk && x.FisNo == fireSevkFisi.LFNO))
                             {
                                 _velnonix.LFNODb.Sil(item);
                             }
@@ -1867,13 +1867,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                         if (uretimdenGirisSevkFisi.LFREF > 0)
                         {
-                            foreach (var item in lfRefListesi.Where(x => x.FisTuru == UretimERPFisTuru.UretimdenGirisSevk && x.ERPFisId == uretimdenGirisSevkFisi.LFREF))
+                            foreach (var item in lfRefListesi.Where(x => x.FisTuru == UretimERPFisTuru.UretimdenGirisFisiUretimSevk && x.ERPFisId == uretimdenGirisSevkFisi.LFREF))
                             {
                                 _velnonix.LFRefDb.Sil(item);
                             }
 
 
-                            foreach (var item in lfNoListesi.Where(x => x.FisTuru == UretimERPFisTuru.UretimdenGirisSevk && x.FisNo == uretimdenGirisSevkFisi.LFNO))
+                            foreach (var item in lfNoListesi.Where(x => x.FisTuru == UretimERPFisTuru.UretimdenGirisFisiUretimSevk && x.FisNo == uretimdenGirisSevkFisi.LFNO))
                             {
                                 _velnonix.LFNODb.Sil(item);
                             }
@@ -1954,7 +1954,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             if (uretimId <= 0) throw new ArgumentOutOfRangeException(nameof(uretimId));
 
             // Kabul, son üretim operasyonunda gerçekleşir; aktif iş emirlerindeki en yüksek operasyon sırası son operasyonu temsil eder
-            List<IsEmri> normalIsEmirleri = _velnonix.IsEmriDb.UretimIdIleBul(uretimId).Where(x => x.Islem == IsEmriIslemTuru.Normal).ToList();
+            List<IsEmri> normalIsEmirleri = _velnonix.IsEmriDb.UretimIdIleBul(uretimId).Where(x => x.Islem == IsEmriIslemTuru.YeniUretim).ToList();
 
             // Only the highest operation sequence counts; all normal work orders at that sequence
             // are taken as the last operation.
@@ -1968,12 +1968,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // no shipped quantity, no acceptance-shipment record, and it is either order type or
             // on a last-operation work order.
             List<IsEmriMalzemeHareketi> kabulSatirlari = _velnonix.IsEmriMalzemeHareketiDb.UretimIdIleBul(uretimId)
-                .Where(x => (x.Tur == ParcaliUretimTur.Uretim || x.Tur == ParcaliUretimTur.KabulSiparisan)
+                .Where(x => (x.Tur == ParcaliUretimTur.Mamul || x.Tur == ParcaliUretimTur.EkMamul)
                             && x.Miktar > 1e-07
                             && !(x.UretimFisSatirReferansi > 0)
                             && !(x.SevkEdilenMiktar > 0)
                             && !sevkEdilmisKabulSatiriIdleri.Contains(x.Id)
-                            && (x.SevkTuru == ParcaliUretimSevkTuru.Sipariş || sonOperasyonIsEmirleri.Any(y => y.Id == x.IsEmriId)))
+                            && (x.SevkTuru == ParcaliUretimSevkTuru.Uretim || sonOperasyonIsEmirleri.Any(y => y.Id == x.IsEmriId)))
                 .OrderBy(x => x.Id)
                 .ToList();
 
@@ -2218,14 +2218,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             var turler = new List<UretimFisTur>()
             {
-                UretimFisTur.SarfMalzemeCikisiSevk,
-                UretimFisTur.FireFisiSevk,
-                UretimFisTur.MasrafMahsupFisi,
-                UretimFisTur.SarfMalzemeCikisi,
-                UretimFisTur.FireCikisFisi,
-                UretimFisTur.UretimdenGirisSevk,
+                UretimFisTur.SarfParcali,
+                UretimFisTur.FireParcali,
+                UretimFisTur.Muhasebe,
+                UretimFisTur.Sarf,
+                UretimFisTur.Fire,
+                UretimFisTur.UretimdenGirisParcali,
                 UretimFisTur.UretimdenGiris,
-                UretimFisTur.UretimHareketiAktarma
+                UretimFisTur.MaliyetDagitimMuhasebeMahsup
             };
 
             return _velnonix.UretimFisDb.UretimIdIleBul(uretimId).Where(x => turler.Contains(x.TUR)).Select(x => new UretimKayitErpFisiViewModel()
@@ -2265,7 +2265,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             foreach (var fis in tedarikFisleri)
             {
-                if (fis.Tur == TalepSiparisTakipTuru.Siparis)
+                if (fis.Tur == TalepSiparisTakipTuru.SatinAlmaSiparisi)
                 {
                     var orFiche = periodContext.ORFICHE.IdIleBul(fis.ErpFisId);
                     if (orFiche != null)
@@ -2286,7 +2286,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         });
                     }
                 }
-                else if (fis.Tur == TalepSiparisTakipTuru.MalAlim)
+                else if (fis.Tur == TalepSiparisTakipTuru.TalepFisi)
                 {
                     // The id is passed as a parameter; only the table name is built into the query
                     // text.

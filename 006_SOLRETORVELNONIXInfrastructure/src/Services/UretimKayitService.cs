@@ -45,12 +45,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             switch (bilgiler.Tur)
             {
                 case UretimOlusturmaTuru.UretimKopyala:
-                case UretimOlusturmaTuru.UretimDuzenle:
+                case UretimOlusturmaTuru.UretimDegistir:
                     Uretim uretim = _velnonix.UretimDb.IdIleBul(bilgiler.UretimId);
                     uretimDTO = UretimModelDtoModeleCevir(uretim);
                     break;
-                case UretimOlusturmaTuru.IsEmrindenOlustur:
-                case UretimOlusturmaTuru.PlanlanandanOlustur:
+                case UretimOlusturmaTuru.Recete:
+                case UretimOlusturmaTuru.Teklif:
                     uretimDTO = bilgiler.OlusacakUretimDTO;
                     break;
                 default:
@@ -104,8 +104,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             uretimDTO.ERPFisiIslendi = 0;
             uretimDTO.AMBFIS = 0;
             uretimDTO.RezerveDurumu = 0;
-            uretimDTO.KaliteKontrolSonuc = UretimKaliteKontrolSonucu.DurumuBelirtilmemis;
-            uretimDTO.UretimdenGirisCikisEsitlikDurumu = UretimdenGirisCikisEsitlikDurumu.MalzemelerHenuzIlgilenilmedi;
+            uretimDTO.KaliteKontrolSonuc = UretimKaliteKontrolSonucu.Tanimsiz;
+            uretimDTO.UretimdenGirisCikisEsitlikDurumu = UretimdenGirisCikisEsitlikDurumu.MiktarYok;
             uretimDTO.TeklifId = 0;
             uretimDTO.TeklifNo = string.Empty;
             uretimDTO.SOLRETORProjeId = 0;
@@ -150,7 +150,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         private void UretimIsEmirleriniKopyalamayaHazirla(UretimDTO uretimDTO, int kullaniciId)
         {
             // Work orders marked for deletion or split-by-selection are not carried into the copy.
-            uretimDTO.IsEmirleri.RemoveAll(x => x.Islem == IsEmriIslemTuru.Sil || x.Islem == IsEmriIslemTuru.SecimeGoreAyir);
+            uretimDTO.IsEmirleri.RemoveAll(x => x.Islem == IsEmriIslemTuru.Iptal || x.Islem == IsEmriIslemTuru.Zayi);
 
             foreach (IsEmriDTO isEmriDTO in uretimDTO.IsEmirleri)
             {
@@ -159,8 +159,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 isEmriDTO.Makineler = _velnonix.ServiceContext.MakineService.IsEmriMakineleriniKopyalamayaHazirla(isEmriDTO.Makineler, 0);
                 isEmriDTO.Id = 0;
                 isEmriDTO.UretimId = 0;
-                isEmriDTO.Durum = IsEmriDurumu.Bekliyor;
-                isEmriDTO.KaliteKontrolSonuc = IsEmriKaliteKontrolSonucu.DurumuBelirtilmemis;
+                isEmriDTO.Durum = IsEmriDurumu.Beklemede;
+                isEmriDTO.KaliteKontrolSonuc = IsEmriKaliteKontrolSonucu.Tanimsiz;
                 isEmriDTO.StatuId = 0;
                 isEmriDTO.OPRTREF = 0;
                 isEmriDTO.RevizeReferansi = 0;
@@ -331,7 +331,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 }
 
                 // Üretim tipi Genel ise is emirlerini tamamlandı yapıyoruz.
-                if (uretim.Durum == UretimDurumu.Genel)
+                if (uretim.Durum == UretimDurumu.Tamamlandi)
                 {
                     _velnonix.ServiceContext.IsEmriService.TumIsEmirleriniTamamlandiYap(uretim.Id, kullaniciId);
                 }
@@ -349,7 +349,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 // A planned snapshot is written for new orders only when the planning state is
                 // KapsamdanCikanlar.
-                if (uretimDTO.PlanlamaDurumu.GetValueOrDefault() == UretimPlanlamaDurumu.KapsamdanCikanlar)
+                if (uretimDTO.PlanlamaDurumu.GetValueOrDefault() == UretimPlanlamaDurumu.Planlandi)
                 {
                     UretimPlanlamaBilgileriniKaydet(uretim);
                 }
@@ -378,7 +378,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Only consumed materials of type OncekiOperasyon produce operation links. A value of
             // "12,15" yields two rows with OperasyonId 12 and 15. Convert.ToInt32 throws on any
             // non-numeric part, which ends up rolling back the caller's transaction.
-            foreach (UretimSarfDTO sarfDTO in sarflarDTO.Where(x => x.Tur == SarfTuru.OncekiOperasyon))
+            foreach (UretimSarfDTO sarfDTO in sarflarDTO.Where(x => x.Tur == SarfTuru.Malzeme))
             {
                 if (!string.IsNullOrWhiteSpace(sarfDTO.SarfOperasyonTanimlari))
                 {
@@ -431,8 +431,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 // Files are read before the order is deleted, because the lookup needs the order's
                 // file database name.
-                List<Dosya> dosyalar = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.Teknik, uretimId);
-                List<Dosya> kaliteKontrolDosyalari = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimKaliteKontrolFormlari, uretimId);
+                List<Dosya> dosyalar = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimMamul, uretimId);
+                List<Dosya> kaliteKontrolDosyalari = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimHammadde, uretimId);
                 List<Dosya> tumDosyalar = dosyalar.Concat(kaliteKontrolDosyalari).ToList();
 
                 List<SarfOperasyonTanim> sarfOperasyonTanimlari = _velnonix.SarfOperasyonTanimDb.Bul(SarfOperasyonTanimTur.Uretim, new SarfOperasyonTanimFiltre
@@ -507,7 +507,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 _velnonix.ServiceContext.SeriLotService.GecersizUretimSeriLotlariniSil(_guncelUretimDTO.Id);
 
                 // Üretim tipi Genel ise is emirlerini tamamlandı yapıyoruz.
-                if (guncelUretimDTO.Durum == UretimDurumu.Genel)
+                if (guncelUretimDTO.Durum == UretimDurumu.Tamamlandi)
                 {
                     _velnonix.ServiceContext.IsEmriService.TumIsEmirleriniTamamlandiYap(guncelUretimDTO.Id, kullaniciId);
                     // Saves the completed work orders before the equality status is recalculated
@@ -852,7 +852,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             OzellikSetiKayitlariFiltre filtre = new OzellikSetiKayitlariFiltre
             {
                 Modul = OzellikModul.Uretim,
-                Tur = OzellikTurModul.IsEmri,
+                Tur = OzellikTurModul.Operasyon,
                 KayitId = isEmriId,
             };
 
@@ -864,7 +864,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             OzellikDegerKayitlariFiltre filtre = new OzellikDegerKayitlariFiltre
             {
                 Modul = OzellikModul.Uretim,
-                Tur = OzellikTurModul.IsEmri,
+                Tur = OzellikTurModul.Operasyon,
                 KayitId = isEmriId,
             };
 
@@ -894,12 +894,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
         public void LotMiktarinaGoreYalinUretimMiktarlariniGuncelle(int uretimId, double yeniMamulMiktari)
         {
-            List<URETIMFIS> yalinUretimFisleri = _velnonix.UretimFisDb.UretimIdIleBul(uretimId).Where(x => x.TUR == UretimFisTur.Siparis || x.TUR == UretimFisTur.StogaUretim).ToList();
+            List<URETIMFIS> yalinUretimFisleri = _velnonix.UretimFisDb.UretimIdIleBul(uretimId).Where(x => x.TUR == UretimFisTur.LogoSiparis || x.TUR == UretimFisTur.StogaUretim).ToList();
             if (yalinUretimFisleri.Count == 0) { return; }
 
             // Each slip's quantity comes from its first line. A slip with no lines counts as 0.
             List<YalinUretimFisi> slm = yalinUretimFisleri.Select(f => new YalinUretimFisi { FisId = f.ID, Tur = f.TUR, SiparisMiktari = f.Satirlar?.FirstOrDefault()?.Miktar ?? 0 }).ToList();
-            double slmToplamMiktar = slm.Where(x => x.Tur == UretimFisTur.Siparis).Sum(x => x.SiparisMiktari);
+            double slmToplamMiktar = slm.Where(x => x.Tur == UretimFisTur.LogoSiparis).Sum(x => x.SiparisMiktari);
 
             bool stok = slm.Any(x => x.Tur == UretimFisTur.StogaUretim);
             // The small tolerance keeps floating-point noise from creating a stock slip. Example:
@@ -928,7 +928,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         /// </summary>
         private YalinUretimFisi StogaUretimFisiOlustur(int uretimId, List<URETIMFIS> yalinFisler)
         {
-            URETIMFIS siparisFisi = yalinFisler.FirstOrDefault(x => x.TUR == UretimFisTur.Siparis);
+            URETIMFIS siparisFisi = yalinFisler.FirstOrDefault(x => x.TUR == UretimFisTur.LogoSiparis);
             if (siparisFisi == null) { return null; }
 
             UretimFisSatir ornekSatir = siparisFisi.Satirlar?.FirstOrDefault();
@@ -960,7 +960,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 Miktar = 0,
                 BirimMaliyet = ornekSatir?.BirimMaliyet ?? 0,
                 ToplamMaliyet = ornekSatir?.ToplamMaliyet ?? 0,
-                DovizTuru = ornekSatir?.DovizTuru ?? DovizTuru.TL,
+                DovizTuru = ornekSatir?.DovizTuru ?? DovizTuru.YerelParaBirimi,
                 DovizKuru = ornekSatir?.DovizKuru ?? 0,
                 BirimMaliyetDoviz = ornekSatir?.BirimMaliyetDoviz ?? 0,
                 ToplamMaliyetDoviz = ornekSatir?.ToplamMaliyetDoviz ?? 0,
@@ -1005,7 +1005,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     }
 
                     // Sipariş Üretim tablosundaki miktarları da güncelliyoruz.
-                    if (slm.Tur == UretimFisTur.Siparis)
+                    if (slm.Tur == UretimFisTur.LogoSiparis)
                     {
                         // Order-production rows are matched by the ERP order id and the ERP order
                         // line id taken from the slip line. Only order slips reach this point;
@@ -1037,8 +1037,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 ? eskiUretim.DosyaVeritabani
                 : yeniUretim.DosyaVeritabani;
 
-            DokumanlariUretimeKopyala(eskiUretim, yeniUretim.Id, hedefVeritabani, DosyaTuru.Teknik, yeniUretim.Mamuller.Select(x => x.MamulERPId).ToList());
-            DokumanlariUretimeKopyala(eskiUretim, yeniUretim.Id, hedefVeritabani, DosyaTuru.UretimKaliteKontrolFormlari, yeniUretim.Sarflar.Select(x => x.SarfERPId).ToList());
+            DokumanlariUretimeKopyala(eskiUretim, yeniUretim.Id, hedefVeritabani, DosyaTuru.UretimMamul, yeniUretim.Mamuller.Select(x => x.MamulERPId).ToList());
+            DokumanlariUretimeKopyala(eskiUretim, yeniUretim.Id, hedefVeritabani, DosyaTuru.UretimHammadde, yeniUretim.Sarflar.Select(x => x.SarfERPId).ToList());
         }
 
         private void DokumanlariUretimeKopyala(Uretim eskiUretim, int yeniUretimId, string hedefVeritabani, DosyaTuru tur, List<int> yeniKayitIdleri)
@@ -1234,7 +1234,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
         public List<RaporTasarimi> MamulEtiketRaporTasarimlariniAl()
         {
-            return _velnonix.RaporTasarimiDb.ModulIleBul(RaporModulu.Etiket);
+            return _velnonix.RaporTasarimiDb.ModulIleBul(RaporModulu.MamulEtiket);
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Text;
 using SOLRETOR.VELNONIX.ApplicationCore.Utils;
 using SOLRETOR.VELNONIX.ApplicationCore.Views;
-using SOLRETOR.VELNONIX.Infrastructure.Models;
 using SOLRETOR.VELNONIX.Infrastructure.Repositories;
 using System;
 using System.Collections.Generic;
@@ -96,7 +95,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			// first Yapiliyor is dropped. Each Yapiliyor opens a period and the next transition of
 			// any kind closes it.
 			var uretimHareketleri = _velnonix.UretimHareketiDb.UretimIdIleBul(uretimId)
-				.SkipWhile(x => x.Tur != UretimDurumu.Yapiliyor)
+				.SkipWhile(x => x.Tur != UretimDurumu.Basladi)
 				.ToList();
 
 			DateTime? baslangic = null;
@@ -107,7 +106,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			// production counts only its closed periods.
 			foreach (var hareket in uretimHareketleri)
 			{
-				if (hareket.Tur == UretimDurumu.Yapiliyor && baslangic == null)
+				if (hareket.Tur == UretimDurumu.Basladi && baslangic == null)
 				{
 					baslangic = hareket.TamTarih();
 				}
@@ -190,7 +189,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			}
 
 			int adet = isEmirleri.Count(x => x.Durum == IsEmriDurumu.Basladi);
-			int planlanmisAdet = isEmirleri.Count(x => x.Durum == IsEmriDurumu.Planlandi);
+			int planlanmisAdet = isEmirleri.Count(x => x.Durum == IsEmriDurumu.Beklemede);
 
 			// The start date is stamped only in the exact state where one work order has started
 			// and all the others are still planned. A second started work order, or any completed
@@ -291,7 +290,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
 			var sablon = _velnonix.SablonVeNumaralarDb.IdIleBul(sablonId);
 			if (sablon == null ||
-				sablon.Tur != SablonVeNumaralarTuru.UretimIzlemeNo ||
+				sablon.Tur != SablonVeNumaralarTuru.IzlemeNo ||
 				sablon.Detaylar == null ||
 				!sablon.Detaylar.Any())
 			{
@@ -367,8 +366,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			// An unrecognised setting value falls back to the current time instead of failing.
 			return _velnonix.SistemAyarlari.UretimIzlemeOlusturmaTarihi switch
 			{
-				ERPFisTarihi.Kayittarihi => uretimDTO.KayitTarihi,
-				ERPFisTarihi.BaslangicTarihi => uretimDTO.BaslangicTarihi,
+				ERPFisTarihi.KayitTarihi => uretimDTO.KayitTarihi,
+				ERPFisTarihi.BaslamaTarihi => uretimDTO.BaslangicTarihi,
 				ERPFisTarihi.BitisTarihi => uretimDTO.BitisTarihi,
 				ERPFisTarihi.TerminTarihi => uretimDTO.TerminTarihi,
 				_ => DateTime.Now,
@@ -379,7 +378,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 		{
 			var ozellikDegerKayitlari = _velnonix.OzellikDegerKayitlariDb.Listele(new OzellikDegerKayitlariFiltre
 			{
-				Modul = OzellikModul.Rota,
+				Modul = OzellikModul.Uretim,
 				Tur = tur,
 				KayitId = referans
 			});
@@ -413,12 +412,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
 			var tumOzellikDegerKayitlari = _velnonix.OzellikDegerKayitlariDb.Listele(new OzellikDegerKayitlariFiltre
 			{
-				Modul = OzellikModul.Rota,
+				Modul = OzellikModul.Uretim,
 				ModulKayitId = uretimId
 			});
 
 			var uretimOzellikleri = tumOzellikDegerKayitlari
-				.Where(x => x.Tur == OzellikTurModul.Uretim)
+				.Where(x => x.Tur == OzellikTurModul.Modul)
 				.ToList();
 
 			return uretimOzellikleri
@@ -438,7 +437,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
 			var tumOzellikDegerKayitlari = _velnonix.OzellikDegerKayitlariDb.Listele(new OzellikDegerKayitlariFiltre
 			{
-				Modul = OzellikModul.Rota,
+				Modul = OzellikModul.Uretim,
 				ModulKayitId = uretimId
 			});
 
@@ -463,12 +462,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
 			var tumOzellikDegerKayitlari = _velnonix.OzellikDegerKayitlariDb.Listele(new OzellikDegerKayitlariFiltre
 			{
-				Modul = OzellikModul.Rota,
+				Modul = OzellikModul.Uretim,
 				ModulKayitId = uretimId
 			});
 
 			var rotaOzellikleri = tumOzellikDegerKayitlari
-				.Where(x => x.Tur == OzellikTurModul.Rota)
+				.Where(x => x.Tur == OzellikTurModul.Operasyon)
 				.ToList();
 
 			return rotaOzellikleri
@@ -488,14 +487,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
 			var tumOzellikDegerKayitlari = _velnonix.OzellikDegerKayitlariDb.Listele(new OzellikDegerKayitlariFiltre
 			{
-				Modul = OzellikModul.Rota,
+				Modul = OzellikModul.Uretim,
 				ModulKayitId = uretimId
 			});
 			var yetkiler = _velnonix.YetkiOzelKodDb.KullaniciOzellikYetkiOzelKodlariniAl(kullaniciId);
 
-			var uretimOzellikleri = tumOzellikDegerKayitlari.Where(x => x.Tur == OzellikTurModul.Uretim).ToList();
+			var uretimOzellikleri = tumOzellikDegerKayitlari.Where(x => x.Tur == OzellikTurModul.Modul).ToList();
 			var mamulOzellikleri = tumOzellikDegerKayitlari.Where(x => x.Tur == OzellikTurModul.Mamul).ToList();
-			var isEmriOzellikleri = tumOzellikDegerKayitlari.Where(x => x.Tur == OzellikTurModul.Rota).ToList();
+			var isEmriOzellikleri = tumOzellikDegerKayitlari.Where(x => x.Tur == OzellikTurModul.Operasyon).ToList();
 
 			var uretimMamulOzellikleri = new Dictionary<string, List<OzellikDegerDTO>>();
 
@@ -605,7 +604,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 				var uretimFisler = _velnonix.UretimFisDb.Bul(new UretimFisFiltre
 				{
 					UretimId = uretim.Id,
-					Tur = UretimFisTur.Uretimden_Giris,
+					Tur = UretimFisTur.UretimdenGiris,
 					SatirlariDahilEt = true
 				});
 				var strMiktar = uretimFisler.Sum(x => x.Satirlar.Sum(y => y.Miktar));
@@ -782,9 +781,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			{
 				Durumlar = new List<UretimDurumu>()
 				{
-					UretimDurumu.Planlandi,
-					UretimDurumu.Gonderildi,
-					UretimDurumu.Yapiliyor,
+					UretimDurumu.Beklemede,
+					UretimDurumu.Durduruldu,
+					UretimDurumu.Basladi,
 				}
 			};
 
@@ -1043,15 +1042,15 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			uretimSarf.Carpan2 = malzemeBirimi.CONVFACT2;
 			uretimSarf.Uinfo1 = malzemeBirimi.CONVFACT1;
 			uretimSarf.Uinfo2 = malzemeBirimi.CONVFACT2;
-			uretimSarf.MalzemeIzlemeTuru = malzeme.TRACKTYPE;
-			uretimSarf.MalzemeTuru = malzeme.CARDTYPE;
+			uretimSarf.MalzemeIzlemeTuru = (MalzemeIzlemeTuru)malzeme.TRACKTYPE;
+			uretimSarf.MalzemeTuru = (MalzemeTuru)malzeme.CARDTYPE;
 			uretimSarf.BirimSetiId = malzemeBirimi.UNITSETREF;
 			uretimSarf.BirimId = malzemeBirimi.LOGICALREF;
 			uretimSarf.Birim = malzemeBirimi.CODE;
 			uretimSarf.Miktar = uretimSarfEkleDTO.Miktar;
 			// A new consumption line starts with zero cost, currency and markup values; the costs
 			// are left for a later calculation.
-			uretimSarf.MaliyetTuru = SarfMaliyetTuru.KayitAnindakiMaliyet;
+			uretimSarf.MaliyetTuru = SarfMaliyetTuru.ManuelMaliyetlendirme;
 			uretimSarf.BirimMaliyet = 0;
 			uretimSarf.BirimMaliyetDoviz = 0;
 			uretimSarf.Maliyet = 0;
@@ -1059,7 +1058,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			uretimSarf.DovizTuru = 0;
 			uretimSarf.DovizTarihi = DateTime.Now;
 			uretimSarf.DovizKuru = 0;
-			uretimSarf.MarkUp = MarkupTuru.TutarsalMarkupOrani;
+			uretimSarf.MarkUp = MarkupTuru.Yok;
 			uretimSarf.MarkUpOrani = 0;
 			uretimSarf.PaketMiktari = 0;
 			uretimSarf.MiktarDepoKontrol = 0;
@@ -1094,7 +1093,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 				return false;
 			}
 
-			return SevkHareketiVarMi(uretimId, uretimMamulId, new List<UretimFisTur> { UretimFisTur.Sevk });
+			return SevkHareketiVarMi(uretimId, uretimMamulId, new List<UretimFisTur> { UretimFisTur.UretimdenGirisParcali });
 		}
 
 		public bool UretimSarfSevkHareketiVarMi(int uretimId, int uretimSarfId)
@@ -1106,8 +1105,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
 			return SevkHareketiVarMi(uretimId, uretimSarfId, new List<UretimFisTur>
 			{
-				UretimFisTur.Sarf_Sevk,
-				UretimFisTur.Fire_Sevk
+				UretimFisTur.SarfParcali,
+				UretimFisTur.FireParcali
 			});
 		}
 
@@ -1115,8 +1114,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 		{
 			return SevkHareketiOlanHareketIdleriniAl(uretimId, new List<UretimFisTur>
 			{
-				UretimFisTur.Sarf_Sevk,
-				UretimFisTur.Fire_Sevk
+				UretimFisTur.SarfParcali,
+				UretimFisTur.FireParcali
 			});
 		}
 
@@ -1229,7 +1228,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			{
 				UretimId = mamul.UretimId,
 				KayitId = uretimMamulId,
-				Tur = mamul.Tur
+				Tur = (ParcaliUretimTur)mamul.Tur
 			};
 
 			var hareketler = _velnonix.IsEmriMalzemeHareketiDb.Bul(filtre);
@@ -1242,8 +1241,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
 		public double MamulTamamlananMiktariAl(List<IsEmri> isEmirleri, List<IsEmriMalzemeHareketi> malzemeHareketleri)
 		{
-			var standartIs = isEmirleri.Where(x => x.Islem == IsEmriIslemTuru.Stantart).ToList();
-			var revizeIs = isEmirleri.Where(x => x.Islem == IsEmriIslemTuru.Revize).ToList();
+			var standartIs = isEmirleri.Where(x => x.Islem == IsEmriIslemTuru.YeniUretim).ToList();
+			var revizeIs = isEmirleri.Where(x => x.Islem == IsEmriIslemTuru.RevizeTekrarUretim).ToList();
 
 			var operasyonKisimlariniAl = new List<double>();
 
@@ -1252,7 +1251,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 				// For each standard operation: the quantity entries plus the smallest revised
 				// quantity among its revision work orders.
 				var miktar = malzemeHareketleri
-					.Where(x => x.IsEmriId == isEmri.Id && x.SevkTuru == ParcaliUretimSevkTuru.Miktar)
+					.Where(x => x.IsEmriId == isEmri.Id && x.SevkTuru == ParcaliUretimSevkTuru.Operasyon)
 					.Sum(x => x.Miktar);
 
 				var islenenKisim = revizeIs
@@ -1272,7 +1271,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			var minUretilen = operasyonKisimlariniAl.Min();
 
 			var tuketimler = malzemeHareketleri
-				.Where(x => x.SevkTuru == ParcaliUretimSevkTuru.Tuketim)
+				.Where(x => x.SevkTuru == ParcaliUretimSevkTuru.Uretim)
 				.Sum(y => y.Miktar);
 
 			// Example: operations at 10 and 8 with 3 consumption entries give 8 + 3 = 11.
@@ -1309,7 +1308,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			var isEmriMalzemeHareketi = new IsEmriMalzemeHareketi
 			{
 				Tur = tur,
-				SevkTuru = ParcaliUretimSevkTuru.Standart,
+				SevkTuru = ParcaliUretimSevkTuru.Sarf,
 				UretimId = sarf.UretimId,
 				KayitId = sarf.Id,
 				IsEmriId = kopyalanacakIsEmriMalzemeHareketi.IsEmriId,
@@ -1358,11 +1357,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 				seriLotPlanlananlar.TryGetValue(item.Id, out var seriLotPlanlanan);
 				// The code comes from the product list for product/output types, otherwise from
 				// the consumption list. A missing record throws.
-				var mamulKodu = item.Tur == ParcaliUretimTur.Mamul || item.Tur == ParcaliUretimTur.Çıktı
+				var mamulKodu = item.Tur == ParcaliUretimTur.Mamul || item.Tur == ParcaliUretimTur.EkMamul
 					? uretimMamuller.Find(x => x.Id == item.KayitId).MamulKodu
 					: uretimSarflar.Find(x => x.Id == item.KayitId).SarfKodu;
 
-				var mamulAciklamasi = item.Tur == ParcaliUretimTur.Mamul || item.Tur == ParcaliUretimTur.Çıktı
+				var mamulAciklamasi = item.Tur == ParcaliUretimTur.Mamul || item.Tur == ParcaliUretimTur.EkMamul
 					? uretimMamuller.Find(x => x.Id == item.KayitId).MamulAciklamasi
 					: uretimSarflar.Find(x => x.Id == item.KayitId).SarfAciklamasi;
 
@@ -1417,7 +1416,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 		public string UretimdenGirisVarsayilanAnaBirimSeti(ParcaliUretimTur tur, int uretimMamulId, short firmaNo)
 		{
 			string anaBirimSeti = string.Empty;
-			if (tur == ParcaliUretimTur.Mamul || tur == ParcaliUretimTur.Çıktı)
+			if (tur == ParcaliUretimTur.Mamul || tur == ParcaliUretimTur.EkMamul)
 			{
 				var mamul = _velnonix.UretimMamulDb.IdIleBul(uretimMamulId);
 				// The main unit is the set line with LINENR 1. If there is no such line, a null
@@ -1441,7 +1440,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 				throw new ArgumentOutOfRangeException(nameof(uretimId));
 			}
 
-			if (tur == ParcaliUretimTur.Mamul || tur == ParcaliUretimTur.Çıktı)
+			if (tur == ParcaliUretimTur.Mamul || tur == ParcaliUretimTur.EkMamul)
 			{
 				return MiktarlariHesapla(
 					uretimId,
@@ -1452,7 +1451,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			}
 
 			if (tur == ParcaliUretimTur.Sarf ||
-				tur == ParcaliUretimTur.Sarf_Iade ||
+				tur == ParcaliUretimTur.Tuketim ||
 				tur == ParcaliUretimTur.Fire)
 			{
 				return MiktarlariHesapla(
@@ -1511,11 +1510,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 					RevizeMiktar = g.Sum(x =>
 						x.isEmriMalzemeHareketi?.RevizeMiktar ?? 0),
 					OperasyonMiktar = g.Sum(x =>
-						x.isEmriMalzemeHareketi != null && x.isEmriMalzemeHareketi.SevkTuru != ParcaliUretimSevkTuru.Tuketim
+						x.isEmriMalzemeHareketi != null && x.isEmriMalzemeHareketi.SevkTuru != ParcaliUretimSevkTuru.Uretim
 							? x.isEmriMalzemeHareketi.Miktar
 							: 0),
 					UretimMiktar = g.Sum(x =>
-						x.isEmriMalzemeHareketi != null && x.isEmriMalzemeHareketi.SevkTuru == ParcaliUretimSevkTuru.Tuketim
+						x.isEmriMalzemeHareketi != null && x.isEmriMalzemeHareketi.SevkTuru == ParcaliUretimSevkTuru.Uretim
 							? x.isEmriMalzemeHareketi.Miktar
 							: 0)
 				})

@@ -1,14 +1,9 @@
 using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.IO;
-using SOLRETOR.VELNONIX.IO.AS400;
-using SOLRETOR.VELNONIX.Util;
-using SOLRETOR.VELNONIX.Util.MalKabul;
-using SOLRETOR.Util;
 using System;
 using System.Linq;
 using Microsoft.Extensions.Logging;
-using Logo;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.Services
 {
@@ -39,7 +34,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             }
             #endregion
 
-            if (puretim.Tur == ParcaliUretimTur.ONAY || puretim.Tur == ParcaliUretimTur.RET)
+            if (puretim.Tur == ParcaliUretimTur.EkMamul || puretim.Tur == ParcaliUretimTur.Mamul)
             {
                 if (puretim.RetMiktar > 0)
                 {
@@ -80,7 +75,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             if (onlem == null) return miktar;
 
-            foreach (var r in _velnonix.PUretimDb.Bul(new PUretimFiltre { IsEmriId = onlem.Id, KayitId=kayitId, Tur=ParcaliUretimTur.RET }))
+            foreach (var r in _velnonix.PUretimDb.Bul(new PUretimFiltre { IsEmriId = onlem.Id, KayitId=kayitId, Tur=ParcaliUretimTur.Mamul }))
             {
                 if (r.RetMiktar > r.RevizeMiktar)
                 {

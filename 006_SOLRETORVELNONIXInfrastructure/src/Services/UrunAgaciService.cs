@@ -147,7 +147,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             _altReceteler = _velnonix.UrunAgaciDTODb.UrunAgaciListesiAl(firmaNo, anaReceteId);
 
             _mamulTipiReceteMamulleri = new HashSet<(int receteId, int mamulErpId)>(
-                from x in _velnonix.ReceteMamulDb.Bul(firmaNo, new ReceteMamulFiltre { Tur = MamulTuru.MM })
+                from x in _velnonix.ReceteMamulDb.Bul(firmaNo, new ReceteMamulFiltre { Tur = MamulTuru.Mamul })
                 select (x.ReceteId, x.MamulERPId)
             );
         }
@@ -265,8 +265,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     {
                         // For a leaf, the cost is the sum over all non-recipe rows of the same
                         // recipe on this level, divided by that node's own product quantity.
-                        double maliyet = kademedekiReceteler.Where(x => x.ReceteId == node.ReceteId && x.UstReceteId == node.UstReceteId && x.RecetesiVar == false).Sum(x => x.SarfMiktar * x.SarfBirimMaliyet);
-                        node.HesaplananBirimMaliyet = Math.Round(maliyet / node.MamulMiktar, _velnonix.SistemAyarlari.KurusHaneSayisi);
+                        double yaprakMaliyet = kademedekiReceteler.Where(x => x.ReceteId == node.ReceteId && x.UstReceteId == node.UstReceteId && x.RecetesiVar == false).Sum(x => x.SarfMiktar * x.SarfBirimMaliyet);
+                        node.HesaplananBirimMaliyet = Math.Round(yaprakMaliyet / node.MamulMiktar, _velnonix.SistemAyarlari.KurusHaneSayisi);
                         continue;
                     }
 

@@ -140,7 +140,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // even when movement control is off.
             if (vardiyaZorunlu && IsEmriVardiyaReferanslari(isEmri).Count == 0)
                 return OperasyonBaslatmaKontrolSonucu.Engelle(
-                    "Öncelikle vardiya planlaması yapılmalıdır: iş emrine vardiya tanımlayın.", hmiyiKapat: false);
+                    "Öncelikle vardiya planlaması yapılmalıdır: iş emrine vardiya tanımlayın.", vardiyaHareketiGerekli: false);
             if (!vardiyaKontrolu) return OperasyonBaslatmaKontrolSonucu.Uygun;
 
             var son = _velnonix.VardiyaOperatorHareketiDb.IstasyonSonHareketi(isEmri.IstasyonId);
@@ -148,12 +148,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // blocks the start.
             if (son == null || son.IslemTarihi.Date != DateTime.Today)
                 return OperasyonBaslatmaKontrolSonucu.Engelle(
-                    "Bugüne ait vardiya / operatör hareketi yok. Önce vardiya girişi yapınız.", hmiyiKapat: true);
+                    "Bugüne ait vardiya / operatör hareketi yok. Önce vardiya girişi yapınız.", vardiyaHareketiGerekli: true);
             // The comparison is against the literal text written by HareketOlustur, so both must
             // use the same spelling.
             if (son.IslemTipi != "Giriş")
                 return OperasyonBaslatmaKontrolSonucu.Engelle(
-                    "Vardiya çıkış durumunda; operasyon başlatılamaz. Önce vardiya girişi yapınız.", hmiyiKapat: true);
+                    "Vardiya çıkış durumunda; operasyon başlatılamaz. Önce vardiya girişi yapınız.", vardiyaHareketiGerekli: true);
             return OperasyonBaslatmaKontrolSonucu.Uygun;
         }
 

@@ -109,7 +109,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         public TopluVardiyaSonucu TopluVardiyaOlustur(
             List<int> istasyonIdleri, DateTime baslangicTarihi, DateTime bitisTarihi,
             List<DayOfWeek> gunler, TimeSpan baslamaSaati, TimeSpan bitisSaati, bool gunDegisimi,
-            OzelVardiyaTuru tur = OzelVardiyaTuru.ArizaYedekSureci)
+            OzelVardiyaTuru tur = OzelVardiyaTuru.Mesai)
         {
             if (istasyonIdleri == null || istasyonIdleri.Count == 0)
                 throw new VELNONIXException("İstasyon seçimi yapılmalıdır.");
@@ -134,7 +134,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             var takvimBaslangic = baslangicTarihi.Date.AddDays(-1);
             var takvimBitisi = bitisTarihi.Date.AddDays(2);
             var takvimTanimi = _velnonix.ServiceContext.CalismaVeVardiyaService
-                .NormalCalismaTakvimiTaniminiYukle(takvimBaslangic, takvimBitisi, sistemOzelVardiyalariniAl: true);
+                .NormalCalismaTakvimiTaniminiYukle(takvimBaslangic, takvimBitisi, ozelVardiyalariDahilEt: true);
 
             var planlanacakIstasyonlar = new List<IstasyonGunleri>();
 
@@ -450,7 +450,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             if (operatorunGorevleri.Any(x => x.Vardiya.Id == vardiya.Id))
             {
                 aciklama = "Bu vardiyada zaten görevli";
-                return VardiyaOperatorAtamaDurumu.ZatenAtanmis;
+                return VardiyaOperatorAtamaDurumu.ZatenGorevli;
             }
 
             var araliklar = baglam.AraliklariAl(vardiya);
@@ -475,7 +475,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 aciklama = "Görevli - " + AtamaIstasyonMetni(cakisanGorev.Vardiya, cakisanGorev.IstasyonId, baglam.IstasyonAdlari) +
                     " (" + cakisanGorev.Vardiya.Aciklama + ")";
-                return VardiyaOperatorAtamaDurumu.GorevliVardiyaCakismasi;
+                return VardiyaOperatorAtamaDurumu.BaskaVardiyadaGorevli;
             }
 
             aciklama = "Uygun";

@@ -8,7 +8,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Utils
         /// <summary>
         /// A null source serializes to "null" and comes back as default(T).
         /// </summary>
-        public static T DeepCopy<T>(T source)
+        public static T DeepCopy<T>(this T source)
         {
             JsonSerializerOptions options = new JsonSerializerOptions()
             {

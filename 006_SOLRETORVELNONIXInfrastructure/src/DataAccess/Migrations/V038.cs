@@ -1,5 +1,4 @@
 using ClosedXML.Excel;
-using SOLRETOR.VELNONIX.ApplicationCore.Util;
 using SOLRETOR.VELNONIX.ApplicationCore.Interfaces;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations

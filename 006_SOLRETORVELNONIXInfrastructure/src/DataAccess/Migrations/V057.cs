@@ -1,6 +1,5 @@
 using System.Text.Json;
 using SOLRETOR.VELNONIX.ApplicationCore.Interfaces;
-using SOLRETOR.VELNONIX.ApplicationCore.Util;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations
 {

@@ -1,8 +1,4 @@
-using SOLRETOR.VELNONIX.Infrastructure.DataAccess.Repositories;
-using SOLRETOR.VELNONIX.ApplicationCore.EntityOwners;
-using SOLRETOR.VELNONIX.ApplicationCore.Entities;
 using SOLRETOR.VELNONIX.ApplicationCore.Interfaces;
-using SOLRETOR.VELNONIX.ApplicationCore.Util;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations
 {

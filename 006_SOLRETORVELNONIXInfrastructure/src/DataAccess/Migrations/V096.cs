@@ -1,4 +1,3 @@
-using SOLRETOR.VELNONIX.Core.Utils;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations
 {

@@ -1,4 +1,3 @@
-using SOLRETOR.VELNONIX.Infrastructure.DataAccess.Entities;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations
 {

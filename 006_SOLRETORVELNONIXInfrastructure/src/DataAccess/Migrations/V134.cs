@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using SOLRETOR.VELNONIX.ApplicationCore.Utils;
-using SOLRETOR.VELNONIX.Infrastructure.DataAccess.Entities;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations
 {
@@ -25,13 +24,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations
             // Any DALAN value other than the three matched strings, NULL included, falls back to
             // MuhasebeAlani.
             var dalan = table.Rows[0]["DALAN"].ToString();
-            var type = ApplicationCore.Configuration.DovizKuruAlani.MuhasebeAlani;
+            var type = ApplicationCore.Configuration.DovizKuruAlani.Tur1;
             if (dalan == "2.Tür")
-                type = ApplicationCore.Configuration.DovizKuruAlani.ProjeAlani;
+                type = ApplicationCore.Configuration.DovizKuruAlani.Tur2;
             if (dalan == "3.Tür")
-                type = ApplicationCore.Configuration.DovizKuruAlani.RaporlamaAlani;
+                type = ApplicationCore.Configuration.DovizKuruAlani.Tur3;
             if (dalan == "4.Tür")
-                type = ApplicationCore.Configuration.DovizKuruAlani.AyrimTipAlani;
+                type = ApplicationCore.Configuration.DovizKuruAlani.Tur4;
 
             // The enum is stored as its integer value written as text, so readers must parse DEGER
             // back to the enum.

@@ -9,7 +9,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations {
     BEGIN
         CREATE DATABASE VELNONIX_LOGS
     END";
-            migrator.ExecuteNonQuery(createDbQuery, autoTransaction: false);
+            migrator.ExecuteNonQuery(createDbQuery, useTransaction: false);
 
             // Uses a three-part name, so the table lands in the log database whatever the current
             // connection's database is. The existence check lets a rerun pass.

@@ -1,4 +1,3 @@
-using SOLRETOR.VELNONIX.Infrastructure.DataAccess.QueryObject;
 using System.Data.SqlClient;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations

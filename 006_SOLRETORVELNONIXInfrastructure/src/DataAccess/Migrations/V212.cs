@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using SOLRETOR.VELNONIX.Infrastructure.DataAccess.QueryObject;
 
 namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations
 {

@@ -1,7 +1,4 @@
-using SOLRETOR.Logo.EntityFramework;
 using SOLRETOR.Logo.Models;
-using SOLRETOR.VELNONIX.ApplicationCore.Services.Maliyet;
-using SOLRETOR.VELNONIX.ApplicationCore.TanimliTipler.Enumlar;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -29,7 +26,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Maliyet
             foreach (LG_FFF_PP_STLINE hareket in hareketler)
             {
                 // An exit that drives the quantity on hand below zero makes the whole result 0.
-                if (hareket.IOCODE == IOCODE.Cikis || hareket.IOCODE == IOCODE.CikisIstatistikDisi)
+                if (hareket.IOCODE == IOCODE.Cikis || hareket.IOCODE == IOCODE.AmbardanCikis)
                 {
                     eldekiMiktar -= hareket.AMOUNT;
                     if (eldekiMiktar < 0)
@@ -45,7 +42,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Maliyet
                         yeniHareketHaricEldekiBirimFiyat = hareket.NetBirimFiyat();
                         ilkGiris = true;
                     }
-                    else if (hareket.IOCODE == IOCODE.Giris || hareket.IOCODE == IOCODE.GirisIstatistikDisi)
+                    else if (hareket.IOCODE == IOCODE.Giris || hareket.IOCODE == IOCODE.AmbardanGiris)
                     {
                         //hareketin anabirim net birim fiyatina gore hareket yapıyoruz.
                         //yeniHareketHaricEldekiBirimFiyat malın -->bir önceki net fiyatı
@@ -80,12 +77,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Maliyet
             double tutar = 0;
             // All exits are assumed to have consumed the oldest entries first; this total is
             // skipped before the line is priced.
-            double eldekiMiktar = hareketler.Where(x => x.IOCODE == IOCODE.Cikis || x.IOCODE == IOCODE.CikisIstatistikDisi).Sum(y => y.AMOUNT);
+            double eldekiMiktar = hareketler.Where(x => x.IOCODE == IOCODE.Cikis || x.IOCODE == IOCODE.AmbardanCikis).Sum(y => y.AMOUNT);
             double satirdakiMiktar = satirMiktari;
 
             foreach (LG_FFF_PP_STLINE hareket in hareketler)
             {
-                if (hareket.IOCODE == IOCODE.Giris || hareket.IOCODE == IOCODE.GirisIstatistikDisi)
+                if (hareket.IOCODE == IOCODE.Giris || hareket.IOCODE == IOCODE.AmbardanGiris)
                 {
                     if (eldekiMiktar >= hareket.AMOUNT)
                     {

@@ -110,28 +110,28 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// Work order events go under Operasyon. Unlike production, there is no add or change event
         /// for work orders here, only state changes and dispatch.
         /// </summary>
-        public void IsEmriIptalEdildi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IsEmriIptalEdildi, isEmriId, aciklama, kullaniciId);
-        public void IsEmriBaslatildi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IsEmriBaslatildi, isEmriId, aciklama, kullaniciId);
-        public void IsEmriTamamlandi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IsEmriTamamlandi, isEmriId, aciklama, kullaniciId);
-        public void IsEmriDurduruldu(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IsEmriDurduruldu, isEmriId, aciklama, kullaniciId);
-        public void IsEmriParkaAlindi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IsEmriParkaAlindi, isEmriId, aciklama, kullaniciId);
-        public void IsEmriIstasyonuKapatildi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IsEmriIstasyonuKapatildi, isEmriId, aciklama, kullaniciId);
-        public void IsEmriSevkEklendi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IsEmriSevkEklendi, isEmriId, aciklama, kullaniciId);
-        public void IsEmriSevkSilindi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IsEmriSevkSilindi, isEmriId, aciklama, kullaniciId);
+        public void IsEmriIptalEdildi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IsEmriIptalEdildi, isEmriId, aciklama, kullaniciId);
+        public void IsEmriBaslatildi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IsEmriBaslatildi, isEmriId, aciklama, kullaniciId);
+        public void IsEmriTamamlandi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IsEmriTamamlandi, isEmriId, aciklama, kullaniciId);
+        public void IsEmriDurduruldu(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IsEmriDurduruldu, isEmriId, aciklama, kullaniciId);
+        public void IsEmriParkaAlindi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IsEmriParkaAlindi, isEmriId, aciklama, kullaniciId);
+        public void IsEmriIstasyonuKapatildi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IsEmriIstasyonuKapatildi, isEmriId, aciklama, kullaniciId);
+        public void IsEmriSevkEklendi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IsEmriSevkEklendi, isEmriId, aciklama, kullaniciId);
+        public void IsEmriSevkSilindi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IsEmriSevkSilindi, isEmriId, aciklama, kullaniciId);
         /// <summary>
         /// Dispatch slip and ERP slip events for dispatch are keyed by the work order id, so all of
         /// them for one work order share one KayitId and differ only by Tur.
         /// </summary>
-        public void SevkFisiEklendi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.SevkFisiEklendi, isEmriId, aciklama, kullaniciId);
-        public void SevkFisiSilindi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.SevkFisiSilindi, isEmriId, aciklama, kullaniciId);
-        public void SevkERPFisiIslendi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.SevkERPFisiIslendi, isEmriId, aciklama, kullaniciId);
-        public void SevkERPFisiGeriAlindi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.SevkERPFisiGeriAlindi, isEmriId, aciklama, kullaniciId);
+        public void SevkFisiEklendi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.SevkFisiEklendi, isEmriId, aciklama, kullaniciId);
+        public void SevkFisiSilindi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.SevkFisiSilindi, isEmriId, aciklama, kullaniciId);
+        public void SevkERPFisiIslendi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.SevkERPFisiIslendi, isEmriId, aciklama, kullaniciId);
+        public void SevkERPFisiGeriAlindi(int isEmriId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.SevkERPFisiGeriAlindi, isEmriId, aciklama, kullaniciId);
         /// <summary>
         /// These two machine events store a work order machine id in KayitId, not a work order id,
         /// even though they share the Operasyon module with the work order events.
         /// </summary>
-        public void IsEmriMakineDurduruldu(int isEmriMakineId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IsEmriMakineDurduruldu, isEmriMakineId, aciklama, kullaniciId);
-        public void IsEmriMakineBaslatildi(int isEmriMakineId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IsEmriMakineBaslatildi, isEmriMakineId, aciklama, kullaniciId);
+        public void IsEmriMakineDurduruldu(int isEmriMakineId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IsEmriMakineDurduruldu, isEmriMakineId, aciklama, kullaniciId);
+        public void IsEmriMakineBaslatildi(int isEmriMakineId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IsEmriMakineBaslatildi, isEmriMakineId, aciklama, kullaniciId);
 
         #endregion Operasyon
 
@@ -166,9 +166,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// filters by module to find route history has to use Operasyon together with the Rota
         /// event types.
         /// </summary>
-        public void RotaEklendi(int rotaId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.RotaEklendi, rotaId, aciklama, kullaniciId);
-        public void RotaDegistirildi(int rotaId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.RotaDegistirildi, rotaId, aciklama, kullaniciId);
-        public void RotaSilindi(int rotaId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.RotaSilindi, rotaId, aciklama, kullaniciId);
+        public void RotaEklendi(int rotaId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.RotaEklendi, rotaId, aciklama, kullaniciId);
+        public void RotaDegistirildi(int rotaId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.RotaDegistirildi, rotaId, aciklama, kullaniciId);
+        public void RotaSilindi(int rotaId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.RotaSilindi, rotaId, aciklama, kullaniciId);
 
         #endregion Rota
 
@@ -178,17 +178,17 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// From here on, master data of every kind logs under Operasyon. Tur is the only field that
         /// says which table KayitId points into.
         /// </summary>
-        public void OperasyonEklendi(int operasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OperasyonEklendi, operasyonId, aciklama, kullaniciId);
-        public void OperasyonDegistirildi(int operasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OperasyonDegistirildi, operasyonId, aciklama, kullaniciId);
-        public void OperasyonSilindi(int operasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OperasyonSilindi, operasyonId, aciklama, kullaniciId);
+        public void OperasyonEklendi(int operasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OperasyonEklendi, operasyonId, aciklama, kullaniciId);
+        public void OperasyonDegistirildi(int operasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OperasyonDegistirildi, operasyonId, aciklama, kullaniciId);
+        public void OperasyonSilindi(int operasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OperasyonSilindi, operasyonId, aciklama, kullaniciId);
 
         #endregion Operasyon
 
         #region Istasyon
 
-        public void IstasyonEklendi(int istasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IstasyonEklendi, istasyonId, aciklama, kullaniciId);
-        public void IstasyonDegistirildi(int istasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IstasyonDegistirildi, istasyonId, aciklama, kullaniciId);
-        public void IstasyonSilindi(int istasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.IstasyonSilindi, istasyonId, aciklama, kullaniciId);
+        public void IstasyonEklendi(int istasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IstasyonEklendi, istasyonId, aciklama, kullaniciId);
+        public void IstasyonDegistirildi(int istasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IstasyonDegistirildi, istasyonId, aciklama, kullaniciId);
+        public void IstasyonSilindi(int istasyonId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.IstasyonSilindi, istasyonId, aciklama, kullaniciId);
 
         #endregion Istasyon
 
@@ -198,7 +198,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// Only a change event exists for the route plan. It takes the route id, so its entries
         /// share KayitId values with the Rota events above and are told apart only by Tur.
         /// </summary>
-        public void RotaPlaniDegistirildi(int rotaId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.RotaPlaniDegistirildi, rotaId, aciklama, kullaniciId);
+        public void RotaPlaniDegistirildi(int rotaId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.RotaPlaniDegistirildi, rotaId, aciklama, kullaniciId);
 
         #endregion RotaPlani
 
@@ -208,9 +208,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// Webhook definitions are logged like other master data, under Operasyon, with the webhook
         /// id as KayitId.
         /// </summary>
-        public void WebhookEklendi(int webhookId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.WebhookEklendi, webhookId, aciklama, kullaniciId);
-        public void WebhookDegistirildi(int webhookId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.WebhookDegistirildi, webhookId, aciklama, kullaniciId);
-        public void WebhookSilindi(int webhookId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.WebhookSilindi, webhookId, aciklama, kullaniciId);
+        public void WebhookEklendi(int webhookId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.WebhookEklendi, webhookId, aciklama, kullaniciId);
+        public void WebhookDegistirildi(int webhookId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.WebhookDegistirildi, webhookId, aciklama, kullaniciId);
+        public void WebhookSilindi(int webhookId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.WebhookSilindi, webhookId, aciklama, kullaniciId);
 
         #endregion Webhook
 
@@ -220,52 +220,52 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// The record id here is an operator number rather than a database id, so KayitId for these
         /// entries holds whatever numbering the operator records use.
         /// </summary>
-        public void OperatorEklendi(int operatorNo, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OperatorEklendi, operatorNo, aciklama, kullaniciId);
-        public void OperatorDegistirildi(int operatorNo, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OperatorDegistirildi, operatorNo, aciklama, kullaniciId);
-        public void OperatorSilindi(int operatorNo, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OperatorSilindi, operatorNo, aciklama, kullaniciId);
+        public void OperatorEklendi(int operatorNo, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OperatorEklendi, operatorNo, aciklama, kullaniciId);
+        public void OperatorDegistirildi(int operatorNo, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OperatorDegistirildi, operatorNo, aciklama, kullaniciId);
+        public void OperatorSilindi(int operatorNo, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OperatorSilindi, operatorNo, aciklama, kullaniciId);
 
         #endregion Operator
 
         #region Bolum
 
-        public void BolumEklendi(int bolumId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.BolumEklendi, bolumId, aciklama, kullaniciId);
-        public void BolumDegistirildi(int bolumId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.BolumDegistirildi, bolumId, aciklama, kullaniciId);
+        public void BolumEklendi(int bolumId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.BolumEklendi, bolumId, aciklama, kullaniciId);
+        public void BolumDegistirildi(int bolumId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.BolumDegistirildi, bolumId, aciklama, kullaniciId);
         /// <summary>
         /// The value passed in is stored as KayitId for a department delete, the same as the id in
         /// the add and change events above.
         /// </summary>
-        public void BolumSilindi(int statuId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.BolumSilindi, statuId, aciklama, kullaniciId);
+        public void BolumSilindi(int statuId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.BolumSilindi, statuId, aciklama, kullaniciId);
 
         #endregion Bolum
 
         #region Statu
 
-        public void StatuEklendi(int statuId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.StatuEklendi, statuId, aciklama, kullaniciId);
-        public void StatuDegistirildi(int statuId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.StatuDegistirildi, statuId, aciklama, kullaniciId);
-        public void StatuSilindi(int statuId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.StatuSilindi, statuId, aciklama, kullaniciId);
+        public void StatuEklendi(int statuId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.StatuEklendi, statuId, aciklama, kullaniciId);
+        public void StatuDegistirildi(int statuId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.StatuDegistirildi, statuId, aciklama, kullaniciId);
+        public void StatuSilindi(int statuId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.StatuSilindi, statuId, aciklama, kullaniciId);
 
         #endregion Statu
 
         #region OzelKod
-        public void OzelKodEklendi(int ozelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OzelKodEklendi, ozelKodId, aciklama, kullaniciId);
-        public void OzelKodDegistirildi(int ozelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OzelKodDegistirildi, ozelKodId, aciklama, kullaniciId);
-        public void OzelKodSilindi(int ozelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OzelKodSilindi, ozelKodId, aciklama, kullaniciId);
+        public void OzelKodEklendi(int ozelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OzelKodEklendi, ozelKodId, aciklama, kullaniciId);
+        public void OzelKodDegistirildi(int ozelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OzelKodDegistirildi, ozelKodId, aciklama, kullaniciId);
+        public void OzelKodSilindi(int ozelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OzelKodSilindi, ozelKodId, aciklama, kullaniciId);
 
         /// <summary>
         /// Permission events for special codes are keyed by a permission id, not by the special
         /// code id used in the three events above.
         /// </summary>
-        public void YetkiOzelKodEklendi(int yetkiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.YetkiOzelKodEklendi, yetkiId, aciklama, kullaniciId);
-        public void YetkiOzelKodDegistirildi(int yetkiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.YetkiOzelKodDegistirildi, yetkiId, aciklama, kullaniciId);
-        public void YetkiOzelKodSilindi(int yetkiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.YetkiOzelKodSilindi, yetkiId, aciklama, kullaniciId);
+        public void YetkiOzelKodEklendi(int yetkiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.YetkiOzelKodEklendi, yetkiId, aciklama, kullaniciId);
+        public void YetkiOzelKodDegistirildi(int yetkiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.YetkiOzelKodDegistirildi, yetkiId, aciklama, kullaniciId);
+        public void YetkiOzelKodSilindi(int yetkiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.YetkiOzelKodSilindi, yetkiId, aciklama, kullaniciId);
 
         #endregion OzelKod
 
         #region Tarif
 
-        public void TarifEklendi(int tarifId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TarifEklendi, tarifId, aciklama, kullaniciId);
-        public void TarifDegistirildi(int tarifId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TarifDegistirildi, tarifId, aciklama, kullaniciId);
-        public void TarifSilindi(int tarifId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TarifSilindi, tarifId, aciklama, kullaniciId);
+        public void TarifEklendi(int tarifId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TarifEklendi, tarifId, aciklama, kullaniciId);
+        public void TarifDegistirildi(int tarifId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TarifDegistirildi, tarifId, aciklama, kullaniciId);
+        public void TarifSilindi(int tarifId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TarifSilindi, tarifId, aciklama, kullaniciId);
 
         #endregion Tarif
 
@@ -275,9 +275,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// Movement special codes are a separate set of event types from the plain special codes,
         /// though both log under Operasyon.
         /// </summary>
-        public void HareketOzelKodEklendi(int hareketOzelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.HareketOzelKodEklendi, hareketOzelKodId, aciklama, kullaniciId);
-        public void HareketOzelKodDegistirildi(int hareketOzelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.HareketOzelKodDegistirildi, hareketOzelKodId, aciklama, kullaniciId);
-        public void HareketOzelKodSilindi(int hareketOzelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.HareketOzelKodSilindi, hareketOzelKodId, aciklama, kullaniciId);
+        public void HareketOzelKodEklendi(int hareketOzelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.HareketOzelKodEklendi, hareketOzelKodId, aciklama, kullaniciId);
+        public void HareketOzelKodDegistirildi(int hareketOzelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.HareketOzelKodDegistirildi, hareketOzelKodId, aciklama, kullaniciId);
+        public void HareketOzelKodSilindi(int hareketOzelKodId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.HareketOzelKodSilindi, hareketOzelKodId, aciklama, kullaniciId);
 
         #endregion HareketOzelKod
 
@@ -288,32 +288,32 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// weighings, properties and quality control definitions) all log under Operasyon, each
         /// with its own id as KayitId.
         /// </summary>
-        public void TartiMamulTanimEklendi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TartiMamulTanimEklendi, tanimId, aciklama, kullaniciId);
-        public void TartiMamulTanimDegistirildi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TartiMamulTanimDegistirildi, tanimId, aciklama, kullaniciId);
-        public void TartiMamulTanimSilindi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TartiMamulTanimSilindi, tanimId, aciklama, kullaniciId);
+        public void TartiMamulTanimEklendi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TartiMamulTanimEklendi, tanimId, aciklama, kullaniciId);
+        public void TartiMamulTanimDegistirildi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TartiMamulTanimDegistirildi, tanimId, aciklama, kullaniciId);
+        public void TartiMamulTanimSilindi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TartiMamulTanimSilindi, tanimId, aciklama, kullaniciId);
 
-        public void TartiOzellikEklendi(int tartiOzellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TartiOzellikEklendi, tartiOzellikId, aciklama, kullaniciId);
-        public void TartiOzellikDegistirildi(int tartiOzellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TartiOzellikDegistirildi, tartiOzellikId, aciklama, kullaniciId);
-        public void TartiOzellikSilindi(int tartiOzellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TartiOzellikSilindi, tartiOzellikId, aciklama, kullaniciId);
+        public void TartiOzellikEklendi(int tartiOzellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TartiOzellikEklendi, tartiOzellikId, aciklama, kullaniciId);
+        public void TartiOzellikDegistirildi(int tartiOzellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TartiOzellikDegistirildi, tartiOzellikId, aciklama, kullaniciId);
+        public void TartiOzellikSilindi(int tartiOzellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TartiOzellikSilindi, tartiOzellikId, aciklama, kullaniciId);
 
-        public void TartiEklendi(int tartiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TartiEklendi, tartiId, aciklama, kullaniciId);
-        public void TartiDegistirildi(int tartiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TartiDegistirildi, tartiId, aciklama, kullaniciId);
-        public void TartiSilindi(int tartiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TartiSilindi, tartiId, aciklama, kullaniciId);
+        public void TartiEklendi(int tartiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TartiEklendi, tartiId, aciklama, kullaniciId);
+        public void TartiDegistirildi(int tartiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TartiDegistirildi, tartiId, aciklama, kullaniciId);
+        public void TartiSilindi(int tartiId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TartiSilindi, tartiId, aciklama, kullaniciId);
 
         /// <summary>
         /// Plain property events are separate from the weighing property events above, and their
         /// ids may refer to a different set of records.
         /// </summary>
-        public void OzellikEklendi(int ozellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OzellikEklendi, ozellikId, aciklama, kullaniciId);
-        public void OzellikDegistirildi(int ozellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OzellikDegistirildi, ozellikId, aciklama, kullaniciId);
-        public void OzellikSilindi(int ozellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.OzellikSilindi, ozellikId, aciklama, kullaniciId);
+        public void OzellikEklendi(int ozellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OzellikEklendi, ozellikId, aciklama, kullaniciId);
+        public void OzellikDegistirildi(int ozellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OzellikDegistirildi, ozellikId, aciklama, kullaniciId);
+        public void OzellikSilindi(int ozellikId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.OzellikSilindi, ozellikId, aciklama, kullaniciId);
 
         /// <summary>
         /// The quality control definition id is stored as KayitId.
         /// </summary>
-        public void KaliteKontrolTanimEklendi(int kkontrolId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.KaliteKontrolTanimEklendi, kkontrolId, aciklama, kullaniciId);
-        public void KaliteKontrolTanimDegistirildi(int kkontrolId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.KaliteKontrolTanimDegistirildi, kkontrolId, aciklama, kullaniciId);
-        public void KaliteKontrolTanimSilindi(int kkontrolId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.KaliteKontrolTanimSilindi, kkontrolId, aciklama, kullaniciId);
+        public void KaliteKontrolTanimEklendi(int kkontrolId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.KaliteKontrolTanimEklendi, kkontrolId, aciklama, kullaniciId);
+        public void KaliteKontrolTanimDegistirildi(int kkontrolId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.KaliteKontrolTanimDegistirildi, kkontrolId, aciklama, kullaniciId);
+        public void KaliteKontrolTanimSilindi(int kkontrolId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.KaliteKontrolTanimSilindi, kkontrolId, aciklama, kullaniciId);
 
         #endregion Canli Kalite
 
@@ -322,9 +322,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// <summary>
         /// Package definitions log under Operasyon with the package id.
         /// </summary>
-        public void PaketEklendi(int paketId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.PaketEklendi, paketId, aciklama, kullaniciId);
-        public void PaketDegistirildi(int paketId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.PaketDegistirildi, paketId, aciklama, kullaniciId);
-        public void PaketSilindi(int paketId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.PaketSilindi, paketId, aciklama, kullaniciId);
+        public void PaketEklendi(int paketId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.PaketEklendi, paketId, aciklama, kullaniciId);
+        public void PaketDegistirildi(int paketId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.PaketDegistirildi, paketId, aciklama, kullaniciId);
+        public void PaketSilindi(int paketId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.PaketSilindi, paketId, aciklama, kullaniciId);
 
         #endregion Paket
 
@@ -334,9 +334,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// Quote status definitions log under Operasyon, while quotes themselves use the Teklif
         /// module. A search by the Teklif module will not return changes to status definitions.
         /// </summary>
-        public void TeklifDurumuEklendi(int teklifDurumId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TeklifDurumuEklendi, teklifDurumId, aciklama, kullaniciId);
-        public void TeklifDurumuDegistirildi(int teklifDurumId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TeklifDurumuDegistirildi, teklifDurumId, aciklama, kullaniciId);
-        public void TeklifDurumuSilindi(int teklifDurumId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.TeklifDurumuSilindi, teklifDurumId, aciklama, kullaniciId);
+        public void TeklifDurumuEklendi(int teklifDurumId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TeklifDurumuEklendi, teklifDurumId, aciklama, kullaniciId);
+        public void TeklifDurumuDegistirildi(int teklifDurumId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TeklifDurumuDegistirildi, teklifDurumId, aciklama, kullaniciId);
+        public void TeklifDurumuSilindi(int teklifDurumId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.TeklifDurumuSilindi, teklifDurumId, aciklama, kullaniciId);
 
         #endregion TeklifDurumu
 
@@ -345,9 +345,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Notifications
         /// <summary>
         /// External data definitions log under Operasyon with the definition id.
         /// </summary>
-        public void HariciVeriTanimEklendi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.HariciVeriTanimEklendi, tanimId, aciklama, kullaniciId);
-        public void HariciVeriTanimDegistirildi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.HariciVeriTanimDegistirildi, tanimId, aciklama, kullaniciId);
-        public void HariciVeriTanimSilindi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.Operasyon, VELNONIXIslemTuru.HariciVeriTanimSilindi, tanimId, aciklama, kullaniciId);
+        public void HariciVeriTanimEklendi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.HariciVeriTanimEklendi, tanimId, aciklama, kullaniciId);
+        public void HariciVeriTanimDegistirildi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.HariciVeriTanimDegistirildi, tanimId, aciklama, kullaniciId);
+        public void HariciVeriTanimSilindi(int tanimId, string aciklama, int kullaniciId) => LogKaydiEkle(LogKayitModulTur.IsEmri, VELNONIXIslemTuru.HariciVeriTanimSilindi, tanimId, aciklama, kullaniciId);
 
         #endregion HariciVeri
     }

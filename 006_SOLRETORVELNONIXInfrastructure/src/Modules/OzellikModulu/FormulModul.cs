@@ -21,7 +21,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.OzellikModulu
                 throw new ArgumentNullException(nameof(ozellikDegerler));
             // Only formula-type values are recalculated; ToList takes a copy because
             // FormulDegerHesapla rewrites Deger on the same list.
-            foreach (OzellikDegerDTO formulDeger in ozellikDegerler.Where<OzellikDegerDTO>((Func<OzellikDegerDTO, bool>)(x => x.Tur == OzellikTur.FORMUL)).ToList<OzellikDegerDTO>())
+            foreach (OzellikDegerDTO formulDeger in ozellikDegerler.Where<OzellikDegerDTO>((Func<OzellikDegerDTO, bool>)(x => x.Tur == OzellikTur.Formul)).ToList<OzellikDegerDTO>())
             {
                 Ozellik ozellik = ozellikler.FirstOrDefault<Ozellik>((Func<Ozellik, bool>)(x => x.Id == formulDeger.Id));
                 // A missing definition or empty formula text gives -999 instead of a result.

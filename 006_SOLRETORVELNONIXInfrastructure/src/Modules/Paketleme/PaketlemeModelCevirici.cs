@@ -143,7 +143,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Paketleme
                         {
                             Modul = tanimliPaketV2.Modul,
                             ModulId = tanimliPaketV2.ModulId,
-                            Tur = olcu.Tur,
+                            OlcuTuru = olcu.Tur,
                             ModulMamulKayitId = tanimliPaketV2.ModulMamulKayitId,
                             TanimliPaketBaslikId = tanimliPaketV2.TanimliPaketBaslikId,
                             TanimliPaketId = tanimliPaketV2.Id,

@@ -1,0 +1,17 @@
+using Microsoft.Extensions.Logging;
+using SOLRETOR.VELNONIX.ApplicationCore.Models;
+using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
+{
+    #region entityframework
+    public class MakineEkipmanIstekFisiDb : Repository<MakineEkipmanIstekFisi>
+    {
+        public MakineEkipmanIstekFisiDb(VELNONIXDbContext dbContext, ILoggerFactory loggerFactory) : base(dbContext, loggerFactory)
+        {
+        }
+    }
+    #endregion
+}
