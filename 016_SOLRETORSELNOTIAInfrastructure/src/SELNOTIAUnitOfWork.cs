@@ -81,6 +81,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure
         public SatisIadeFisiDb SatisIadeFisiDb => new(_dbContext);
         public SayimFisSatiriDb SayimFisSatiriDb => new(_dbContext);
         public SayimFisSatiriKontrolDb SayimFisSatiriKontrolDb => new(_dbContext);
+        public SayimFisSatiriIzlemeDb SayimFisSatiriIzlemeDb => new(_dbContext);
         public SayimFisiDb SayimFisiDb => new(_dbContext);
         public SayimEmriDb SayimEmriDb => new(_dbContext);
         public SeriLotSablonuDb SeriLotSablonuDb => new(_dbContext);

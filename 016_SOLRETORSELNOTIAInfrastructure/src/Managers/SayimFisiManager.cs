@@ -135,12 +135,12 @@ public partial class SayimFisiManager
 				satir.SayimMiktari += miktar;
 
 				// Malzemenin için izleme satırlarını hazırla
-				int? izlemeIndeksi = IzlemeSatiriEkle(satir, miktar, bilgiler);
+				int? satirIzlemeIndeksi = IzlemeSatiriEkle(satir, miktar, bilgiler);
 
 				return Task.FromResult(new SayimFisiManagerMalzemeEkleSonuc
 				{
 					Satir = satir,
-					IzlemeIndeksi = izlemeIndeksi,
+					IzlemeIndeksi = satirIzlemeIndeksi,
 				});
 			}
 		}
@@ -254,6 +254,43 @@ public partial class SayimFisiManager
 			Satir = fisSatiri,
 			IzlemeIndeksi = izlemeIndeksi,
 		});
+	}
+
+	/// <summary>
+	/// Adds the quantity to the tracking row matching the caller's serial/lot and tracking number,
+	/// creating one with quantity 0 first if there is none. Returns the row's index, or null when
+	/// the caller gives no tracking data.
+	/// </summary>
+	private int? IzlemeSatiriEkle(SayimFisSatiri satir, double miktar, SayimFisiManagerMalzemeEkleBilgiler bilgiler)
+	{
+		if (!bilgiler.MalzemeIzlemeBilgileriVarMi())
+			return null;
+
+		SayimFisSatiriIzleme? izleme = satir.Izlemeler.FirstOrDefault(x => bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x));
+		if (izleme == null)
+		{
+			var seriLot = bilgiler.SeriLotId > 0 ? _periodContext.SERILOTN.IdIleBul(bilgiler.SeriLotId.Value) : null;
+			var erpStokYeri = bilgiler.ERPStokYeriId > 0 ? _firmContext.LOCATION.IdIleBul(bilgiler.ERPStokYeriId.Value) : null;
+			var stokYeri = bilgiler.SELNOTIAStokYeriId > 0 ? _selnotia.StokYeriDb.IdIleBul(bilgiler.SELNOTIAStokYeriId.Value) : null;
+			izleme = new SayimFisSatiriIzleme
+			{
+				MalzemeId = satir.MalzemeId,
+				BirimId = satir.BirimId,
+				SayimMiktari = 0,
+				IzlemeNumarasi = bilgiler.MalzemeIzlemeNumarasi,
+				SeriLotId = seriLot?.LOGICALREF ?? 0,
+				SeriLotTuru = (short)(seriLot?.SLTYPE ?? 0),
+				SeriLotKodu = seriLot?.CODE ?? string.Empty,
+				ERPStokYeriId = erpStokYeri?.LOGICALREF ?? 0,
+				ERPStokYeriKodu = erpStokYeri?.CODE ?? string.Empty,
+				SELNOTIAStokYeriId = stokYeri?.Id,
+				SELNOTIAStokYeri = stokYeri,
+				SonKullanmaTarihi = ApplicationCore.Constants.VarsayilanSonKullanmaTarihi
+			};
+			satir.Izlemeler.Add(izleme);
+		}
+		izleme.SayimMiktari += miktar;
+		return satir.Izlemeler.IndexOf(izleme);
 	}
 
 	/// <summary>

@@ -137,7 +137,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
             if (filtre.FisTarihiSon.HasValue) q = q.Where(f => f.FisTarihi <= filtre.FisTarihiSon);
             // The state is cast to int? so it can be compared with the filter's nullable number
             // inside the database query.
-            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(f => (int?)f.KaliteKontrolDurumu == filtre.KaliteKontrolDurumu);
+            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(f => (int?)f.KaliteKontrolDurumu == (int?)filtre.KaliteKontrolDurumu);
             // The count and the latest entry are worked out in the database for each receipt. A
             // receipt with no entries gets KontrolAdedi 0, and all SonGiris fields are null.
             return q
@@ -173,17 +173,17 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
         }
 
         /// <summary>
-        /// Lists receipt lines of the MalKabul and Hizmet kinds only. Sub-lines are left out, so
+        /// Lists receipt lines of the Malzeme kind only. Sub-lines are left out, so
         /// each line is counted once. Scoping and date filters use the parent receipt.
         /// </summary>
         public List<KaliteKontrolBekleyenFisSatiriDto> KontrolBekleyenMalKabulSatirlariBul(string erpVeritabani, short firmaNo, short donemNo, KaliteKontrolBekleyenFiltre filtre)
         {
             var q = DbContext.MalKabulFisSatiri.Include(s => s.Fis)
                 .Where(s => s.Fis.ERPVeritabani == erpVeritabani && s.Fis.FirmaNo == firmaNo && s.Fis.DonemNo == donemNo)
-                .Where(s => (s.Tur == Enums.MalKabulFisSatiriTur.MalKabul || s.Tur == Enums.MalKabulFisSatiriTur.Hizmet) && !s.FisAltSatiri);
+                .Where(s => s.Tur == MalKabulFisSatiriTuru.Malzeme && !s.FisAltSatiri);
             if (filtre.FisTarihiIlk.HasValue) q = q.Where(s => s.Fis.FisTarihi >= filtre.FisTarihiIlk);
             if (filtre.FisTarihiSon.HasValue) q = q.Where(s => s.Fis.FisTarihi <= filtre.FisTarihiSon);
-            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(s => (int?)s.KaliteKontrolDurumu == filtre.KaliteKontrolDurumu);
+            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(s => (int?)s.KaliteKontrolDurumu == (int?)filtre.KaliteKontrolDurumu);
             return q
                 .Select(s => new
                 {
@@ -229,7 +229,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
             var q = DbContext.SevkiyatPlaniFisi.Where(f => f.ERPVeritabani == erpVeritabani && f.FirmaNo == firmaNo && f.DonemNo == donemNo);
             if (filtre.FisTarihiIlk.HasValue) q = q.Where(f => f.FisTarihi >= filtre.FisTarihiIlk);
             if (filtre.FisTarihiSon.HasValue) q = q.Where(f => f.FisTarihi <= filtre.FisTarihiSon);
-            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(f => (int?)f.KaliteKontrolDurumu == filtre.KaliteKontrolDurumu);
+            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(f => (int?)f.KaliteKontrolDurumu == (int?)filtre.KaliteKontrolDurumu);
             return q
                 .Select(f => new
                 {
@@ -270,7 +270,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
             var q = DbContext.MalCikisFisi.Where(f => f.ERPVeritabani == erpVeritabani && f.FirmaNo == firmaNo && f.DonemNo == donemNo);
             if (filtre.FisTarihiIlk.HasValue) q = q.Where(f => f.FisTarihi >= filtre.FisTarihiIlk);
             if (filtre.FisTarihiSon.HasValue) q = q.Where(f => f.FisTarihi <= filtre.FisTarihiSon);
-            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(f => (int?)f.KaliteKontrolDurumu == filtre.KaliteKontrolDurumu);
+            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(f => (int?)f.KaliteKontrolDurumu == (int?)filtre.KaliteKontrolDurumu);
             return q
                 .Select(f => new
                 {
@@ -304,17 +304,17 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
         }
 
         /// <summary>
-        /// Dispatch lines of the MalCikis and Hizmet kinds only, without sub-lines, sorted by slip
+        /// Dispatch lines of the Malzeme kind only, without sub-lines, sorted by slip
         /// number and then line order.
         /// </summary>
         public List<KaliteKontrolBekleyenFisSatiriDto> KontrolBekleyenMalCikisSatirlariBul(string erpVeritabani, short firmaNo, short donemNo, KaliteKontrolBekleyenFiltre filtre)
         {
             var q = DbContext.MalCikisFisSatiri.Include(s => s.Fis)
                 .Where(s => s.Fis.ERPVeritabani == erpVeritabani && s.Fis.FirmaNo == firmaNo && s.Fis.DonemNo == donemNo)
-                .Where(s => (s.Tur == Enums.MalCikisFisSatiriTur.MalCikis || s.Tur == Enums.MalCikisFisSatiriTur.Hizmet) && !s.FisAltSatiri);
+                .Where(s => s.Tur == MalCikisFisSatiriTuru.Malzeme && !s.FisAltSatiri);
             if (filtre.FisTarihiIlk.HasValue) q = q.Where(s => s.Fis.FisTarihi >= filtre.FisTarihiIlk);
             if (filtre.FisTarihiSon.HasValue) q = q.Where(s => s.Fis.FisTarihi <= filtre.FisTarihiSon);
-            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(s => (int?)s.KaliteKontrolDurumu == filtre.KaliteKontrolDurumu);
+            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(s => (int?)s.KaliteKontrolDurumu == (int?)filtre.KaliteKontrolDurumu);
             return q
                 .Select(s => new
                 {
@@ -360,7 +360,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
             var q = DbContext.MalCikisFisi.Where(s => s.ERPVeritabani == erpVeritabani && s.FirmaNo == firmaNo && s.DonemNo == donemNo);
             if (filtre.FisTarihiIlk.HasValue) q = q.Where(f => f.FisTarihi >= filtre.FisTarihiIlk);
             if (filtre.FisTarihiSon.HasValue) q = q.Where(f => f.FisTarihi <= filtre.FisTarihiSon);
-            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(f => (int?)f.KaliteKontrolDurumu == filtre.KaliteKontrolDurumu);
+            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(f => (int?)f.KaliteKontrolDurumu == (int?)filtre.KaliteKontrolDurumu);
             return q
                 .Select(f => new
                 {
@@ -394,17 +394,17 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
         }
 
         /// <summary>
-        /// Lines of the MalCikis and Hizmet kinds only, without sub-lines. Scoping and date filters
+        /// Lines of the Malzeme kind only, without sub-lines. Scoping and date filters
         /// use the parent slip, and results are sorted by slip number and then line order.
         /// </summary>
         public List<KaliteKontrolBekleyenFisSatiriDto> KontrolBekleyenDepoTransferSatirlariBul(string erpVeritabani, short firmaNo, short donemNo, KaliteKontrolBekleyenFiltre filtre)
         {
             var q = DbContext.MalCikisFisSatiri.Include(s => s.Fis)
                 .Where(s => s.Fis.ERPVeritabani == erpVeritabani && s.Fis.FirmaNo == firmaNo && s.Fis.DonemNo == donemNo)
-                .Where(s => (s.Tur == Enums.MalCikisFisSatiriTur.MalCikis || s.Tur == Enums.MalCikisFisSatiriTur.Hizmet) && !s.FisAltSatiri);
+                .Where(s => s.Tur == MalCikisFisSatiriTuru.Malzeme && !s.FisAltSatiri);
             if (filtre.FisTarihiIlk.HasValue) q = q.Where(s => s.Fis.FisTarihi >= filtre.FisTarihiIlk);
             if (filtre.FisTarihiSon.HasValue) q = q.Where(s => s.Fis.FisTarihi <= filtre.FisTarihiSon);
-            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(s => (int?)s.KaliteKontrolDurumu == filtre.KaliteKontrolDurumu);
+            if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(s => (int?)s.KaliteKontrolDurumu == (int?)filtre.KaliteKontrolDurumu);
             return q
                 .Select(s => new
                 {

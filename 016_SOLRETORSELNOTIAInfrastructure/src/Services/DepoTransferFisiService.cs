@@ -462,7 +462,7 @@ public class DepoTransferFisiService
 
 				planlarilarilacaklar.Add(new SeriLotPlanlanan
 				{
-					KayitTuru = UretimSeriLotKayitTuru.UretimSarf,
+					KayitTuru = UretimSeriLotKayitTuru.Sarf,
 					UretimId = uretimSarf.UretimId,
 					UretimSarfId = uretimSarf.Id,
 					MalzemeId = seriLot.MalzemeId,
@@ -538,7 +538,7 @@ public class DepoTransferFisiService
 			{
 				var seriLotlar = await velnonix.UretimPlanlananSeriLotlarAsync(uretimId, null);
 
-				if (seriLotlar.RemoveAll(x => x.KayitTuru == UretimSeriLotKayitTuru.UretimSarf && hareketIdleri.Contains(x.KaynakSeriLotHareketiId)) > 0)
+				if (seriLotlar.RemoveAll(x => x.KayitTuru == UretimSeriLotKayitTuru.Sarf && hareketIdleri.Contains(x.KaynakSeriLotHareketiId)) > 0)
 				{
 					await velnonix.UretimPlanlananSeriLotlarKaydetAsync(uretimId, seriLotlar);
 				}
@@ -618,7 +618,7 @@ public class DepoTransferFisiService
 
 			// Only records of this slip's consumptions that come from its own receipt movements
 			// are removed; productions with no match are neither checked nor saved.
-			if (seriLotlar.RemoveAll(x => x.KayitTuru == UretimSeriLotKayitTuru.UretimSarf && x.UretimSarfId != null && uretimSarfIdleri.Contains(x.UretimSarfId.Value) && girisSeriLotHareketiIdleri.Contains(x.KaynakSeriLotHareketiId)) == 0)
+			if (seriLotlar.RemoveAll(x => x.KayitTuru == UretimSeriLotKayitTuru.Sarf && x.UretimSarfId != null && uretimSarfIdleri.Contains(x.UretimSarfId.Value) && girisSeriLotHareketiIdleri.Contains(x.KaynakSeriLotHareketiId)) == 0)
 			{
 				continue;
 			}

@@ -7,8 +7,9 @@ using System.Linq;
 namespace SOLRETOR.SELNOTIA.Infrastructure.Services
 {
     /// <summary>
-    /// Produces tracking numbers from the first stored template, persisting counters and template
-    /// fields after every number.
+    /// Produces tracking numbers from the company and period's tracking-number template (the
+    /// GenelNumaraSablonu of type Izleme, which the IzlemeNumarasiSablonu tables became),
+    /// persisting counters and template fields after every number.
     /// </summary>
     public class IzlemeNumarasiSablonlariService
     {
@@ -31,28 +32,28 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
             var tarih = DateTime.Now;
 
             var sonuc = new List<string>();
-            IzlemeNumarasiSablonIslemleri islem = new IzlemeNumarasiSablonIslemleri();
+            GenelNumaraSablonIslemleri islem = new GenelNumaraSablonIslemleri();
             for (int i = 0; i < adet; i++)
             {
                 // Reloaded on each pass so the next number starts from the fields and counters
                 // saved by the previous pass.
-                var sablon = _selnotia.IzlemeNumarasiSablonuDb.Bul();
+                var sablon = _selnotia.GenelNumaraSablonuDb.Bul(erpVeritabani, firmaNo, donemNo, GenelNumaraSablonTuru.Izleme);
                 if (sablon == null)
                 {
                     throw new Exception("İzleme numarası şablonu bulunamadı");
                 }
                 //GÜNLÜK SON NUMARALARI ALMAK İÇİN KULLANACAĞIZ
-                IzlemeNumarasiOlusturDegerler degerler = new IzlemeNumarasiOlusturDegerler()
+                GenelNumaraOlusturDegerler degerler = new GenelNumaraOlusturDegerler()
                 {
                     Tarih = tarih,
                     FisTarihi = tarih,
-                    GunlukSonNumaralar = new List<IzlemeNumarasiSablonuGunlukSonNumara>()
+                    GunlukSonNumaralar = new List<GenelNumaraSablonuGunlukSonNumara>()
                 };
-                foreach (var alan in sablon.Alanlar.Where(x => x.Tur == IzlemeNumarasiSablonAlaniTuru.GunlukArtanNumara))
+                foreach (var alan in sablon.Alanlar.Where(x => x.Tur == GenelNumaraSablonAlaniTuru.GunlukArtanNumara))
                 {
                     // Only counters that already exist for today are collected; a missing one is
                     // left for NumaraOlustur to handle.
-                    var gunlukSonNumara = _selnotia.IzlemeNumarasiSablonuGunlukSonNumaraDb.Bul(erpVeritabani, firmaNo, donemNo, alan.Id, degerler.Tarih);
+                    var gunlukSonNumara = _selnotia.GenelNumaraSablonuGunlukSonNumaraDb.Bul(erpVeritabani, firmaNo, donemNo, alan.Id, degerler.Tarih);
 
                     if (gunlukSonNumara != null)
                     {
@@ -69,13 +70,13 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
                 {
                     switch (alan.Tur)
                     {
-                        case IzlemeNumarasiSablonAlaniTuru.ArtanNumara:
-                            _selnotia.IzlemeNumarasiSablonAlaniDb.Guncelle(alan);
+                        case GenelNumaraSablonAlaniTuru.ArtanNumara:
+                            _selnotia.GenelNumaraSablonAlaniDb.Guncelle(alan);
                             break;
-                        case IzlemeNumarasiSablonAlaniTuru.GunlukArtanNumara:
+                        case GenelNumaraSablonAlaniTuru.GunlukArtanNumara:
                             // Matches on today's date so a counter for another day is never saved
                             // under today's key.
-                            var gunlukSonNumara = degerler.GunlukSonNumaralar.FirstOrDefault(x => x.IzlemeNumarasiSablonAlaniId == alan.Id && x.Yil == tarih.Year && x.Ay == tarih.Month && x.Gun == tarih.Day);
+                            var gunlukSonNumara = degerler.GunlukSonNumaralar.FirstOrDefault(x => x.GenelNumaraSablonAlaniId == alan.Id && x.Yil == tarih.Year && x.Ay == tarih.Month && x.Gun == tarih.Day);
                             if (gunlukSonNumara != null)
                             {
                                 // Id 0 means a counter not yet in the database, so it is stamped
@@ -85,11 +86,11 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
                                     gunlukSonNumara.ERPVeritabani = erpVeritabani;
                                     gunlukSonNumara.FirmaNo = firmaNo;
                                     gunlukSonNumara.DonemNo = donemNo;
-                                    _selnotia.IzlemeNumarasiSablonuGunlukSonNumaraDb.Ekle(gunlukSonNumara);
+                                    _selnotia.GenelNumaraSablonuGunlukSonNumaraDb.Ekle(gunlukSonNumara);
                                 }
                                 else
                                 {
-                                    _selnotia.IzlemeNumarasiSablonuGunlukSonNumaraDb.Guncelle(gunlukSonNumara);
+                                    _selnotia.GenelNumaraSablonuGunlukSonNumaraDb.Guncelle(gunlukSonNumara);
                                 }
                             }
                             break;

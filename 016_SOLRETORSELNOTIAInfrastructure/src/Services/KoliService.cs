@@ -35,7 +35,7 @@ public class KoliService
                 Numara = numaralar[0],
                 OlusturanId = kullaniciId,
                 OlusturmaTarihi = DateTime.Now,
-                KayitStatusu = KoliStatusu.Olusturuldu,
+                KayitStatusu = KayitStatusleri.AktifKayit,
                 CariId = cariId,
                 CariKod = cariKod,
                 CariUnvan = cariUnvan,

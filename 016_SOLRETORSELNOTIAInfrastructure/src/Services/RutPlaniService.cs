@@ -303,6 +303,46 @@ public partial class RutPlaniService
 		return lokasyon;
 	}
 
+	/// <summary>
+	/// Fills the fields a new row left empty from its cari, or from its shipping address when one
+	/// is set, as LokasyonOlustur builds them. The location fields (country, province, district)
+	/// and the coordinates go as groups: they are taken from ERP only when the row gives none of
+	/// the group.
+	/// </summary>
+	private void BosAlanlariERPdenDoldur(ExcelIceAktarSatirDto satir, RutPlaniLokasyon lokasyon, Dictionary<int, LG_FFF_CLCARD> carilerById, Dictionary<int, LG_FFF_SHIPINFO> sevkiyatAdresleriById, List<Ulke> ulkeler, List<Il> iller, List<Ilce> ilceler)
+	{
+		if (!carilerById.TryGetValue(lokasyon.CariId, out var cari))
+			return;
+
+		LG_FFF_SHIPINFO? sevkiyatAdresi = lokasyon.SevkiyatAdresiId is > 0 ? sevkiyatAdresleriById.GetValueOrDefault(lokasyon.SevkiyatAdresiId.Value) : null;
+		var erpLokasyonu = LokasyonOlustur(cari, sevkiyatAdresi, ulkeler, iller, ilceler);
+
+		if (BosMu(satir, ExcelAktarimAyarAlaniDegerRutPlani.CariUnvan))
+			lokasyon.CariUnvan = erpLokasyonu.CariUnvan;
+
+		if (BosMu(satir, ExcelAktarimAyarAlaniDegerRutPlani.SevkiyatAdresiAciklama))
+			lokasyon.SevkiyatAdresiAciklama = erpLokasyonu.SevkiyatAdresiAciklama;
+
+		if (BosMu(satir, ExcelAktarimAyarAlaniDegerRutPlani.Adres1))
+			lokasyon.Adres1 = erpLokasyonu.Adres1;
+
+		if (BosMu(satir, ExcelAktarimAyarAlaniDegerRutPlani.Adres2))
+			lokasyon.Adres2 = erpLokasyonu.Adres2;
+
+		if (BosMu(satir, ExcelAktarimAyarAlaniDegerRutPlani.UlkeKod, ExcelAktarimAyarAlaniDegerRutPlani.IlKod, ExcelAktarimAyarAlaniDegerRutPlani.IlceKod))
+		{
+			lokasyon.UlkeId = erpLokasyonu.UlkeId;
+			lokasyon.IlId = erpLokasyonu.IlId;
+			lokasyon.IlceId = erpLokasyonu.IlceId;
+		}
+
+		if (BosMu(satir, ExcelAktarimAyarAlaniDegerRutPlani.Enlem, ExcelAktarimAyarAlaniDegerRutPlani.Boylam))
+		{
+			lokasyon.Enlem = erpLokasyonu.Enlem;
+			lokasyon.Boylam = erpLokasyonu.Boylam;
+		}
+	}
+
 	private static void KoordinatlariKontrolEt(RutPlaniLokasyon lokasyon)
 	{
 		var lokasyonAciklamasi = lokasyon.SevkiyatAdresiId is > 0 ? $"'{lokasyon.CariKod}' kodlu carinin '{lokasyon.SevkiyatAdresiKod}' kodlu sevkiyat adresindeki" : $"'{lokasyon.CariKod}' kodlu carideki";

@@ -32,6 +32,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
         {
             get => new GenelNumaraSablonlariService(_selnotia);
         }
+        public IzlemeNumarasiSablonlariService IzlemeNumarasiSablonlariService
+        {
+            get => new IzlemeNumarasiSablonlariService(_selnotia);
+        }
         public LObjectService LObjectService
         {
             get => new LObjectService(_selnotia, _loggerFactory);

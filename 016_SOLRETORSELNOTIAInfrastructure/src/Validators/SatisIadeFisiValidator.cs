@@ -392,9 +392,9 @@ public class SatisIadeFisiValidator
         // the slip number here.
         var kontrolSonucu = SiraNoKontrolu.SiraNoKontrolEt(_satisIadeFisi.Satirlar, x => x.SiraNo);
 
-        if (kontrolSonucu.kontrolHatasiVarMi)
+        if (kontrolSonucu.hataVar)
         {
-            return (true, $"{_satisIadeFisi.FisNo} numaralı satış iade fişinde satır numarası hatası bulunmaktadır: " + kontrolSonucu.kontrolHataMesaji);
+            return (true, $"{_satisIadeFisi.FisNo} numaralı satış iade fişinde satır numarası hatası bulunmaktadır: " + kontrolSonucu.hataAciklama);
         }
 
         return (false, string.Empty);

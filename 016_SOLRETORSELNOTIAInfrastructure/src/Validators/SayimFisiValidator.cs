@@ -193,9 +193,9 @@ public class SayimFisiValidator
         // Line numbering rules come from SiraNoKontrolu; its message is prefixed with the slip
         // number.
         var siraKontrolSonuc = SiraNoKontrolu.SiraNoKontrolEt(_sayimFisi.Satirlar, x => x.SiraNo);
-        if (siraKontrolSonuc.Hata)
+        if (siraKontrolSonuc.hataVar)
         {
-            return (true, _sayimFisi.FisNo + " numaralı sayım fişinde satır numarası hatası bulunmaktadır: " + siraKontrolSonuc.Mesaj);
+            return (true, _sayimFisi.FisNo + " numaralı sayım fişinde satır numarası hatası bulunmaktadır: " + siraKontrolSonuc.hataAciklama);
         }
         return (false, string.Empty);
     }

@@ -153,8 +153,8 @@ public class SevkiyatPlaniFisiValidator
             // subgroups.
             var sonuc = SiraNoKontrolu.SiraNoKontrolEt(altGrup.Satirlar, x => x.SiraNo);
 
-            if (sonuc.Hata)
-                return (true, $"{_sevkiyatPlaniFisi.SevkiyatPlaniKodu} numaralı sevkiyat planı fişinde satır numarası hatası bulunmaktadır: {sonuc.HataMesaj}");
+            if (sonuc.hataVar)
+                return (true, $"{_sevkiyatPlaniFisi.SevkiyatPlaniKodu} numaralı sevkiyat planı fişinde satır numarası hatası bulunmaktadır: {sonuc.hataAciklama}");
         }
 
         return (false, string.Empty);

@@ -47,8 +47,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.KoliPaletRaporu
 
         private static KoliPaletRaporuRM KoliRaporu(int? koliId, IEnumerable<Koli> koliler)
         {
-            // Throws if the id is null or no box in the given list matches it.
-            Koli koli = koliler.FirstOrDefault(x => x.Id == koliId);
+            // Throws if the id is null or no box in the given list matches it. The list holds a
+            // null for each tracking entry without a box; those are passed over.
+            Koli koli = koliler.FirstOrDefault(x => x?.Id == koliId);
             if (koli == null)
             {
                 throw new InvalidOperationException($"Koli bulunamadı. Id: {koliId}");
@@ -75,7 +76,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.KoliPaletRaporu
 
         private static KoliPaletRaporuRM PaletRaporu(int? paletId, IEnumerable<Palet> paletler)
         {
-            Palet palet = paletler.FirstOrDefault(x => x.Id == paletId);
+            Palet palet = paletler.FirstOrDefault(x => x?.Id == paletId);
             if (palet == null)
             {
                 throw new InvalidOperationException($"Palet bulunamadı. Id: {paletId}");

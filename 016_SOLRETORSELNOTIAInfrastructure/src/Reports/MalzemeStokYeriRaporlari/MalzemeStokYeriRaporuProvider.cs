@@ -84,9 +84,10 @@ public class MalzemeStokYeriRaporuProvider(SELNOTIAUnitOfWork selnotia) : Report
                     hareketSonuc.FirmaNo,
                     hareketSonuc.DonemNo,
                     malzemeId,
-                    hareketYapilanBirimKatsayi: 1,
-                    raporBirimiKatsayi: 1,
-                    ambarNo: ambarNo)
+                    hedefBirimCarpan1: 1,
+                    hedefBirimCarpan2: 1,
+                    ambarNo: ambarNo,
+                    aktif: null)
                 .Where(x => x.ToplamMiktar > 0)
                 .OrderBy(x => x.SiraNo)
                 .FirstOrDefault();
@@ -94,8 +95,8 @@ public class MalzemeStokYeriRaporuProvider(SELNOTIAUnitOfWork selnotia) : Report
             sonuclar.Add(new MalzemeStokYeriRaporuRM
             {
                 MalzemeId = malzemeId,
-                MalzemeKodu = malzeme.MalzemeKodu,
-                MalzemeAciklamasi = malzeme.MalzemeAciklamasi,
+                MalzemeKodu = malzeme.Kod,
+                MalzemeAciklamasi = malzeme.Aciklama,
                 AmbarNo = ambarNo,
                 AmbarAdi = hareketSonuc.Ambarlar.GetValueOrDefault(ambarNo) ?? string.Empty,
                 StokYeriId = stokYeriMiktari?.Id,

@@ -156,7 +156,10 @@ public class SevkiyatPlaniMalzemeRaporuProvider : ReportProvider
                 sevkiyatPlaniFisi.FirmaNo,
                 sevkiyatPlaniFisi.DonemNo,
                 x.Key,
-                birimCarpanKontrolleriniDevreDisiBirak: true);
+                hedefBirimCarpan1: 1,
+                hedefBirimCarpan2: 1,
+                ambarNo: null,
+                aktif: null);
 
             var siraliStokYerleri = StokYerleriniSirala(stokYerleri, tedarikAmbarlari, toplamHareketMiktariBirinciBirim);
 
