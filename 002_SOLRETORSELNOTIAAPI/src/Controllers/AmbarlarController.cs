@@ -3,9 +3,7 @@ using SOLRETOR.Logo.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
 using SOLRETOR.SELNOTIA.Infrastructure;
 using Microsoft.AspNetCore.Mvc;
-using SOLRETOR.Logo.Enums;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
-using SOLRETOR.Logo.Models.Interfaces;
 
 namespace SOLRETOR.SELNOTIA.API.Controllers;
 

@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Mvc;
-using SOLRETOR.Logo.Enums;
 using SOLRETOR.Logo.Filters;
 using SOLRETOR.Logo.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;

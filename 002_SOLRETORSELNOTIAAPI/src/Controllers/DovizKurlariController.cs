@@ -1,4 +1,3 @@
-using SOLRETOR.Logo.Enums;
 using SOLRETOR.Logo.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
 using SOLRETOR.SELNOTIA.Infrastructure;

@@ -44,7 +44,7 @@ public class ExcelAktarimAyarlariController : SELNOTIAControllerBase
         var alanlar = ExcelUtils.AlanlariListele(tur)
             .Select(x => new ExcelAktarimAyarAlanSecenegi
             {
-                Deger = x.Deger,
+                Deger = x.Ad,
                 Aciklama = x.Aciklama
             })
             .ToList();

@@ -62,7 +62,7 @@ public class KullanicilarController : SELNOTIAControllerBase
         {
             var lisansKontrol = await _licenseManager.ProgramLisansBilgileriniAl(cancellationToken);
 
-            if (lisansKontrol.Sonuc != VALVIVEL.Client.Shared.Protos.ProgramLisansKontrolSonucu.Saglikli)
+            if (lisansKontrol.Sonuc != VALVIVEL.Client.Shared.Protos.ProgramLisansKontrolSonucu.LisansAktif)
                 throw new InvalidOperationException($"Lisans durumu aktif olmadığı için kullanıcı ekleme yapılamaz. Durum: {lisansKontrol.Sonuc}");
 
             _logger.LogInformation("Kullanıcılar: " + string.Join(", ", lisansKontrol.Lisans.Kullanicilar.Select(x => $"{x.Guid}: {x.Durum}")));

@@ -5,7 +5,6 @@ using SOLRETOR.SELNOTIA.ApplicationCore.Attributes;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
 using SOLRETOR.SELNOTIA.ApplicationCore.DTO;
 using SOLRETOR.SELNOTIA.ApplicationCore.Filters;
-using SOLRETOR.SELNOTIA.ApplicationCore.Managers;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Views;
 using SOLRETOR.SELNOTIA.Infrastructure;
@@ -73,7 +72,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         {
             var raporProvider = new MalCikisBilesenTamamlanmaRaporuProvider(_selnotia);
             raporProvider.Parametreler.Id = id;
-            return raporProvider.GenerateReportData();
+            return (List<MalCikisBilesenTamamlanmaRaporuRM>)raporProvider.GenerateReportData();
         }
 
         [HttpPost("Olustur/Yeni")]

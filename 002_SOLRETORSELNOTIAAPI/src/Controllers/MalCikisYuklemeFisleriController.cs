@@ -1,7 +1,7 @@
 using System.Text.Json;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using SOLRETOR.SELNOTIA.API.Attributes;
+using Microsoft.AspNetCore.Authorization;
 using SOLRETOR.SELNOTIA.API.Models;
 using SOLRETOR.SELNOTIA.API.Utils;
 using SOLRETOR.SELNOTIA.ApplicationCore;
@@ -18,7 +18,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 {
     [Route("api/[controller]")]
     [ApiController]
-    [JWTAuthorize]
+    [Authorize(Policy = "SingleLogin")]
     public class MalCikisYuklemeFisleriController : SELNOTIAControllerBase
     {
         private readonly SELNOTIAUnitOfWork _selnotia;

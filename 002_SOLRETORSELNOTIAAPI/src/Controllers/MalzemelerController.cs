@@ -94,7 +94,7 @@ public class MalzemelerController : SELNOTIAControllerBase
     {
         var firmContext = _selnotia.GetERPContext(ERPVeritabani).GetFirmContext(FirmaNo);
         var donemContext = firmContext.GetPeriodContext(DonemNo);
-        return donemContext.Services.SeriLot.SeriLotGirisHareketleriniBul(id, birimId, ambarNo, minimumLotMiktari, false);
+        return donemContext.Services.SeriLot.SeriLotStokYeriGirisHareketleriniBul(id, birimId, ambarNo, minimumLotMiktari, false);
     }
 
     [HttpGet("{id}/Barkodlar")]

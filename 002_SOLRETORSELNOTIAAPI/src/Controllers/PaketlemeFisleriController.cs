@@ -11,7 +11,6 @@ using SOLRETOR.SELNOTIA.ApplicationCore.Filters;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.Infrastructure;
 using SOLRETOR.SELNOTIA.Infrastructure.Managers;
-using SOLRETOR.SELNOTIA.Infrastructure.Managers.VELNONIX;
 using System.Text.Json;
 
 namespace SOLRETOR.SELNOTIA.API.Controllers

@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
 using SOLRETOR.SELNOTIA.API.Models;
-using SOLRETOR.SELNOTIA.API.Global;
 using SOLRETOR.SELNOTIA.API.Utils;
 using SOLRETOR.SELNOTIA.ApplicationCore;
 using SOLRETOR.SELNOTIA.ApplicationCore.Attributes;

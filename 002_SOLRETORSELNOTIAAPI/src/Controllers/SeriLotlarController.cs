@@ -107,7 +107,7 @@ public class SeriLotlarController : SELNOTIAControllerBase
                 var serilotn = new LG_FFF_PP_SERILOTN
                 {
                     ITEMREF = malzeme.LOGICALREF,
-                    SLTYPE = malzeme.TRACKTYPE,
+                    SLTYPE = (SERILOTN_SLTYPE)malzeme.TRACKTYPE,
                     CODE = sonuc,
                     NAME = istek.Aciklama,
                 };

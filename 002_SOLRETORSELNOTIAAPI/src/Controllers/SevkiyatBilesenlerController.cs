@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Mvc;
 using SOLRETOR.SELNOTIA.API.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
-using SOLRETOR.SELNOTIA.ApplicationCore.Result;
 using SOLRETOR.SELNOTIA.Infrastructure;
 using SOLRETOR.SELNOTIA.Infrastructure.Managers;
 using Microsoft.AspNetCore.Authorization;

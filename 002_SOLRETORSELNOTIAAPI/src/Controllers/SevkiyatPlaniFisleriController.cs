@@ -5,7 +5,6 @@ using SOLRETOR.SELNOTIA.ApplicationCore;
 using SOLRETOR.SELNOTIA.ApplicationCore.Attributes;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
 using SOLRETOR.SELNOTIA.ApplicationCore.DTO;
-using SOLRETOR.SELNOTIA.ApplicationCore.Exceptions;
 using SOLRETOR.SELNOTIA.ApplicationCore.Filters;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Views;

@@ -136,7 +136,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 TerminalAnahtari = istek.LisansNo,
             };
             TerminalLisansKontrolResponse lisansKontrolDonus = await _licenseManager.TerminalLisansBilgileriniAl(lisansKontrolIstek, cancellationToken);
-            if (lisansKontrolDonus.Sonuc == TerminalLisansKontrolSonucu.Basarili)
+            if (lisansKontrolDonus.Sonuc == TerminalLisansKontrolSonucu.LisansAktif)
             {
                 girisSonuc.LisansNo = lisansKontrolDonus.TerminalAnahtari;
 

@@ -18,7 +18,7 @@ namespace SOLRETOR.SELNOTIA.API.Utils
             _logger = loggerFactory.CreateLogger("LicenseManager");
         }
         /// <summary>
-        /// Any result other than AKTIF is logged and then thrown as InvalidOperationException.
+        /// Any result other than LisansAktif is logged and then thrown as InvalidOperationException.
         /// Connection or request failures from the call below propagate unchanged.
         /// </summary>
         public async Task ProgramLisansBilgileriniKontrolEt(CancellationToken cancellationToken)
@@ -26,7 +26,7 @@ namespace SOLRETOR.SELNOTIA.API.Utils
             var response = await ProgramLisansBilgileriniAl(cancellationToken);
             switch (response.Sonuc)
             {
-                case ProgramLisansKontrolSonucu.AKTIF:
+                case ProgramLisansKontrolSonucu.LisansAktif:
                     _logger.LogInformation("Lisans durumu: Aktif");
                     _logger.LogInformation("Firma: {Unvan}", response.Firma.Unvan);
                     break;

@@ -2,7 +2,7 @@ using System.Reflection;
 using Microsoft.EntityFrameworkCore;
 using SOLRETOR.SELNOTIA.API.Auth;
 using SOLRETOR.SELNOTIA.ApplicationCore.Configuration;
-using SOLRETOR.SELNOTIA.ApplicationCore.Constants;
+using static SOLRETOR.SELNOTIA.ApplicationCore.Constants;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Utils;
 using SOLRETOR.SELNOTIA.Infrastructure;
