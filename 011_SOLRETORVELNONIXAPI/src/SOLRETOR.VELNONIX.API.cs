@@ -8,6 +8,7 @@ using SOLRETOR.VELNONIX.ApplicationCore;
 using SOLRETOR.VELNONIX.ApplicationCore.Configuration;
 using SOLRETOR.VELNONIX.Infrastructure;
 using SOLRETOR.VELNONIX.Infrastructure.DataAccess;
+using SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations;
 using Serilog;
 using System.Data.SqlClient;
 using System.Text.Json.Serialization;
@@ -57,6 +58,10 @@ public class Program
         builder.Services.AddEndpointsApiExplorer();
         builder.Services.AddSwaggerGen(c =>
         {
+            // The legacy API.Core entities share names with ApplicationCore models (Istasyon, Uretim, ...);
+            // their schema ids carry the namespace so the two do not clash.
+            var varsayilanSchemaId = c.SchemaGeneratorOptions.SchemaIdSelector;
+            c.CustomSchemaIds(t => t.Namespace?.StartsWith("SOLRETOR.VELNONIX.API.Core") == true ? $"{t.Namespace}.{varsayilanSchemaId(t)}" : varsayilanSchemaId(t));
             c.AddSecurityDefinition("bearerAuth", new Microsoft.OpenApi.OpenApiSecurityScheme
             {
                 Type = Microsoft.OpenApi.SecuritySchemeType.Http,
@@ -101,6 +106,7 @@ public class Program
             return logoContext;
         });
         builder.Services.AddTransient<VELNONIXUnitOfWork>();
+        builder.Services.AddTransient<IMigrator, VELNONIXMigrator>();
         builder.Services.AddSingleton<LicenseManager>();
         builder.Services.AddAuthentication().AddJwtBearer(p =>
         {

@@ -133,7 +133,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
         {
             // Tadilat and TekrarUretim revisions use the same service call and differ only by the
             // IsEmriIslemTuru value.
-            _velnonix.ServiceContext.IsEmriSevkService.RevizeIsEmirleriniOlustur(id, IsEmriIslemTuru.Tadilat);
+            _velnonix.ServiceContext.IsEmriSevkService.RevizeIsEmirleriniOlustur(id, IsEmriIslemTuru.RevizeTadilat);
             _velnonix.SaveChanges();
             
             return Ok();
@@ -142,7 +142,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
         [HttpPost("{id}/RevizeIsEmirleri/TekrarUretim")]
         public ActionResult IsEmrineAitRevizeTekrarUretimIsEmirleriniOlustur(int id)
         {
-            _velnonix.ServiceContext.IsEmriSevkService.RevizeIsEmirleriniOlustur(id, IsEmriIslemTuru.TekrarUretim);
+            _velnonix.ServiceContext.IsEmriSevkService.RevizeIsEmirleriniOlustur(id, IsEmriIslemTuru.RevizeTekrarUretim);
             _velnonix.SaveChanges();
             
             return Ok();

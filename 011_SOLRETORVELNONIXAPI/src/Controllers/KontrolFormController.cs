@@ -46,7 +46,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
                 ReferansId = referans
             };
 
-            if (modul == KontrolFormModul.Siparis || modul == KontrolFormModul.Proje)
+            if (modul == KontrolFormModul.Siparis || modul == KontrolFormModul.SiparisPaketleme)
             {
                 var siparis = siparisDatabase.FirstOrDefault(referans);
 
@@ -58,7 +58,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
                 model.SiparisFirmasi = siparis.Cari;
                 model.SiparisAciklamasi = siparis.Aciklama;
             }
-            else if (modul == KontrolFormModul.Uretim || modul == KontrolFormModul.Rework)
+            else if (modul == KontrolFormModul.Uretim || modul == KontrolFormModul.UretimPaketleme)
             {
                 var uretim = uretimDatabase.Uretim(referans);
 
@@ -83,11 +83,11 @@ namespace SOLRETOR.VELNONIX.API.Controllers
             {
                 model.SevkListesi.AddRange(kontrolDatabase.UretimIleSevkBilgileriAl(referans, tur));
             }
-            else if (modul == KontrolFormModul.Proje)
+            else if (modul == KontrolFormModul.SiparisPaketleme)
             {
                 model.PaketListesi.AddRange(paketDatabase.ProjeyeTanimliPaketleriAl(referans));
             }
-            else if (modul == KontrolFormModul.Rework)
+            else if (modul == KontrolFormModul.UretimPaketleme)
             {
                 model.PaketListesi.AddRange(paketDatabase.UretimeTanimliPaketleriAl(referans));
             }

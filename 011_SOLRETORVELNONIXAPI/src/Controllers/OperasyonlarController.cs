@@ -5,7 +5,6 @@ using SOLRETOR.VELNONIX.ApplicationCore.Filters;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Views;
 using SOLRETOR.VELNONIX.Infrastructure;
-using SOLRETOR.VALVIVEL.Client.Shared.Extensions;
 
 namespace SOLRETOR.VELNONIX.API.Controllers
 {

@@ -8,7 +8,6 @@ using SOLRETOR.VELNONIX.API.Utils;
 using System;
 using SOLRETOR.VELNONIX.ApplicationCore;
 using SOLRETOR.VELNONIX.ApplicationCore.Configuration;
-using SOLRETOR.VELNONIX.ApplicationCore.Converters;
 using SOLRETOR.VELNONIX.ApplicationCore.DTO;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using SOLRETOR.VELNONIX.ApplicationCore.Security;
@@ -62,7 +61,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
                 },
                 cancellationToken);
 
-            if (lisansBilgileri.Sonuc != TerminalLisansKontrolSonucu.Onayli)
+            if (lisansBilgileri.Sonuc != TerminalLisansKontrolSonucu.LisansAktif)
             {
                 throw new InvalidOperationException($"Lisan kontrol sonucu: '{lisansBilgileri.Sonuc}'");
             }

@@ -10,6 +10,10 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Text;
+using DosyaTuru = SOLRETOR.VELNONIX.ApplicationCore.Models.DosyaTuru;
+using ParcaliUretimTur = SOLRETOR.VELNONIX.ApplicationCore.Models.ParcaliUretimTur;
+using UretimDurumu = SOLRETOR.VELNONIX.ApplicationCore.Models.UretimDurumu;
+using UretimKontrolBirimi = SOLRETOR.VELNONIX.ApplicationCore.Models.UretimKontrolBirimi;
 
 namespace SOLRETOR.VELNONIX.API.Controllers
 {
@@ -56,7 +60,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
                     => new UretimDatabase(this.Veritabani()).Uretim(id);
 
         [HttpPut("{id}/Durum/{durum}")]
-        public ActionResult<bool> Update([Required] int id, [Required] UretimDurum durum)
+        public ActionResult<bool> Update([Required] int id, [Required] UretimDurumu durum)
             => new UretimDatabase(this.Veritabani()).DurumGuncelle(id, durum);
 
         [HttpGet("{id}/Mamul")]
@@ -102,7 +106,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
 		}
 
 		[HttpGet("{uretimId}/MalzemeResim")]
-		public IEnumerable<Resim> MalzemeResimleri(int uretimId, [FromQuery] ResimTuru? tur, [FromQuery] int? malzemeReferansi)
+		public IEnumerable<Resim> MalzemeResimleri(int uretimId, [FromQuery] DosyaTuru? tur, [FromQuery] int? malzemeReferansi)
 		{
 			UretimDatabase uretimDatabase = new UretimDatabase(this.Veritabani());
 			ResimDatabase database = new ResimDatabase(this.Veritabani());

@@ -126,8 +126,8 @@ public class UretimlerController : VELNONIXController
             return NotFound();
         }
 
-        List<Dosya> uretimDosyalari = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimGorseli, id);
-        List<Dosya> uretimIsEmriDosyalari = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimIsEmriGorseli, id);
+        List<Dosya> uretimDosyalari = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimMamul, id);
+        List<Dosya> uretimIsEmriDosyalari = _velnonix.DosyaDb.Bul(uretim.DosyaVeritabani, DosyaTuru.UretimHammadde, id);
         var dosyalar = new List<Dosya>();
         foreach (Dosya dosya in uretimDosyalari)
         {
@@ -267,8 +267,8 @@ public class UretimlerController : VELNONIXController
         if (uretimMamul == null)
             return NotFound($"Üretim Mamul bulunamadı. Id: {uretimMamulId}");
 
-        SeriNoLotTuru seriNoLotTuru = uretimMamul.MalzemeIzlemeTuru == MalzemeIzlemeTuru.Lot ?
-            SeriNoLotTuru.Lot : SeriNoLotTuru.Seri;
+        SeriNoLotTuru seriNoLotTuru = uretimMamul.MalzemeIzlemeTuru == MalzemeIzlemeTuru.LotNumarasi ?
+            SeriNoLotTuru.LotNumarasi : SeriNoLotTuru.SeriNumarasi;
 
         string yeniSeriLotNo = _velnonix.ServiceContext.SeriLotService.UretimMamulYeniSeriLotNumarasiAl(FirmaNo, DonemNo, uretim.UretimNo, uretimMamul.MamulERPId, seriNoLotTuru);
         DateTime sonKullanmaTarihi = _velnonix.ServiceContext.SeriLotService.UretimMamulSeriLotSonKullanmaTarihiAl(uretim);
