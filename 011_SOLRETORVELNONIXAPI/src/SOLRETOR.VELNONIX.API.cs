@@ -31,6 +31,9 @@ public class Program
 
         Constants.VERITABANI_VELNONIX = new SqlConnectionStringBuilder(velnonixConnectionString).InitialCatalog;
         Constants.VERITABANI_ERP = new SqlConnectionStringBuilder(logoConnectionString).InitialCatalog;
+        // The older api/Uretim, api/Istasyon, ... controllers reach the databases through 019's DatabaseBase.
+        SOLRETOR.VELNONIX.API.Business.DatabaseBase.SOLRETORUretim3_CS = velnonixConnectionString;
+        SOLRETOR.VELNONIX.API.Business.DatabaseBase.LOGO_CS = logoConnectionString;
 
         Constants.VERGI_NO = builder.Configuration.GetSection("TaxNumber").Value ?? string.Empty;
         Constants.LISANS_SERVIS_HOST = builder.Configuration.GetSection("LisansServisiAdresi").Value ?? string.Empty;

@@ -96,7 +96,7 @@ public class ApiTests(ApiFixture api) : IClassFixture<ApiFixture>
 
         var token = new JwtSecurityTokenHandler().ReadJwtToken(sonuc.Token);
         string Claim(string tur) => token.Claims.Single(x => x.Type == tur).Value;
-        Assert.Equal(("5", "1", "2", "", VersionInfo.GetAPIVersion()), (Claim("nameid"), Claim("firm"), Claim("period"), Claim("role"), Claim("version")));
+        Assert.Equal(("5", "1", "2", "", VersionInfo.GetAPIVersion(), "VELNONIX"), (Claim("nameid"), Claim("firm"), Claim("period"), Claim("role"), Claim("version"), Claim("Database")));
         Assert.Equal(DateTime.Now.Date.AddDays(1).ToUniversalTime(), token.ValidTo);
 
         // [Authorize] takes the issued token and refuses none or one signed with another key.

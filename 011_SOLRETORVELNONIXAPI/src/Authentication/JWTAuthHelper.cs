@@ -1,4 +1,5 @@
 using Microsoft.IdentityModel.Tokens;
+using SOLRETOR.VELNONIX.ApplicationCore;
 using SOLRETOR.VELNONIX.ApplicationCore.Models;
 using System.IdentityModel.Tokens.Jwt;
 using System.Security.Claims;
@@ -18,6 +19,7 @@ public static class JWTAuthHelper
     public const string ClaimRole = "role";
     public const string ClaimPermissions = "permissions";
     public const string ClaimVersion = "version";
+    public const string ClaimDatabase = "Database";
 
     public static string SECRET_KEY = string.Empty;
 
@@ -42,6 +44,8 @@ public static class JWTAuthHelper
         // rather than none.
         tokenDescriptor.Claims.Add(ClaimRole, kullanici.Id == 1 ? "ADMIN" : string.Empty);
         tokenDescriptor.Claims.Add(ClaimVersion, versiyon);
+        // The older controllers open the working database named in this claim (ControllerBaseExtensions.Veritabani).
+        tokenDescriptor.Claims.Add(ClaimDatabase, Constants.VERITABANI_VELNONIX);
 
         // Generate token
         var tokenHandler = new JwtSecurityTokenHandler();
