@@ -23,7 +23,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                     ERPVeritabani = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
                     FirmaNo = table.Column<short>(type: "smallint", nullable: false),
                     AmbarNo = table.Column<short>(type: "smallint", nullable: false),
-                    AmbarAd = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false),
+                    AmbarAdi = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false),
                     Oncelik = table.Column<int>(type: "int", nullable: false)
                 },
                 constraints: table =>

@@ -68,6 +68,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
             migrationBuilder.InsertData(
                 table: "ExcelAktarimAyari",
                 columns: new[] { "Id", "Tur", "Aciklama", "BaslangicSatiri" },
+                columnTypes: new[] { "int", "smallint", "nvarchar(100)", "int" },
                 values: new object[] { 1, (short)0, "Varsayılan", 2 });
 
             // Seeds the column map for setting 1, one row per spreadsheet column A to M. Hucre
@@ -76,6 +77,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
             migrationBuilder.InsertData(
                 table: "ExcelAktarimAyarAlani",
                 columns: new[] { "Id", "ExcelAktarimAyariId", "Hucre", "Deger" },
+                columnTypes: new[] { "int", "int", "nvarchar(3)", "nvarchar(50)" },
                 values: new object[,]
                 {
                     { 1, 1, "A", "Id" },

@@ -72,12 +72,12 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 {
                     Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    MuhasebeSirketKodu = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
                     DegistirenId = table.Column<int>(type: "int", nullable: true),
-                    Degistirme = table.Column<DateTime>(type: "datetime2", nullable: true),
-                    SablonNo = table.Column<int>(type: "int", nullable: false),
                     OlusturanId = table.Column<int>(type: "int", nullable: false),
-                    Olusturma = table.Column<DateTime>(type: "datetime2", nullable: false)
+                    Aciklama = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
+                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
+                    KayitStatusu = table.Column<int>(type: "int", nullable: false),
+                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -107,10 +107,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 {
                     Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    MuhasebeSirketKodu = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
                     IzlemeNumarasiSablonuId = table.Column<int>(type: "int", nullable: false),
-                    AlanTipi = table.Column<short>(type: "smallint", nullable: false),
-                    Konum = table.Column<short>(type: "smallint", nullable: false)
+                    Deger = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
+                    SiraNo = table.Column<short>(type: "smallint", nullable: false),
+                    Tur = table.Column<short>(type: "smallint", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -132,14 +132,14 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 {
                     Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    SonNumaraTakvimiSistemTarihi = table.Column<short>(type: "smallint", nullable: false),
-                    FarkliDegerSistemTarihindenGelen = table.Column<short>(type: "smallint", nullable: false),
-                    SonNumaraTakvimiSistemTarihindenGelenDeger = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
-                    Uzunlugu = table.Column<short>(type: "smallint", nullable: false),
-                    Rakam = table.Column<short>(type: "smallint", nullable: false),
                     IzlemeNumarasiSablonAlaniId = table.Column<int>(type: "int", nullable: false),
-                    MuhasebeSirketKodu = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
-                    SonNumarasi = table.Column<short>(type: "smallint", nullable: false)
+                    Ay = table.Column<short>(type: "smallint", nullable: false),
+                    DonemNo = table.Column<short>(type: "smallint", nullable: false),
+                    ERPVeritabani = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    FirmaNo = table.Column<short>(type: "smallint", nullable: false),
+                    Gun = table.Column<short>(type: "smallint", nullable: false),
+                    SonNumara = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
+                    Yil = table.Column<short>(type: "smallint", nullable: false)
                 },
                 constraints: table =>
                 {

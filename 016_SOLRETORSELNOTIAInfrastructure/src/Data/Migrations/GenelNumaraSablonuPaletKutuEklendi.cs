@@ -114,17 +114,17 @@ LEFT JOIN (
                 name: "Kutu",
                 columns: table => new
                 {
-                    Id = table.Column<int>(nullable: false)
+                    Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    OlusturanId = table.Column<int>(nullable: false),
-                    OlusturmaTarihi = table.Column<DateTime>(nullable: false),
-                    DegistirenId = table.Column<int>(nullable: true),
-                    DegistirmeTarihi = table.Column<DateTime>(nullable: true),
-                    KutuTipi = table.Column<int>(nullable: false),
-                    ERPVeritabani = table.Column<string>(maxLength: 50, nullable: false),
-                    FirmaNo = table.Column<short>(nullable: false),
-                    DonemNo = table.Column<short>(nullable: false),
-                    IzlemeNumarasi = table.Column<string>(maxLength: 50, nullable: false)
+                    DegistirenId = table.Column<int>(type: "int", nullable: true),
+                    OlusturanId = table.Column<int>(type: "int", nullable: false),
+                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
+                    DonemNo = table.Column<short>(type: "smallint", nullable: false),
+                    ERPVeritabani = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    FirmaNo = table.Column<short>(type: "smallint", nullable: false),
+                    KayitStatusu = table.Column<int>(type: "int", nullable: false),
+                    Numara = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -147,17 +147,17 @@ LEFT JOIN (
                 name: "Palet",
                 columns: table => new
                 {
-                    Id = table.Column<int>(nullable: false)
+                    Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    OlusturanId = table.Column<int>(nullable: false),
-                    OlusturmaTarihi = table.Column<DateTime>(nullable: false),
-                    DegistirenId = table.Column<int>(nullable: true),
-                    DegistirmeTarihi = table.Column<DateTime>(nullable: true),
-                    PaletTipi = table.Column<int>(nullable: false),
-                    ERPVeritabani = table.Column<string>(maxLength: 50, nullable: false),
-                    FirmaNo = table.Column<short>(nullable: false),
-                    DonemNo = table.Column<short>(nullable: false),
-                    IzlemeNumarasi = table.Column<string>(maxLength: 50, nullable: false)
+                    DegistirenId = table.Column<int>(type: "int", nullable: true),
+                    OlusturanId = table.Column<int>(type: "int", nullable: false),
+                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
+                    DonemNo = table.Column<short>(type: "smallint", nullable: false),
+                    ERPVeritabani = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    FirmaNo = table.Column<short>(type: "smallint", nullable: false),
+                    KayitStatusu = table.Column<int>(type: "int", nullable: false),
+                    Numara = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -9,8 +9,6 @@ using SOLRETOR.SELNOTIA.Infrastructure.Data;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
 {
-    [DbContext(typeof(SELNOTIADbContext))]
-    [Migration("20251004084512_GenelNumaraSablonuTurEklendi")]
     public partial class GenelNumaraSablonuTurEklendi : Migration
     {
         /// <summary>

@@ -86,7 +86,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
             migrationBuilder.AddColumn<string>(
                 name: "ERPCikisStokYeriKodu",
                 table: "DepoTransferiFisSatiriSeriLot",
-                type: "nvarchar(100)",
+                type: "nvarchar(101)",
                 maxLength: 101,
                 nullable: false,
                 defaultValue: "");
@@ -101,7 +101,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
             migrationBuilder.AddColumn<string>(
                 name: "ERPGirisStokYeriKodu",
                 table: "DepoTransferiFisSatiriSeriLot",
-                type: "nvarchar(100)",
+                type: "nvarchar(101)",
                 maxLength: 101,
                 nullable: false,
                 defaultValue: "");
@@ -128,12 +128,12 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 {
                     Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    OlusturanId = table.Column<int>(type: "int", nullable: false),
-                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false),
                     DegistirenId = table.Column<int>(type: "int", nullable: true),
-                    DegisiklikTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
-                    Tip = table.Column<int>(type: "int", nullable: false),
-                    Ad = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false)
+                    OlusturanId = table.Column<int>(type: "int", nullable: false),
+                    Aciklama = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
+                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
+                    KayitStatusu = table.Column<int>(type: "int", nullable: false),
+                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -163,11 +163,11 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 {
                     Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    IzlemeNumarasiSablonuId = table.Column<int>(type: "int", nullable: false),
-                    BitisYilAritmetikOperator = table.Column<short>(type: "smallint", nullable: false),
-                    BitisYilOffset = table.Column<short>(type: "smallint", nullable: false),
+                    IzlemeNumarasiSablonuId = table.Column<int>(type: "int", nullable: true),
                     Deger = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
-                    Dolgu = table.Column<int>(type: "int", nullable: true)
+                    IzlemeNumarasiSablonId = table.Column<int>(type: "int", nullable: false),
+                    SiraNo = table.Column<short>(type: "smallint", nullable: false),
+                    Tur = table.Column<short>(type: "smallint", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -190,14 +190,14 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 {
                     Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    Tarih = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
-                    YilOffset = table.Column<short>(type: "smallint", nullable: false),
-                    GunOffset = table.Column<short>(type: "smallint", nullable: false),
                     IzlemeNumarasiSablonAlaniId = table.Column<int>(type: "int", nullable: false),
-                    HaftaOffset = table.Column<short>(type: "smallint", nullable: false),
-                    IlkSayi = table.Column<short>(type: "smallint", nullable: false),
-                    Sequence = table.Column<short>(type: "smallint", nullable: false),
-                    Numara = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false)
+                    Ay = table.Column<short>(type: "smallint", nullable: false),
+                    DonemNo = table.Column<short>(type: "smallint", nullable: false),
+                    ERPVeritabani = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    FirmaNo = table.Column<short>(type: "smallint", nullable: false),
+                    Gun = table.Column<short>(type: "smallint", nullable: false),
+                    SonNumara = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
+                    Yil = table.Column<short>(type: "smallint", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
 {
-    [DbContext(typeof(SELNOTIADbContext))]
-    [Migration("20260928162051_KisitIsimleriModelIleEsitlendi")]
     public partial class KisitIsimleriModelIleEsitlendi : Migration
     {
         /// <summary>

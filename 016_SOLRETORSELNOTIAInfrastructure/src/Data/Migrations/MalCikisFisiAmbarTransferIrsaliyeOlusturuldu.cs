@@ -26,15 +26,15 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 {
                     Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    Adi = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
-                    IrsaliyeNoBaslangic = table.Column<short>(type: "smallint", nullable: false),
-                    FaturaNoBaslangic = table.Column<int>(type: "int", nullable: false),
-                    Kod = table.Column<string>(type: "nvarchar(17)", maxLength: 17, nullable: false),
-                    SMSHitapSahaAdi = table.Column<string>(type: "nvarchar(201)", maxLength: 201, nullable: false),
-                    FirineGidenBobinNoBaslangic = table.Column<short>(type: "smallint", nullable: false),
-                    Muhasebe = table.Column<string>(type: "nvarchar(61)", maxLength: 61, nullable: true),
-                    BireyselIrsaliyeNoBaslangic = table.Column<short>(type: "smallint", nullable: false),
-                    BobinKodu = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: true)
+                    AmbarAdi = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: true),
+                    AmbarNo = table.Column<short>(type: "smallint", nullable: false),
+                    CariId = table.Column<int>(type: "int", nullable: false),
+                    CariKod = table.Column<string>(type: "nvarchar(17)", maxLength: 17, nullable: false),
+                    CariUnvan = table.Column<string>(type: "nvarchar(201)", maxLength: 201, nullable: false),
+                    ERPVeritabani = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    FirmaNo = table.Column<short>(type: "smallint", nullable: false),
+                    IsYeriAdi = table.Column<string>(type: "nvarchar(61)", maxLength: 61, nullable: true),
+                    IsYeriNo = table.Column<short>(type: "smallint", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -6,8 +6,6 @@ using SOLRETOR.SELNOTIA.Infrastructure.Data;
 using System;
 namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
 {
-    [DbContext(typeof(SELNOTIADbContext))]
-    [Migration("20250408115023_MalCikisYuklemeFisiDetayAlanlariEklendi")]
     public partial class MalCikisYuklemeFisiDetayAlanlariEklendi : Migration
     {
         /// <summary>

@@ -6,10 +6,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using Microsoft.EntityFrameworkCore.Migrations;
 
-    using SOLRETOR.SELNOTIA.Infrastructure.Storage;
 
-    [DbContext(typeof(SELNOTIADbContext))]
-    [Migration("20250408115023_MalCikisYuklemeFisiDetayAlanlariEklendi")]
     public partial class MalCikisYuklemeFisiDetayAlanlariEklendi : Migration
     {
         /// <summary>

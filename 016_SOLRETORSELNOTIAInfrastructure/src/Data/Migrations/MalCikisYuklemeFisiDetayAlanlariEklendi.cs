@@ -111,6 +111,13 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 maxLength: 13,
                 nullable: false,
                 defaultValue: "");
+
+            migrationBuilder.AddColumn<short>(
+                name: "Tur",
+                table: "MalCikisFisi",
+                type: "smallint",
+                nullable: false,
+                defaultValue: (short)0);
         }
 
         /// <inheritdoc />
@@ -171,6 +178,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
             migrationBuilder.DropColumn(
                 name: "TasiyiciKodu",
                 table: "MalCikisYuklemeFisi");
+
+            migrationBuilder.DropColumn(
+                name: "Tur",
+                table: "MalCikisFisi");
         }
     }
 }

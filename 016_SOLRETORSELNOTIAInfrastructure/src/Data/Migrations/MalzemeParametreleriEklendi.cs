@@ -24,13 +24,14 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                     FirmaNo = table.Column<short>(type: "smallint", nullable: false),
                     DonemNo = table.Column<short>(type: "smallint", nullable: false),
                     MalzemeId = table.Column<int>(type: "int", nullable: false),
-                    BarkodTipi = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
-                    BarkodUzunluk = table.Column<string>(type: "nvarchar(25)", maxLength: 25, nullable: false),
-                    BarkodBaslangic = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false),
-                    BarkodFormati = table.Column<string>(type: "nvarchar(max)", nullable: false)
+                    Parametre = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
+                    MalzemeKodu = table.Column<string>(type: "nvarchar(25)", maxLength: 25, nullable: false),
+                    MalzemeAciklamasi = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false),
+                    Deger = table.Column<string>(type: "nvarchar(max)", nullable: false)
                 },
                 constraints: table =>
                 {
+                    table.PrimaryKey("PK_MalzemeParametre", x => new { x.ERPVeritabani, x.FirmaNo, x.DonemNo, x.MalzemeId, x.Parametre });
                 });
 
             // The index is not unique, so several rows with the same database, company, period and

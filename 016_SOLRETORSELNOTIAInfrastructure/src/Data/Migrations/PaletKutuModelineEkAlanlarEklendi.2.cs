@@ -5,8 +5,6 @@ using System;
 namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
 {
     /// <inheritdoc />
-    [Microsoft.EntityFrameworkCore.Infrastructure.DbContext(typeof(SELNOTIADbContext))]
-    [Microsoft.EntityFrameworkCore.Migrations.Migration("20251024114604_PaletKutuModelineEkAlanlarEklendi")]
     public partial class PaletKutuModelineEkAlanlarEklendi : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
 
@@ -105,14 +103,14 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                     Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
                     DegistirenId = table.Column<int>(type: "int", nullable: true),
-                    Kapandi = table.Column<DateTime>(type: "datetime2", nullable: true),
-                    NesneTipi = table.Column<short>(type: "smallint", nullable: false),
-                    Numarator = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
-                    State = table.Column<short>(type: "smallint", nullable: false),
                     OlusturanId = table.Column<int>(type: "int", nullable: false),
-                    Tur = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
-                    PaletId = table.Column<int>(type: "int", nullable: false),
-                    Tarih = table.Column<DateTime>(type: "datetime2", nullable: false)
+                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
+                    DonemNo = table.Column<short>(type: "smallint", nullable: false),
+                    ERPVeritabani = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    FirmaNo = table.Column<short>(type: "smallint", nullable: false),
+                    KayitStatusu = table.Column<int>(type: "int", nullable: false),
+                    Numara = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false)
                 },
                 constraints: table =>
                 {

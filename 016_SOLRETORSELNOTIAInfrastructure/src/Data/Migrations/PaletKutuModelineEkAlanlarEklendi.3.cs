@@ -7,8 +7,6 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
     using Microsoft.EntityFrameworkCore.Migrations;
     using SOLRETOR.SELNOTIA.Infrastructure.Data;
 
-    [DbContext(typeof(SELNOTIADbContext))]
-    [Migration("20251024114604_PaletKutuModelineEkAlanlarEklendi")]
     public partial class PaletKutuModelineEkAlanlarEklendi : Migration
     {
         /// <summary>

@@ -107,22 +107,22 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 {
                     Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    OlusturanId = table.Column<int>(type: "int", nullable: false),
-                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false),
                     DegistirenId = table.Column<int>(type: "int", nullable: true),
-                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
-                    DepoId = table.Column<int>(type: "int", nullable: false),
-                    BarkodNo = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
-                    Durum = table.Column<short>(type: "smallint", nullable: false),
-                    SilindiMi = table.Column<short>(type: "smallint", nullable: false),
+                    MalCikisFisiId = table.Column<int>(type: "int", nullable: true),
+                    MalCikisHazirlikFisiId = table.Column<int>(type: "int", nullable: true),
+                    MalCikisYuklemeFisiId = table.Column<int>(type: "int", nullable: true),
+                    OlusturanId = table.Column<int>(type: "int", nullable: false),
                     CariId = table.Column<int>(type: "int", nullable: true),
                     CariKod = table.Column<string>(type: "nvarchar(17)", maxLength: 17, nullable: false),
                     CariUnvan = table.Column<string>(type: "nvarchar(201)", maxLength: 201, nullable: false),
-                    MalCikisHazirlikFisiId = table.Column<int>(type: "int", nullable: true),
-                    MalCikisFisiId = table.Column<int>(type: "int", nullable: true),
-                    MalCikisYuklemeFisiId = table.Column<int>(type: "int", nullable: true),
-                    DepoKod = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
-                    Kapandi = table.Column<bool>(type: "bit", nullable: false)
+                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
+                    DonemNo = table.Column<short>(type: "smallint", nullable: false),
+                    ERPVeritabani = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    FirmaNo = table.Column<short>(type: "smallint", nullable: false),
+                    Kapandi = table.Column<bool>(type: "bit", nullable: false),
+                    KayitStatusu = table.Column<int>(type: "int", nullable: false),
+                    Numara = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -38,6 +38,13 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
             },
                 constraints: table =>
                 {
+                    table.PrimaryKey("PK_RolYetki", x => new { x.RolId, x.Islem });
+                    table.ForeignKey(
+                        name: "FK_RolYetki_Rol_RolId",
+                        column: x => x.RolId,
+                        principalTable: "Rol",
+                        principalColumn: "Id",
+                        onDelete: global::Microsoft.EntityFrameworkCore.Migrations.ReferentialAction.Cascade);
                 });
 
             migrationBuilder.CreateIndex(

@@ -10,7 +10,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
         private void SeedIlceler(MigrationBuilder migrationBuilder)
         {
             // ---- 01 ADANA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 1, "0101", "Aladağ" },
                 { 1, "0102", "Ceyhan" },
@@ -29,7 +29,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 1, "0115", "Yüreğir" },
             });
             // ---- 02 ADIYAMAN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 2, "0201", "Merkez" },
                 { 2, "0202", "Besni" },
@@ -42,7 +42,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 2, "0209", "Tut" },
             });
             // ---- 03 AFYONKARAHİSAR ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 3, "0301", "Merkez" },
                 { 3, "0302", "Başmakçı" },
@@ -64,7 +64,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 3, "0318", "Şuhut" },
             });
             // ---- 04 AĞRI ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 4, "0401", "Merkez" },
                 { 4, "0402", "Diyadin" },
@@ -76,7 +76,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 4, "0408", "Tutak" },
             });
             // ---- 05 AMASYA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 5, "0501", "Merkez" },
                 { 5, "0502", "Göynücek" },
@@ -87,7 +87,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 5, "0507", "Taşova" },
             });
             // ---- 06 ANKARA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 6, "0601", "Akyurt" },
                 { 6, "0602", "Altındağ" },
@@ -116,7 +116,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 6, "0625", "Yenimahalle" },
             });
             // ---- 07 ANTALYA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 7, "0701", "Akseki" },
                 { 7, "0702", "Aksu" },
@@ -139,7 +139,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 7, "0719", "Serik" },
             });
             // ---- 08 ARTVİN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 8, "0801", "Merkez" },
                 { 8, "0802", "Ardanuç" },
@@ -152,7 +152,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 8, "0809", "Yusufeli" },
             });
             // ---- 09 AYDIN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 9, "0901", "Efeler" },
                 { 9, "0902", "Bozdoğan" },
@@ -173,7 +173,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 9, "0917", "Yenipazar" },
             });
             // ---- 10 BALIKESİR ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 10, "1001", "Altıeylül" },
                 { 10, "1002", "Karesi" },
@@ -197,7 +197,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 10, "1020", "Susurluk" },
             });
             // ---- 11 BİLECİK ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 11, "1101", "Merkez" },
                 { 11, "1102", "Bozüyük" },
@@ -209,7 +209,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 11, "1108", "Yenipazar" },
             });
             // ---- 12 BİNGÖL ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 12, "1201", "Merkez" },
                 { 12, "1202", "Adaklı" },
@@ -221,7 +221,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 12, "1208", "Yedisu" },
             });
             // ---- 13 BİTLİS ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 13, "1301", "Merkez" },
                 { 13, "1302", "Adilcevaz" },
@@ -232,7 +232,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 13, "1307", "Tatvan" },
             });
             // ---- 14 BOLU ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 14, "1401", "Merkez" },
                 { 14, "1402", "Dörtdivan" },
@@ -245,7 +245,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 14, "1409", "Yeniçağa" },
             });
             // ---- 15 BURDUR ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 15, "1501", "Merkez" },
                 { 15, "1502", "Ağlasun" },
@@ -260,7 +260,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 15, "1511", "Yeşilova" },
             });
             // ---- 16 BURSA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 16, "1601", "Osmangazi" },
                 { 16, "1602", "Nilüfer" },
@@ -281,7 +281,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 16, "1617", "Yenişehir" },
             });
             // ---- 17 ÇANAKKALE ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 17, "1701", "Merkez" },
                 { 17, "1702", "Ayvacık" },
@@ -297,7 +297,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 17, "1712", "Yenice" },
             });
             // ---- 18 ÇANKIRI ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 18, "1801", "Merkez" },
                 { 18, "1802", "Atkaracalar" },
@@ -313,7 +313,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 18, "1812", "Yapraklı" },
             });
             // ---- 19 ÇORUM ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 19, "1901", "Merkez" },
                 { 19, "1902", "Alaca" },
@@ -331,7 +331,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 19, "1914", "Uğurludağ" },
             });
             // ---- 20 DENİZLİ ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 20, "2001", "Merkezefendi" },
                 { 20, "2002", "Pamukkale" },
@@ -354,7 +354,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 20, "2019", "Tavas" },
             });
             // ---- 21 DİYARBAKIR ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 21, "2101", "Bağlar" },
                 { 21, "2102", "Kayapınar" },
@@ -375,7 +375,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 21, "2117", "Silvan" },
             });
             // ---- 22 EDİRNE ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 22, "2201", "Merkez" },
                 { 22, "2202", "Enez" },
@@ -388,7 +388,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 22, "2209", "Uzunköprü" },
             });
             // ---- 23 ELAZIĞ ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 23, "2301", "Merkez" },
                 { 23, "2302", "Ağın" },
@@ -403,7 +403,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 23, "2311", "Sivrice" },
             });
             // ---- 24 ERZİNCAN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 24, "2401", "Merkez" },
                 { 24, "2402", "Çayırlı" },
@@ -416,7 +416,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 24, "2409", "Üzümlü" },
             });
             // ---- 25 ERZURUM ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 25, "2501", "Aziziye" },
                 { 25, "2502", "Palandöken" },
@@ -440,7 +440,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 25, "2520", "Uzundere" },
             });
             // ---- 26 ESKİŞEHİR ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 26, "2601", "Odunpazarı" },
                 { 26, "2602", "Tepebaşı" },
@@ -458,7 +458,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 26, "2614", "Sivrihisar" },
             });
             // ---- 27 GAZİANTEP ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 27, "2701", "Şahinbey" },
                 { 27, "2702", "Şehitkamil" },
@@ -471,7 +471,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 27, "2709", "Yavuzeli" },
             });
             // ---- 28 GİRESUN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 28, "2801", "Merkez" },
                 { 28, "2802", "Alucra" },
@@ -491,7 +491,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 28, "2816", "Yağlıdere" },
             });
             // ---- 29 GÜMÜŞHANE ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 29, "2901", "Merkez" },
                 { 29, "2902", "Kelkit" },
@@ -501,7 +501,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 29, "2906", "Torul" },
             });
             // ---- 30 HAKKARİ ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 30, "3001", "Merkez" },
                 { 30, "3002", "Çukurca" },
@@ -510,7 +510,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 30, "3005", "Yüksekova" },
             });
             // ---- 31 HATAY ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 31, "3101", "Antakya" },
                 { 31, "3102", "Defne" },
@@ -529,7 +529,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 31, "3115", "Yayladağı" },
             });
             // ---- 32 ISPARTA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 32, "3201", "Merkez" },
                 { 32, "3202", "Aksu" },
@@ -546,7 +546,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 32, "3213", "Yenişarbademli" },
             });
             // ---- 33 MERSİN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 33, "3301", "Akdeniz" },
                 { 33, "3302", "Mezitli" },
@@ -563,7 +563,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 33, "3313", "Tarsus" },
             });
             // ---- 34 İSTANBUL ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 34, "3401", "Adalar" },
                 { 34, "3402", "Arnavutköy" },
@@ -606,7 +606,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 34, "3439", "Zeytinburnu" },
             });
             // ---- 35 İZMİR ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 35, "3501", "Aliağa" },
                 { 35, "3502", "Balçova" },
@@ -640,7 +640,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 35, "3530", "Urla" },
             });
             // ---- 36 KARS ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 36, "3601", "Merkez" },
                 { 36, "3602", "Akyaka" },
@@ -652,7 +652,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 36, "3608", "Susuz" },
             });
             // ---- 37 KASTAMONU ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 37, "3701", "Merkez" },
                 { 37, "3702", "Abana" },
@@ -676,7 +676,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 37, "3720", "Tosya" },
             });
             // ---- 38 KAYSERİ ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 38, "3801", "Kocasinan" },
                 { 38, "3802", "Melikgazi" },
@@ -696,7 +696,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 38, "3816", "Yeşilhisar" },
             });
             // ---- 39 KIRKLARELİ ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 39, "3901", "Merkez" },
                 { 39, "3902", "Babaeski" },
@@ -708,7 +708,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 39, "3908", "Vize" },
             });
             // ---- 40 KIRŞEHİR ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 40, "4001", "Merkez" },
                 { 40, "4002", "Akçakent" },
@@ -719,7 +719,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 40, "4007", "Mucur" },
             });
             // ---- 41 KOCAELİ ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 41, "4101", "İzmit" },
                 { 41, "4102", "Başiskele" },
@@ -735,7 +735,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 41, "4112", "Körfez" },
             });
             // ---- 42 KONYA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 42, "4201", "Selçuklu" },
                 { 42, "4202", "Meram" },
@@ -770,7 +770,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 42, "4231", "Yunak" },
             });
             // ---- 43 KÜTAHYA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 43, "4301", "Merkez" },
                 { 43, "4302", "Altıntaş" },
@@ -787,7 +787,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 43, "4313", "Tavşanlı" },
             });
             // ---- 44 MALATYA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 44, "4401", "Battalgazi" },
                 { 44, "4402", "Yeşilyurt" },
@@ -804,7 +804,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 44, "4413", "Yazıhan" },
             });
             // ---- 45 MANİSA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 45, "4501", "Şehzadeler" },
                 { 45, "4502", "Yunusemre" },
@@ -825,7 +825,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 45, "4517", "Turgutlu" },
             });
             // ---- 46 KAHRAMANMARAŞ ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 46, "4601", "Onikişubat" },
                 { 46, "4602", "Dulkadiroğlu" },
@@ -840,7 +840,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 46, "4611", "Türkoğlu" },
             });
             // ---- 47 MARDİN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 47, "4701", "Artuklu" },
                 { 47, "4702", "Dargeçit" },
@@ -854,7 +854,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 47, "4710", "Yeşilli" },
             });
             // ---- 48 MUĞLA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 48, "4801", "Menteşe" },
                 { 48, "4802", "Bodrum" },
@@ -871,7 +871,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 48, "4813", "Yatağan" },
             });
             // ---- 49 MUŞ ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 49, "4901", "Merkez" },
                 { 49, "4902", "Bulanık" },
@@ -881,7 +881,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 49, "4906", "Varto" },
             });
             // ---- 50 NEVŞEHİR ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 50, "5001", "Merkez" },
                 { 50, "5002", "Acıgöl" },
@@ -893,7 +893,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 50, "5008", "Ürgüp" },
             });
             // ---- 51 NİĞDE ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 51, "5101", "Merkez" },
                 { 51, "5102", "Altunhisar" },
@@ -903,7 +903,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 51, "5106", "Ulukışla" },
             });
             // ---- 52 ORDU ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 52, "5201", "Altınordu" },
                 { 52, "5202", "Akkuş" },
@@ -926,7 +926,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 52, "5219", "Ünye" },
             });
             // ---- 53 RİZE ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 53, "5301", "Merkez" },
                 { 53, "5302", "Ardeşen" },
@@ -942,7 +942,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 53, "5312", "Pazar" },
             });
             // ---- 54 SAKARYA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 54, "5401", "Adapazarı" },
                 { 54, "5402", "Serdivan" },
@@ -962,7 +962,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 54, "5416", "Taraklı" },
             });
             // ---- 55 SAMSUN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 55, "5501", "İlkadım" },
                 { 55, "5502", "Atakum" },
@@ -983,7 +983,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 55, "5517", "Yakakent" },
             });
             // ---- 56 SİİRT ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 56, "5601", "Merkez" },
                 { 56, "5602", "Baykan" },
@@ -994,7 +994,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 56, "5607", "Tillo" },
             });
             // ---- 57 SİNOP ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 57, "5701", "Merkez" },
                 { 57, "5702", "Ayancık" },
@@ -1007,7 +1007,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 57, "5709", "Türkeli" },
             });
             // ---- 58 SİVAS ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 58, "5801", "Merkez" },
                 { 58, "5802", "Akıncılar" },
@@ -1028,7 +1028,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 58, "5817", "Zara" },
             });
             // ---- 59 TEKİRDAĞ ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 59, "5901", "Süleymanpaşa" },
                 { 59, "5902", "Çerkezköy" },
@@ -1043,7 +1043,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 59, "5911", "Şarköy" },
             });
             // ---- 60 TOKAT ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 60, "6001", "Merkez" },
                 { 60, "6002", "Almus" },
@@ -1059,7 +1059,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 60, "6012", "Zile" },
             });
             // ---- 61 TRABZON ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 61, "6101", "Ortahisar" },
                 { 61, "6102", "Akçaabat" },
@@ -1081,7 +1081,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 61, "6118", "Yomra" },
             });
             // ---- 62 TUNCELİ ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 62, "6201", "Merkez" },
                 { 62, "6202", "Çemişgezek" },
@@ -1093,7 +1093,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 62, "6208", "Pülümür" },
             });
             // ---- 63 ŞANLIURFA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 63, "6301", "Eyyübiye" },
                 { 63, "6302", "Haliliye" },
@@ -1110,7 +1110,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 63, "6313", "Viranşehir" },
             });
             // ---- 64 UŞAK ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 64, "6401", "Merkez" },
                 { 64, "6402", "Banaz" },
@@ -1120,7 +1120,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 64, "6406", "Ulubey" },
             });
             // ---- 65 VAN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 65, "6501", "İpekyolu" },
                 { 65, "6502", "Tuşba" },
@@ -1137,7 +1137,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 65, "6513", "Saray" },
             });
             // ---- 66 YOZGAT ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 66, "6601", "Merkez" },
                 { 66, "6602", "Akdağmadeni" },
@@ -1155,7 +1155,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 66, "6614", "Yerköy" },
             });
             // ---- 67 ZONGULDAK ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 67, "6701", "Merkez" },
                 { 67, "6702", "Alaplı" },
@@ -1167,7 +1167,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 67, "6708", "Kozlu" },
             });
             // ---- 68 AKSARAY ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 68, "6801", "Merkez" },
                 { 68, "6802", "Ağaçören" },
@@ -1179,14 +1179,14 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 68, "6808", "Sultanhanı" },
             });
             // ---- 69 BAYBURT ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 69, "6901", "Merkez" },
                 { 69, "6902", "Aydıntepe" },
                 { 69, "6903", "Demirözü" },
             });
             // ---- 70 KARAMAN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 70, "7001", "Merkez" },
                 { 70, "7002", "Ayrancı" },
@@ -1196,7 +1196,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 70, "7006", "Sarıveliler" },
             });
             // ---- 71 KIRIKKALE ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 71, "7101", "Merkez" },
                 { 71, "7102", "Bahşılı" },
@@ -1209,7 +1209,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 71, "7109", "Yahşihan" },
             });
             // ---- 72 BATMAN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 72, "7201", "Merkez" },
                 { 72, "7202", "Beşiri" },
@@ -1219,7 +1219,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 72, "7206", "Sason" },
             });
             // ---- 73 ŞIRNAK ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 73, "7301", "Merkez" },
                 { 73, "7302", "Beytüşşebap" },
@@ -1230,7 +1230,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 73, "7307", "Uludere" },
             });
             // ---- 74 BARTIN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 74, "7401", "Merkez" },
                 { 74, "7402", "Amasra" },
@@ -1238,7 +1238,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 74, "7404", "Ulus" },
             });
             // ---- 75 ARDAHAN ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 75, "7501", "Merkez" },
                 { 75, "7502", "Çıldır" },
@@ -1248,7 +1248,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 75, "7506", "Posof" },
             });
             // ---- 76 IĞDIR ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 76, "7601", "Merkez" },
                 { 76, "7602", "Aralık" },
@@ -1256,7 +1256,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 76, "7604", "Tuzluca" },
             });
             // ---- 77 YALOVA ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 77, "7701", "Merkez" },
                 { 77, "7702", "Altınova" },
@@ -1266,7 +1266,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 77, "7706", "Termal" },
             });
             // ---- 78 KARABÜK ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 78, "7801", "Merkez" },
                 { 78, "7802", "Eflani" },
@@ -1276,7 +1276,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 78, "7806", "Yenice" },
             });
             // ---- 79 KİLİS ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 79, "7901", "Merkez" },
                 { 79, "7902", "Elbeyli" },
@@ -1284,7 +1284,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 79, "7904", "Polateli" },
             });
             // ---- 80 OSMANİYE ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 80, "8001", "Merkez" },
                 { 80, "8002", "Bahçe" },
@@ -1295,7 +1295,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 { 80, "8007", "Toprakkale" },
             });
             // ---- 81 DÜZCE ----
-            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, values: new object[,]
+            migrationBuilder.InsertData(table: "Ilce", columns: new[] { "IlId", "Kod", "Aciklama" }, columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" }, values: new object[,]
             {
                 { 81, "8101", "Merkez" },
                 { 81, "8102", "Akçakoca" },

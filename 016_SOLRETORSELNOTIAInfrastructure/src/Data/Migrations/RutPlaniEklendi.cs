@@ -8,6 +8,225 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
     public partial class RutPlaniEklendi : Migration
     {
         /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.CreateTable(
+                name: "Ulke",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("SqlServer:Identity", "1, 1"),
+                    Kod = table.Column<string>(type: "nvarchar(20)", maxLength: 20, nullable: false),
+                    Aciklama = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Ulke", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Il",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("SqlServer:Identity", "1, 1"),
+                    UlkeId = table.Column<int>(type: "int", nullable: false),
+                    Kod = table.Column<string>(type: "nvarchar(20)", maxLength: 20, nullable: false),
+                    Aciklama = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Il", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Il_Ulke_UlkeId",
+                        column: x => x.UlkeId,
+                        principalTable: "Ulke",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Ilce",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("SqlServer:Identity", "1, 1"),
+                    IlId = table.Column<int>(type: "int", nullable: false),
+                    Kod = table.Column<string>(type: "nvarchar(20)", maxLength: 20, nullable: false),
+                    Aciklama = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Ilce", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Ilce_Il_IlId",
+                        column: x => x.IlId,
+                        principalTable: "Il",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "RutPlani",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("SqlServer:Identity", "1, 1"),
+                    ERPVeritabani = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    FirmaNo = table.Column<short>(type: "smallint", nullable: false),
+                    PlanKodu = table.Column<string>(type: "nvarchar(25)", maxLength: 25, nullable: false),
+                    PlanAciklamasi = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false),
+                    GenelAciklama = table.Column<string>(type: "nvarchar(201)", maxLength: 201, nullable: false),
+                    UlkeId = table.Column<int>(type: "int", nullable: true),
+                    IlId = table.Column<int>(type: "int", nullable: true),
+                    IlceId = table.Column<int>(type: "int", nullable: true),
+                    HaftaninGunu = table.Column<int>(type: "int", nullable: true),
+                    SatisElemaniId = table.Column<int>(type: "int", nullable: true),
+                    SatisElemaniKod = table.Column<string>(type: "nvarchar(25)", maxLength: 25, nullable: false),
+                    SatisElemaniAciklama = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false),
+                    OlusturanId = table.Column<int>(type: "int", nullable: false),
+                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false),
+                    DegistirenId = table.Column<int>(type: "int", nullable: true),
+                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
+                    KayitStatusu = table.Column<int>(type: "int", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_RutPlani", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_RutPlani_Il_IlId",
+                        column: x => x.IlId,
+                        principalTable: "Il",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_RutPlani_Ilce_IlceId",
+                        column: x => x.IlceId,
+                        principalTable: "Ilce",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_RutPlani_Kullanici_DegistirenId",
+                        column: x => x.DegistirenId,
+                        principalTable: "Kullanici",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_RutPlani_Kullanici_OlusturanId",
+                        column: x => x.OlusturanId,
+                        principalTable: "Kullanici",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_RutPlani_Ulke_UlkeId",
+                        column: x => x.UlkeId,
+                        principalTable: "Ulke",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateTable(
+                name: "RutPlaniLokasyon",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("SqlServer:Identity", "1, 1"),
+                    RutPlaniId = table.Column<int>(type: "int", nullable: false),
+                    SiraNo = table.Column<int>(type: "int", nullable: false),
+                    CariId = table.Column<int>(type: "int", nullable: false),
+                    CariKod = table.Column<string>(type: "nvarchar(17)", maxLength: 17, nullable: false),
+                    CariUnvan = table.Column<string>(type: "nvarchar(201)", maxLength: 201, nullable: false),
+                    SevkiyatAdresiId = table.Column<int>(type: "int", nullable: true),
+                    SevkiyatAdresiKod = table.Column<string>(type: "nvarchar(25)", maxLength: 25, nullable: false),
+                    SevkiyatAdresiAciklama = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false),
+                    Adres1 = table.Column<string>(type: "nvarchar(201)", maxLength: 201, nullable: false),
+                    Adres2 = table.Column<string>(type: "nvarchar(201)", maxLength: 201, nullable: false),
+                    UlkeId = table.Column<int>(type: "int", nullable: true),
+                    IlId = table.Column<int>(type: "int", nullable: true),
+                    IlceId = table.Column<int>(type: "int", nullable: true),
+                    Enlem = table.Column<decimal>(type: "decimal(18,8)", nullable: false),
+                    Boylam = table.Column<decimal>(type: "decimal(18,8)", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_RutPlaniLokasyon", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_RutPlaniLokasyon_Il_IlId",
+                        column: x => x.IlId,
+                        principalTable: "Il",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_RutPlaniLokasyon_Ilce_IlceId",
+                        column: x => x.IlceId,
+                        principalTable: "Ilce",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_RutPlaniLokasyon_RutPlani_RutPlaniId",
+                        column: x => x.RutPlaniId,
+                        principalTable: "RutPlani",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_RutPlaniLokasyon_Ulke_UlkeId",
+                        column: x => x.UlkeId,
+                        principalTable: "Ulke",
+                        principalColumn: "Id");
+                });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Il_UlkeId",
+                table: "Il",
+                column: "UlkeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Ilce_IlId",
+                table: "Ilce",
+                column: "IlId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RutPlani_DegistirenId",
+                table: "RutPlani",
+                column: "DegistirenId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RutPlani_IlceId",
+                table: "RutPlani",
+                column: "IlceId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RutPlani_IlId",
+                table: "RutPlani",
+                column: "IlId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RutPlani_OlusturanId",
+                table: "RutPlani",
+                column: "OlusturanId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RutPlani_UlkeId",
+                table: "RutPlani",
+                column: "UlkeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RutPlaniLokasyon_IlceId",
+                table: "RutPlaniLokasyon",
+                column: "IlceId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RutPlaniLokasyon_IlId",
+                table: "RutPlaniLokasyon",
+                column: "IlId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RutPlaniLokasyon_RutPlaniId",
+                table: "RutPlaniLokasyon",
+                column: "RutPlaniId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_RutPlaniLokasyon_UlkeId",
+                table: "RutPlaniLokasyon",
+                column: "UlkeId");
+
+            // Seeds the countries, provinces and districts the route plans refer to.
+            SeedData(migrationBuilder);
+        }
+
+        /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             // Drops run child-first so no table goes while another still holds a foreign key to
@@ -46,12 +265,14 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
             migrationBuilder.InsertData(
                 table: "Ulke",
                 columns: new[] { "Id", "Kod", "Aciklama" },
+                columnTypes: new[] { "int", "nvarchar(20)", "nvarchar(50)" },
                 values: new object[] { 1, "90", "Türkiye" });
 
             // Türkiye'nin 81 İli (Plaka koduna göre sıralı) - Tüm iller aynı ülkede (UlkeId = 1)
             migrationBuilder.InsertData(
                 table: "Il",
                 columns: new[] { "Id", "UlkeId", "Kod", "Aciklama" },
+                columnTypes: new[] { "int", "int", "nvarchar(20)", "nvarchar(50)" },
                 values: new object[,]
                 {
                     { 1, 1, "01", "Adana" },

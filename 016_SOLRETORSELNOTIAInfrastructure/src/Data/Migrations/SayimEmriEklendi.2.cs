@@ -361,11 +361,11 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                     Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
                     SayimFisSatiriIzlemeId = table.Column<int>(type: "int", nullable: false),
-                    SatirId = table.Column<int>(type: "int", nullable: false),
-                    KaynakTipi = table.Column<int>(type: "int", nullable: false),
-                    SayimMiktari = table.Column<double>(type: "float", nullable: false),
-                    OlusturanKullaniciId = table.Column<int>(type: "int", nullable: false),
-                    GuncelleyenKullaniciId = table.Column<int>(type: "int", nullable: false)
+                    KaynakStokFisSatiriErpId = table.Column<int>(type: "int", nullable: false),
+                    KaynakSeriLotHareketiErpId = table.Column<int>(type: "int", nullable: false),
+                    StokFisSatiriErpId = table.Column<int>(type: "int", nullable: false),
+                    SeriLotHareketiErpId = table.Column<int>(type: "int", nullable: false),
+                    Miktar = table.Column<double>(type: "float", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -145,7 +145,7 @@ public partial class SayimFisiModuluSeriLotTabloIsimleriIzlemeOlarakDegistirildi
 
         migrationBuilder.RenameColumn(
             name: "SayimFisSatiriIzlemeId",
-            table: "SayimFisSatiriSeriLotKaynak",
+            table: "SayimFisSatiriIzlemeKaynak",
             newName: "SayimFisSatiriSeriLotId");
 
         migrationBuilder.RenameTable(

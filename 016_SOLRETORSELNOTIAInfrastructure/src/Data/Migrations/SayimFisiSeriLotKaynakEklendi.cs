@@ -79,12 +79,12 @@ public partial class SayimFisiSeriLotKaynakEklendi : Migration
             {
                 Id = table.Column<int>(nullable: false)
                     .Annotation("SqlServer:Identity", "1, 1"),
-                LokalGuid = table.Column<int>(nullable: false),
                 SayimFisSatiriSeriLotId = table.Column<int>(nullable: false),
-                SeriLotHareketiId = table.Column<int>(nullable: false),
-                SeriNo = table.Column<int>(nullable: false),
-                StokFisSatiriId = table.Column<int>(nullable: false),
-                AmbarMiktari = table.Column<double>(nullable: false)
+                KaynakStokFisSatiriErpId = table.Column<int>(nullable: false),
+                KaynakSeriLotHareketiErpId = table.Column<int>(nullable: false),
+                StokFisSatiriErpId = table.Column<int>(nullable: false),
+                SeriLotHareketiErpId = table.Column<int>(nullable: false),
+                Miktar = table.Column<double>(nullable: false)
             },
             constraints: table =>
             {

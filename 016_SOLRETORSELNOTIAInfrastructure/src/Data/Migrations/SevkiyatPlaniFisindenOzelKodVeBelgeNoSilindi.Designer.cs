@@ -7,8 +7,6 @@ using SOLRETOR.SELNOTIA.Infrastructure.Data;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
 {
-    [DbContext(typeof(SELNOTIADbContext))]
-    [Migration("20250423082213_SevkiyatPlaniFisindenOzelKodVeBelgeNoSilindi")]
     partial class SevkiyatPlaniFisindenOzelKodVeBelgeNoSilindi
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

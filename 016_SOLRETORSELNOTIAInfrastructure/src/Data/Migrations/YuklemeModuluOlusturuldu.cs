@@ -66,24 +66,24 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 name: "MalCikisYuklemeFisi",
                 columns: table => new
                 {
-                    Id = table.Column<int>(nullable: false)
+                    Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    OlusturanId = table.Column<int>(nullable: false),
-                    OlusturmaTarihi = table.Column<DateTime>(nullable: false),
-                    DegistirenId = table.Column<int>(nullable: true),
-                    DegistirmeTarihi = table.Column<DateTime>(nullable: true),
-                    FisNo = table.Column<int>(nullable: false),
-                    AlisAnahtari = table.Column<string>(maxLength: 50, nullable: false),
-                    KayitDurumu = table.Column<short>(nullable: false),
-                    EvrakDurumu = table.Column<short>(nullable: false),
-                    HataDurumu = table.Column<short>(nullable: false),
-                    PartiDurumu = table.Column<bool>(nullable: false),
-                    TamamlayanId = table.Column<int>(nullable: true),
-                    TamamlanmaTarihi = table.Column<DateTime>(nullable: true),
-                    FisTarihi = table.Column<DateTime>(nullable: false),
-                    KullaniciAlan = table.Column<string>(nullable: true),
-                    Fis6No = table.Column<string>(maxLength: 51, nullable: false),
-                    SevkiyatPlaniKodu = table.Column<string>(maxLength: 51, nullable: false)
+                    DegistirenId = table.Column<int>(type: "int", nullable: true),
+                    OlusturanId = table.Column<int>(type: "int", nullable: false),
+                    TamamlayanId = table.Column<int>(type: "int", nullable: true),
+                    Aciklama = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false),
+                    BelgeNo = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false),
+                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
+                    DonemNo = table.Column<short>(type: "smallint", nullable: false),
+                    Durum = table.Column<short>(type: "smallint", nullable: false),
+                    ERPFisiIslendi = table.Column<bool>(type: "bit", nullable: false),
+                    ERPVeritabani = table.Column<string>(type: "nvarchar(50)", maxLength: 50, nullable: false),
+                    FirmaNo = table.Column<short>(type: "smallint", nullable: false),
+                    FisNo = table.Column<string>(type: "nvarchar(max)", nullable: true),
+                    FisTarihi = table.Column<DateTime>(type: "datetime2", nullable: false),
+                    KayitStatusu = table.Column<int>(type: "int", nullable: false),
+                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false),
+                    TamamlamaTarihi = table.Column<DateTime>(type: "datetime2", nullable: true)
                 },
                 constraints: table =>
                 {
@@ -118,19 +118,19 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 name: "MalCikisYuklemeFisSatiri",
                 columns: table => new
                 {
-                    Id = table.Column<int>(nullable: false)
+                    Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    OlusturanId = table.Column<int>(nullable: false),
-                    OlusturmaTarihi = table.Column<DateTime>(nullable: false),
-                    DegistirenId = table.Column<int>(nullable: true),
-                    DegistirmeTarihi = table.Column<DateTime>(nullable: true),
-                    SatirNo = table.Column<int>(nullable: false),
-                    YuklenenPaketSayisi = table.Column<int>(nullable: false),
-                    FisId = table.Column<int>(nullable: false),
-                    MalCikisFisSatiriId = table.Column<int>(nullable: false),
-                    AcenteSeferKodu = table.Column<string>(maxLength: 17, nullable: false),
-                    StokKodu = table.Column<string>(maxLength: 51, nullable: false),
-                    MalMiktari = table.Column<double>(nullable: false)
+                    DegistirenId = table.Column<int>(type: "int", nullable: true),
+                    FisId = table.Column<int>(type: "int", nullable: false),
+                    MalCikisFisSatiriId = table.Column<int>(type: "int", nullable: false),
+                    OlusturanId = table.Column<int>(type: "int", nullable: false),
+                    DegistirmeTarihi = table.Column<DateTime>(type: "datetime2", nullable: true),
+                    KayitStatusu = table.Column<int>(type: "int", nullable: false),
+                    MalCikisFisNo = table.Column<string>(type: "nvarchar(17)", maxLength: 17, nullable: false),
+                    Miktar = table.Column<double>(type: "float", nullable: false),
+                    OlusturmaTarihi = table.Column<DateTime>(type: "datetime2", nullable: false),
+                    SevkiyatPlaniKodu = table.Column<string>(type: "nvarchar(51)", maxLength: 51, nullable: false),
+                    SiraNo = table.Column<int>(type: "int", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -173,11 +173,11 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 name: "MalCikisYuklemeFisSatiriKontrol",
                 columns: table => new
                 {
-                    Id = table.Column<int>(nullable: false)
+                    Id = table.Column<int>(type: "int", nullable: false)
                         .Annotation("SqlServer:Identity", "1, 1"),
-                    MalCikisYuklemeFisSatiriId = table.Column<int>(nullable: false),
-                    KontrolNo = table.Column<string>(maxLength: 100, nullable: false),
-                    OlusturmaTarihi = table.Column<DateTime>(nullable: false)
+                    MalCikisYuklemeFisSatiriId = table.Column<int>(type: "int", nullable: false),
+                    KontrolNo = table.Column<string>(type: "nvarchar(100)", maxLength: 100, nullable: false),
+                    Tarih = table.Column<DateTime>(type: "datetime2", nullable: false)
                 },
                 constraints: table =>
                 {
