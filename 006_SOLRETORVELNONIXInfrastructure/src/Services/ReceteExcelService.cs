@@ -28,6 +28,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         private Dictionary<string, LG_FFF_ITEMS> _malzemelerDict;
         private Dictionary<string, Masraf> _masraflarDict;
 
+        static ReceteExcelService()
+        {
+            // ExcelDataReader reads .xls code pages, which .NET Core only has through this provider.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+        }
+
         public ReceteExcelService(VELNONIXUnitOfWork velnonix, ILoggerFactory loggerFactory)
         {
             _velnonix = velnonix;
@@ -55,7 +61,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             try
             {
-                using (var stream = File.Open(excelDosyaAdi, FileMode.Open, FileAccess.Read))
+                // The reader reads the file as it goes and closes it when it is disposed below.
+                var stream = File.Open(excelDosyaAdi, FileMode.Open, FileAccess.Read);
                 {
                     if (ext == ".xls")
                     {
