@@ -73,7 +73,9 @@ namespace SOLRETOR.Config
                 {
                     // Server, login and password come only from the VELNONIX line. The LOGO line
                     // supplies just its database name.
-                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(line.Split('"')[3]);
+                    // Backslashes are stored doubled as JSON escapes (".\\SQLEXPRESS"); undoing them
+                    // pairs with WriteFile.
+                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(line.Split('"')[3].Replace("\\\\", "\\"));
 
                     SqlServerName = builder.DataSource;
                     SqlUserId = builder.UserID;
@@ -82,7 +84,7 @@ namespace SOLRETOR.Config
                 }
                 else if (line.Contains("\"LOGO\":"))
                 {
-                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(line.Split('"')[3]);
+                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(line.Split('"')[3].Replace("\\\\", "\\"));
 
                     SqlDatabaseLOGO = builder.InitialCatalog;
                 }
@@ -104,11 +106,12 @@ namespace SOLRETOR.Config
         {
             string content = Template
                 .Replace("<PORT>", Port.ToString())
-                .Replace("<LOGO>", GetConnectionStringLOGO())
-                .Replace("<VELNONIX>", GetConnectionStringVELNONIX());
+                .Replace("<LOGO>", GetConnectionStringLOGO().Replace("\\", @"\\"))
+                .Replace("<VELNONIX>", GetConnectionStringVELNONIX().Replace("\\", @"\\"));
 
             // The whole file is rewritten from the template, so any other value edited in the
-            // existing file is lost.
+            // existing file is lost. Backslashes in the connection strings are doubled so the JSON
+            // stays valid.
             File.WriteAllText(_filePath, content);
         }
 

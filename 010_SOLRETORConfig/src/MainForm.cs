@@ -136,8 +136,10 @@ namespace SOLRETOR.Config
             _config.SqlServerName = tbSqlServerName.Text;
             _config.SqlUserId = tbSqlUsername.Text;
             _config.SqlPassword = tbSqlPassword.Text;
-            _config.SqlDatabaseLOGO = (string)cbSqlDatabaseLOGO.SelectedItem;
-            _config.SqlDatabaseVELNONIX = (string)cbSqlDatabaseVELNONIX.SelectedItem;
+            // SelectedItem is null while the lists are empty, and the connection string builders
+            // throw on a null catalog, so an empty name is saved instead.
+            _config.SqlDatabaseLOGO = (string)cbSqlDatabaseLOGO.SelectedItem ?? string.Empty;
+            _config.SqlDatabaseVELNONIX = (string)cbSqlDatabaseVELNONIX.SelectedItem ?? string.Empty;
 
             _config.WriteFile();
 

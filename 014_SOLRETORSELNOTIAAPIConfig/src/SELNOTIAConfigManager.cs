@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SOLRETOR.SELNOTIA.ApplicationCore.Security;
 
 namespace SOLRETOR.SELNOTIA.API.Config
 {
@@ -10,7 +11,7 @@ namespace SOLRETOR.SELNOTIA.API.Config
     {        
         public const string FileName = "selnotia-configs.json";
 
-        public const string TextCryptoKey = "TEXT-CRYPTO-KEY-PLACEHOLDER";
+        public const string TextCryptoKey = "ENCRYPTION_KEY_PLACEHOLDER";
 
         private readonly AES _aes = new AES();
 
