@@ -537,7 +537,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
         /// <summary>
         /// Verilen raporAdı için QRCode şablon kayıt penceresini yapılandırır.
         /// </summary>
-        public QRCodeSablonKayitForm InitKareBarkodKayitForm(string raporAdi, DataTable dataSource)
+        public QRCodeSablonKayitForm InitKareBarkodKayitForm(string raporAdi, object dataSource)
         {
             if (raporAdi == null)
             {
@@ -556,7 +556,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
             if (dataSource.GetType() == typeof(DataTable))
             {
                 // Datatable
-                form.InitDataTable(raporAdi, dataSource);
+                form.InitDataTable(raporAdi, (DataTable)dataSource);
             }
             else
             {

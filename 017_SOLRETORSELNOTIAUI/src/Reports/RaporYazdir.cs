@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -37,8 +38,14 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
 				raporu = XtraReport.FromStream(ms, true);
 			}
 
+			var veri = provider.GenerateReportData();
+
+			// The QR code templates saved from the designer under the provider's report name fill
+			// the KareBarkod fields of the rows.
+			new QRCodeHelper().IEnumerableTumKareBarkodAlanlariniDoldur(provider.ReportName, (IEnumerable)veri);
+
 			// Any data source stored in the layout is replaced with freshly generated data.
-			raporu.DataSource = provider.GenerateReportData();
+			raporu.DataSource = veri;
 
 			return raporu;
 		}

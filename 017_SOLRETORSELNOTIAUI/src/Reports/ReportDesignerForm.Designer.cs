@@ -25,6 +25,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
             this.LblTasarim = new DevExpress.XtraEditors.LabelControl();
             this.BtnYukle = new DevExpress.XtraEditors.SimpleButton();
             this.BtnDisaAktar = new DevExpress.XtraEditors.SimpleButton();
+            this.BtnQRCodeSablonu = new DevExpress.XtraEditors.SimpleButton();
             this.BtnKaydet = new DevExpress.XtraEditors.SimpleButton();
             this.BtnKapat = new DevExpress.XtraEditors.SimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this.TeAd.Properties)).BeginInit();
@@ -87,12 +88,21 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
             this.BtnDisaAktar.Text = "Dışa Aktar";
             this.BtnDisaAktar.Click += new System.EventHandler(this.BtnDisaAktar_Click);
             // 
+            // BtnQRCodeSablonu
+            // 
+            this.BtnQRCodeSablonu.Location = new System.Drawing.Point(264, 104);
+            this.BtnQRCodeSablonu.Name = "BtnQRCodeSablonu";
+            this.BtnQRCodeSablonu.Size = new System.Drawing.Size(126, 30);
+            this.BtnQRCodeSablonu.TabIndex = 7;
+            this.BtnQRCodeSablonu.Text = "QRCode Şablonu";
+            this.BtnQRCodeSablonu.Click += new System.EventHandler(this.BtnQRCodeSablonu_Click);
+            // 
             // BtnKaydet
             // 
             this.BtnKaydet.Location = new System.Drawing.Point(184, 150);
             this.BtnKaydet.Name = "BtnKaydet";
             this.BtnKaydet.Size = new System.Drawing.Size(100, 30);
-            this.BtnKaydet.TabIndex = 7;
+            this.BtnKaydet.TabIndex = 8;
             this.BtnKaydet.Text = "Kaydet";
             this.BtnKaydet.Click += new System.EventHandler(this.BtnKaydet_Click);
             // 
@@ -102,7 +112,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
             this.BtnKapat.Location = new System.Drawing.Point(290, 150);
             this.BtnKapat.Name = "BtnKapat";
             this.BtnKapat.Size = new System.Drawing.Size(100, 30);
-            this.BtnKapat.TabIndex = 8;
+            this.BtnKapat.TabIndex = 9;
             this.BtnKapat.Text = "Kapat";
             // 
             // ReportDesignerForm
@@ -114,6 +124,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
             this.ClientSize = new System.Drawing.Size(402, 192);
             this.Controls.Add(this.BtnKapat);
             this.Controls.Add(this.BtnKaydet);
+            this.Controls.Add(this.BtnQRCodeSablonu);
             this.Controls.Add(this.BtnDisaAktar);
             this.Controls.Add(this.BtnYukle);
             this.Controls.Add(this.LblTasarim);
@@ -144,6 +155,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
         private DevExpress.XtraEditors.LabelControl LblTasarim;
         private DevExpress.XtraEditors.SimpleButton BtnYukle;
         private DevExpress.XtraEditors.SimpleButton BtnDisaAktar;
+        private DevExpress.XtraEditors.SimpleButton BtnQRCodeSablonu;
         private DevExpress.XtraEditors.SimpleButton BtnKaydet;
         private DevExpress.XtraEditors.SimpleButton BtnKapat;
     }

@@ -86,6 +86,13 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
             File.WriteAllBytes(sfd.FileName, _tasarim.Data);
         }
 
+        private void BtnQRCodeSablonu_Click(object sender, EventArgs e)
+        {
+            // Templates are saved under the report's name, the name RaporYazdir fills them by.
+            using var form = new QRCodeHelper().InitKareBarkodKayitForm(_reportProvider.ReportName, _reportProvider.CreateEmptyReportData());
+            form.ShowDialog(this);
+        }
+
         private void BtnKaydet_Click(object sender, EventArgs e)
         {
             if (string.IsNullOrWhiteSpace(TeAd.Text))
