@@ -218,7 +218,9 @@ namespace SOLRETOR.VELNONIX.API.SDK
                 BaseAddress = new Uri(_options.Host),
                 DefaultRequestHeaders =
                 {
-                    Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _options.AuthToken)
+                    Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _options.AuthToken),
+                    // Asks for JSON, so string results come back quoted rather than as text/plain.
+                    Accept = { new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json") }
                 }
             };
         }

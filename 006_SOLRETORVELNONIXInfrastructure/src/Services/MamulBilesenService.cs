@@ -1089,8 +1089,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             _velnonix.TanimliPaketV2Db.Ekle(kayit);
             _velnonix.SaveChanges();
 
-            // Selected rows are pointed at the new package row; ids not found are skipped, and
-            // Guncelle is left unsaved here.
+            // Selected rows are pointed at the new package row; ids not found are skipped. These
+            // Guncelle calls are saved by the caller's SaveChanges.
             BilesenlereTanimliPaketIdYaz(modul, bilesenIdleri, kayit.Id);
         }
 

@@ -69,6 +69,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
         public ActionResult MamulBilesenPaketOlustur(int receteMamulId, [FromBody] MamulBilesenPaketOlusturDTO dto)
         {
             _velnonix.ServiceContext.MamulBilesenService.ReceteMamulBilesenPaketOlustur(receteMamulId, dto.BilesenIdleri, dto.BilesenKodu, dto.BilesenAdi, FirmaNo);
+            _velnonix.SaveChanges();
             return Ok();
         }
 

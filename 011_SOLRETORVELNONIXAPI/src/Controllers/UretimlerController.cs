@@ -455,6 +455,8 @@ public class UretimlerController : VELNONIXController
     public ActionResult MamulBilesenPaketOlustur(int uretimMamulId, [FromBody] MamulBilesenPaketOlusturDTO dto)
     {
         _velnonix.ServiceContext.MamulBilesenService.UretimMamulBilesenPaketOlustur(uretimMamulId, dto.BilesenIdleri, dto.BilesenKodu, dto.BilesenAdi, FirmaNo);
+        _velnonix.SaveChanges();
+
         return Ok();
     }
 
