@@ -39,6 +39,21 @@ public class SayimFisiManagerTests
     }
 
     [Fact]
+    public async Task MalzemeEkle_keeps_the_location_on_the_tracking_entry_and_a_lot_in_two_locations_on_two_entries()
+    {
+        _ortam.ERP.Tablolar[typeof(LG_FFF_PP_SERILOTN)] = new List<LG_FFF_PP_SERILOTN> { new() { LOGICALREF = 11, CODE = "L-11" } };
+        var manager = Manager();
+
+        var sonuc = await manager.MalzemeEkleAsync(501, 2, new SayimFisiManagerMalzemeEkleBilgiler { SELNOTIAStokYeriId = 5 });
+        await manager.MalzemeEkleAsync(501, 3, new SayimFisiManagerMalzemeEkleBilgiler { SeriLotId = 11, SELNOTIAStokYeriId = 6 });
+        await manager.MalzemeEkleAsync(501, 4, new SayimFisiManagerMalzemeEkleBilgiler { SeriLotId = 11, SELNOTIAStokYeriId = 7 });
+        await manager.MalzemeEkleAsync(501, 1, new SayimFisiManagerMalzemeEkleBilgiler { SeriLotId = 11, SELNOTIAStokYeriId = 6 });
+
+        Assert.Equal(0, sonuc.IzlemeIndeksi);
+        Assert.Equal([(0, (int?)5, 2d), (11, 6, 4), (11, 7, 4)], sonuc.Satir.Izlemeler.Select(x => (x.SeriLotId, x.SELNOTIAStokYeriId, x.SayimMiktari)));
+    }
+
+    [Fact]
     public void SatirSil_and_SayimMiktariDegistir_work_on_the_indexed_line_and_refuse_a_missing_one()
     {
         var manager = Manager();

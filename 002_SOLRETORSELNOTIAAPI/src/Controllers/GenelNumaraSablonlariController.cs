@@ -75,28 +75,25 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 return NotFound();
             }
 
-            // A new template object is built from the request with scope fields taken from the
-            // caller's context.
-            GenelNumaraSablonu yeniSablon = new GenelNumaraSablonu()
+            // The request's description, type and fields are written onto the loaded template, so
+            // its scope and record info stay. A field keeps its Id only if it belongs to this
+            // template; any other field is added as new, and stored fields left out are deleted.
+            sablon.Aciklama = istek.Aciklama;
+            sablon.Tur = istek.Tur;
+            sablon.Alanlar = istek.Alanlar.Select(x =>
             {
-                ERPVeritabani = ERPVeritabani,
-                FirmaNo = FirmaNo,
-                DonemNo = DonemNo,
-                Aciklama = istek.Aciklama,
-                Tur = istek.Tur,
-                Alanlar = istek.Alanlar.Select(x =>
+                return new GenelNumaraSablonAlani()
                 {
-                    return new GenelNumaraSablonAlani()
-                    {
-                        SiraNo = x.SiraNo,
-                        Tur = x.Tur,
-                        Deger = x.Deger,
-                    };
-                }).ToList()
-            };
+                    Id = sablon.Alanlar.Any(y => y.Id == x.Id) ? x.Id : 0,
+                    GenelNumaraSablonuId = sablon.Id,
+                    SiraNo = x.SiraNo,
+                    Tur = x.Tur,
+                    Deger = x.Deger,
+                };
+            }).ToList();
 
-            // Record info is stamped on the loaded record, and that loaded record is what gets
-            // saved.
+            // Record info is stamped on the loaded record, which now carries the request's values
+            // and is what gets saved.
             KayitBilgisiGuncelle(sablon.Id, sablon);
 
             _selnotia.GenelNumaraSablonuDb.Guncelle(sablon);

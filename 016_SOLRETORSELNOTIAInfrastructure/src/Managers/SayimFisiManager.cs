@@ -257,9 +257,9 @@ public partial class SayimFisiManager
 	}
 
 	/// <summary>
-	/// Adds the quantity to the tracking row matching the caller's serial/lot and tracking number,
-	/// creating one with quantity 0 first if there is none. Returns the row's index, or null when
-	/// the caller gives no tracking data.
+	/// Adds the quantity to the tracking row matching the caller's serial/lot, tracking number and
+	/// locations, creating one with quantity 0 first if there is none. Returns the row's index, or
+	/// null when the caller gives none of these.
 	/// </summary>
 	private int? IzlemeSatiriEkle(SayimFisSatiri satir, double miktar, SayimFisiManagerMalzemeEkleBilgiler bilgiler)
 	{
@@ -283,7 +283,7 @@ public partial class SayimFisiManager
 				SeriLotKodu = seriLot?.CODE ?? string.Empty,
 				ERPStokYeriId = erpStokYeri?.LOGICALREF ?? 0,
 				ERPStokYeriKodu = erpStokYeri?.CODE ?? string.Empty,
-				SELNOTIAStokYeriId = stokYeri?.Id,
+				SELNOTIAStokYeriId = bilgiler.SELNOTIAStokYeriId > 0 ? bilgiler.SELNOTIAStokYeriId : null,
 				SELNOTIAStokYeri = stokYeri,
 				SonKullanmaTarihi = ApplicationCore.Constants.VarsayilanSonKullanmaTarihi
 			};

@@ -38,8 +38,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
         public bool MalzemeIzlemeBilgileriVarMi()
         {
-            // Zero or null lot/serial counts as absent.
-            return (this.SeriLotId > 0) || (!string.IsNullOrEmpty(this.MalzemeIzlemeNumarasi));
+            // Zero or null lot/serial and locations count as absent.
+            return (this.SeriLotId > 0) || (!string.IsNullOrEmpty(this.MalzemeIzlemeNumarasi)) ||
+                (this.ERPStokYeriId > 0) || (this.SELNOTIAStokYeriId > 0);
         }
 
         public bool MalzemeIzlemeBilgileriEslesiyorMu(SayimFisSatiriIzleme izlemeSatiri)
@@ -50,6 +51,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             // An empty tracking number also matches anything, so both checks must pass only for
             // the values actually supplied.
             result &= (string.IsNullOrEmpty(this.MalzemeIzlemeNumarasi) || izlemeSatiri.IzlemeNumarasi == this.MalzemeIzlemeNumarasi);
+            // Locations follow the same rule, so the same lot in two locations stays on two entries.
+            result &= (this.ERPStokYeriId is not > 0 || izlemeSatiri.ERPStokYeriId == this.ERPStokYeriId);
+            result &= (this.SELNOTIAStokYeriId is not > 0 || izlemeSatiri.SELNOTIAStokYeriId == this.SELNOTIAStokYeriId);
             return result;
         }
     }

@@ -357,7 +357,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
         /// </summary>
         public List<KaliteKontrolBekleyenFisDto> KontrolBekleyenDepoTransferFisleriBul(string erpVeritabani, short firmaNo, short donemNo, KaliteKontrolBekleyenFiltre filtre)
         {
-            var q = DbContext.MalCikisFisi.Where(s => s.ERPVeritabani == erpVeritabani && s.FirmaNo == firmaNo && s.DonemNo == donemNo);
+            var q = DbContext.DepoTransferFisi.Where(s => s.ERPVeritabani == erpVeritabani && s.FirmaNo == firmaNo && s.DonemNo == donemNo);
             if (filtre.FisTarihiIlk.HasValue) q = q.Where(f => f.FisTarihi >= filtre.FisTarihiIlk);
             if (filtre.FisTarihiSon.HasValue) q = q.Where(f => f.FisTarihi <= filtre.FisTarihiSon);
             if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(f => (int?)f.KaliteKontrolDurumu == (int?)filtre.KaliteKontrolDurumu);
@@ -394,14 +394,14 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
         }
 
         /// <summary>
-        /// Lines of the Malzeme kind only, without sub-lines. Scoping and date filters
-        /// use the parent slip, and results are sorted by slip number and then line order.
+        /// Transfer lines, which are all material lines, without sub-lines. Scoping and date
+        /// filters use the parent slip, and results are sorted by slip number and then line order.
         /// </summary>
         public List<KaliteKontrolBekleyenFisSatiriDto> KontrolBekleyenDepoTransferSatirlariBul(string erpVeritabani, short firmaNo, short donemNo, KaliteKontrolBekleyenFiltre filtre)
         {
-            var q = DbContext.MalCikisFisSatiri.Include(s => s.Fis)
+            var q = DbContext.DepoTransferFisSatiri.Include(s => s.Fis)
                 .Where(s => s.Fis.ERPVeritabani == erpVeritabani && s.Fis.FirmaNo == firmaNo && s.Fis.DonemNo == donemNo)
-                .Where(s => s.Tur == MalCikisFisSatiriTuru.Malzeme && !s.FisAltSatiri);
+                .Where(s => !s.FisAltSatiri);
             if (filtre.FisTarihiIlk.HasValue) q = q.Where(s => s.Fis.FisTarihi >= filtre.FisTarihiIlk);
             if (filtre.FisTarihiSon.HasValue) q = q.Where(s => s.Fis.FisTarihi <= filtre.FisTarihiSon);
             if (filtre.KaliteKontrolDurumu.HasValue) q = q.Where(s => (int?)s.KaliteKontrolDurumu == (int?)filtre.KaliteKontrolDurumu);
@@ -428,8 +428,8 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Repositories
                     FisNo = x.Satir.Fis.FisNo,
                     FisTarihi = x.Satir.Fis.FisTarihi,
                     SiraNo = x.Satir.SiraNo,
-                    MalzemeKodu = x.Satir.Kod,
-                    MalzemeAciklamasi = x.Satir.Aciklama,
+                    MalzemeKodu = x.Satir.MalzemeKodu,
+                    MalzemeAciklamasi = x.Satir.MalzemeAciklamasi,
                     Durumu = x.Satir.KaliteKontrolDurumu,
                     KontrolAdedi = x.KontrolAdedi,
                     SonGirisId = x.SonGiris.FormGirisiId,

@@ -449,6 +449,9 @@ public class KaliteKontrolFormGirisiService
 
 		_selnotia.SaveChanges();
 
+		// The caller reads the saved entry's Id from the DTO.
+		girisDto.Id = giris.Id;
+
 		// Runs only after SaveChanges so that SonGirisBul can see this entry. A new entry gets its
 		// database Id here, and the status of each linked document is then recomputed from its
 		// latest result. Each update method saves again on its own.

@@ -168,5 +168,8 @@ public class KaliteKontrolFormuService
         }
 
         await _selnotia.SaveChangesAsync();
+
+        // A new form gets its id on saving; the caller reads it from the DTO.
+        formDto.Id = form.Id;
     }
 }
