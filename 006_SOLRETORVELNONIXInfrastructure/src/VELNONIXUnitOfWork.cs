@@ -1617,7 +1617,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure
                 UserID = _dbOptions.UserId,
                 Password = _dbOptions.Password,
                 InitialCatalog = veritabaniAdi,
-                ConnectTimeout = _dbOptions.ConnectionTimeout
+                ConnectTimeout = _dbOptions.ConnectionTimeout,
+                TrustServerCertificate = true
             };
             string connectionString = connStrBuilder.ToString();
             var optionsBuilder = new Microsoft.EntityFrameworkCore.DbContextOptionsBuilder<DosyaDbContext>();

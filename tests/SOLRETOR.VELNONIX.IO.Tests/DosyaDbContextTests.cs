@@ -21,6 +21,11 @@ public class DosyaDbContextTests
         Assert.Contains("[ACK] nvarchar(50) NULL", script);
         Assert.Contains("[RDATA] varbinary(max) NULL", script);
         Assert.Contains("20240925115241_InitialMigration", script);
+        // The revision columns and Aktif that 006's DosyaDb reads from every file database.
+        Assert.Contains("ALTER TABLE [RESIMDATA2] ADD [Aktif] bit NOT NULL DEFAULT CAST(1 AS bit);", script);
+        Assert.Contains("ALTER TABLE [RESIMDATA2] ADD [RevizyonNo] nvarchar(10) NULL;", script);
+        Assert.Contains("ALTER TABLE [RESIMDATA2] ADD [RevizyonTarihi] datetime2 NULL;", script);
+        Assert.Contains("ALTER TABLE [RESIMDATA2] ADD [RevizyonNedeni] nvarchar(500) NULL;", script);
         Assert.False(context.Database.HasPendingModelChanges());
     }
 }

@@ -42,6 +42,10 @@ namespace SOLRETOR.VELNONIX.IO.Migrations
                         .HasColumnType("nvarchar(50)")
                         .HasColumnName("ACK");
 
+                    b.Property<bool>("Aktif")
+                        .HasColumnType("bit")
+                        .HasColumnName("Aktif");
+
                     b.Property<byte[]>("Data")
                         .HasColumnType("varbinary(max)")
                         .HasColumnName("RDATA");
@@ -53,6 +57,20 @@ namespace SOLRETOR.VELNONIX.IO.Migrations
                     b.Property<int>("ModulId")
                         .HasColumnType("int")
                         .HasColumnName("DATAREF");
+
+                    b.Property<string>("RevizyonNedeni")
+                        .HasMaxLength(500)
+                        .HasColumnType("nvarchar(500)")
+                        .HasColumnName("RevizyonNedeni");
+
+                    b.Property<string>("RevizyonNo")
+                        .HasMaxLength(10)
+                        .HasColumnType("nvarchar(10)")
+                        .HasColumnName("RevizyonNo");
+
+                    b.Property<DateTime?>("RevizyonTarihi")
+                        .HasColumnType("datetime2")
+                        .HasColumnName("RevizyonTarihi");
 
                     b.Property<short>("Tur")
                         .HasColumnType("smallint")

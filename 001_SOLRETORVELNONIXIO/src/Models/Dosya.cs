@@ -34,6 +34,20 @@ namespace SOLRETOR.VELNONIX.IO.Models
         [Column("RDATA")]
         public byte[] Data { get; set; }
 
+        [MaxLength(10)]
+        [Column("RevizyonNo")]
+        public string RevizyonNo { get; set; }
+
+        [Column("RevizyonTarihi")]
+        public DateTime? RevizyonTarihi { get; set; }
+
+        [MaxLength(500)]
+        [Column("RevizyonNedeni")]
+        public string RevizyonNedeni { get; set; }
+
+        [Column("Aktif")]
+        public bool Aktif { get; set; }
+
         /// <summary>
         /// Name and description start empty rather than null, though their columns allow null.
         /// </summary>
