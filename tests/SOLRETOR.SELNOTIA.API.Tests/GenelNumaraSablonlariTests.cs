@@ -1,10 +1,10 @@
-using System.Data;
 using System.Data.Common;
 using System.Security.Claims;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
+using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.Extensions.Logging.Abstractions;
 using SOLRETOR.SELNOTIA.API.Controllers;
 using SOLRETOR.SELNOTIA.API.Utils;
@@ -44,11 +44,9 @@ public class GenelNumaraSablonlariTests
     /// Answers the template query (its columns first, then its fields') with the given template,
     /// and records the entries SaveChanges would write instead of writing them.
     /// </summary>
-    private sealed class NumaraSablonuSunucusu(GenelNumaraSablonu kayitli) : DbConnectionInterceptor, IDbCommandInterceptor, ISaveChangesInterceptor
+    private sealed class NumaraSablonuSunucusu(GenelNumaraSablonu kayitli) : SahteSelnotiaSunucusu([]), IDbCommandInterceptor, ISaveChangesInterceptor
     {
         public List<(object Kayit, EntityState Durum)> Durumlar { get; } = [];
-
-        public override InterceptionResult ConnectionOpening(DbConnection c, ConnectionEventData e, InterceptionResult r) => InterceptionResult.Suppress();
 
         InterceptionResult<DbDataReader> IDbCommandInterceptor.ReaderExecuting(DbCommand komut, CommandEventData e, InterceptionResult<DbDataReader> r)
         {
@@ -56,19 +54,8 @@ public class GenelNumaraSablonlariTests
             var sablonTakmaAdi = sutunlar[0].Groups[1].Value;
             var ozellikler = sutunlar.Select(m => e.Context!.Model.FindEntityType(m.Groups[1].Value == sablonTakmaAdi ? typeof(GenelNumaraSablonu) : typeof(GenelNumaraSablonAlani))!
                 .GetProperties().First(p => p.GetColumnName() == m.Groups[2].Value)).ToList();
-            var tablo = new DataTable();
-            foreach (var p in ozellikler)
-            {
-                var tip = p.GetTypeMapping().Converter?.ProviderClrType ?? p.ClrType;
-                tablo.Columns.Add(null, Nullable.GetUnderlyingType(tip) ?? tip);
-            }
-            foreach (var alan in kayitli.Alanlar)
-                tablo.Rows.Add(ozellikler.Select(p =>
-                {
-                    var deger = p.PropertyInfo!.GetValue(p.DeclaringType.ClrType == typeof(GenelNumaraSablonu) ? kayitli : alan);
-                    return (p.GetTypeMapping().Converter?.ConvertToProvider(deger) ?? deger) ?? DBNull.Value;
-                }).ToArray());
-            return InterceptionResult<DbDataReader>.SuppressWithResult(tablo.CreateDataReader());
+            return InterceptionResult<DbDataReader>.SuppressWithResult(Okuyucu(ozellikler,
+                kayitli.Alanlar.Select(alan => (Func<IProperty, object>)(p => p.DeclaringType.ClrType == typeof(GenelNumaraSablonu) ? kayitli : alan))));
         }
 
         InterceptionResult<int> ISaveChangesInterceptor.SavingChanges(DbContextEventData e, InterceptionResult<int> r)
@@ -76,9 +63,5 @@ public class GenelNumaraSablonlariTests
             Durumlar.AddRange(e.Context!.ChangeTracker.Entries().Select(x => (x.Entity, x.State)));
             return InterceptionResult<int>.SuppressWithResult(Durumlar.Count);
         }
-
-        public SELNOTIADbContext Baglam() => new(new DbContextOptionsBuilder<SELNOTIADbContext>()
-            .UseSqlServer("Data Source=127.0.0.1;Initial Catalog=SELNOTIA;User ID=sa;TrustServerCertificate=True")
-            .AddInterceptors(this).Options);
     }
 }

@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
+using Microsoft.EntityFrameworkCore.Metadata;
 using SOLRETOR.Logo;
 using SOLRETOR.Logo.Core.Data;
 using SOLRETOR.Logo.Core.Sql;
@@ -38,26 +39,38 @@ public class SahteSelnotiaSunucusu(List<SOLRETOR.SELNOTIA.ApplicationCore.Models
     InterceptionResult<DbDataReader> IDbCommandInterceptor.ReaderExecuting(DbCommand komut, CommandEventData e, InterceptionResult<DbDataReader> r)
     {
         Sorgular.Add(komut.CommandText);
-        var tablo = new DataTable();
+        DbDataReader okuyucu = new DataTable().CreateDataReader();
         if (komut.CommandText.Contains("FROM [Kullanici]"))
         {
             var tur = e.Context!.Model.FindEntityType(typeof(SOLRETOR.SELNOTIA.ApplicationCore.Models.Kullanici))!;
             var secim = komut.CommandText[..komut.CommandText.IndexOf("FROM [Kullanici]")];
             var ozellikler = Regex.Matches(secim, @"\]\.\[(\w+)\]")
                 .Select(m => tur.GetProperties().First(p => p.GetColumnName() == m.Groups[1].Value)).ToList();
-            foreach (var p in ozellikler)
-            {
-                var tip = p.GetTypeMapping().Converter?.ProviderClrType ?? p.ClrType;
-                tablo.Columns.Add(p.Name, Nullable.GetUnderlyingType(tip) ?? tip);
-            }
-            foreach (var k in kullanicilar.Where(k => k.KullaniciAdi == (string)komut.Parameters[0].Value))
-                tablo.Rows.Add(ozellikler.Select(p =>
-                {
-                    var deger = p.PropertyInfo!.GetValue(k);
-                    return (p.GetTypeMapping().Converter?.ConvertToProvider(deger) ?? deger) ?? DBNull.Value;
-                }).ToArray());
+            okuyucu = Okuyucu(ozellikler, kullanicilar.Where(k => k.KullaniciAdi == (string)komut.Parameters[0].Value)
+                .Select(k => (Func<IProperty, object>)(_ => k)));
         }
-        return InterceptionResult<DbDataReader>.SuppressWithResult(tablo.CreateDataReader());
+        return InterceptionResult<DbDataReader>.SuppressWithResult(okuyucu);
+    }
+
+    /// <summary>
+    /// The rows EF reads for the selected properties: a column per property in its provider type,
+    /// and a row per entry, each property read from the entity the entry gives for it.
+    /// </summary>
+    public static DbDataReader Okuyucu(List<IProperty> ozellikler, IEnumerable<Func<IProperty, object>> satirlar)
+    {
+        var tablo = new DataTable();
+        foreach (var p in ozellikler)
+        {
+            var tip = p.GetTypeMapping().Converter?.ProviderClrType ?? p.ClrType;
+            tablo.Columns.Add(null, Nullable.GetUnderlyingType(tip) ?? tip);
+        }
+        foreach (var varlik in satirlar)
+            tablo.Rows.Add(ozellikler.Select(p =>
+            {
+                var deger = p.PropertyInfo!.GetValue(varlik(p));
+                return (p.GetTypeMapping().Converter?.ConvertToProvider(deger) ?? deger) ?? DBNull.Value;
+            }).ToArray());
+        return tablo.CreateDataReader();
     }
 
     public SELNOTIADbContext Baglam() => new(new DbContextOptionsBuilder<SELNOTIADbContext>()
