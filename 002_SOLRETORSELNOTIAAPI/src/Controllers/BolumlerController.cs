@@ -65,7 +65,7 @@ public class BolumlerController : SELNOTIAControllerBase
     {
         Bolum? nesne = _selnotia.BolumDb.IdIleBul(id);
 
-        if(nesne is null)
+        if(nesne is null || nesne.ERPVeritabani != ERPVeritabani || nesne.FirmaNo != FirmaNo)
         {
             // A missing section returns 400 here, not 404.
             return BadRequest("Bölüm bulunamadı");
@@ -95,7 +95,7 @@ public class BolumlerController : SELNOTIAControllerBase
     {
         Bolum? nesne = _selnotia.BolumDb.IdIleBul(id);
 
-        if(nesne is null)
+        if(nesne is null || nesne.ERPVeritabani != ERPVeritabani || nesne.FirmaNo != FirmaNo)
         {
             return BadRequest("Bölüm bulunamadı");
         }
