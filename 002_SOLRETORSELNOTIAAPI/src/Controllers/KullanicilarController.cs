@@ -313,6 +313,9 @@ public class KullanicilarController : SELNOTIAControllerBase
     public async Task<ActionResult> KullaniciParametreleriniKaydet(int id,
         List<KullaniciParametre> parametreler)
     {
+        if (IsAdmin == false)
+            return BadRequest("Kullanıcı parametrelerini düzenlemek için yönetici yetkisi gerekir");
+
         _selnotia.KullaniciParametreDb.Guncelle(id, parametreler);
 
         await _selnotia.SaveChangesAsync();
@@ -352,6 +355,9 @@ public class KullanicilarController : SELNOTIAControllerBase
     [HttpPut("{id}/Duzen")]
     public async Task<ActionResult> KullaniciDuzenGuncelle(int id, KullaniciDuzen kullaniciDuzen)
     {
+        if (id != KullaniciId && IsAdmin == false)
+            return BadRequest("Başka bir kullanıcının düzenini değiştirmek için yönetici yetkisi gerekir");
+
         _selnotia.KullaniciDuzenDb.Guncelle(id, kullaniciDuzen.Deger, kullaniciDuzen.Tur);
         await _selnotia.SaveChangesAsync();
         return Ok();
