@@ -87,7 +87,7 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
         }
 
         // A slip from another firm or period is refused even though the ID lookup found it.
-        if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+        if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
         {
             return BadRequest("Firma/Dönem hatalı");
         }

@@ -59,7 +59,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
             if (fis is null)
                 return BadRequest("Fiş bulunamadı");
-            else if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            else if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
                 return BadRequest("Firma/Dönem hatalı");
 
             KullaniciIslemAciklamaAta($"Fiş No: {fis.FisNo}, Cari: {fis.CariUnvan}");

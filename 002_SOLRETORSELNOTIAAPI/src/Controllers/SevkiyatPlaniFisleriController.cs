@@ -77,7 +77,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 return BadRequest("Fiş bulunamadı");
             }
 
-            if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
             {
                 return BadRequest("Firma/Dönem hatalı");
             }
@@ -204,7 +204,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             if (fis == null)
                 throw new InvalidOperationException($"Sevkiyat planı fişi bulunamadı. Id: {id}");
 
-            if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
                 throw new InvalidOperationException("Firma/Dönem hatalı");
 
             if (fis.MalCikisFisleriOlusturuldu)
@@ -389,7 +389,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
             var mevcutFis = _selnotia.SevkiyatPlaniFisiDb.IdIleBul(id);
 
-            if (mevcutFis != null && (mevcutFis.FirmaNo != FirmaNo || mevcutFis.DonemNo != DonemNo))
+            if (mevcutFis != null && (mevcutFis.ERPVeritabani != ERPVeritabani || mevcutFis.FirmaNo != FirmaNo || mevcutFis.DonemNo != DonemNo))
             {
                 return BadRequest("Firma/Dönem hatalı");
             }
