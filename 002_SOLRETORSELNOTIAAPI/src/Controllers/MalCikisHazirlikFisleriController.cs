@@ -53,7 +53,8 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
             return BadRequest("Fiş bulunamadı");
         }
 
-        if (fis.FirmaNo != FirmaNo ||
+        if (fis.ERPVeritabani != ERPVeritabani ||
+            fis.FirmaNo != FirmaNo ||
             fis.DonemNo != DonemNo)
         {
             return BadRequest("Firma/Dönem hatalı");
@@ -155,6 +156,23 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
             return BadRequest("Id ile fis.id aynı değil");
         }
 
+        MalCikisHazirlikFisi? mevcutFis = _selnotia.MalCikisHazirlikFisiDb.IdIleBul(id);
+        if (mevcutFis == null)
+        {
+            return BadRequest("Fiş bulunamadı");
+        }
+
+        if (mevcutFis.ERPVeritabani != ERPVeritabani ||
+            mevcutFis.FirmaNo != FirmaNo ||
+            mevcutFis.DonemNo != DonemNo)
+        {
+            return BadRequest("Firma/Dönem hatalı");
+        }
+
+        fis.ERPVeritabani = ERPVeritabani;
+        fis.FirmaNo = FirmaNo;
+        fis.DonemNo = DonemNo;
+
         SistemParametreleri sistemParametreleri = _selnotia.SistemParametreleriniAl(ERPVeritabani, FirmaNo, DonemNo);
 
         MalCikisHazirlikFisiManager manager = new MalCikisHazirlikFisiManager(_selnotia, fis, IsTerminal, KullaniciId);
@@ -209,7 +227,8 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
             return BadRequest("Fiş bulunamadı");
         }
 
-        if (fis.FirmaNo != FirmaNo ||
+        if (fis.ERPVeritabani != ERPVeritabani ||
+            fis.FirmaNo != FirmaNo ||
             fis.DonemNo != DonemNo)
         {
             return BadRequest("Firma/Dönem hatalı");
@@ -258,7 +277,8 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
                     throw new InvalidOperationException($"Mal çıkış hazırlık fişi bulunamadı. Id: {id}");
                 }
 
-                if (fis.FirmaNo != FirmaNo ||
+                if (fis.ERPVeritabani != ERPVeritabani ||
+                    fis.FirmaNo != FirmaNo ||
                     fis.DonemNo != DonemNo)
                 {
                     throw new InvalidOperationException($"Firma/Dönem hatalı. Id: {id}");
@@ -297,7 +317,8 @@ public class MalCikisHazirlikFisleriController : SELNOTIAControllerBase
             throw new InvalidOperationException($"Mal çıkış hazırlık fişi bulunamadı. Id: {id}");
         }
 
-        if (fis.FirmaNo != FirmaNo ||
+        if (fis.ERPVeritabani != ERPVeritabani ||
+            fis.FirmaNo != FirmaNo ||
             fis.DonemNo != DonemNo)
         {
             return BadRequest("Firma/Dönem hatalı");
