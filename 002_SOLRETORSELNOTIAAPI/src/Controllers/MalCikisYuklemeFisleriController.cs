@@ -72,7 +72,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
             // A slip that belongs to another firm or period is refused even when the id exists, so
             // one session cannot read slips from another company context.
-            if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
             {
                 return BadRequest("Firma/Dönem hatalı");
             }
@@ -226,7 +226,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             // An id that is not in the database passes this check and is handed on to the
             // add/update/delete step. The firm/period check applies only to a slip that already
             // exists.
-            if (kayitliFis != null && (kayitliFis.FirmaNo != FirmaNo || kayitliFis.DonemNo != DonemNo))
+            if (kayitliFis != null && (kayitliFis.ERPVeritabani != ERPVeritabani || kayitliFis.FirmaNo != FirmaNo || kayitliFis.DonemNo != DonemNo))
             {
                 return BadRequest("Firma/Dönem hatalı");
             }
@@ -244,6 +244,9 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 return BadRequest(hatalar);
             }
 
+            fis.ERPVeritabani = ERPVeritabani;
+            fis.FirmaNo = FirmaNo;
+            fis.DonemNo = DonemNo;
             KayitBilgisiGuncelle(fis.Id, fis);
             fis.Satirlar.ForEach(x => KayitBilgisiGuncelle(x.Id, x));
 
@@ -306,7 +309,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 return BadRequest("Fiş bulunamadı");
             }
 
-            if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
             {
                 return BadRequest("Firma/Dönem hatalı");
             }
@@ -387,7 +390,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                         throw new InvalidOperationException($"Mal çıkış yükleme fişi bulunamadı. Id: {id}");
                     }
 
-                    if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+                    if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
                     {
                         throw new InvalidOperationException($"Firma/Dönem hatalı. Id: {id}");
                     }
@@ -435,7 +438,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 throw new InvalidOperationException($"Mal çıkış yükleme fişi bulunamadı. Id: {id}");
             }
 
-            if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
             {
                 return BadRequest("Firma/Dönem hatalı");
             }
