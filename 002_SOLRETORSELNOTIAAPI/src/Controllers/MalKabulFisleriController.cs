@@ -67,7 +67,8 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
         var fis = _selnotia.MalKabulFisiDb.IdIleBul(id);
         if (fis is null) return BadRequest("Fiş bulunamadı");
         // A slip from another firm or period is refused even though the id exists.
-        if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo) return BadRequest("Firma/Dönem hatalı");
+        if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            return BadRequest("Firma/Dönem hatalı");
 
         KullaniciIslemAciklamaAta($"Fiş No: {fis.FisNo}. Cari: {fis.CariUnvan}");
 
@@ -281,6 +282,9 @@ public class MalKabulFisleriController : SELNOTIAControllerBase
         fis.ERPVeritabani = ERPVeritabani;
         fis.FirmaNo = FirmaNo;
         fis.DonemNo = DonemNo;
+        fis.ERPFisiIslendi = dbFis.ERPFisiIslendi;
+        fis.IrsaliyeERPId = dbFis.IrsaliyeERPId;
+        fis.ERPIrsaliyeNo = dbFis.ERPIrsaliyeNo;
 
         KayitBilgisiGuncelle(fis.Id, fis);
         fis.Satirlar.ForEach(x => KayitBilgisiGuncelle(x.Id, x));
