@@ -62,7 +62,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             // A slip from another company or period is refused even when the id exists.
             if (result == null)
                 return BadRequest("Fiş bulunamadı");
-            else if (result.FirmaNo != FirmaNo || result.DonemNo != DonemNo)
+            else if (result.ERPVeritabani != ERPVeritabani || result.FirmaNo != FirmaNo || result.DonemNo != DonemNo)
                 return BadRequest("Firma/Dönem hatalı");
 
             KullaniciIslemAciklamaAta($"Fiş No: {result.FisNo}, Cari: {result.CariUnvan}");
@@ -214,12 +214,16 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             // Both the stored slip and the submitted one must belong to the current company and
             // period. Otherwise a slip could be moved between companies or periods through its
             // body.
-            if (db_fis.FirmaNo != FirmaNo || db_fis.DonemNo != DonemNo || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            if (db_fis.ERPVeritabani != ERPVeritabani || db_fis.FirmaNo != FirmaNo || db_fis.DonemNo != DonemNo || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
                 return BadRequest("Firma/Dönem hatalı");
             // Once the slip has been posted to the ERP, changes are refused. Posting has to be
             // undone first, through ERPFisleriniGeriAl.
             if (db_fis!.ERPFisiIslendi)
                 return BadRequest("Fiş işlendiği için değiştirme yapılamaz");
+
+            fis.ERPVeritabani = db_fis.ERPVeritabani;
+            fis.IrsaliyeERPId = db_fis.IrsaliyeERPId;
+            fis.ERPFisiIslendi = db_fis.ERPFisiIslendi;
 
             KayitBilgisiGuncelle(fis.Id, fis);
             fis.Satirlar.ForEach(x => KayitBilgisiGuncelle(x.Id, x));
@@ -241,7 +245,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             // slips can be deleted, for example already posted ones.
             if (fis == null)
                 return BadRequest("Fiş bulunamadı");
-            else if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            else if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
                 return BadRequest("Firma/Dönem hatalı");
 
             SatinAlmaIadeFisiValidator validator = new(_selnotia, fis, KullaniciId);
