@@ -81,7 +81,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
             // A slip from another firm or period is answered like a bad request, so it is never
             // returned across firms or periods.
-            if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
             {
                 return BadRequest("Firma/Dönem hatalı");
             }
@@ -250,7 +250,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 throw new InvalidOperationException($"Satış iade fişi bulunamadı. Id: {id}");
             }
 
-            if (kayitliFis.FirmaNo != FirmaNo || kayitliFis.DonemNo != DonemNo)
+            if (kayitliFis.ERPVeritabani != ERPVeritabani || kayitliFis.FirmaNo != FirmaNo || kayitliFis.DonemNo != DonemNo)
             {
                 return BadRequest("Firma/Dönem hatalı");
             }
@@ -262,6 +262,11 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 return BadRequest("Fiş işlendiği için değiştirme yapılamaz");
             }
 
+            fis.ERPVeritabani = kayitliFis.ERPVeritabani;
+            fis.FirmaNo = kayitliFis.FirmaNo;
+            fis.DonemNo = kayitliFis.DonemNo;
+            fis.IrsaliyeERPId = kayitliFis.IrsaliyeERPId;
+            fis.ERPFisiIslendi = kayitliFis.ERPFisiIslendi;
             KayitBilgisiGuncelle(fis.Id, fis);
             // Assumes Satirlar is not null. An update without a line list throws here.
             fis.Satirlar.ForEach(x => { KayitBilgisiGuncelle(x.Id, x); });
@@ -281,7 +286,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 return BadRequest("Fiş bulunamadı");
             }
 
-            if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
             {
                 return BadRequest("Firma/Dönem hatalı");
             }
