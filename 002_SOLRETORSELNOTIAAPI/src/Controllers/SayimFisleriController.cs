@@ -48,8 +48,8 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             {
                 return BadRequest("Fiş bulunamadı");
             }
-            // Rejects a slip from another firm or period than the caller's, even though it exists.
-            if (fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
+            // Rejects a slip from another ERP database, firm or period than the caller's, even though it exists.
+            if (fis.ERPVeritabani != ERPVeritabani || fis.FirmaNo != FirmaNo || fis.DonemNo != DonemNo)
             {
                 return BadRequest("Firma/Dönem hatalı");
             }
@@ -181,6 +181,9 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             // The count order cannot be changed by an update; the stored slip's order is always
             // used.
             fis.SayimEmriId = eskiFis.SayimEmriId;
+            fis.ERPVeritabani = ERPVeritabani;
+            fis.FirmaNo = FirmaNo;
+            fis.DonemNo = DonemNo;
             var hataVarMi = SayimEmriKontrolu(fis, true);
             if (hataVarMi != null)
             {
