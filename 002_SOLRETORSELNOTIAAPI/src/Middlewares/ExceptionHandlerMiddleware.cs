@@ -26,12 +26,13 @@ namespace SOLRETOR.SELNOTIA.API.Middlewares
                         // replaces them.
                         context.Response.Clear();
                         context.Response.StatusCode = (int)HttpStatusCode.BadRequest;
+                        Log.Error(ex, "Request failed with InvalidOperationException");
 
                         await context.Response.WriteAsJsonAsync(new
                         {
                             statusCode = 400,
                             title = ex.Message,
-                            type = ex.StackTrace
+                            type = nameof(HttpStatusCode.BadRequest)
                         });
                     }
                 });
