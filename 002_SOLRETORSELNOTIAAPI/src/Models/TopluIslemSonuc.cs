@@ -10,7 +10,7 @@ namespace SOLRETOR.SELNOTIA.API.Models
         public int KayitAdedi { get; set; }
         public int BasariliAdet { get; set; }
         public int BasarisizAdet { get; set; }
-        public bool Hata => BasariliAdet > 1;
+        public bool Hata => BasarisizAdet > 0;
         /// <summary>
         /// Starts empty, so callers can add messages without a null check.
         /// </summary>
