@@ -25,7 +25,7 @@ public static class StartupManager
         if (!configs.IsSetupCompleted())
         {
             app.Logger.LogInformation("Setup is not completed");
-            app.Logger.LogInformation("Token: {}", configs.TokenSecretKey);
+            app.Logger.LogInformation("Token: {}", string.IsNullOrEmpty(configs.TokenSecretKey) ? "(boş)" : "******");
             return;
         }
 
