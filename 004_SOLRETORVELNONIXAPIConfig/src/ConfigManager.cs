@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace SOLRETOR.VELNONIX.API.Config {
     public class ConfigManager {
@@ -91,13 +92,13 @@ namespace SOLRETOR.VELNONIX.API.Config {
                     // The file stores backslashes doubled as JSON escapes; undoing them restores
                     // names such as ".\SQLEXPRESS" before parsing. WriteFile doubles them again,
                     // so the two must stay paired.
-                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(line.Split('"')[3].Replace("\\\\", "\\"));
+                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(Regex.Unescape(line.Split('"')[3]));
                     SqlServerName = builder.DataSource;
                     SqlUserId = builder.UserID;
                     SqlPassword = builder.Password;
                     SqlDatabaseVELNONIX = builder.InitialCatalog;
                 } else if (line.Contains(@"""Logo"":")) {
-                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(line.Split('"')[3].Replace("\\\\", "\\"));
+                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(Regex.Unescape(line.Split('"')[3]));
                     // Only the catalog is taken from this string; server and credentials come from
                     // the R-MES entry, and both strings are later rebuilt from them.
                     SqlDatabaseLOGO = builder.InitialCatalog;
@@ -113,14 +114,24 @@ namespace SOLRETOR.VELNONIX.API.Config {
             ReadFile();
         }
         public void WriteFile() {
-            // The whole file is regenerated from Template, so edits to other settings in the file
-            // are overwritten. Connection strings get backslashes doubled so the JSON stays valid.
+            // The whole file is regenerated from Template, so edits to other settings in the file,
+            // except the token secret, are overwritten. Connection strings get backslashes doubled
+            // and quotes written as \u0022 so the JSON stays valid.
             string text = Template
                 .Replace("<PORT>", Port.ToString())
-                .Replace("<VELNONIX>", GetConnectionStringVELNONIX().Replace("\\", @"\\"))
-                .Replace("<LOGO>", GetConnectionStringLOGO().Replace("\\", @"\\"))
+                .Replace("<VELNONIX>", GetConnectionStringVELNONIX().Replace("\\", @"\\").Replace("\"", @"\u0022"))
+                .Replace("<LOGO>", GetConnectionStringLOGO().Replace("\\", @"\\").Replace("\"", @"\u0022"))
                 .Replace("<LISANS_IP>", LisansSunucuIp)
                 .Replace("<LISANS_PORT>", LisansSunucuPort.ToString());
+            if (File.Exists(_filePath)) {
+                foreach (string line in File.ReadAllLines(_filePath)) {
+                    if (line.Contains(@"""TokenSecretKey"":")) {
+                        string secret = line.Substring(line.IndexOf(':') + 1).Trim().TrimEnd(',').Trim();
+                        text = text.Replace(@"""TokenSecretKey"": ""YOUR-TOKEN-SECRET-KEY""", @"""TokenSecretKey"": " + secret);
+                        break;
+                    }
+                }
+            }
             File.WriteAllText(_filePath, text);
         }
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace SOLRETOR.Config
 {
@@ -73,9 +74,9 @@ namespace SOLRETOR.Config
                 {
                     // Server, login and password come only from the VELNONIX line. The LOGO line
                     // supplies just its database name.
-                    // Backslashes are stored doubled as JSON escapes (".\\SQLEXPRESS"); undoing them
-                    // pairs with WriteFile.
-                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(line.Split('"')[3].Replace("\\\\", "\\"));
+                    // Backslashes are stored doubled as JSON escapes (".\\SQLEXPRESS") and quotes as
+                    // \u0022; undoing them pairs with WriteFile.
+                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(Regex.Unescape(line.Split('"')[3]));
 
                     SqlServerName = builder.DataSource;
                     SqlUserId = builder.UserID;
@@ -84,7 +85,7 @@ namespace SOLRETOR.Config
                 }
                 else if (line.Contains("\"LOGO\":"))
                 {
-                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(line.Split('"')[3].Replace("\\\\", "\\"));
+                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(Regex.Unescape(line.Split('"')[3]));
 
                     SqlDatabaseLOGO = builder.InitialCatalog;
                 }
@@ -106,12 +107,25 @@ namespace SOLRETOR.Config
         {
             string content = Template
                 .Replace("<PORT>", Port.ToString())
-                .Replace("<LOGO>", GetConnectionStringLOGO().Replace("\\", @"\\"))
-                .Replace("<VELNONIX>", GetConnectionStringVELNONIX().Replace("\\", @"\\"));
+                .Replace("<LOGO>", GetConnectionStringLOGO().Replace("\\", @"\\").Replace("\"", @"\u0022"))
+                .Replace("<VELNONIX>", GetConnectionStringVELNONIX().Replace("\\", @"\\").Replace("\"", @"\u0022"));
+
+            if (File.Exists(_filePath))
+            {
+                foreach (string line in File.ReadAllLines(_filePath))
+                {
+                    if (line.Contains("\"TOKEN_SECRET_KEY\":"))
+                    {
+                        string secret = line.Substring(line.IndexOf(':') + 1).Trim().TrimEnd(',').Trim();
+                        content = content.Replace("\"TOKEN_SECRET_KEY\": \"YOUR_TOKEN_SECRET_KEY\"", "\"TOKEN_SECRET_KEY\": " + secret);
+                        break;
+                    }
+                }
+            }
 
             // The whole file is rewritten from the template, so any other value edited in the
-            // existing file is lost. Backslashes in the connection strings are doubled so the JSON
-            // stays valid.
+            // existing file, except the token secret, is lost. Backslashes in the connection
+            // strings are doubled and quotes written as \u0022 so the JSON stays valid.
             File.WriteAllText(_filePath, content);
         }
 

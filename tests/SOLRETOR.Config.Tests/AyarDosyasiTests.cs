@@ -56,6 +56,56 @@ public class AyarDosyasiTests
     }
 
     [Fact]
+    public void RMes_010_TirnakliParolaGeriOkunurVeApiOkur()
+    {
+        new RMesAyarlari("appsettings.010.tirnak.json") { Port = 5123, SqlServerName = Sunucu, SqlUserId = "sa", SqlPassword = "Par\"ola1", SqlDatabaseVELNONIX = "RMES" }.WriteFile();
+
+        var okunan = new RMesAyarlari("appsettings.010.tirnak.json");
+        okunan.ReadFile();
+        Assert.Equal("Par\"ola1", okunan.SqlPassword);
+        Assert.Equal(okunan.GetConnectionStringVELNONIX(), ApiOkur("appsettings.010.tirnak.json").GetConnectionString("VELNONIX"));
+    }
+
+    [Fact]
+    public void RMes_010_DosyadakiTokenAnahtariKayittaKorunur()
+    {
+        var yol = Path.Combine(AppContext.BaseDirectory, "appsettings.010.token.json");
+        File.Delete(yol);
+        var ayarlar = new RMesAyarlari("appsettings.010.token.json") { Port = 5123 };
+        ayarlar.WriteFile();
+        File.WriteAllText(yol, File.ReadAllText(yol).Replace("YOUR_TOKEN_SECRET_KEY", "GercekAnahtar-123"));
+
+        ayarlar.WriteFile();
+
+        Assert.Equal("GercekAnahtar-123", ApiOkur("appsettings.010.token.json")["TOKEN_SECRET_KEY"]);
+    }
+
+    [Fact]
+    public void Velnonix_004_TirnakliParolaGeriOkunurVeApiOkur()
+    {
+        new VelnonixAyarlari("appsettings.004.tirnak.json") { SqlServerName = Sunucu, SqlPassword = "Par\"ola1", SqlDatabaseVELNONIX = "RMES" }.WriteFile();
+
+        var okunan = new VelnonixAyarlari("appsettings.004.tirnak.json");
+        okunan.ReadFile();
+        Assert.Equal("Par\"ola1", okunan.SqlPassword);
+        Assert.Equal(okunan.GetConnectionStringVELNONIX(), ApiOkur("appsettings.004.tirnak.json").GetConnectionString("R-MES"));
+    }
+
+    [Fact]
+    public void Velnonix_004_DosyadakiTokenAnahtariKayittaKorunur()
+    {
+        var yol = Path.Combine(AppContext.BaseDirectory, "appsettings.004.token.json");
+        File.Delete(yol);
+        var ayarlar = new VelnonixAyarlari("appsettings.004.token.json");
+        ayarlar.WriteFile();
+        File.WriteAllText(yol, File.ReadAllText(yol).Replace("YOUR-TOKEN-SECRET-KEY", "GercekAnahtar-123"));
+
+        ayarlar.WriteFile();
+
+        Assert.Equal("GercekAnahtar-123", ApiOkur("appsettings.004.token.json")["TokenSecretKey"]);
+    }
+
+    [Fact]
     public void Selnotia_014_KaydedilenSifreyiApiCozer()
     {
         // The API's own appsettings.json: only the Kestrel port may change.
