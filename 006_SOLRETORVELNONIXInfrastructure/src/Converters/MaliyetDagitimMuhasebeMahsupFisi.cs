@@ -23,8 +23,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
             List<LG_FFF_CRDACREF> malzemeMuhasebeHesaplari,
             short erpKullaniciId)
         {
-            // A single timestamp is taken once so the voucher number, creation fields and line
-            // year/month all agree.
+            // A single timestamp is taken once so the voucher number and creation fields all
+            // agree.
             DateTime kayitZamani = DateTime.Now;
 
             // With no voucher date given, the voucher is dated at the moment of recording.
@@ -78,8 +78,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                         //siradan mamullerin harcayan iş emri sarfları borç verilecek toplamı obtutan hesaplıyoruz.
                         mamullerHarcananTutar += stokFisSatiri.TOTAL;
 
-                        // Line year and month come from the recording time, not the voucher date,
-                        // so a back-dated voucher can carry a different period on its lines.
+                        // Line year and month come from the voucher date, so the lines carry the
+                        // voucher's period.
                         fis.EMFLINES.Add(new LG_FFF_PP_EMFLINE
                         {
                             DATE_ = fis.DATE_,
@@ -95,8 +95,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                             TRCURR = 0,
                             TRRATE = 0,
                             TRNET = 0,
-                            YEAR_ = (short)kayitZamani.Year,
-                            MONTH_ = (short)kayitZamani.Month,
+                            YEAR_ = (short)fisTarihi.Value.Year,
+                            MONTH_ = (short)fisTarihi.Value.Month,
                             GUID = Guid.NewGuid().ToString().ToUpper()
                         });
                     }
@@ -128,8 +128,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                         TRCURR = 0,
                         TRRATE = 0,
                         TRNET = 0,
-                        YEAR_ = (short)kayitZamani.Year,
-                        MONTH_ = (short)kayitZamani.Month,
+                        YEAR_ = (short)fisTarihi.Value.Year,
+                        MONTH_ = (short)fisTarihi.Value.Month,
                         GUID = Guid.NewGuid().ToString().ToUpper()
                     });
                 }
@@ -160,8 +160,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                         TRCURR = 0,
                         TRRATE = 0,
                         TRNET = 0,
-                        YEAR_ = (short)kayitZamani.Year,
-                        MONTH_ = (short)kayitZamani.Month,
+                        YEAR_ = (short)fisTarihi.Value.Year,
+                        MONTH_ = (short)fisTarihi.Value.Month,
                         GUID = Guid.NewGuid().ToString().ToUpper()
                     });
                 }
