@@ -96,8 +96,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                     TRCURR = uretim.DovizTuru.GetValueOrDefault(),
                     TRRATE = uretim.DovizKuru.GetValueOrDefault(),
                     TRNET = maliyetDoviz,
-                    YEAR_ = (short)now.Year,
-                    MONTH_ = (short)now.Month,
+                    YEAR_ = (short)fisTarihi.Year,
+                    MONTH_ = (short)fisTarihi.Month,
                     GUID = Guid.NewGuid().ToString().ToUpper(),
                     CENTERREF = uretim.MuhasebeMasrafMerkeziId
                 });
@@ -120,8 +120,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                 TRCURR = uretim.DovizTuru.GetValueOrDefault(),
                 TRRATE = uretim.DovizKuru.GetValueOrDefault(),
                 TRNET = toplamDoviz,
-                YEAR_ = (short)now.Year,
-                MONTH_ = (short)now.Month,
+                YEAR_ = (short)fisTarihi.Year,
+                MONTH_ = (short)fisTarihi.Month,
                 GUID = Guid.NewGuid().ToString().ToUpper()
             });
             // TOTALACTIVE sums credits and TOTALPASSIVE sums debits. With only expense lines and
