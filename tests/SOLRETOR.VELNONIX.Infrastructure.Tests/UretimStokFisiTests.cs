@@ -57,4 +57,34 @@ public class UretimStokFisiTests
         var lot = Assert.Single(satir.SLTRANS);
         Assert.Equal((200, 2d, SERILOTN_SLTYPE.LotNumarasi), (lot.SLREF, lot.AMOUNT, lot.SLTYPE));
     }
+
+    // The slip is dated 2024-05-06 (production end), so its lines belong to May 2024 whenever it
+    // is posted.
+    [Fact]
+    public void ConsumptionLinesCarryTheSlipDatesPeriod()
+    {
+        var sonuc = new UretimStokFisiSarfFisi().FisOlustur(Uretim(), new UretimStokFisiSarfFisiOlusturParametreler
+        {
+            MalzemeMuhasebeHesaplari = new(), Varyantlar = new(), SeriLotlar = new(),
+            SistemAyarlari = new SistemAyarlari { MasrafIslemeSekli = MasrafIslemeSekli.MasraflarIslenmesin }
+        });
+
+        var satir = Assert.Single(sonuc.Fis.STLINES);
+        Assert.Equal(((short)2024, (short)5), (satir.YEAR_, satir.MONTH_));
+    }
+
+    [Fact]
+    public void ScrapLinesCarryTheSlipDatesPeriod()
+    {
+        var fireLotu = new UretimSeriLot { KayitTuru = UretimSeriLotKayitTuru.Fire, UretimSarfId = 1, SeriLotId = 200, Miktar = 2, SeriLotTuru = SeriNoLotTuru.LotNumarasi };
+
+        var sonuc = new UretimStokFisiFireFisi().FisOlustur(Uretim(), new UretimStokFisiFireFisiOlusturParametreler
+        {
+            MalzemeMuhasebeHesaplari = new(), Varyantlar = new(), SeriLotlar = new() { fireLotu },
+            SistemAyarlari = new SistemAyarlari { MasrafIslemeSekli = MasrafIslemeSekli.MasraflarIslenmesin }
+        });
+
+        var satir = Assert.Single(sonuc.Fis.STLINES);
+        Assert.Equal(((short)2024, (short)5), (satir.YEAR_, satir.MONTH_));
+    }
 }

@@ -230,8 +230,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
 
                     VATMATRAH = netTutar2,
                     LINENET = netTutar2,
-                    MONTH_ = (short)now.Month,
-                    YEAR_ = (short)now.Year,
+                    MONTH_ = (short)fisTarihi.Month,
+                    YEAR_ = (short)fisTarihi.Year,
                     GUID = Guid.NewGuid().ToString().ToUpper(),
                     LINEEXP = sarf.EkAciklama,
 

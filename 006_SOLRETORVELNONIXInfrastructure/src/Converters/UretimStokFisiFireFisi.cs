@@ -21,8 +21,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
             // Only material consumptions become lines; other types affect only the overhead ratio.
             var satirlar = uretim.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme).ToList();
 
-            // The current time drives the slip number, the creation stamp and the line month and
-            // year, while the slip date comes from the settings below.
+            // The current time drives the slip number and the creation stamp, while the slip date
+            // (and the line month and year) comes from the settings below.
             DateTime uretimTarihi = DateTime.Now;
             DateTime fisTarihi;
             // In dispatch mode the slip date follows the dispatch slip, otherwise the production
@@ -159,8 +159,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                         UINFO2 = uinfo2,
                         VATMATRAH = total,
                         LINENET = total,
-                        MONTH_ = (short)uretimTarihi.Month,
-                        YEAR_ = (short)uretimTarihi.Year,
+                        MONTH_ = (short)fisTarihi.Month,
+                        YEAR_ = (short)fisTarihi.Year,
                         GUID = Guid.NewGuid().ToString().ToUpper(),
                         LINEEXP = sarf.EkAciklama,
                         SPECODE = sarf.ERPHareketOzelKodu,
