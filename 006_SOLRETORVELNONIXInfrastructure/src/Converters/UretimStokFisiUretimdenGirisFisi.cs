@@ -20,8 +20,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
             UretimStokFisiUretimdenGirisFisiOlusturSonuc sonuc = new UretimStokFisiUretimdenGirisFisiOlusturSonuc();
 
 
-            // The clock is read once here so the receipt number, creation stamp and line
-            // month/year all agree within one call.
+            // The clock is read once here so the receipt number and creation stamp agree within
+            // one call.
             DateTime dateTimeNow = DateTime.Now;
             DateTime fisTarihi = DateTime.Now;
             // When shipments are posted, the receipt date comes from the shipment slip. Otherwise
@@ -180,8 +180,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Converters
                         UINFO2 = mamulu2,
                         VATMATRAH = fiyat,
                         LINENET = fiyat,
-                        MONTH_ = (short)dateTimeNow.Month,
-                        YEAR_ = (short)dateTimeNow.Year,
+                        MONTH_ = (short)fisTarihi.Month,
+                        YEAR_ = (short)fisTarihi.Year,
                         GUID = Guid.NewGuid().ToString().ToUpper(),
                         LINEEXP = mamul.EkAciklama,
                         SPECODE = mamul.ERPHareketOzelKodu,
