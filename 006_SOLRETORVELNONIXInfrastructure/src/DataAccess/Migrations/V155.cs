@@ -3,8 +3,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations {
 
         public void Migrate(IMigrator migrator) {
             // Drops the default constraint that was added with FISTARIH in V150, because a column
-            // bound to a default cannot be altered. Style 120 writes the date as yyyy-mm-dd
-            // hh:mi:ss, which converts back to datetime without depending on the session language.
+            // bound to a default cannot be altered. Style 126 writes the date as yyyy-mm-ddThh:mi:ss,
+            // which converts back to datetime without depending on the session language.
             // A NULL TARIH gives a NULL FISTARIH.
             migrator.ExecuteNonQuery(@"
     DECLARE @ConstraintName nvarchar(200)
@@ -22,7 +22,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.DataAccess.Migrations {
         exec('ALTER TABLE URETIMFIS DROP CONSTRAINT ' + @ConstraintName)
     END
 
-    UPDATE URETIMFIS SET FISTARIH = CONVERT(nvarchar, TARIH, 120)
+    UPDATE URETIMFIS SET FISTARIH = CONVERT(nvarchar, TARIH, 126)
 
     ALTER TABLE URETIMFIS ALTER COLUMN FISTARIH datetime");
         }
