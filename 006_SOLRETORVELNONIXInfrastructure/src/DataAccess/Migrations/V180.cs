@@ -38,14 +38,14 @@ DEALLOCATE @getname");
             // A seven-character lot date such as 1032024 gets a leading zero and becomes 01032024.
             // This gives every value the DDMMYYYY layout the next step slices.
             migrator.ExecuteNonQuery("UPDATE TARTISONUCKABUL SET LOT_TARIHI = '0' + LOT_TARIHI WHERE LEN(LOT_TARIHI) = 7");
-            // Reorders DDMMYYYY into YYYY-MM-DD, so 01032024 becomes 2024-03-01. The order of
+            // Reorders DDMMYYYY into YYYYMMDD, so 01032024 becomes 20240301. The order of
             // these two steps matters.
-            migrator.ExecuteNonQuery("UPDATE TARTISONUCKABUL SET LOT_TARIHI = SUBSTRING(LOT_TARIHI, 5, 4) + '-' + SUBSTRING(LOT_TARIHI, 3, 2) + '-' + SUBSTRING(LOT_TARIHI, 1, 2) WHERE LOT_TARIHI IS NOT NULL");
-            // Style 104 parses dd.mm.yyyy and style 102 writes yyyy.mm.dd. The result can then
+            migrator.ExecuteNonQuery("UPDATE TARTISONUCKABUL SET LOT_TARIHI = SUBSTRING(LOT_TARIHI, 5, 4) + SUBSTRING(LOT_TARIHI, 3, 2) + SUBSTRING(LOT_TARIHI, 1, 2) WHERE LOT_TARIHI IS NOT NULL");
+            // Style 104 parses dd.mm.yyyy and style 112 writes yyyymmdd. The result can then
             // convert to datetime when the column type changes below. A value that does not parse
             // stops the migration.
-            migrator.ExecuteNonQuery("UPDATE TARTISONUCKABUL SET TARTIMTARIHI = CONVERT(nvarchar(15), CONVERT(datetime, TARTIMTARIHI, 104), 102)");
-            migrator.ExecuteNonQuery("UPDATE TARTISONUCKABUL SET SONTUKETIMTARIHI = CONVERT(nvarchar(15), CONVERT(datetime, SONTUKETIMTARIHI, 104), 102)");
+            migrator.ExecuteNonQuery("UPDATE TARTISONUCKABUL SET TARTIMTARIHI = CONVERT(nvarchar(15), CONVERT(datetime, TARTIMTARIHI, 104), 112)");
+            migrator.ExecuteNonQuery("UPDATE TARTISONUCKABUL SET SONTUKETIMTARIHI = CONVERT(nvarchar(15), CONVERT(datetime, SONTUKETIMTARIHI, 104), 112)");
             
             // Each helper fills NULLs first and then changes the type. The lengths must fit the
             // data already stored, or the ALTER fails.
