@@ -19,8 +19,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Doctor.DatabaseChecks
             using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 conn.Open();
-                // The types join matches on system_type_id against user_type_id, so columns of
-                // user-defined types produce no type name and the cast below fails on DBNull.
+                // The types join matches on user_type_id, so columns of
+                // user-defined types resolve to their own type name.
                 using (SqlDataAdapter dataAdapter = new SqlDataAdapter(
                     @"
 SELECT [TABLES].[name] AS [TableName]
@@ -29,7 +29,7 @@ SELECT [TABLES].[name] AS [TableName]
       ,[COLUMNS].[is_nullable] AS [IsNullable]
 FROM [sys].[tables] [TABLES]
 LEFT JOIN [sys].[columns] [COLUMNS] ON [COLUMNS].[object_id] = [TABLES].[object_id]
-LEFT JOIN [sys].[types] [TYPES] ON [TYPES].[system_type_id] = [COLUMNS].[user_type_id]", conn))
+LEFT JOIN [sys].[types] [TYPES] ON [TYPES].[user_type_id] = [COLUMNS].[user_type_id]", conn))
                 {
 
                     var dataTable = new DataTable();
