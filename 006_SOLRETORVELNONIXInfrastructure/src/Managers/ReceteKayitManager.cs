@@ -114,10 +114,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 sarf.Maliyet = sarf.Miktar * sarf.BirimMaliyet * sarf.MasrafCarpani;
                 sarf.MaliyetDoviz = sarf.Miktar * sarf.BirimMaliyetDoviz.GetValueOrDefault() * sarf.MasrafCarpani;
 
-                // The euro amount is taken from the local unit cost and the quantity only;
-                // MasrafCarpani is not applied here.
+                // The euro amount is taken from the local unit cost, the quantity and
+                // MasrafCarpani, like Maliyet.
                 double satirEuroMaliyeti = euroKuru == 0 ? 0 : sarf.BirimMaliyet / euroKuru;
-                _toplamEuroMaliyeti += sarf.Miktar * satirEuroMaliyeti;
+                _toplamEuroMaliyeti += sarf.Miktar * satirEuroMaliyeti * sarf.MasrafCarpani;
             }
         }
         /// <summary>
@@ -201,6 +201,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                     case MarkupTuru.ToplamMaliyet:
                         markup.BirimMaliyet = malzemeMaliyetToplami * markup.MarkUpOrani.GetValueOrDefault() / 100;
                         break;
+                }
+
+                // In foreign-currency line mode the next pass derives BirimMaliyet from the
+                // foreign unit cost, so that value follows the markup unit cost.
+                if ((ParaBirimiSatirlar)_receteDTO.ParaBirimiTur.Value == ParaBirimiSatirlar.DovizliParaBirimi)
+                {
+                    markup.BirimMaliyetDoviz = markup.DovizKuru == 0 ? 0 : markup.BirimMaliyet / markup.DovizKuru;
                 }
             }
         }
@@ -434,7 +441,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         public void MamulMiktariOrandanHesapla(int index)
         {
             ReceteMamulDTO mamul = _receteDTO.MamullerDTO[index];
-            if (mamul.MiktarOran == 0) return;
+            if (mamul.MiktarOran.GetValueOrDefault() == 0) return;
 
             double malzemeMiktariToplami = _receteDTO.SarflarDTO
                 .Where(x => x.Tur == SarfTuru.Malzeme && x.BirimId == mamul.BirimId)
@@ -1183,9 +1190,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 return $"Birimi bulunamayan mamul satırları var.";
             }
 
-            // The shares must add up to exactly 100. They are doubles, so a total such as 99.999
-            // fails.
-            if (_receteDTO.MamullerDTO.Sum(x => x.MaliyetDagitimOrani) != 100)
+            // The shares must add up to 100, compared at decimal precision so floating-point
+            // remainders pass, while a total such as 99.999 fails.
+            if ((decimal)_receteDTO.MamullerDTO.Sum(x => x.MaliyetDagitimOrani) != 100)
             {
                 return $"Maliyet dağıtım oranı düzenlenmelidir.";
             }
