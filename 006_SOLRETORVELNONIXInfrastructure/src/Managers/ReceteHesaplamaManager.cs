@@ -74,11 +74,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 sarf.Maliyet = Math.Round(sarf.Miktar * sarf.BirimMaliyet * sarf.MasrafCarpani, kurHaneSayisa);
                 sarf.MaliyetDoviz = Math.Round(sarf.Miktar * (sarf.BirimMaliyetDoviz ?? 0) * sarf.MasrafCarpani, kurHaneSayisa);
 
-                // The euro figure is rounded per unit and again after multiplying by quantity, and
-                // it ignores MasrafCarpani, unlike Maliyet.
+                // The euro figure is rounded per unit and again after multiplying by quantity and
+                // MasrafCarpani, like Maliyet.
                 var maliyetEuro = euroKuru == 0 ? 0 : Math.Round(sarf.BirimMaliyet / euroKuru, kurHaneSayisa);
 
-                maliyetEuro = Math.Round(sarf.Miktar * maliyetEuro, kurHaneSayisa);
+                maliyetEuro = Math.Round(sarf.Miktar * maliyetEuro * sarf.MasrafCarpani, kurHaneSayisa);
 
                 toplamEuroMaliyeti += maliyetEuro;
             }
@@ -175,6 +175,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                         break;
                     default:
                         break;
+                }
+
+                // In foreign-currency line mode the line pass derives BirimMaliyet from the
+                // foreign unit cost, so that value follows the markup unit cost.
+                if ((ParaBirimiSatirlar)_receteDTO.ParaBirimiTur == ParaBirimiSatirlar.DovizliParaBirimi)
+                {
+                    satir.BirimMaliyetDoviz = satir.DovizKuru == 0 ? 0 : satir.BirimMaliyet / satir.DovizKuru;
                 }
             }
             // This call computes totals and products, but it does not call markup again, so there
@@ -304,8 +311,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             var mamul = _receteDTO.MamullerDTO[index];
             // A zero ratio means the product is not ratio-driven, so neither direction is
-            // computed.
-            if (mamul.MiktarOran == 0)
+            // computed; a missing ratio never overwrites the quantity.
+            if (mamul.MiktarOran == 0 || (!oranHesapla && mamul.MiktarOran == null))
                 return;
 
             // Only material lines in the product's unit are summed, so lines in other units do not

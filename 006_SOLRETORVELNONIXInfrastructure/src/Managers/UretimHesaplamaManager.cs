@@ -72,10 +72,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 sarf.Maliyet = Math.Round(sarf.Miktar * sarf.BirimMaliyet.GetValueOrDefault() * sarf.MasrafCarpani, kurusHaneSayisi);
                 sarf.MaliyetDoviz = Math.Round(sarf.Miktar * sarf.BirimMaliyetDoviz.GetValueOrDefault() * sarf.MasrafCarpani, kurusHaneSayisi);
 
-                // The unit cost is rounded to EUR first, then multiplied by quantity. So the EUR
-                // total can differ slightly from Maliyet divided by the EUR rate.
+                // The unit cost is rounded to EUR first, then multiplied by quantity and the expense
+                // multiplier. So the EUR total can differ slightly from Maliyet divided by the EUR rate.
                 double tpKuru = (euroKuru == 0) ? 0 : Math.Round(sarf.BirimMaliyet.GetValueOrDefault() / euroKuru, kurusHaneSayisi);
-                double euroMaliyeti = Math.Round(sarf.Miktar * tpKuru, kurusHaneSayisi);
+                double euroMaliyeti = Math.Round(sarf.Miktar * tpKuru * sarf.MasrafCarpani, kurusHaneSayisi);
                 toplamEuroMaliyeti += euroMaliyeti;
             }
 
@@ -157,6 +157,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                         // total material cost times that quantity.
                         sarf.BirimMaliyet = (malzemeMaliyetToplam * sarf.MarkUpOrani.GetValueOrDefault()) / 100;
                         break;
+                }
+
+                // In foreign-currency line mode the line pass derives BirimMaliyet from the
+                // foreign unit cost, so that value follows the markup unit cost.
+                if (_uretimDTO.ParaBirimiTur == ParaBirimiSatirlar.DovizliParaBirimi)
+                {
+                    sarf.BirimMaliyetDoviz = sarf.DovizKuru == 0 ? 0 : sarf.BirimMaliyet / sarf.DovizKuru;
                 }
             }
 
@@ -300,8 +307,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             UretimMamulDTO mamul = _uretimDTO.MamullerDTO[index];
 
-            // A zero ratio returns early, so a zero ratio is never recomputed from quantities.
-            if (mamul.MiktarOran == 0)
+            // A zero ratio returns early, so a zero ratio is never recomputed from quantities; a
+            // missing ratio never overwrites the quantity.
+            if (mamul.MiktarOran == 0 || (!oranHesapla && mamul.MiktarOran == null))
                 return;
 
             var miktar = _uretimDTO.SarflarDTO.Where(x => x.Tur == SarfTuru.Malzeme && x.BirimId == mamul.BirimId).Sum(x => x.Miktar);
@@ -354,8 +362,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                     {
                         // This scales in proportion to the product total. For example, 50 of
                         // material for 10 products becomes 100 for 20. A zero result is raised to
-                        // 1 so the line never drops to zero.
-                        double miktar = oncekiMamulMiktarToplam * mamulMiktarToplam == 0 ? 0 : sarf.Miktar / oncekiMamulMiktarToplam * mamulMiktarToplam;
+                        // 1 so the line never drops to zero. Without a previous total the line keeps
+                        // its quantity.
+                        double miktar = oncekiMamulMiktarToplam == 0 ? sarf.Miktar : sarf.Miktar / oncekiMamulMiktarToplam * mamulMiktarToplam;
 
                         if (miktar == 0)
                         {
