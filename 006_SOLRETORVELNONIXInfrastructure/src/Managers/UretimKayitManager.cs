@@ -110,11 +110,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 // BirimMaliyet 350, MasrafCarpani 1.5 gives Maliyet 1050.
                 sarf.Maliyet = sarf.Miktar * sarf.BirimMaliyet.GetValueOrDefault() * sarf.MasrafCarpani;
                 sarf.MaliyetDoviz = sarf.Miktar * sarf.BirimMaliyetDoviz.GetValueOrDefault() * sarf.MasrafCarpani;
-                // The euro figure uses the local unit price and the quantity only, without
-                // MasrafCarpani. Example: BirimMaliyet 350, euro rate 35 and Miktar 2 add 20 to
-                // the euro total.
+                // The euro figure uses the local unit price, the quantity and MasrafCarpani, like
+                // Maliyet. Example: BirimMaliyet 350, euro rate 35 and Miktar 2 add 20 to the euro
+                // total.
                 var temp = euroKuru == 0 ? 0 : sarf.BirimMaliyet.GetValueOrDefault() / euroKuru;
-                _toplamEuroMaliyeti += (sarf.Miktar * temp);
+                _toplamEuroMaliyeti += (sarf.Miktar * temp * sarf.MasrafCarpani);
             }
         }
 
@@ -210,6 +210,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                         // percent give 50 per unit.
                         sarf.BirimMaliyet = (totalHammaddeMaliyet * sarf.MarkUpOrani.GetValueOrDefault()) / 100;
                         break;
+                }
+
+                // In foreign-currency line mode the next pass derives BirimMaliyet from the
+                // foreign unit cost, so that value follows the markup unit cost.
+                if ((ParaBirimiSatirlar)_uretimDTO.ParaBirimiTur.Value == ParaBirimiSatirlar.DovizliParaBirimi)
+                {
+                    sarf.BirimMaliyetDoviz = sarf.DovizKuru == 0 ? 0 : sarf.BirimMaliyet.GetValueOrDefault() / sarf.DovizKuru;
                 }
             }
         }
@@ -457,8 +464,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
         {
             var mamul = _uretimDTO.Mamuller[index];
 
-            // A zero rate leaves the quantity as it is instead of setting it to 0.
-            if (mamul.MiktarOran == 0)
+            // A zero or missing rate leaves the quantity as it is instead of setting it to 0.
+            if (mamul.MiktarOran.GetValueOrDefault() == 0)
                 return;
 
             var birimToplami = _uretimDTO.Sarflar.Where(x => x.Tur == SarfTuru.Malzeme && x.BirimId == mamul.BirimId).Sum(x => x.Miktar);
@@ -549,10 +556,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 if (haricSarfIdleri != null && haricSarfIdleri.Contains(sarf.Id)) // Hareket Azaltım Atlanıyor
                     continue;
 
-                // Example: old total 10, new total 15 and line quantity 4 give 6. When either
-                // total is 0, every scaled line ends up at 1.
-                var yeniMiktar = oncekiToplam * yeniToplam == 0 ?
-                    0 :
+                // Example: old total 10, new total 15 and line quantity 4 give 6. With no previous
+                // total the ratio is 1, so the line keeps its quantity.
+                var yeniMiktar = oncekiToplam == 0 ?
+                    sarf.Miktar :
                     (sarf.Miktar / oncekiToplam) * yeniToplam;
 
                 // A scaled result of 0 becomes 1. KayitUyari rejects zero-quantity material lines.
@@ -1293,16 +1300,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             if (_uretimDTO.Mamuller.Any(x => !string.IsNullOrWhiteSpace(x.MamulKodu) && string.IsNullOrWhiteSpace(x.Birim)))
                 return "Birimi bulunamayan mamul satırları var.";
 
-            // The shares must add up to exactly 100 as double values, so a total like 99.999 from
-            // rounding fails.
-            if (_uretimDTO.Mamuller.Sum(x => x.MaliyetDagitimOrani) != 100)
+            // The shares must add up to 100, compared at decimal precision so floating-point
+            // remainders pass, while a total like 99.999 from rounding fails.
+            if ((decimal)_uretimDTO.Mamuller.Sum(x => x.MaliyetDagitimOrani) != 100)
                 return "Maliyet dağıtım oranı düzenlenmelidir.";
 
             // The rate total is only checked when rates are in use (a sum above 0).
             if (_uretimDTO.MamulSarfHesaplamaYonu == MamulSarfHesaplamaYonu.SarftanMamulHesapla
                 && _uretimDTO.MamulSarfHesaplamaTuru == (int)MamulSarfHesaplamaTuru.Guncelle
                 && _uretimDTO.Mamuller.Sum(x => x.MiktarOran) > 0
-                && _uretimDTO.Mamuller.Sum(x => x.MiktarOran) != 100)
+                && (decimal?)_uretimDTO.Mamuller.Sum(x => x.MiktarOran) != 100)
                 return "Mamul Miktar Oranı Toplamı %100 Değil.";
 
             if (_uretimDTO.Sarflar.Where(x => !string.IsNullOrWhiteSpace(x.SarfKodu)).Count() == 0)
@@ -1950,7 +1957,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             eklenecekIsEmri.BitisTarihi = eklenecekIsEmri.BaslangicTarihi.Add(new TimeSpan(eklenecekIsEmri.SureGun, eklenecekIsEmri.SureSaat, eklenecekIsEmri.SureDakika, eklenecekIsEmri.SureSaniye));
             eklenecekIsEmri.ExtraAciklama = string.Empty;
             eklenecekIsEmri.IstasyondaGoruntulenmeTuru = sonIsEmriDTO.IstasyondaGoruntulenmeTuru;
-            eklenecekIsEmri.IstasyondaGoruntulenmeTarihi = sonIsEmriDTO.IstasyondaGoruntulenmeTarihi;
+            eklenecekIsEmri.IstasyondaGoruntulenmeTarihi = sonIsEmriDTO.IstasyondaGoruntulenmeTarihi == DateTime.MinValue ? DateTime.Now : sonIsEmriDTO.IstasyondaGoruntulenmeTarihi;
 
             IsEmriMakineleriniIstasyondanDoldur(eklenecekIsEmri, _velnonix.MakineDb.Listele());
             IsEmriOperatorleriniTanimdanDoldur(eklenecekIsEmri, _velnonix.OperatorDb.Listele());
