@@ -1042,6 +1042,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Mappers
             target.TarifId = source.TarifId;
             target.TarifIcerik = source.TarifIcerik;
             target.VardiyaId = source.VardiyaId;
+            target.PlanlamaDurumu = source.PlanlamaDurumu;
             target.MiktarBagimlilikDurumAciklamasi = source.MiktarBagimlilikDurumAciklamasi;
             target.PARTNERVM = source.PARTNERVM;
             target.PartnerNo = source.PartnerNo;
