@@ -34,12 +34,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Maliyet
                 }
                 else
                 {
-                    // The first entry of any kind sets the starting price with NetBirimFiyat, not
-                    // the main-unit price used later.
+                    // The first entry of any kind sets the starting price with the main-unit
+                    // price, the same as used later.
                     if (!ilkGiris)
                     {
                         eldekiMiktar += hareket.AMOUNT;
-                        yeniHareketHaricEldekiBirimFiyat = hareket.NetBirimFiyat();
+                        yeniHareketHaricEldekiBirimFiyat = hareket.NetBirimFiyatAnaBirim();
                         ilkGiris = true;
                     }
                     else if (hareket.IOCODE == IOCODE.Giris || hareket.IOCODE == IOCODE.AmbardanGiris)
