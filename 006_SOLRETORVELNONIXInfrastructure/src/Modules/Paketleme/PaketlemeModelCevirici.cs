@@ -137,7 +137,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Paketleme
                 {
                     object obj = row["OlcuModel_" + olcu.Id.ToString()];
                     // No model stored: a fresh measurement is built from the row's keys with an
-                    // empty value, so every entry comes back with one measurement per listed Olcu.
+                    // typed value (empty if none), so every entry comes back with one measurement per listed Olcu.
                     if (DBNull.Value.Equals(obj))
                         tanimliPaketV2.Olculer.Add(new TanimliPaketV2Olcu()
                         {
@@ -148,7 +148,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Paketleme
                             TanimliPaketBaslikId = tanimliPaketV2.TanimliPaketBaslikId,
                             TanimliPaketId = tanimliPaketV2.Id,
                             OlcuId = olcu.Id,
-                            Deger = string.Empty
+                            Deger = row.GetValue<string>("Olcu_" + olcu.Id.ToString()) ?? string.Empty
                         });
                     else
                     {
