@@ -27,7 +27,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         public void TopluEkleGuncelleSil(int calismaAlaniId, List<CALISMAALANIFIRMADONEM> liste)
         {
             // Only records of this workspace are considered for deletion.
-            var dbKayitlar = DbContext.CALISMAALANIFIRMADONEM.Where(x => x.CALISMAALANIID == calismaAlaniId).ToList();
+            var dbKayitlar = DbContext.CALISMAALANIFIRMADONEM.AsNoTracking().Where(x => x.CALISMAALANIID == calismaAlaniId).ToList();
             // Id 0 marks a new record; any positive id is updated, even if it belongs to another
             // workspace.
             var eklenecekler = liste.Where(x => x.ID == 0).ToList();
