@@ -55,7 +55,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         public void EkleGuncelleSil(List<CikisKontrolFormu> liste)
         {
             // Read before the list is attached so the removal check sees the stored set.
-            var aktifCikisKontrolFormlari = ToList();
+            var aktifCikisKontrolFormlari = DbContext.CikisKontrolFormlari.AsNoTracking().Where(x => x.Aktif).ToList();
 
             //Ekle
             liste.Where(x => x.Id == 0).ToList().ForEach(x => DbContext.Add(x));
