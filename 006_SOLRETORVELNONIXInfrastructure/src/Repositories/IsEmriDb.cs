@@ -130,7 +130,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                                             .Where(x => x.Rota.SurecTuru == RotaSurecTuru.Surecli && x.OperasyonSirasi > 1)
                                             .Where(x => x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.Goruntulensin ||
                                                         (x.IstasyondaGoruntulenmeTuru == IsEmriIstasyondaGoruntulenmeTuru.SecilenTarihtenSonraGoruntulensin && x.IstasyondaGoruntulenmeTarihi <= DateTime.Now))
-                                            .Where(x => x.Uretim.IsEmirleri.Where(y => y.OperasyonSirasi < x.OperasyonSirasi).Any(y => y.Durum != IsEmriDurumu.Tamamlandi && x.SurecDevamOnay != 1));
+                                            .Where(x => x.Uretim.IsEmirleri.Where(y => y.OperasyonSirasi < x.OperasyonSirasi).Any(y => y.Durum != IsEmriDurumu.Tamamlandi && y.SurecDevamOnay != 1));
 
             // A null filter means no extra filtering, unlike the other queries, which use the
             // filter unconditionally.
