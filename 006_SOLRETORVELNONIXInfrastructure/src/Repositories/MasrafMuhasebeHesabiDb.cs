@@ -44,7 +44,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                 }
                 else
                 {
-                    DbContext.Entry(item).State = EntityState.Modified;
+                    var mevcut = masrafMuhasebeHesaplari.FirstOrDefault(x => x.Id == item.Id);
+                    if (mevcut != null && !ReferenceEquals(mevcut, item))
+                    {
+                        DbContext.Entry(mevcut).CurrentValues.SetValues(item);
+                        DbContext.Entry(mevcut).State = EntityState.Modified;
+                    }
+                    else
+                    {
+                        DbContext.Entry(item).State = EntityState.Modified;
+                    }
                 }
             }
 
