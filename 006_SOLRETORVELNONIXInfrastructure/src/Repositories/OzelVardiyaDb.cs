@@ -126,9 +126,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             // Overlap test on whole days: a shift from the 3rd to the 5th matches a range from the
             // 5th to the 9th.
             var ilkGun = baslangic.Date;
-            var sonGun = bitis.Date;
+            var sonrakiGun = bitis.Date.AddDays(1);
             return DbContext.OzelVardiyalar
-                .Where(x => x.Aktif && x.BaslangicTarihi <= sonGun && x.BitisTarihi >= ilkGun)
+                .Where(x => x.Aktif && x.BaslangicTarihi < sonrakiGun && x.BitisTarihi >= ilkGun)
                 .Include(x => x.Istasyonlar)
                 .Include(x => x.Operatorler)
                 .OrderBy(x => x.BaslangicTarihi)
