@@ -67,7 +67,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                 foreach (var mamul in isEmri.Uretim.Mamuller)
                 {
                     var ilgiliHareketler = hareketler.Where(x => x.KayitId == mamul.Id);
-                    var revizeHareketleri = isEmri.RevizeReferansi > 0 ? hareketler.Where(x => x.IsEmriId == isEmri.RevizeReferansi && x.KayitId == mamul.Id) : new List<PURETIM>();
+                    var revizeHareketleri = isEmri.RevizeReferansi > 0 ? revizeHareketler.Where(x => x.IsEmriId == isEmri.RevizeReferansi && x.KayitId == mamul.Id) : new List<PURETIM>();
 
                     if (isEmri.Islem != 0)
                     {
@@ -241,6 +241,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                 .GroupBy(x => x.IsEmriId)
                 .Select(x => new { IsEmriId = x.Key, Miktar = x.Sum(y => y.Miktar) })
                 .Select(x => x.Miktar)
+                .DefaultIfEmpty(0)
                 .Min();
 
             var sevk = hareketler.Where(x => x.SevkTuru == ParcaliUretimSevkTuru.Uretim).Sum(y => y.Miktar);
