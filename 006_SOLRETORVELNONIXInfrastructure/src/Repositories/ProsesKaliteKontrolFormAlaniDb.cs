@@ -62,9 +62,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
             // A form with Id of zero or less has no stored fields yet, so the update and remove
             // steps then find nothing to act on.
             List<ProsesKaliteKontrolFormAlani> mevcutKayitlar = kontrolForm.Id > 0 ? FormIdIleBul(kontrolForm.Id) : new List<ProsesKaliteKontrolFormAlani>();
-            List<ProsesKaliteKontrolFormAlani> eklenecekler = alanlar.Where(m => !mevcutKayitlar.Any(x => x.ProsesKaliteKontrolFormuId == m.ProsesKaliteKontrolFormuId)).ToList();
+            List<ProsesKaliteKontrolFormAlani> eklenecekler = alanlar.Where(m => !mevcutKayitlar.Any(x => x.Id == m.Id)).ToList();
             List<ProsesKaliteKontrolFormAlani> degisecekler = alanlar.Where(g => mevcutKayitlar.Any(x => x.ProsesKaliteKontrolFormuId == g.ProsesKaliteKontrolFormuId || x.Sira != g.Sira)).ToList();
-            List<ProsesKaliteKontrolFormAlani> silinecekler = mevcutKayitlar.Where(m => !alanlar.Any(x => x.ProsesKaliteKontrolFormuId == m.ProsesKaliteKontrolFormuId)).ToList();
+            List<ProsesKaliteKontrolFormAlani> silinecekler = mevcutKayitlar.Where(m => !alanlar.Any(x => x.Id == m.Id)).ToList();
 
             eklenecekler.ForEach(x => Ekle(x));
             foreach (ProsesKaliteKontrolFormAlani alan in degisecekler)
