@@ -51,7 +51,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
 
             foreach (var makine in guncellenecekler)
             {
-                DbContext.Entry(makine).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                // DurumAta drops a stored copy loaded above, so a detached incoming machine can be
+                // attached for update.
+                DurumAta(makine, Microsoft.EntityFrameworkCore.EntityState.Modified, x => x.Id);
                 // Equipment is compared per machine against the stored rows, so equipment absent
                 // from the incoming list is deleted.
                 var mevcutEkipmanlar = DbContext.ReceteRotaPlaniMakineEkipmanlar.Where(x => x.ReceteRotaPlaniMakineId == makine.Id).ToList();
@@ -59,7 +61,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                 var guncellenecekEkipmanlar = makine.Ekipmanlar.Where(x => x.Id > 0).ToList();
                 var silinecekEkipmanlar = mevcutEkipmanlar.Where(x => makine.Ekipmanlar.Any(y => y.Id == x.Id) == false).ToList();
 
-                guncellenecekEkipmanlar.ForEach(x => DbContext.Entry(x).State = Microsoft.EntityFrameworkCore.EntityState.Modified);
+                guncellenecekEkipmanlar.ForEach(x => DurumAta(x, Microsoft.EntityFrameworkCore.EntityState.Modified, y => y.Id));
                 eklenecekEkipmanlar.ForEach(x => DbContext.Entry(x).State = Microsoft.EntityFrameworkCore.EntityState.Added);
                 silinecekEkipmanlar.ForEach(x => DbContext.Entry(x).State = Microsoft.EntityFrameworkCore.EntityState.Deleted);
             }
