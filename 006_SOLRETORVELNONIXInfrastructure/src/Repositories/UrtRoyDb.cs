@@ -184,12 +184,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
                     ProjeKodu = urtroy.Uretim.ProjeKodu,
                     BaslangicTarihi = urtroy.BaslangicTarihi,
                     BitisTarihi = urtroy.BitisTarihi,
-                    MamulERPId = mamul.MamulERPId,
-                    MamulKodu = mamul.MamulKodu,
-                    MamulAciklamasi = mamul.MamulAciklamasi,
-                    Birim = mamul.Birim,
-                    Miktar = mamul.Miktar,
-                    Ambar = mamul.Ambar,
+                    MamulERPId = mamul != null ? mamul.MamulERPId : default,
+                    MamulKodu = mamul != null ? mamul.MamulKodu : default,
+                    MamulAciklamasi = mamul != null ? mamul.MamulAciklamasi : default,
+                    Birim = mamul != null ? mamul.Birim : default,
+                    Miktar = mamul != null ? mamul.Miktar : default,
+                    Ambar = mamul != null ? mamul.Ambar : default,
                     IslemTuru = urtroy.Islem
                 });
             }
