@@ -52,8 +52,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 bilgi.Islemler.Add($"Birim ITMUNITA kaydı bulunamadı!");
                 LG_FFF_UNITSETL unitSetL = ctx.UNITSETL.IdIleBul(birimId);
-                carpan1 = unitSetL.CONVFACT1;
-                carpan2 = unitSetL.CONVFACT2;
+                carpan1 = unitSetL?.CONVFACT1 ?? 0;
+                carpan2 = unitSetL?.CONVFACT2 ?? 0;
             }
             else
             {
@@ -80,8 +80,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 bilgi.Islemler.Add($"Hedef birim ITMUNITA kaydı bulunamadı!");
                 LG_FFF_UNITSETL unitSetLHedef = ctx.UNITSETL.IdIleBul(hedefBirimId);
-                hedefCarpan1 = unitSetLHedef.CONVFACT1;
-                hedefCarpan2 = unitSetLHedef.CONVFACT2;
+                hedefCarpan1 = unitSetLHedef?.CONVFACT1 ?? 0;
+                hedefCarpan2 = unitSetLHedef?.CONVFACT2 ?? 0;
             }
             else
             {
