@@ -1240,9 +1240,6 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 {
                     throw new VELNONIXException(CakismaMesaji("İstasyona bağlanan genel vardiya", cakismalar));
                 }
-                // Colliding special shifts are removed before the scope checks below, so they stay
-                // removed even if one of those checks rejects the save.
-                CakisanOzelVardiyalariKaldir(cakismalar);
             }
 
             var vardiyaAdlari = GenelVardiyalariAl(false).ToDictionary(x => x.Id, x => x.Ad);
@@ -1276,6 +1273,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         "kaldırılırsa vardiya TÜM istasyonlarda geçerli olur. Kapsam değişikliğini " +
                         "Çalışma ve Vardiya Yönetimi'ndeki vardiya kartından yapın.");
                 }
+            }
+
+            // Colliding special shifts are removed only after the scope checks above have passed.
+            if (cakismalar.Count > 0)
+            {
+                CakisanOzelVardiyalariKaldir(cakismalar);
             }
 
             using (_velnonix.BeginTransaction())
