@@ -464,8 +464,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     MaliyetDoviz = 0,
                     BirimMaliyet = siparis.BirimFiyat,
                     BirimMaliyetDoviz = 0,
-                    MasrafMerkeziId = masrafMerkezi.LOGICALREF != 0 ? masrafMerkezi.LOGICALREF : masrafMerkezi?.LOGICALREF ?? 0,
-                    MasrafMerkeziKod = masrafMerkezi.CODE != string.Empty ? masrafMerkezi.CODE : masrafMerkezi?.CODE ?? string.Empty,
+                    MasrafMerkeziId = masrafMerkezi?.LOGICALREF ?? 0,
+                    MasrafMerkeziKod = masrafMerkezi?.CODE ?? string.Empty,
                     MiktarM2 = 0,
                     MiktarM3 = 0,
                     PaketMiktari = 0,
@@ -725,12 +725,15 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             if (string.IsNullOrEmpty(raw))
                 return 0;
 
-            // Önce Türkçe kültür (virgülü ondalık olarak kullanan), sonra Invariant (nokta kullananlar).
-            if (double.TryParse(raw, NumberStyles.Any, new CultureInfo("tr-TR"), out var r1))
+            // Virgül içeren metin önce Türkçe kültürle (virgülü ondalık olarak kullanan), diğerleri önce Invariant ile (nokta kullananlar) okunur.
+            if (raw.IndexOf(',') >= 0 && double.TryParse(raw, NumberStyles.Any, new CultureInfo("tr-TR"), out var r1))
                 return r1;
 
             if (double.TryParse(raw, NumberStyles.Any, CultureInfo.InvariantCulture, out var r2))
                 return r2;
+
+            if (double.TryParse(raw, NumberStyles.Any, new CultureInfo("tr-TR"), out var r3))
+                return r3;
 
             return 0;
         }
