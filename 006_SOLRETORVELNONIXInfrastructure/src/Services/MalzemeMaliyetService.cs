@@ -324,9 +324,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var malzemeHareket = new ErpSonMaliyetlerViewModel();
                 malzemeHareket.Stlineref = hareket.LOGICALREF;
                 malzemeHareket.Tarih = hareket.DATE_;
-                // Assumes every movement's slip was loaded; rows with slip id 0 are filtered out
-                // of the lookup above, so such a row would find no slip.
-                malzemeHareket.FisNo = fisler.FirstOrDefault(x => x.LOGICALREF == hareket.STFICHEREF).FICHENO;
+                // Rows with slip id 0 are filtered out of the lookup above, so such a row, or one
+                // whose slip was not loaded, finds no slip and shows an empty slip number.
+                malzemeHareket.FisNo = fisler.FirstOrDefault(x => x.LOGICALREF == hareket.STFICHEREF)?.FICHENO ?? "";
                 malzemeHareket.FisTur = (ERPStokFisSatirTurleri)(hareket.TRCODE);
                 malzemeHareket.Miktar = hareket.AMOUNT;
                 malzemeHareket.BirimMaliyet = hareket.PRICE;
