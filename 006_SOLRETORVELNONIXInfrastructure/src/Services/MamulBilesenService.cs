@@ -105,6 +105,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 throw new VELNONIXException($"'{kod}' kodu zaten kullanılıyor.");
             }
 
+            var barkod = dto.Barkod?.Trim();
+            if (id <= 0)
+            {
+                BarkodCakismaKontrol(barkod, firmaNo, 0);
+            }
+
             MamulBilesen master;
             if (id > 0)
             {
@@ -153,7 +159,6 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // barcode's MamulBilesenId.
             _velnonix.SaveChanges();
 
-            var barkod = dto.Barkod?.Trim();
             if (!string.IsNullOrWhiteSpace(barkod))
             {
                 var mevcutBarkodlar = _velnonix.MamulBilesenBarkodDb.MamulBilesenIdIleListele(master.Id);
