@@ -38,12 +38,13 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             {
                 foreach (var ozellikSetiOzellik in ozellikSetiOzellikler.Where(x => x.OzellikSetId == ozellikSeti.Id))
                 {
+                    // A set may link to an attribute that is inactive or missing, because only
+                    // active attributes were loaded; such links are skipped.
+                    var ozellik = ozellikler.FirstOrDefault(x => x.Id == ozellikSetiOzellik.OzellikId);
+                    if (ozellik == null) continue;
+
                     ozellikSetiOzellik.OzellikSeti = ozellikSeti;
                     ozellikSeti.OzellikSetiOzellikler.Add(ozellikSetiOzellik);
-
-                    // First throws if a set links to an attribute that is inactive or missing,
-                    // because only active attributes were loaded.
-                    var ozellik = ozellikler.First(x => x.Id == ozellikSetiOzellik.OzellikId);
 
                     ozellik.OzellikSetiOzellikler.Add(ozellikSetiOzellik);
                     ozellikSetiOzellik.Ozellik = ozellik;
