@@ -532,6 +532,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 silinecekPaketler.ForEach(x =>
                  {
+                     MamulBilesenPaketBaglantisiniTemizle(x.Id);
                      _velnonix.TanimliPaketV2Db.Sil(x);
                  });
 
