@@ -293,9 +293,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 }
 
 
-                // Route plans were not checked, so a recipe without any route plan throws
-                // KeyNotFoundException here.
-                var devredilecekReceteRotaPlanlari = recetelerRotaPlanlari[recete.Id];
+                // Route plans were not checked, so a recipe without any route plan is copied
+                // without route plans.
+                if (recetelerRotaPlanlari.TryGetValue(recete.Id, out var devredilecekReceteRotaPlanlari))
 
 
                 foreach (var receteRotaPlanlari in devredilecekReceteRotaPlanlari)
@@ -405,20 +405,22 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                     if (oncekiReceteOzellikSetiKaydi != null)
                     {
-                        // The loaded source record object itself is repointed to the new recipe
-                        // and passed to Ekle.
-                        oncekiReceteOzellikSetiKaydi.KayitId = yeniFirmadaOlusanRecete.Id;
-                        oncekiReceteOzellikSetiKaydi.ModulKayitId = yeniFirmadaOlusanRecete.Id;
-                        _velnonix.OzellikSetiKayitlariDb.Ekle(oncekiReceteOzellikSetiKaydi);
+                        // A copy of the loaded source record is pointed to the new recipe and
+                        // passed to Ekle.
+                        var yeniReceteOzellikSetiKaydi = oncekiReceteOzellikSetiKaydi.DeepCopy();
+                        yeniReceteOzellikSetiKaydi.KayitId = yeniFirmadaOlusanRecete.Id;
+                        yeniReceteOzellikSetiKaydi.ModulKayitId = yeniFirmadaOlusanRecete.Id;
+                        _velnonix.OzellikSetiKayitlariDb.Ekle(yeniReceteOzellikSetiKaydi);
 
 
                         // Values are moved only when the recipe has a set record; values without a
                         // set are left as they are.
                         foreach (var oncekiReceteOzellikDegeri in oncekiReceteOzellikDegerleri)
                         {
-                            oncekiReceteOzellikDegeri.KayitId = yeniFirmadaOlusanRecete.Id;
-                            oncekiReceteOzellikDegeri.ModulKayitId = yeniFirmadaOlusanRecete.Id;
-                            _velnonix.OzellikDegerKayitlariDb.Ekle(oncekiReceteOzellikDegeri);
+                            var yeniReceteOzellikDegeri = oncekiReceteOzellikDegeri.DeepCopy();
+                            yeniReceteOzellikDegeri.KayitId = yeniFirmadaOlusanRecete.Id;
+                            yeniReceteOzellikDegeri.ModulKayitId = yeniFirmadaOlusanRecete.Id;
+                            _velnonix.OzellikDegerKayitlariDb.Ekle(yeniReceteOzellikDegeri);
                         }
                     }
 
@@ -448,20 +450,22 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                             if (oncekiReceteMamulOzellikSetiKaydi != null)
                             {
                                 //OzellikSetiKayitlari
-                                oncekiReceteMamulOzellikSetiKaydi.KayitId = receteMamul.Id;
-                                oncekiReceteMamulOzellikSetiKaydi.ModulKayitId = yeniFirmadaOlusanRecete.Id;
+                                var yeniReceteMamulOzellikSetiKaydi = oncekiReceteMamulOzellikSetiKaydi.DeepCopy();
+                                yeniReceteMamulOzellikSetiKaydi.KayitId = receteMamul.Id;
+                                yeniReceteMamulOzellikSetiKaydi.ModulKayitId = yeniFirmadaOlusanRecete.Id;
 
-                                _velnonix.OzellikSetiKayitlariDb.Ekle(oncekiReceteMamulOzellikSetiKaydi);
+                                _velnonix.OzellikSetiKayitlariDb.Ekle(yeniReceteMamulOzellikSetiKaydi);
 
 
                                 //OzellikDegerKayitlari
                                 foreach (var oncekiReceteMamulOzellikDegeri in oncekiReceteMamulOzellikSetiDegerleri)
                                 {
-                                    oncekiReceteMamulOzellikDegeri.KayitId = receteMamul.Id;
-                                    oncekiReceteMamulOzellikDegeri.ModulKayitId = yeniFirmadaOlusanRecete.Id;
+                                    var yeniReceteMamulOzellikDegeri = oncekiReceteMamulOzellikDegeri.DeepCopy();
+                                    yeniReceteMamulOzellikDegeri.KayitId = receteMamul.Id;
+                                    yeniReceteMamulOzellikDegeri.ModulKayitId = yeniFirmadaOlusanRecete.Id;
 
 
-                                    _velnonix.OzellikDegerKayitlariDb.Ekle(oncekiReceteMamulOzellikDegeri);
+                                    _velnonix.OzellikDegerKayitlariDb.Ekle(yeniReceteMamulOzellikDegeri);
                                 }
                             }
                         }
