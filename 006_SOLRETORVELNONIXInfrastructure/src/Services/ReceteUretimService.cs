@@ -451,7 +451,12 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 .ReceteIdIleBul(_recete.Id)
                 .OrderBy(x => x.OperasyonSirasi);
             // The first plan's route sets the process type for all work orders; with no plans,
-            // this throws on null.
+            // no work orders are added.
+            if (!rotaPlanlari.Any())
+            {
+                return;
+            }
+
             var rotaTuru = _velnonix.RotaDb.IdIleBul(rotaPlanlari.FirstOrDefault().RotaId).SurecTuru;
 
             // The reference lists are loaded once for the loop. The machine list is passed down so
@@ -990,6 +995,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             //rota planları bilgisini getirir
             var rotaPlanlari = _velnonix.ReceteRotaPlaniDb.ReceteIdIleBul(_recete.Id).ToList();
 
+            if (rotaPlanlari.Count == 0)
+            {
+                return;
+            }
+
             // Raporlarda ve hesaplamlarda kullanılacak rota tipine göre değişir
             var rotaTuru = _velnonix.RotaDb.IdIleBul(rotaPlanlari.FirstOrDefault().RotaId).SurecTuru;
 
@@ -1209,10 +1219,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             foreach (var isEmri in bagimliIsEmirleri)
             {
-                // Days are left out of the total, so SureGun keeps its old value and only the
-                // hours, minutes and seconds part is scaled. Example: 1 h 30 min 0 s with oran 2
+                // Days are included in the total and folded into the hours below, so SureGun is
+                // cleared. Example: 1 h 30 min 0 s with oran 2
                 // gives 5400 × 2 = 10800 seconds.
-                var yeniSureSaniye = ((isEmri.SureSaat * 3600) + (isEmri.SureDakika * 60) + (isEmri.SureSaniye)) * oran;
+                var yeniSureSaniye = ((isEmri.SureGun * 86400) + (isEmri.SureSaat * 3600) + (isEmri.SureDakika * 60) + (isEmri.SureSaniye)) * oran;
 
                 // TimeSpan.FromSeconds rounds to whole milliseconds; the fraction of a second is
                 // then dropped by taking only the Seconds part.
@@ -1221,6 +1231,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // Whole days are folded back into hours so a result above 24 hours stays in
                 // SureSaat. Example: 30 hours becomes 1 day 6 hours in the TimeSpan, and 1×24+6
                 // gives 30.
+                isEmri.SureGun = 0;
                 isEmri.SureSaat = (timespan.Days * 24) + timespan.Hours;
                 isEmri.SureDakika = timespan.Minutes;
                 isEmri.SureSaniye = timespan.Seconds;

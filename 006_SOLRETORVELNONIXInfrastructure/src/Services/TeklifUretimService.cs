@@ -566,13 +566,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // case. Independent steps keep their duration.
             foreach (var isEmri in uretimDTO.IsEmirleri.Where(x => string.Equals(x.MiktarBagimlilikDurumAciklamasi, "Bağımlı", StringComparison.OrdinalIgnoreCase)))
             {
-                // The hour, minute and second parts are scaled as one total in seconds. SureGun is
-                // not part of that total and stays as it was. Example: 1 h 30 min at ratio 2.5
+                // The day, hour, minute and second parts are scaled as one total in seconds, so
+                // SureGun is cleared below. Example: 1 h 30 min at ratio 2.5
                 // gives 13500 s, which is 3 h 45 min.
-                var yeniSure = TimeSpan.FromSeconds((isEmri.SureSaat * 3600 + isEmri.SureDakika * 60 + isEmri.SureSaniye) * oran);
+                var yeniSure = TimeSpan.FromSeconds((isEmri.SureGun * 86400 + isEmri.SureSaat * 3600 + isEmri.SureDakika * 60 + isEmri.SureSaniye) * oran);
 
-                // Whole days are folded back into hours so the day field is not touched. Example:
+                // Whole days are folded back into hours. Example:
                 // 30 h comes out as Days 1 and Hours 6 and is stored as 30 hours.
+                isEmri.SureGun = 0;
                 isEmri.SureSaat = yeniSure.Days * 24 + yeniSure.Hours;
                 isEmri.SureDakika = yeniSure.Minutes;
                 isEmri.SureSaniye = yeniSure.Seconds;
