@@ -227,7 +227,6 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             }
 
             var turler = KayitTurleriniHazirla(kayitTurleri);
-            var mamulKayitlariVar = turler.Contains(UretimSeriLotKayitTuru.Mamul);
             var guncellenenKayitSayisi = 0;
 
             var planlananSeriLotlar = _velnonix.SeriLotPlanlananDb.UretimIdIleBul(uretimId)
@@ -235,10 +234,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 .ToList();
             foreach (var planlananSeriLot in planlananSeriLotlar)
             {
-                // A single flag decides which foreign key is rewritten for every record in the
-                // batch. When Mamul is among the requested types, Sarf and Fire records that match
-                // are also written to UretimMamulId rather than UretimSarfId.
-                if (mamulKayitlariVar)
+                // Each record's own type decides which foreign key is rewritten: Mamul records
+                // use UretimMamulId, while Sarf and Fire records use UretimSarfId.
+                if (planlananSeriLot.KayitTuru == UretimSeriLotKayitTuru.Mamul)
                 {
                     planlananSeriLot.UretimMamulId = yeniHareketId;
                 }
@@ -256,7 +254,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 .ToList();
             foreach (var gerceklesenSeriLot in gerceklesenSeriLotlar)
             {
-                if (mamulKayitlariVar)
+                if (gerceklesenSeriLot.KayitTuru == UretimSeriLotKayitTuru.Mamul)
                 {
                     gerceklesenSeriLot.UretimMamulId = yeniHareketId;
                 }
