@@ -198,14 +198,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 // Row quantities are added as they stand, while the ERP remaining amount is
                 // converted through the unit factor of the group's first row.
-                kullanimAlt += grup.Sum(x => x.Miktar);
-                kalanAlt += birimler.AltBirimMiktariniHesapla(kaynak.REMAMOUNT);
+                kullanimAlt = grup.Sum(x => x.Miktar);
+                kalanAlt = birimler.AltBirimMiktariniHesapla(kaynak.REMAMOUNT);
+
+                // Compares base-unit totals per source lot transaction.
+                if (kullanimAlt - kalanAlt > 0.0000001)
+                    return true;
             }
 
-            // Compares base-unit totals summed across all source lot transactions, not per
-            // transaction. Sources missing in the ERP or without a unit factor are left out of
-            // both sides.
-            return kullanimAlt - kalanAlt > 0.0000001;
+            // Sources missing in the ERP or without a unit factor are left out.
+            return false;
         }
 
         private List<ISeriLotSatiri> KalanMiktarKontrolSatirlariniAl(short firmaNo, short donemNo, Uretim uretim)
