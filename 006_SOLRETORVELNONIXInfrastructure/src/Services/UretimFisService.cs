@@ -213,8 +213,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                             Aciklama3 = sarf.SarfAciklamasi3,
                             Miktar = tur == UretimFisTur.Fire ? sarf.FireMiktari : sarf.Miktar,
                             Birim = sarf.Birim,
-                            BirimMaliyet = Math.Round(sarf.BirimMaliyet ?? 0, 1),
-                            BirimMaliyetDoviz = Math.Round(sarf.BirimMaliyetDoviz ?? 0, 1),
+                            BirimMaliyet = sarf.BirimMaliyet ?? 0,
+                            BirimMaliyetDoviz = sarf.BirimMaliyetDoviz ?? 0,
                             Sevkedilen = gonderilenFisSatirlari.Where(x => x.UretimHareketId == sarf.Id).Sum(x => x.Miktar),
                             ErpFisNo = string.Empty
                         };
@@ -1309,11 +1309,18 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     _velnonix.UretimEmriRezerveDb.Guncelle(rezerv);
                 }
 
-                // The journal slip is always deleted from the current period; its stored firm and
-                // period are not consulted.
+                // The journal slip is deleted from its stored firm and period; a reference without
+                // them is deleted from the current period.
                 if (muhasebeRefFisi != null)
                 {
-                    periodContext.EMFICHE.Sil(muhasebeRefFisi.ERPFisId);
+                    if (muhasebeRefFisi.FirmaNo != 0 && muhasebeRefFisi.DonemNo != 0 && (muhasebeRefFisi.FirmaNo != firmaNo || muhasebeRefFisi.DonemNo != donemNo))
+                    {
+                        _velnonix.ErpContext.GetFirmContext(muhasebeRefFisi.FirmaNo).GetPeriodContext(muhasebeRefFisi.DonemNo).EMFICHE.Sil(muhasebeRefFisi.ERPFisId);
+                    }
+                    else
+                    {
+                        periodContext.EMFICHE.Sil(muhasebeRefFisi.ERPFisId);
+                    }
                     _velnonix.LFRefDb.Sil(muhasebeRefFisi);
                     _velnonix.LFNODb.Sil(muhasebeNoFisi);
                 }
