@@ -93,7 +93,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 		{
 			// Transitions are read in the order the repository returns them; anything before the
 			// first Yapiliyor is dropped. Each Yapiliyor opens a period and the next transition of
-			// any kind closes it.
+			// another kind closes it.
 			var uretimHareketleri = _velnonix.UretimHareketiDb.UretimIdIleBul(uretimId)
 				.SkipWhile(x => x.Tur != UretimDurumu.Basladi)
 				.ToList();
@@ -110,7 +110,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 				{
 					baslangic = hareket.TamTarih();
 				}
-				else if (baslangic != null)
+				else if (baslangic != null && hareket.Tur != UretimDurumu.Basladi)
 				{
 					// Example: Yapiliyor at 08:00, then a pause at 10:30, then Yapiliyor at 13:00
 					// and done at 14:00 gives 2h30m + 1h = 3h30m.
@@ -398,8 +398,6 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			{
 				yetkiler = _velnonix.YetkiOzelKodDb.KullaniciOzellikYetkiOzelKodlariniAl(kullaniciId);
 			}
-
-			yetkiler = _velnonix.YetkiOzelKodDb.KullaniciOzellikYetkiOzelKodlariniAl(kullaniciId);
 
 			// Values are converted against the permission list, which the converter receives
 			// together with the module and type.
@@ -1376,7 +1374,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 					IsEmirId = item.IsEmriId,
 					IstasyonId = item.IstasyonId,
 					OperasyonId = item.OperasyonId,
-					OperasyonSira = item.OperasyonId,
+					OperasyonSira = item.OperasyonSirasi,
 					MamulId = item.KayitId,
 					Mamul = mamulKodu,
 					OlusturmaId = item.OlusturanId,
