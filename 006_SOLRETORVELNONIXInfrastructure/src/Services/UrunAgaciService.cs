@@ -39,6 +39,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         public List<UrunAgaciDTO> ReceteninVarsayilanAgacListesiniAl(short firmaNo, int receteId)
         {
             AltReceteleriYukle(firmaNo, receteId);
+            _agacListesi = new List<UrunAgaciDTO>();
             // Level-0 rows of the main recipe are the roots; parentId 0 marks them as roots.
             UrunAgaciOlustur(_agacListesi, 0, 0, 0);
             // Costing must follow tree construction because it reads ParentId links and child
