@@ -19,6 +19,7 @@ namespace SOLRETOR.SELNOTIA.ApplicationCore.Text
                 { 'Ç', 'D' },
                 { 'Ğ', 'H' },
                 { 'I', 'İ' },
+                { 'İ', 'J' },
                 { 'Ö', 'P' },
                 { 'Ş', 'T' },
                 { 'Ü', 'V' },
