@@ -84,8 +84,11 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.DTO
             // quantity is multiplied by 5.
             double birimCarpaniFarki = this.AnaBirimCarpani / AnaBirimCarpaniHesapla(carpan1, carpan2);
 
-            // SiparisMiktari, SevkEdilenMiktar and AmbarStokMiktari are left out of the conversion
-            // and keep their previous unit.
+            // SiparisMiktari, SevkEdilenMiktar and AmbarStokMiktari are converted along with the
+            // other quantities.
+            SiparisMiktari *= birimCarpaniFarki;
+            SevkEdilenMiktar *= birimCarpaniFarki;
+            AmbarStokMiktari *= birimCarpaniFarki;
             BekleyenMiktar *= birimCarpaniFarki;
             UretilenMiktar *= birimCarpaniFarki;
             RezerveMiktar *= birimCarpaniFarki;
