@@ -36,7 +36,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Filters
             {
                 query = query.Where(x => x.Bitis <= BitisTarihiSon);
             }
-            if(VardiyaId !=0)
+            if(VardiyaId.HasValue && VardiyaId !=0)
             {
                 query = query.Where(x => x.VardiyaId == VardiyaId);
             }
