@@ -24,11 +24,10 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Filters
                 query = query.Where(x => Idleri.Contains(x.Id));
             }
 
-            // When MasrafGrubuId has a value, the condition applied compares Id with the Id
-            // property. MasrafGrubuId itself never appears in the predicate.
+            // When MasrafGrubuId has a value, only expenses in that group are kept.
             if (MasrafGrubuId.HasValue)
             {
-                query = query.Where(x => x.Id == Id);
+                query = query.Where(x => x.MasrafGrubuId == MasrafGrubuId);
             }
             if (Aktif != null)
             {
