@@ -22,7 +22,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
         [Column("CariUnvan")]
 		public string CariUnvan { get; set; }
         [Column("MaliyetKartiRef")]
-		public int MaliyetKartiId { get; set; }
+		public int? MaliyetKartiId { get; set; }
         [Column("Aktif")]
 		public bool Aktif { get; set; }
         [MaxLength(200)]
