@@ -555,16 +555,15 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
 
         /// <summary>
         /// Compares calendar days only, so a holiday that begins in the afternoon still covers the
-        /// whole starting day. The loop steps one day at a time from Baslangic, which keeps its
-        /// time of day. Example: Baslangic 10:00 on the 1st and Bitis 09:00 on the 3rd visit only
-        /// the 1st and the 2nd, because 10:00 on the 3rd is past Bitis. So the last day counts only
-        /// when its time of day is at or after the start's. When Bitis is before Baslangic, the
-        /// result is always false.
+        /// whole starting day. The loop steps one day at a time from the calendar day of Baslangic
+        /// to the calendar day of Bitis. Example: Baslangic 10:00 on the 1st and Bitis 09:00 on the
+        /// 3rd visit the 1st, the 2nd and the 3rd. When Bitis falls on an earlier calendar day than
+        /// Baslangic, the result is always false.
         /// </summary>
         public bool TatilGunuMu(DateTime d)
         {
             // Each pass adds one day, so a long period costs one comparison per day it spans.
-            for (DateTime i = Baslangic; i <= Bitis; i = i.AddDays(1.0))
+            for (DateTime i = Baslangic.Date; i <= Bitis.Date; i = i.AddDays(1.0))
             {
                 if (i.Date == d.Date)
                 {
