@@ -28,7 +28,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
         {
             // Steps a day at a time from BASLANGIC, so the loop runs once per day of the holiday,
             // e.g. 1 to 3 March is three checks.
-            for(DateTime gun = BASLANGIC; gun <= BITIS; gun = gun.AddDays(1))
+            for(DateTime gun = BASLANGIC.Date; gun <= BITIS.Date; gun = gun.AddDays(1))
             {
                 if(gun.Date == d.Date)
                 {
