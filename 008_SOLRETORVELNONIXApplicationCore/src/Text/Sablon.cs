@@ -59,7 +59,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Text
                 baslangic--;
             }
 
-            return baslangic == deger.Length ? deger : deger.Substring(baslangic);
+            return baslangic == deger.Length ? string.Empty : deger.Substring(baslangic);
         }
     }
 }
