@@ -127,6 +127,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Utils {
             if (deger is bool) return !(bool)deger;
             if (deger is DateTime) return (DateTime)deger == DateTime.MinValue;
             if (deger is Enum) return Convert.ToInt64(deger, CultureInfo.InvariantCulture) == 0;
+            if (deger is char) return (char)deger == '\0';
             // Only numeric zero counts as empty; Guid and other structs are never empty, so
             // Guid.Empty is still recorded on insert.
             return (deger.GetType().IsPrimitive || deger is decimal) && Convert.ToDouble(deger, CultureInfo.InvariantCulture) == 0;
