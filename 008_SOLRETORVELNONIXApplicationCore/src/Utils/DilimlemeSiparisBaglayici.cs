@@ -25,8 +25,20 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Utils
                 throw new ArgumentNullException(nameof(siparisler));
             }
 
+            var siparisListesi = siparisler.ToList();
+            var eslesmeyen = siparisListesi.FirstOrDefault(x =>
+                !plan.BagliSiparisler.Any(y => y.SiparisSatiriId == x.SiparisSatiriId)
+                && x.UretimMiktari > 0
+                && MamulBul(plan, x) == null);
+            if (eslesmeyen != null)
+            {
+                throw new VELNONIXException(
+                    eslesmeyen.SiparisNo + " siparişindeki " + eslesmeyen.MalzemeKodu +
+                    " malzemesi dilimleme reçetesinin mamulleri arasında yok.");
+            }
+
             var baglanan = new List<DilimlemeSiparisSatiriDTO>();
-            foreach (var siparis in siparisler)
+            foreach (var siparis in siparisListesi)
             {
                 // Already-linked lines and lines with no positive production quantity are skipped
                 // silently, so calling Bagla twice with the same lines links nothing new.
@@ -34,8 +46,8 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Utils
                     || siparis.UretimMiktari <= 0)
                     continue;
 
-                // The throw happens mid-loop, so lines linked before the failing one stay linked
-                // in the plan.
+                // All lines are checked before any is linked, so this throw is not reached after
+                // earlier lines were linked.
                 if (MamulBul(plan, siparis) == null)
                 {
                     throw new VELNONIXException(
