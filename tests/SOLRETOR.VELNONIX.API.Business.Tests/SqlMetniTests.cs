@@ -67,6 +67,15 @@ public class SqlMetniTests
     }
 
     [Fact]
+    public void Select_PaketTablosundanOkur()
+    {
+        var kayit = new Kayit();
+        kayit.GetTable<Paket>().Select().ToList();
+
+        Assert.Equal("SELECT [ID] AS [Id], [ACK] AS [Ad], [BARKOD] AS [Barkod] FROM [PAKET]", kayit.Sorgu);
+    }
+
+    [Fact]
     public void Insert_KontrolSevkKimligiGondermez()
     {
         Assert.Equal("INSERT INTO [KONTROLSEVK] ([FORMTANIMREF],[MODUL],[UREF],[TUR],[LOGICALREF],[CODE],[NAME],[BIRIM],[MIKTAR],[MIKTARKONTROL],[ONAY],[EN],[BOY],[YUKSEKLIK],[DESI],[ACK])"

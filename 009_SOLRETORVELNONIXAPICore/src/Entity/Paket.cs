@@ -5,7 +5,7 @@ namespace SOLRETOR.VELNONIX.API.Core.Entity
     /// <summary>
     /// A package with a display name and a barcode. Both values may be null.
     /// </summary>
-    [Table("ID")]
+    [Table("PAKET")]
     public class Paket
     {
         [Column("ID")]
