@@ -109,9 +109,9 @@ namespace SOLRETOR.VELNONIX.API.Config
                 if (_serviceController.Status == ServiceControllerStatus.Running)
                 {
                     _serviceController.Stop();
-                    // Blocks the UI thread until the service reports the target state; the timer
-                    // does not tick meanwhile.
-                    _serviceController.WaitForStatus(ServiceControllerStatus.Stopped);
+                    // Blocks the UI thread until the service reports the target state or 30 seconds
+                    // pass; the timer does not tick meanwhile.
+                    _serviceController.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
                 }
                 else if (_serviceController.Status == ServiceControllerStatus.Stopped)
                 {
@@ -119,7 +119,7 @@ namespace SOLRETOR.VELNONIX.API.Config
                     // service will actually read, discarding unsaved edits.
                     InitializeComponents();
                     _serviceController.Start();
-                    _serviceController.WaitForStatus(ServiceControllerStatus.Running);
+                    _serviceController.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 }
             }
             catch (Exception ex)

@@ -110,9 +110,9 @@ namespace SOLRETOR.Config
                 if (_serviceController.Status == ServiceControllerStatus.Running)
                 {
                     _serviceController.Stop();
-                    // WaitForStatus has no timeout here, so the UI thread blocks and ticks stop
-                    // until the service settles.
-                    _serviceController.WaitForStatus(ServiceControllerStatus.Stopped);
+                    // The UI thread blocks and ticks stop until the service settles or 30 seconds
+                    // pass.
+                    _serviceController.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
                 }
                 else if (_serviceController.Status == ServiceControllerStatus.Stopped)
                 {
@@ -121,7 +121,23 @@ namespace SOLRETOR.Config
                     InitializeComponents();
 
                     _serviceController.Start();
-                    _serviceController.WaitForStatus(ServiceControllerStatus.Running);
+                    // The wait runs one timer interval at a time and ends early if the service
+                    // falls back to Stopped.
+                    while (true)
+                    {
+                        try
+                        {
+                            _serviceController.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromMilliseconds(_timer.Interval));
+                            break;
+                        }
+                        catch (System.ServiceProcess.TimeoutException)
+                        {
+                            if (_serviceController.Status == ServiceControllerStatus.Stopped)
+                            {
+                                break;
+                            }
+                        }
+                    }
                 }
             }
             catch (Exception ex)

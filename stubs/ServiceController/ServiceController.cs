@@ -75,6 +75,26 @@ namespace System.ServiceProcess
             }
         }
 
+        /// <summary>
+        /// As on Windows, throws System.ServiceProcess.TimeoutException when the state is not
+        /// reached within the timeout.
+        /// </summary>
+        public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
+        {
+            DateTime baslangic = DateTime.UtcNow;
+            Refresh();
+            while (Status != desiredStatus)
+            {
+                if (DateTime.UtcNow - baslangic > timeout)
+                {
+                    throw new TimeoutException("Time out has expired and the operation has not been completed.");
+                }
+
+                Thread.Sleep(250);
+                Refresh();
+            }
+        }
+
         private ServiceControllerStatus DurumOku()
         {
             lock (_servisDurumlari)
@@ -92,6 +112,21 @@ namespace System.ServiceProcess
             }
 
             _status = null;
+        }
+    }
+
+    public class TimeoutException : SystemException
+    {
+        public TimeoutException()
+        {
+        }
+
+        public TimeoutException(string message) : base(message)
+        {
+        }
+
+        public TimeoutException(string message, Exception innerException) : base(message, innerException)
+        {
         }
     }
 }
