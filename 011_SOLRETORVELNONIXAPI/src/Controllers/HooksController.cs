@@ -27,7 +27,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
 
             using (var requestBodyStream = new MemoryStream())
             {
-                Request.Body.CopyTo(requestBodyStream);
+                Request.Body.CopyToAsync(requestBodyStream).GetAwaiter().GetResult();
                 requestBodyStream.Position = 0;
 
                 using (var reader = new StreamReader(requestBodyStream))
@@ -50,7 +50,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
             foreach (var hook in hooks)
             {
                 var stringContent = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
-                var client = new System.Net.Http.HttpClient();
+                using var client = new System.Net.Http.HttpClient();
 
                 if (!string.IsNullOrWhiteSpace(hook.Token))
                 {
