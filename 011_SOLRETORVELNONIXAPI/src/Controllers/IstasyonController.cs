@@ -39,7 +39,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
             var database = new IstasyonDatabase(this.Veritabani());
             database.IsEmriSurecDevamOnayDegistir(urtroyId, deger);
 
-            return new JsonResult(new { basarili = false });
+            return new JsonResult(new { basarili = true });
         }
 
         [HttpGet("{id}/Operasyon/SureciBekleyenler")]
