@@ -169,7 +169,7 @@ public class UretimlerController : VELNONIXController
         }
 
         Dosya? dosya = _velnonix.DosyaDb.IdIleBul(uretim.DosyaVeritabani, gorselId);
-        if (dosya == null)
+        if (dosya == null || dosya.ModulId != uretimId || (dosya.Tur != DosyaTuru.UretimMamul && dosya.Tur != DosyaTuru.UretimHammadde))
         {
             return NotFound();
         }
