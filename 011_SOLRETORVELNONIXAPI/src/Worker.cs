@@ -60,9 +60,9 @@ namespace SOLRETOR.VELNONIX.API
 
             foreach (var webhookTask in webhookTasks)
             {
-                var httpClient = new HttpClient();
+                using var httpClient = new HttpClient();
                 var httpMethod = new HttpMethod(webhookTask.Webhook.HttpMethod);
-                var request = new HttpRequestMessage(httpMethod, webhookTask.Webhook.Url);
+                using var request = new HttpRequestMessage(httpMethod, webhookTask.Webhook.Url);
                 request.Content = new StringContent(webhookTask.Payload, Encoding.UTF8, "application/json");
 
                 // Built before sending so the request text is kept even when SendAsync throws.
@@ -70,7 +70,7 @@ namespace SOLRETOR.VELNONIX.API
 
                 try
                 {
-                    var response = await httpClient.SendAsync(request, cancellationToken);
+                    using var response = await httpClient.SendAsync(request, cancellationToken);
 
                     // A non-success status is recorded as a failed attempt rather than thrown.
                     webhookTask.IsSucceed = response.IsSuccessStatusCode;
