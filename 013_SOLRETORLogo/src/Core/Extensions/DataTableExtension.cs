@@ -86,12 +86,12 @@ namespace SOLRETOR.Logo.Core.Extensions
             // SQLite returns INTEGER columns as Int64 even when the declared type is smaller; most models
             // declare `int`/`short`, so these conversions need to be explicit rather than relying on
             // IsAssignableFrom (which would be a downcast).
-            if (columnType == typeof(long) && propertyType == typeof(int))
+            if (columnType == typeof(long) && (propertyType == typeof(int) || propertyType == typeof(int?)))
             {
                 return ConversionKind.LongToInt;
             }
 
-            if (columnType == typeof(long) && propertyType == typeof(short))
+            if (columnType == typeof(long) && (propertyType == typeof(short) || propertyType == typeof(short?)))
             {
                 return ConversionKind.LongToShort;
             }
