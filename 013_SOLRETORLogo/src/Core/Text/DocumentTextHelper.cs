@@ -48,13 +48,20 @@ namespace SOLRETOR.Logo.Core.Text
                         s.WriteByte(0);
                     }
 
-                    // This chunks by character count. It is one byte per character in code page
+                    // This chunks by encoded byte count. It is one byte per character in code page
                     // 1254, so 600 characters at 255 become chunks of 255, 255 and 90.
-                    for (int i = 0; i < line.Length; i += maximumLineLength)
+                    for (int i = 0; i < line.Length; )
                     {
-                        var b = encoding.GetBytes(line.Substring(i, Math.Min(line.Length - i, maximumLineLength)));
+                        int count = Math.Min(line.Length - i, maximumLineLength);
+                        var b = encoding.GetBytes(line.Substring(i, count));
+                        while (b.Length > maximumLineLength && count > 1)
+                        {
+                            count--;
+                            b = encoding.GetBytes(line.Substring(i, count));
+                        }
                         s.WriteByte((byte)b.Length);
                         s.Write(b, 0, b.Length);
+                        i += count;
                     }
                 }
 
