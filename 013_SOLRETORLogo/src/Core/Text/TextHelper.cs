@@ -21,7 +21,7 @@ namespace SOLRETOR.Logo.Core.Text
             var numbers = new Dictionary<char, char> { { 'Z', 'A' }, { 'z', 'a' }, { '9', '0' } };
             // Turkish letters are not next to their successors in Unicode, so the next letter is
             // looked up in this table. 'I' is followed by 'İ'.
-            var specialLetters = new Dictionary<char, char> { { 'Ç', 'D' }, { 'Ğ', 'H' }, { 'I', 'İ' }, { 'Ö', 'P' },
+            var specialLetters = new Dictionary<char, char> { { 'Ç', 'D' }, { 'Ğ', 'H' }, { 'I', 'İ' }, { 'İ', 'J' }, { 'Ö', 'P' },
                                                               { 'Ş', 'T' }, { 'Ü', 'V' }, { 'ç', 'd' }, { 'ğ', 'h' },
                                                               { 'ı', 'i' }, { 'ö', 'p' }, { 'ş', 't' }, { 'ü', 'v' } };
             bool foundInitial = false;
