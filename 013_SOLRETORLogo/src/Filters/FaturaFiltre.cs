@@ -108,7 +108,7 @@ namespace SOLRETOR.Logo.Filters
             }
             else if (IadeEdildi == false)
             {
-                conditionBuilder.Add($"INVOICE.LOGICALREF IN (SELECT INVOICEREF FROM {context.Table<LG_FFF_PP_STLINE>()} WHERE LOGICALREF NOT IN (SELECT SOURCELINK FROM {context.Table<LG_FFF_PP_STLINE>()}))");
+                conditionBuilder.Add($"INVOICE.LOGICALREF NOT IN (SELECT INVOICEREF FROM {context.Table<LG_FFF_PP_STLINE>()} WHERE LOGICALREF IN (SELECT SOURCELINK FROM {context.Table<LG_FFF_PP_STLINE>()}))");
             }
         }
     }
