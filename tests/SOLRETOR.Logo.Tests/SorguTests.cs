@@ -77,6 +77,14 @@ public class SorguTests
     }
 
     [Fact]
+    public void MalzemeBul_GenisAramaAlanIcindeArar()
+    {
+        Donem().FirmContext.ITEMS.Bul(new MalzemeFiltre { Ara = "vida" });
+
+        Assert.Contains("ITEMS.CODE COLLATE Latin1_General_CI_AI LIKE '%vida%'", _db.Komutlar.Last().Sql);
+    }
+
+    [Fact]
     public void SiparisEkle_BaslikVeSatirlariParametreyleYazar()
     {
         var kimlik = 100m;

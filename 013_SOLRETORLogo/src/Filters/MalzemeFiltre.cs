@@ -208,10 +208,10 @@ namespace SOLRETOR.Logo.Filters
         /// <returns></returns>
         private static string AramaKosulu(string arama)
         {
-            // No wildcards are added here, so the escaped text is used as the whole LIKE pattern.
+            // The escaped text is wrapped in wildcards, so it may match anywhere within each field.
             // The CI_AI collation makes all ten comparisons ignore case and accents.
             ParameterHelper parameterHelper = new ParameterHelper();
-            string karsilastirilacak = parameterHelper.EscapeLikeString(arama);
+            string karsilastirilacak = "%" + parameterHelper.EscapeLikeString(arama) + "%";
             return "(ITEMS.CODE COLLATE Latin1_General_CI_AI " + "LIKE '" + karsilastirilacak + "' OR ITEMS.NAME COLLATE Latin1_General_CI_AI LIKE '" + karsilastirilacak + "' OR ITEMS.NAME3 COLLATE Latin1_General_CI_AI " + "LIKE '" + karsilastirilacak + "' OR ITEMS.NAME4 COLLATE Latin1_General_CI_AI LIKE '" + karsilastirilacak + "' OR ITEMS.STGRPCODE COLLATE " + "Latin1_General_CI_AI LIKE '" + karsilastirilacak + "' OR ITEMS.SPECODE COLLATE Latin1_General_CI_AI LIKE '" + karsilastirilacak + "' " + "OR ITEMS.SPECODE2 COLLATE Latin1_General_CI_AI LIKE '" + karsilastirilacak + "' OR ITEMS.SPECODE3 COLLATE Latin1_General_CI_AI " + "LIKE '" + karsilastirilacak + "' OR ITEMS.SPECODE4 COLLATE Latin1_General_CI_AI LIKE '" + karsilastirilacak + "' OR ITEMS.SPECODE5 COLLATE " + "Latin1_General_CI_AI LIKE '" + karsilastirilacak + "')";
         }
         /// <summary>
