@@ -65,10 +65,14 @@ namespace SOLRETOR.Logo
         /// </summary>
         public FirmContext GetFirmContext(short firmNumber) {
             Check.FirmNo(firmNumber, nameof(firmNumber));
-            // The cache is static and shared by all contexts in the process, including ones with
-            // other connection strings, and an empty result is cached too, so a firm added later
-            // is not picked up.
-            string databaseName = _firmDatabaseCache.GetOrAdd(firmNumber, nr => this.CAPIFIRM.FirmaNoIleBul(nr)?.DBNAME ?? string.Empty);
+            // The cache belongs to this context only, and an empty result is not cached, so a
+            // firm added later is picked up.
+            if(!_firmDatabaseCache.TryGetValue(firmNumber, out string databaseName)) {
+                databaseName = this.CAPIFIRM.FirmaNoIleBul(firmNumber)?.DBNAME ?? string.Empty;
+                if(!string.IsNullOrEmpty(databaseName)) {
+                    _firmDatabaseCache[firmNumber] = databaseName;
+                }
+            }
             IDbHelper databaseToUse = this.Database;
             if(!string.IsNullOrEmpty(databaseName)) {
                 // Secondary helpers are created once per database name and kept by the
@@ -116,6 +120,6 @@ namespace SOLRETOR.Logo
         /// <summary>
         /// Keyed by firm number only; see GetFirmContext.
         /// </summary>
-        private static readonly ConcurrentDictionary<short, string> _firmDatabaseCache = new ConcurrentDictionary<short, string>();
+        private readonly ConcurrentDictionary<short, string> _firmDatabaseCache = new ConcurrentDictionary<short, string>();
     }
 }

@@ -49,6 +49,18 @@ public class BaglamTests
     }
 
     [Fact]
+    public void GetFirmContext_HerBaglamKendiSunucusununVeritabaniniKullanir()
+    {
+        var birinci = FirmaVeritabaniIle(13, "LOGO_A13");
+        var ikinci = FirmaVeritabaniIle(13, "LOGO_B13");
+
+        new LogoContext(birinci).GetFirmContext(13);
+        new LogoContext(ikinci).GetFirmContext(13);
+
+        Assert.Equal("LOGO_B13", Assert.Single(ikinci.Ikincil).Ad);
+    }
+
+    [Fact]
     public void Islem_SonradanEklenenVeritabaniniKatarVeOnceIkincileriOnaylar()
     {
         var ana = FirmaVeritabaniIle(11, "LOGO_F11");
