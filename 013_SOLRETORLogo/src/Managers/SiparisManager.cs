@@ -160,6 +160,7 @@ namespace SOLRETOR.Logo.Managers
             // recompute them and would throw after the quantities were already written.
             if (new[] { anaSatir }.Concat(oransalAltSatirlar).Any(EkVergiliMi))
                 throw new InvalidOperationException($"Ek vergili sipariş satırının miktarı değiştirilemez. Fiş No: {_siparis.FICHENO}, Satır No: {anaSatir.LINENO_}");
+            FisAltiEkVergiKontrolu(Enumerable.Empty<LG_FFF_PP_ORFLINE>());
 
             // AMOUNT = 0 olan bir satırın miktarı artırılamaz; aşağıda AMOUNT ile bölme yapıldığı için
             // (0/0 = NaN) bu koruma açıkça tutulmaktadır.
@@ -207,6 +208,8 @@ namespace SOLRETOR.Logo.Managers
                 x => x != satir && !AltSatirMi(x) && TutarSatiriMi(x));
             if (!kalanTutarSatirlari.Any())
                 throw new InvalidOperationException($"Siparişin tüm malzeme/hizmet satırları kaldırılamaz; sipariş iptal edilmelidir. Fiş No: {_siparis.FICHENO}");
+
+            FisAltiEkVergiKontrolu(altSatirlar.Concat(new[] { satir }));
 
             // The main line and the lines attached to it are removed before renumbering; a line
             // left in the recompute set would otherwise be recomputed after its removal.
@@ -610,6 +613,19 @@ namespace SOLRETOR.Logo.Managers
                 satir.RESERVEAMOUNT = miktar;
             // Fiyat değişmiyor; tutar tekrar (TOTAL = AMOUNT * PRICE) hesaplanır.
             _hesaplanacakSatirlar.Add(satir);
+        }
+
+        /// <summary>
+        /// Sabit tutarlı fiş altı indirim/masraf varken tüm tutar satırları yeniden hesaplanacağından, kalan
+        /// satırlarda ek vergili tutar satırı bulunmasına izin vermez.
+        /// </summary>
+        private void FisAltiEkVergiKontrolu(IEnumerable<LG_FFF_PP_ORFLINE> silinecekler)
+        {
+            var kalanSatirlar = _siparis.Satirlar.Except(silinecekler).ToList();
+            bool sabitTutarliFisAltiVar = kalanSatirlar.Any(x => x.GLOBTRANS == 1 && IndirimMasrafSatiriMi(x) && !OranliMi(x));
+            var ekVergiliSatir = kalanSatirlar.Where(TutarSatiriMi).FirstOrDefault(EkVergiliMi);
+            if (sabitTutarliFisAltiVar && ekVergiliSatir != null)
+                throw new InvalidOperationException($"Sabit tutarlı fiş altı indirim/masraf bulunan siparişte ek vergili satır yeniden hesaplanamaz. Fiş No: {_siparis.FICHENO}, Satır No: {ekVergiliSatir.LINENO_}");
         }
 
         private LG_FFF_PP_ORFLINE SatirAl(int indeks)
