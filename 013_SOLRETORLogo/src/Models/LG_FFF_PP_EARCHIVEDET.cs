@@ -30,17 +30,16 @@ namespace SOLRETOR.Logo.Models
         public string INTSALESADDR { get; set; }
         [MaxLength(51)]
         public string INTPAYMENTDESC { get; set; }
-        [MaxLength(51)]
         public EARCHIVEDET_INTPAYMENTTYPE INTPAYMENTTYPE { get; set; }
-        public string INTPAYMENTAGENT { get; set; }
         [MaxLength(51)]
+        public string INTPAYMENTAGENT { get; set; }
         public int INTPAYMENTDATE { get; set; }
+        [MaxLength(51)]
         public string OCKSERIALNUMBER { get; set; }
         [MaxLength(51)]
         public string OCKZNUMBER { get; set; }
         [MaxLength(51)]
         public string OCKFICHENUMBER { get; set; }
-        [MaxLength(51)]
         public int OCKFICHEDATE { get; set; }
         public int STFREF { get; set; }
         public short ISCOMP { get; set; }
