@@ -151,7 +151,8 @@ BEGIN
     DECLARE borc_cursor CURSOR FOR
     SELECT Id, Tarih, Saat, Borc, KapatilanTutar
     FROM #BORCLAR
-    WHERE KapatilanTutar < Borc;
+    WHERE KapatilanTutar < Borc
+    ORDER BY Tarih, Saat;
 
     OPEN borc_cursor;
 
