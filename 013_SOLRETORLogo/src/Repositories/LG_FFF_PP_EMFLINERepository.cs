@@ -19,6 +19,8 @@ namespace SOLRETOR.Logo.Repositories
         /// </summary>
         public List<LG_FFF_PP_EMFLINE> FisIdleriIleBul(List<int> fisIdleri)
         {
+            if (fisIdleri?.Count == 0)
+                return new List<LG_FFF_PP_EMFLINE>();
             return Select()
                 .From<LG_FFF_PP_EMFLINE>()
                 .Where($"ACCFICHEREF IN ({string.Join(",", fisIdleri)})")
