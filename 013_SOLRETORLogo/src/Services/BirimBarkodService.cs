@@ -63,8 +63,8 @@ namespace SOLRETOR.Logo.Services
             }
             else if (malzemeAciklamalari != null)
             {
-                // ToDictionary throws if two items share the same NAME.
-                var malzemelerByName = malzemeler.ToDictionary(x => x.NAME);
+                // When several items share a NAME, only the first one read is used; items without a NAME are skipped.
+                var malzemelerByName = malzemeler.Where(x => x.NAME != null).GroupBy(x => x.NAME).ToDictionary(g => g.Key, g => g.First());
                 foreach (var malzemeAciklama in malzemeAciklamalari)
                 {
                     LG_FFF_ITEMS malzeme;
