@@ -226,10 +226,15 @@ namespace SOLRETOR.Logo.Services
                                         $"Seri/Lot giriş hareketi bulunamadı. Malzeme: {item.CODE}. INSLTRANSREF: {sltrans.INSLTRANSREF}");
                                 }
 
-                                // Converts the outgoing lot amount into the unit of the entry
-                                // record before comparing it with the remaining amount. For
+                                // Converts the outgoing lot amounts in this slip that draw on the
+                                // same entry record into its unit and adds them up before comparing
+                                // the total with the remaining amount. For
                                 // example, amount 2 with UINFO1 1 and UINFO2 12 gives 24.
-                                var inamount = sltrans.AMOUNT / sltrans.UINFO1 * sltrans.UINFO2;
+                                var inamount = stfiche.STLINES
+                                    .SelectMany(x => x.SLTRANS)
+                                    .Where(x => (x.IOCODE == IOCODE.Cikis || x.IOCODE == IOCODE.AmbardanCikis) &&
+                                                x.INSLTRANSREF == sltrans.INSLTRANSREF)
+                                    .Sum(x => x.AMOUNT / x.UINFO1 * x.UINFO2);
                                 if (sltransGirisKaydi.REMAMOUNT < inamount)
                                 {
                                     throw new InvalidOperationException(
