@@ -128,7 +128,6 @@ namespace SOLRETOR.Logo.Services
             // Movements dated after the current moment are left out.
             slTransFiltre.TarihSon = DateTime.Now;
             slTransFiltre.IOKodlari.Add(IOCODE.Giris);
-            slTransFiltre.IOKodlari.Add(IOCODE.Cikis);
             slTransFiltre.AmbarNo = ambarNo;
             slTransFiltre.LPRODSTAT = 0;
             slTransFiltre.STATUS = 0;
