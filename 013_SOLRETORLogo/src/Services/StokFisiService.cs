@@ -114,7 +114,7 @@ namespace SOLRETOR.Logo.Services
             // These three slip types are dispatch notes. If an e-invoice or e-archive detail is
             // attached and no carrier code is given, the detail must name the driver and the
             // plate.
-            var irsaliye = stfiche.TRCODE == STFICHE_TRCODE.PerakendeSatisIadeIrsaliyesi || stfiche.TRCODE == STFICHE_TRCODE.ToptanSatisIrsaliyesi || stfiche.TRCODE == STFICHE_TRCODE.SatinalmaIadeIrsaliyesi;
+            var irsaliye = stfiche.TRCODE == STFICHE_TRCODE.PerakendeSatisIrsaliyesi || stfiche.TRCODE == STFICHE_TRCODE.ToptanSatisIrsaliyesi || stfiche.TRCODE == STFICHE_TRCODE.SatinalmaIadeIrsaliyesi;
             if (irsaliye && stfiche.EINVOICEDET != null && string.IsNullOrWhiteSpace(stfiche.SHPAGNCOD) && (string.IsNullOrWhiteSpace(stfiche.EINVOICEDET.DRIVERNAME1) || string.IsNullOrWhiteSpace(stfiche.EINVOICEDET.DRIVERSURNAME1) || string.IsNullOrWhiteSpace(stfiche.EINVOICEDET.DRIVERTCKNO1) || string.IsNullOrWhiteSpace(stfiche.EINVOICEDET.PLATENUM1)))
             {
                 throw new InvalidOperationException("Taşıyıcı Kodu veya Sürücü Adı, Sürücü Soyadı, Sürücü TC, Plaka gereklidir");
@@ -316,12 +316,17 @@ namespace SOLRETOR.Logo.Services
                                     throw new InvalidOperationException($"Giriş hareketinin stok yeri ile çıkış stok yeri farklı olamaz. Malzeme: {item.CODE}. INSLTRANSREF: {sltrans.INSLTRANSREF}. Giriş Stok Yeri Id: {girisslTrans.LOCREF}. Çıkış Stok Yeri Id: {sltrans.LOCREF}");
                                 }
 
-                                // Converts the slip quantity into the unit the entry movement's
-                                // remaining amount is kept in by dividing by UINFO1 and
+                                // Converts the outgoing quantities in this slip that draw on the
+                                // same entry movement into the unit its remaining amount is kept
+                                // in and adds them up, by dividing by UINFO1 and
                                 // multiplying by UINFO2. For example, AMOUNT 2 with UINFO1 1 and
                                 // UINFO2 12 gives 24. Both factors were checked as non-zero above,
                                 // so the division cannot be by zero.
-                                var miktar = sltrans.AMOUNT / sltrans.UINFO1 * sltrans.UINFO2;
+                                var miktar = stfiche.STLINES
+                                    .SelectMany(x => x.SLTRANS)
+                                    .Where(x => (x.IOCODE == IOCODE.Cikis || x.IOCODE == IOCODE.AmbardanCikis) &&
+                                                x.INSLTRANSREF == sltrans.INSLTRANSREF)
+                                    .Sum(x => x.AMOUNT / x.UINFO1 * x.UINFO2);
                                 if (girisslTrans.REMAMOUNT < miktar)
                                 {
                                     throw new InvalidOperationException($"Kullanılan seri/lot miktarı kalan miktarı aşıyor. Malzeme: {item.CODE}. INSLTRANSREF: {sltrans.INSLTRANSREF}");
