@@ -83,9 +83,9 @@ namespace SOLRETOR.SELNOTIA.API.Config
                 if (_serviceController.Status == ServiceControllerStatus.Running)
                 {
                     _serviceController.Stop();
-                    // This waits on the UI thread with no timeout, so the form does not respond
-                    // until the service reaches the state.
-                    _serviceController.WaitForStatus(ServiceControllerStatus.Stopped);
+                    // This waits on the UI thread for a limited time, so the form does not respond
+                    // until the service reaches the state or the wait times out.
+                    _serviceController.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
                 }
                 else if (_serviceController.Status == ServiceControllerStatus.Stopped)
                 {
@@ -94,7 +94,7 @@ namespace SOLRETOR.SELNOTIA.API.Config
                     // while they are empty.
                     InitializeComponents();
                     _serviceController.Start();
-                    _serviceController.WaitForStatus(ServiceControllerStatus.Running);
+                    _serviceController.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 }
             }
             catch (Exception ex)
