@@ -170,7 +170,7 @@ namespace SOLRETOR.VELNONIX.API.DataAccess
                     {
                         foreach (var parameter in parameters)
                         {
-                            sqlCommand.Parameters.AddWithValue(parameter.Name, parameter.Value);
+                            sqlCommand.Parameters.AddWithValue(parameter.Name, parameter.Value ?? DBNull.Value);
                         }
                     }
 
