@@ -34,8 +34,6 @@ public static class SayimEmriSayimFazlasiFisi
     {
         SayimEmriSayimFazlasiFisiOlusturSonuc sonuc = new();
 
-        DateTime simdi = DateTime.Now;
-
         LG_FFF_PP_STFICHE fis = SayimEmriStokFisi.BaslikOlustur(emir, STFICHE_TRCODE.CountSurplus, IOCODE.WarehouseEntry, dovizTuruSatirlar, kullaniciParametreleri);
 
         foreach (SayimEmriSatiri satir in emir.Satirlar)
@@ -55,8 +53,8 @@ public static class SayimEmriSayimFazlasiFisi
                 UINFO2 = satir.Carpan2,
                 SOURCEINDEX = emir.AmbarNo,
                 SOURCECOSTGRP = emir.AmbarNo,
-                MONTH_ = (short)simdi.Month,
-                YEAR_ = (short)simdi.Year,
+                MONTH_ = (short)fis.DATE_.Month,
+                YEAR_ = (short)fis.DATE_.Year,
                 VARIANTREF = satir.VaryantId ?? 0,
                 GUID = satir.Guid
             };
