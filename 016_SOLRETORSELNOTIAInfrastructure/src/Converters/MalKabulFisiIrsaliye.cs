@@ -259,9 +259,9 @@ public static class MalKabulFisiIrsaliye
 			satir.VATMATRAH = fisSatiri.KdvMatrahi;
 			satir.SOURCEINDEX = fisSatiri.AmbarNo;
 			satir.LINENET = fisSatiri.NetTutar;
-			// Line month and year come from the current clock, not from the slip date.
-			satir.MONTH_ = (short)tarih.Month;
-			satir.YEAR_ = (short)tarih.Year;
+			// Line month and year come from the line date, which is the slip date.
+			satir.MONTH_ = (short)satir.DATE_.Month;
+			satir.YEAR_ = (short)satir.DATE_.Year;
 			satir.OUTPUTIDCODE = fisSatiri.GirisIzlemeNumarasi;
 			satir.SPECODE = fisSatiri.HareketOzelKodu;
 			satir.SPECODE2 = fisSatiri.HareketOzelKodu2;
@@ -288,7 +288,7 @@ public static class MalKabulFisiIrsaliye
 
 				slTransaction.LINENR = (short)(j + 1);
 				slTransaction.ITEMREF = satirSeriLot.MalzemeId;
-				slTransaction.DATE_ = DateTime.Now.Date;
+				slTransaction.DATE_ = satir.DATE_;
 				slTransaction.IOCODE = IOCODE.INCOMING;
 				slTransaction.INVENNO = fisSatiri.AmbarNo;
 				slTransaction.FICHETYPE = satir.TRCODE;
