@@ -36,8 +36,8 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
             }
             LG_FFF_PP_STFICHE stfiche = irsaliyeler.First();
             // Whether the first slip has an invoice decides the rule for all of them: either every
-            // slip has the same invoice, or none is checked. A slip with an invoice after a first
-            // slip without one is not rejected here.
+            // slip has the same invoice, or none has one. A slip with an invoice after a first
+            // slip without one is rejected as well.
             bool faturaVar = stfiche.INVOICE != null;
             foreach (LG_FFF_PP_STFICHE irsaliye in irsaliyeler)
             {
@@ -73,6 +73,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                     {
                         throw new InvalidOperationException("Farklı faturalara ait irsaliyeler için satın alma iade fişi oluşturulamaz");
                     }
+                }
+                else if (irsaliye.INVOICE != null)
+                {
+                    throw new InvalidOperationException("Fatura seçilmiş irsaliyelerle fatura seçilmemiş irsaliyeler karıştırılamaz");
                 }
                 // Footer discounts are compared position by position against the first slip, by
                 // line type and rate, because only the first slip's footer lines are copied at the
@@ -139,8 +143,8 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
             satinAlmaIadeFisi.DovizKuru = stfiche.TRRATE;
             satinAlmaIadeFisi.DovizKuruRaporlama = stfiche.REPORTRATE;
             // Header totals come from the first slip only, not summed over all slips. Gross is net
-            // minus VAT, for example 1180 - 180 = 1000.
-            satinAlmaIadeFisi.BrutTutar = stfiche.NETTOTAL - stfiche.TOTALVAT;
+            // minus VAT plus discounts, for example 1130 - 180 + 50 = 1000.
+            satinAlmaIadeFisi.BrutTutar = stfiche.NETTOTAL - stfiche.TOTALVAT + stfiche.TOTALDISCOUNTS;
             satinAlmaIadeFisi.ToplamEkIndirim = stfiche.ADDDISCOUNTS;
             satinAlmaIadeFisi.ToplamIndirim = stfiche.TOTALDISCOUNTS;
             satinAlmaIadeFisi.ToplamKdv = stfiche.TOTALVAT;

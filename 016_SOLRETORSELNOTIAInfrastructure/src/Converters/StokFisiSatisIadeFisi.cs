@@ -43,7 +43,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
             var stfiche = irsaliyeler.First();
 
             // If the first note has an invoice, every note must belong to that same invoice. If it
-            // has none, invoice links on the other notes are not checked.
+            // has none, no other note may have one.
             var invoice = stfiche.INVOICE != null;
 
             foreach (var irsaliye in irsaliyeler)
@@ -91,6 +91,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                     {
                         throw new InvalidOperationException("Farklı faturalara ait irsaliyeler için satış iade fişi oluşturulamaz");
                     }
+                }
+                else if (irsaliye.INVOICE != null)
+                {
+                    throw new InvalidOperationException("Fatura seçilmiş irsaliyelerle fatura seçilmemiş irsaliyeler karıştırılamaz");
                 }
 
                 // Footer discount lines must match the first note in count, order, line type and
@@ -172,7 +176,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                 DovizKuru = stfiche.TRRATE,
                 DovizKuruRaporlama = stfiche.REPORTRATE,
 
-                BrutTutar = stfiche.NETTOTAL - stfiche.TOTALVAT,
+                BrutTutar = stfiche.NETTOTAL - stfiche.TOTALVAT + stfiche.TOTALDISCOUNTS,
                 ToplamEkIndirim = stfiche.ADDDISCOUNTS,
                 ToplamIndirim = stfiche.TOTALDISCOUNTS,
                 ToplamKdv = stfiche.TOTALVAT,
