@@ -19,7 +19,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 name: "FK_IzlemeNumarasiSablonAlani_IzlemeNumarasiSablonu_IzlemeNumarasiSablonuId",
                 table: "IzlemeNumarasiSablonAlani");
 
-            // Any values held only in this column are discarded.
+            // Rows that link their template only through the old column are copied across first.
+            migrationBuilder.Sql(
+                "UPDATE [IzlemeNumarasiSablonAlani] SET [IzlemeNumarasiSablonuId] = [IzlemeNumarasiSablonId] WHERE [IzlemeNumarasiSablonuId] IS NULL;");
+
             migrationBuilder.DropColumn(
                 name: "IzlemeNumarasiSablonId",
                 table: "IzlemeNumarasiSablonAlani");
