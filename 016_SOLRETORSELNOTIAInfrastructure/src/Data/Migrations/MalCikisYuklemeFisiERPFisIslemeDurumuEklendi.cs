@@ -42,18 +42,18 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 name: "Kapandi",
                 table: "MalCikisYuklemeFisSatiri");
 
-            migrationBuilder.DropColumn(
+            migrationBuilder.RenameColumn(
                 name: "ERPFisiIslemeDurumu",
-                table: "MalCikisYuklemeFisi");
+                table: "MalCikisYuklemeFisi",
+                newName: "ERPFisiIslendi");
 
-            // Re-added with a false default, so every slip reverts to not posted, whatever its
-            // status was.
-            migrationBuilder.AddColumn<bool>(
+            // Converted in place after the rename, so posted slips keep their flag: SQL Server
+            // turns 0 into bit 0 and any other value into bit 1.
+            migrationBuilder.AlterColumn<bool>(
                 name: "ERPFisiIslendi",
                 table: "MalCikisYuklemeFisi",
                 type: "bit",
-                nullable: false,
-                defaultValue: false);
+                nullable: false);
         }
     }
 }
