@@ -133,6 +133,18 @@ public partial class SayimFisiModuluSeriLotTabloIsimleriIzlemeOlarakDegistirildi
             name: "IX_MalzemeIzlemeHareketi_SayimFisSatiriIzlemeKaynakId",
             table: "MalzemeIzlemeHareketi");
 
+        migrationBuilder.DropIndex(
+            name: "IX_SayimFisSatiriIzleme_SELNOTIAStokYeriId_MalzemeId_IzlemeNumarasi",
+            table: "SayimFisSatiriIzleme");
+
+        migrationBuilder.DropIndex(
+            name: "IX_SayimFisSatiriIzleme_SayimFisSatiriId",
+            table: "SayimFisSatiriIzleme");
+
+        migrationBuilder.DropIndex(
+            name: "IX_SayimFisSatiriIzlemeKaynak_SayimFisSatiriIzlemeId",
+            table: "SayimFisSatiriIzlemeKaynak");
+
         migrationBuilder.RenameColumn(
             name: "SayimFisSatiriIzlemeKaynakId",
             table: "MalzemeIzlemeHareketi",
@@ -172,21 +184,8 @@ public partial class SayimFisiModuluSeriLotTabloIsimleriIzlemeOlarakDegistirildi
             unique: true,
             filter: "[SayimFisSatiriSeriLotKaynakId] IS NOT NULL");
 
-        migrationBuilder.CreateIndex(
-            name: "IX_SayimFisSatiriSeriLot_SELNOTIAStokYeriId_MalzemeId_IzlemeNumarasi",
-            table: "SayimFisSatiriSeriLot",
-            columns: new[] { "SELNOTIAStokYeriId", "MalzemeId", "IzlemeNumarasi" });
-
-        migrationBuilder.CreateIndex(
-            name: "IX_SayimFisSatiriSeriLot_SayimFisSatiriId",
-            table: "SayimFisSatiriSeriLot",
-            column: "SayimFisSatiriId");
-
-        migrationBuilder.CreateIndex(
-            name: "IX_SayimFisSatiriSeriLotKaynak_SayimFisSatiriSeriLotId",
-            table: "SayimFisSatiriSeriLotKaynak",
-            column: "SayimFisSatiriSeriLotId");
-
+        // Up does not drop the old-named indexes of the renamed tables, so they are still there
+        // and are not created again.
         migrationBuilder.AddForeignKey(
             name: "FK_MalzemeIzlemeHareketi_SayimFisSatiriSeriLotKaynak_SayimFisSatiriSeriLotKaynakId",
             table: "MalzemeIzlemeHareketi",
