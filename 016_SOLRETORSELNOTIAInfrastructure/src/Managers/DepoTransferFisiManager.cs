@@ -776,6 +776,17 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
             BarkodBilgileriniAta(cozum.Malzeme, bilgiler);
 
+            if (cozum.Malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
+            {
+                string tekrarKontrolNo = cozum.Malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
+
+                if (_depoTransferFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) ||
+                    _selnotia.DepoTransferFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
+                {
+                    throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
+                }
+            }
+
             DepoTransferFisSatiri fisSatiri = await MalzemeEkleAsync(
                 cozum.Malzeme.MalzemeId,
                 miktar * cozum.Malzeme.Miktar,
@@ -992,6 +1003,16 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
         public DepoTransferFisSatiri BarkodIleMalzemeCikar(string barkod, double miktar, int? barkodSablonuId, DepoTransferFisiManagerMalzemeCikarBilgiler bilgiler)
         {
             BarkodMalzemesi barkodMalzemesi = BarkodMalzemesiniBul(barkod, barkodSablonuId, bilgiler);
+
+            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
+            {
+                string oncekiKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
+
+                if (!_depoTransferFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == oncekiKontrolNo)))
+                {
+                    throw new InvalidOperationException("Bu barkod daha önce okutuğu için işlem yapılamaz");
+                }
+            }
 
             DepoTransferFisSatiri fisSatiri = MalzemeCikar(
                 barkodMalzemesi.MalzemeId,
