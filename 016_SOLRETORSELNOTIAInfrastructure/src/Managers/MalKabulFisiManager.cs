@@ -624,6 +624,16 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
         {
             var barkodMalzemesi = BarkodMalzemesiniBul(barkod, barkodSablonuId, bilgiler);
 
+            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
+            {
+                var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
+                if (_malKabulFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) ||
+                    _selnotia.MalKabulFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
+                {
+                    throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
+                }
+            }
+
             // The barcode carries a pack quantity. For example, 3 scans of a 12-pack barcode adds
             // 36.
             var yeniSatir = MalzemeEkle(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
@@ -831,13 +841,18 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
         }
 
         /// <summary>
-        /// Reverses a repeat-control scan. The quantity is removed first, then the control number
-        /// must exist on the slip. Otherwise this throws after the quantity has already been
-        /// removed.
+        /// Reverses a repeat-control scan. The control number must exist on the slip before the
+        /// quantity is removed.
         /// </summary>
         public MalKabulFisSatiri BarkodIleMalzemeCikar(string barkod, double miktar, int? barkodSablonuId, MalKabulFisiManagerMalzemeCikarBilgiler bilgiler)
         {
             var barkodMalzemesi = BarkodMalzemesiniBul(barkod, barkodSablonuId, bilgiler);
+
+            if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true &&
+                _malKabulFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu))) == false)
+            {
+                throw new InvalidOperationException("Bu barkod daha önce okutuğu için işlem yapılamaz");
+            }
 
             var silinenSatir = MalzemeCikar(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
 
