@@ -433,6 +433,17 @@ public partial class SayimFisiManager
 
 		// BarkodMalzemesi objesinden gelen BirimId artık MalzemeBirimCarpani objesinden oluştuğu için tekrar ERP üzerinde bakmaya gerek yok
 
+		// Tekrar kontrol no daha önce okutulduysa satıra miktar eklenmeden hata fırlat
+		if (barkodMalzemesi.AkilliBarkod is not null && barkodMalzemesi.AkilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
+		{
+			var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
+			if (_sayimFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) ||
+				_selnotia.SayimFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
+			{
+				throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
+			}
+		}
+
 		// MalzemeEkle metodu ile fiş satırına malzemeyi ekle
 		SayimFisiManagerMalzemeEkleSonuc malzemeEkleSonucu = await MalzemeEkleAsync(
 			barkodMalzemesi.MalzemeId,
