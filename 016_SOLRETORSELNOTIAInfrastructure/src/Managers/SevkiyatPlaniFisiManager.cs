@@ -140,8 +140,12 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             }
 
             // Document discount rows depend on the line totals, so they are recalculated after any
-            // deletion. Sub-group totals are not recalculated here.
+            // deletion. Sub-group totals are recalculated when the sub-group still exists.
             AltIndirimSatirlariniHesapla();
+            if (altGrup.Satirlar.Count > 0)
+            {
+                AltGrupToplamlariniHesapla(altGrupIndex);
+            }
         }
 
         public void BirimDegistir(int altGrupIndex, int satirIndex, int birimId)
