@@ -108,7 +108,7 @@ public class MalCikisFisiPaletRaporuConverter
                 BirimKodu = satir.Birim,
                 Carpan1 = satir.Carpan1,
                 Carpan2 = satir.Carpan2,
-                Miktar = satir.Miktar,
+                Miktar = 0,
                 Varyantli = satir.Varyantli,
                 VaryantId = satir.VaryantId,
                 VaryantKodu = satir.VaryantKodu,
@@ -144,7 +144,7 @@ public class MalCikisFisiPaletRaporuConverter
                     }
                 );
 
-                // Miktar starts from the line quantity, and the quantity of each pallet entry is
+                // Miktar starts from zero, and the quantity of each pallet entry is
                 // added to it.
                 malzeme.Miktar += seriLot.Miktar;
             }
