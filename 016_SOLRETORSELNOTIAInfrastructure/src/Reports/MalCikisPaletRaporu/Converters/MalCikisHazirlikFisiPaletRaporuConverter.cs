@@ -134,7 +134,7 @@ public class MalCikisHazirlikFisiPaletRaporuConverter
                 BirimKodu = satir.Birim,
                 Carpan1 = satir.Carpan1,
                 Carpan2 = satir.Carpan2,
-                Miktar = satir.Miktar,
+                Miktar = 0,
                 Varyantli = satir.Varyantli,
                 VaryantId = satir.VaryantId,
                 VaryantKodu = satir.VaryantKodu,
@@ -171,8 +171,7 @@ public class MalCikisHazirlikFisiPaletRaporuConverter
                     }
                 );
 
-                // As in the shipment slip converter, the line quantity is the starting value and
-                // each pallet entry's quantity is added to it.
+                // The quantity starts at zero and each pallet entry's quantity is added to it.
                 malzeme.Miktar += seriLot.Miktar;
             }
 
