@@ -75,6 +75,22 @@ public class ValidatorTests
     }
 
     [Fact]
+    public void DepoTransfer_save_check_reaches_a_tracked_line_after_an_untracked_one()
+    {
+        var izlenen = new DepoTransferFisSatiri { SiraNo = 2, MalzemeKodu = "B", Miktar = 5, Izleme = MalzemeIzlemeTuru.LotNumarasi };
+        izlenen.SeriLotlar.Add(new DepoTransferiFisSatiriSeriLot { Miktar = 2 });
+        var fis = new DepoTransferFisi
+        {
+            ERPVeritabani = "LOGODB", FirmaNo = 1, DonemNo = 1, FisNo = "DT-1",
+            Satirlar = [new DepoTransferFisSatiri { SiraNo = 1, MalzemeKodu = "A", Miktar = 3 }, izlenen]
+        };
+
+        var hatalar = new DepoTransferFisiValidator(_ortam.UnitOfWork(), fis, 1).KayitIslemiHatalariniAl();
+
+        Assert.Contains("'B' kodlu malzemenin izleme bilgileri toplam miktarı (2) satır miktarına (5) eşit olmalıdır. Satır İndeksi: 1", hatalar);
+    }
+
+    [Fact]
     public void SatisIade_posted_slip_cannot_be_deleted()
     {
         var fis = new SatisIadeFisi { ERPVeritabani = "LOGODB", FirmaNo = 1, DonemNo = 1, ERPFisiIslendi = true };

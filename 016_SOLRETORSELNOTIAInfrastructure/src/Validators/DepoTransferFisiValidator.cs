@@ -114,7 +114,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Validators
                     satir.Izleme == MalzemeIzlemeTuru.IzlemeYapilmiyor && // İzleme bilgisi yoksa devam etmeye gerek yok
                     !satir.StokYeriTakibi && satir.SeriLotlar.Count == 0) // Stok yeri yoksa ve seri lot bilgisi yoksa
                 {
-                    return (false, string.Empty);
+                    continue;
                 }
 
                 double seriLotlarToplamMiktari = satir.SeriLotlar.Sum(x => x.Miktar); // Fiş satırındaki malzemenin seri lotlarındaki toplam miktar
