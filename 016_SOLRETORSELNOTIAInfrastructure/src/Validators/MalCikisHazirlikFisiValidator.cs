@@ -93,9 +93,10 @@ public class MalCikisHazirlikFisiValidator
             // Every line must have its output line set; its FisId chooses which output slip is
             // loaded.
             MalCikisFisi malCikisFisi = _selnotia.MalCikisFisiDb.IdIleBul(hazirlikFisSatiri.MalCikisFisSatiri.FisId);
-            // Any line of the output slip that has preparation or loading records counts as used,
-            // including records made by this preparation slip itself.
-            if (malCikisFisi.Satirlar.Any(x => x.HazirlikFisSatirlari.Count > 0 || x.YuklemeFisSatirlari.Count > 0))
+            // Any line of the output slip that has loading records or preparation records of another
+            // preparation slip counts as used.
+            if (malCikisFisi.Satirlar.Any(x => x.HazirlikFisSatirlari.Any(h => h.FisId != _malCikisHazirlikFisi.Id) ||
+                    x.YuklemeFisSatirlari.Count > 0))
             {
                 hatalar.Add($"{_malCikisHazirlikFisi.FisNo} numaralı Hazırlık fişi yükleme işlemlerinde veya başka bir hazırlık fişinde " +
                     "kullanıldığı için silinemez.");
