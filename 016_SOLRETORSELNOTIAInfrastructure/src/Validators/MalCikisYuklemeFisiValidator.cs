@@ -95,9 +95,9 @@ public class MalCikisYuklemeFisiValidator
             var satir = _malCikisYuklemeFisi.Satirlar[i];
             var malCikisFisi = _selnotia.MalCikisFisiDb.IdIleBul(satir.MalCikisFisSatiri.FisId);
             
-            // True when any line of the source outbound slip already has preparation or loading
-            // lines, which blocks deletion despite what the variable name suggests.
-            bool hazirlikIskemdeKullanilmamis = malCikisFisi.Satirlar.Any(x => x.HazirlikFisSatirlari.Count > 0 || x.YuklemeFisSatirlari.Count > 0);
+            // True when any line of the source outbound slip already has preparation lines or
+            // loading lines of another slip, which blocks deletion despite what the variable name suggests.
+            bool hazirlikIskemdeKullanilmamis = malCikisFisi.Satirlar.Any(x => x.HazirlikFisSatirlari.Count > 0 || x.YuklemeFisSatirlari.Any(y => y.FisId != _malCikisYuklemeFisi.Id));
             
             if (hazirlikIskemdeKullanilmamis)
             {
@@ -143,7 +143,7 @@ public class MalCikisYuklemeFisiValidator
 
             var malCikisFisi = _selnotia.MalCikisFisiDb.IdIleBul(satir.MalCikisFisSatiri.FisId);
 
-            var kullanildiMi = malCikisFisi.Satirlar.Any(x =>  x.YuklemeFisSatirlari.Count > 0);
+            var kullanildiMi = malCikisFisi.Satirlar.Any(x =>  x.YuklemeFisSatirlari.Any(y => y.FisId != _malCikisYuklemeFisi.Id));
             
             if (kullanildiMi)
             {
