@@ -553,7 +553,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
             var form = new QRCodeSablonKayitForm();
 
             // DataTable mı?
-            if (dataSource.GetType() == typeof(DataTable))
+            if (typeof(DataTable).IsAssignableFrom(dataSource.GetType()))
             {
                 // Datatable
                 form.InitDataTable(raporAdi, (DataTable)dataSource);
