@@ -135,8 +135,17 @@ namespace SOLRETOR.SELNOTIA.UI
                         // Advanced the same way on success and on failure, so the status alone
                         // cannot tell whether a print worked.
                         gorev.KayitStatusu++;
-                        _selnotia.YazdirmaGoreviDb.Guncelle(gorev);
-                        _selnotia.SaveChanges();
+                        try
+                        {
+                            _selnotia.YazdirmaGoreviDb.Guncelle(gorev);
+                            _selnotia.SaveChanges();
+                        }
+                        catch (Exception kayitHatasi)
+                        {
+                            IslemEkle($"Görev durumu kaydedilemedi. Görev Id: {gorev.Id}");
+                            IslemEkle(kayitHatasi.Message);
+                            _logger.LogError(kayitHatasi, "Görev durumu kaydedilemedi");
+                        }
                     }
                 }
             }
