@@ -19,6 +19,7 @@ public class ProtoClient : IAsyncDisposable
     private readonly Dictionary<string, Action<string>> _eventHandlers = new(StringComparer.Ordinal);
     private readonly ConcurrentDictionary<string, TaskCompletionSource<string>> _pending = new(StringComparer.Ordinal);
     private readonly ILogger? _logger;
+    private readonly CancellationTokenSource _disposeCts = new();
     private Task? _receiveTask;
 
     public bool IsConnected { get; private set; }
@@ -98,6 +99,8 @@ public class ProtoClient : IAsyncDisposable
 
     private async Task ReceiveLoopCoreAsync(CancellationToken cancellationToken)
     {
+        using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, _disposeCts.Token);
+        cancellationToken = linkedCts.Token;
         try
         {
             _logger?.LogDebug("ReceiveLoopCoreAsync started.");
@@ -210,8 +213,8 @@ public class ProtoClient : IAsyncDisposable
 
     public async ValueTask DisposeAsync()
     {
-        // Waits for a running receive loop, which ends only when cancelled or when an exception
-        // stops it.
+        // Cancels a running receive loop, then waits for it to end.
+        _disposeCts.Cancel();
         await StopAsync();
     }
 }

@@ -152,6 +152,20 @@ public class ProtoClientRouterTests
     }
 
     [Fact]
+    public async Task Tokensiz_baslatilan_dongu_dispose_ile_biter_ve_baglanti_kapanir()
+    {
+        using var sunucu = new LoopbackSunucu();
+        var client = new LisansClientProtoClient(_serializer, null);
+        await client.ConnectAsync(sunucu.Adres);
+        client.StartReceiveLoop();
+        await sunucu.Baglanti;
+
+        await client.DisposeAsync().AsTask().WaitAsync(Sure);
+
+        Assert.False(client.IsConnected);
+    }
+
+    [Fact]
     public void Zarf_ve_yuk_protokol_bicimiyle_yazilir_kayitsiz_tip_reddedilir()
     {
         var yuk = _serializer.Serialize(new ServisSecResponse { Basarili = true, Token = "T" });
