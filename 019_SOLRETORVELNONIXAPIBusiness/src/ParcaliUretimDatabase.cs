@@ -202,6 +202,9 @@ namespace SOLRETOR.VELNONIX.API.Business
                         toplamRet = toplamRet - uretimTamamlanan;
                     }
 
+                    model.Id = 0;
+                    model.MiktarOnay = miktarOnay - toplamOnay;
+                    model.RevizeEdilenMiktar = 0;
                     Database.Insert(model);
                 }
             }
