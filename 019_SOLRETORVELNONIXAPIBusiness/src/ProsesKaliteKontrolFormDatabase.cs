@@ -218,12 +218,13 @@ ORDER BY PROSESKALITEFORMKAYDI.KAYIT_TARIHI DESC";
                 else
                 {
                     //güncelle
-                    var q = "UPDATE PROSESKALITEFORMDEGER SET DEGER = @deger WHERE ID = @id";
+                    var q = "UPDATE PROSESKALITEFORMDEGER SET DEGER = @deger WHERE ID = @id AND KAYITID = @kayitId";
                     var p1 = new DbParameter("@deger", alan.Deger);
                     var p2 = new DbParameter("@id", alan.DegerId.Value);
+                    var p3 = new DbParameter("@kayitId", kayitId);
 
                     // Exactly one row must change. Zero or several affected rows both throw.
-                    bool basarili = Database.ExecuteNonQuery(q, p1, p2) == 1;
+                    bool basarili = Database.ExecuteNonQuery(q, p1, p2, p3) == 1;
                     if (!basarili)
                         throw new CriticalSqlResultException($"Değer güncellenemedi. Değer Id: {p2.Value}.");
 
