@@ -333,6 +333,9 @@ END");
             var uretimIdler = uretimler.Select(x => x.Id).ToArray();
 
             var prosesKaliteKontrolFormDatabase = new ProsesKaliteKontrolFormDatabase(UretimCalismaVeritabani);
+            var uretimDetayDatabase = new UretimDetayDatabase(UretimCalismaVeritabani);
+            var uretimMamulDatabase = new UretimMamulDatabase(UretimCalismaVeritabani);
+            var uretimOperasyonDb = new UretimOperasyonDatabase(UretimCalismaVeritabani);
 
             return uretimler
                 .Select(x =>
@@ -361,9 +364,9 @@ END");
                         OzelKod3 = x.OzelKod3
                     };
 
-                    model.Detaylar.AddRange(x.Detaylar);
-                    model.Mamuller.AddRange(x.Mamuller);
-                    model.Operasyonlar.AddRange(x.Operasyonlar);
+                    model.Detaylar.AddRange(uretimDetayDatabase.ToList(x.Id));
+                    model.Mamuller.AddRange(uretimMamulDatabase.ToList(x.Id));
+                    model.Operasyonlar.AddRange(uretimOperasyonDb.UretimOperasyonlari(x.Id));
                     // This runs one Kayitlar query per order.
                     model.KayitliProsesKaliteKontrolFormAdedi = prosesKaliteKontrolFormDatabase.Kayitlar(formId, x.Id).Count;
 
