@@ -117,7 +117,7 @@ namespace SOLRETOR.VELNONIX.API.Business
 
             if (sonOperasyonHareketi != null)
             {
-                DateTime now = DateTime.UtcNow;
+                DateTime now = DateTime.Now;
 
                 // These are TimeSpan components, not totals: 1 day 2 h 30 min 5 s gives 1, 2, 30,
                 // 5.
