@@ -69,7 +69,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
         /// <summary>
         /// Verilen model türü içinden veri alanlarını bulur.
         /// </summary>
-        public List<string> ModprileRalanlariniAl(Type type)
+        public List<string> ModelVeriAlanlariniAl(Type type)
         {
             if (type == null)
             {
@@ -78,13 +78,13 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
 
             // An empty prefix makes top-level fields appear by bare name, for example "Ad". Nested
             // fields get a dotted prefix, for example "Kalemler.Ad".
-            return AltModprileRalanlariniAl(type, string.Empty);
+            return AltModelVeriAlanlariniAl(type, string.Empty);
         }
 
         /// <summary>
         /// Verilen alt model türü içinden veri alanlarını bulur.
         /// </summary>
-        public List<string> AltModprileRalanlariniAl(Type type, string parentType)
+        public List<string> AltModelVeriAlanlariniAl(Type type, string parentPath)
         {
             if (type == null)
             {
@@ -104,7 +104,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
                 if (!RegexKareBarkodAlan.IsMatch(propertyInfo.Name) && VeriAlaniTurleri.Contains(propertyInfo.PropertyType))
                 {
                     // Bir veri alanı olarak değerlendir
-                    liste.Add(parentType + propertyInfo.Name);
+                    liste.Add(parentPath + propertyInfo.Name);
                 }
                 // IEnumerable türü mü? (List vs)
                 else if (typeof(IEnumerable).IsAssignableFrom(propertyInfo.PropertyType) && propertyInfo.PropertyType.IsGenericType)
@@ -116,7 +116,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
                     if (elemanTuru.IsClass && !elemanTuru.FullName.StartsWith(nameof(System)))
                     {
                         // Alt türdeki alanları da arayalım
-                        var altListe = AltModprileRalanlariniAl(elemanTuru, $"{parentType}{propertyInfo.Name}.");
+                        var altListe = AltModelVeriAlanlariniAl(elemanTuru, $"{parentPath}{propertyInfo.Name}.");
                         // Nested fields are inserted at the position of their parent property, so
                         // the list follows the order that GetProperties returns.
                         liste.AddRange(altListe);
@@ -491,7 +491,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
             }
 
             // Var olan veri alanlarını bulalım
-            var veriAlanlari = ModprileRalanlariniAl(typeof(TModel));
+            var veriAlanlari = ModelVeriAlanlariniAl(typeof(TModel));
 
             // One data field can resolve to several values through collection paths.
             foreach (var veriAlani in veriAlanlari)
@@ -519,10 +519,10 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
                 var alanFormati = AlanDesenOnEki + fieldName + AlanDesenSonEki;
 
                 // Tüm alan formatlarını değiştirelim
-                var value2 = string.Join(",", values);
+                var joinedValues = string.Join(",", values);
                 // Replace changes every occurrence of the placeholder. With two collection items
                 // whose Ad is "A" and "B", the text "<#Kalemler.Ad#>"-style token becomes "A,B".
-                desen = desen.Replace(alanFormati, value2);
+                desen = desen.Replace(alanFormati, joinedValues);
             }
 
             // Satıra kare barkod desenini set edelim

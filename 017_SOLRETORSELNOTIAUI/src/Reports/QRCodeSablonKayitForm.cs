@@ -52,7 +52,7 @@ namespace SOLRETOR.SELNOTIA.UI.Reports
 
             var helper = new QRCodeHelper();
             _kareBarkodAlanlari = helper.ModelKareBarkodAlanlariniAl(typeof(T));
-            _veriAlanlari = helper.ModprileRalanlariniAl(typeof(T));
+            _veriAlanlari = helper.ModelVeriAlanlariniAl(typeof(T));
 
             // This must run after _raporAdi is set, because selecting a number loads the saved
             // template for this report.
