@@ -243,8 +243,8 @@ namespace SOLRETOR.Config
 
             // The earlier choices are captured before the lists are cleared, so they can be
             // reselected.
-            string serverVELNONIX = _config.SqlDatabaseVELNONIX;
-            string serverLOGO = _config.SqlDatabaseLOGO;
+            string oldValueSqlDatabaseVELNONIX = _config.SqlDatabaseVELNONIX;
+            string oldValueSqlDatabaseLOGO = _config.SqlDatabaseLOGO;
 
             _config.SqlServerName = tbSqlServerName.Text;
             _config.SqlUserId = tbSqlUsername.Text;
@@ -272,12 +272,12 @@ namespace SOLRETOR.Config
                             // The first row is selected by default, then the selection moves to
                             // the row matching the earlier choice. With rows A, B, C and saved B,
                             // the selection ends on B.
-                            if (cbSqlDatabaseLOGO.SelectedIndex < 0 || serverLOGO == reader.GetString(0))
+                            if (cbSqlDatabaseLOGO.SelectedIndex < 0 || oldValueSqlDatabaseLOGO == reader.GetString(0))
                             {
                                 cbSqlDatabaseLOGO.SelectedIndex = index;
                             }
 
-                            if (cbSqlDatabaseVELNONIX.SelectedIndex < 0 || serverVELNONIX == reader.GetString(0))
+                            if (cbSqlDatabaseVELNONIX.SelectedIndex < 0 || oldValueSqlDatabaseVELNONIX == reader.GetString(0))
                             {
                                 cbSqlDatabaseVELNONIX.SelectedIndex = index;
                             }
