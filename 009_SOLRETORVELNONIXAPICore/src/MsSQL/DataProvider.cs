@@ -20,9 +20,7 @@ public class DataProvider<TEntity> where TEntity : class, new()
                 // First() always finds a match, because the columns come from the same property
                 // list. A null value becomes DBNull.Value because Parameter rejects null.
                 var value = properties.Where(x => x.Name == column.CSharpName).First().GetValue(entity);
-                var parameter = new Parameter(column.SqlName, column.CSharpName, value ?? DBNull.Value);
-
-                yield return parameter;
+                yield return new Parameter(column.SqlName, column.CSharpName, value ?? DBNull.Value);
             }
         }
     }

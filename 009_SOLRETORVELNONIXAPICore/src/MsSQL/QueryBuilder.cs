@@ -43,9 +43,7 @@ public class QueryBuilder<TEntity> where TEntity : class, new()
 
         var joinedColumns = string.Join(",", columns);
         var joinedValues = string.Join(",", values);
-        var query = string.Format(format, tableName, joinedColumns, joinedValues);
-
-        return query;
+        return string.Format(format, tableName, joinedColumns, joinedValues);
     }
 
     /// <summary>
@@ -86,8 +84,6 @@ public class QueryBuilder<TEntity> where TEntity : class, new()
 
         var joinedColumns = string.Join(",", columns);
         var joinedValues = string.Join(",", values);
-        var query = string.Format(format, tableName, joinedColumns, joinedValues, idColumnName);
-
-        return query;
+        return string.Format(format, tableName, joinedColumns, joinedValues, idColumnName);
     }
 }
