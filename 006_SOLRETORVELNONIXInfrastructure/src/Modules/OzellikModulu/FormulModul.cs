@@ -21,14 +21,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.OzellikModulu
                 throw new ArgumentNullException(nameof(ozellikDegerler));
             // Only formula-type values are recalculated; ToList takes a copy because
             // FormulDegerHesapla rewrites Deger on the same list.
-            foreach (OzellikDegerDTO formulDeger in ozellikDegerler.Where<OzellikDegerDTO>((Func<OzellikDegerDTO, bool>)(x => x.Tur == OzellikTur.Formul)).ToList<OzellikDegerDTO>())
+            foreach (OzellikDegerDTO formulDeger in ozellikDegerler.Where<OzellikDegerDTO>(x => x.Tur == OzellikTur.Formul).ToList<OzellikDegerDTO>())
             {
-                Ozellik ozellik = ozellikler.FirstOrDefault<Ozellik>((Func<Ozellik, bool>)(x => x.Id == formulDeger.Id));
+                Ozellik ozellik = ozellikler.FirstOrDefault<Ozellik>(x => x.Id == formulDeger.Id);
                 // A missing definition or empty formula text gives -999 instead of a result.
                 if (ozellik == null || string.IsNullOrWhiteSpace(ozellik.VTEXT))
                     formulDeger.Deger = "-999";
                 else
-                    formulDeger.Deger = Math.Round(Convert.ToDouble(this.FormulDegerHesapla(ozellik.VTEXT, ozellikDegerler), (IFormatProvider)CultureInfo.InvariantCulture) + 4.9E-06, 5).ToString((IFormatProvider)CultureInfo.InvariantCulture);
+                    formulDeger.Deger = Math.Round(Convert.ToDouble(this.FormulDegerHesapla(ozellik.VTEXT, ozellikDegerler), CultureInfo.InvariantCulture) + 4.9E-06, 5).ToString(CultureInfo.InvariantCulture);
             }
         }
 

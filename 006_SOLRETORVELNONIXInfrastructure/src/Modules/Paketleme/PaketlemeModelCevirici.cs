@@ -62,37 +62,37 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Modules.Paketleme
             {
                 DataRow row = dataTable.NewRow();
                 row["Id"] = tanimliPaketV2.Id;
-                row["Modul"] = (object)tanimliPaketV2.Modul;
+                row["Modul"] = tanimliPaketV2.Modul;
                 row["ModulId"] = tanimliPaketV2.ModulId;
-                row["Tur"] = (object)tanimliPaketV2.Tur;
+                row["Tur"] = tanimliPaketV2.Tur;
                 row["ModulMamulKayitId"] = tanimliPaketV2.ModulMamulKayitId;
                 row["TanimliPaketBaslikId"] = tanimliPaketV2.TanimliPaketBaslikId;
                 row["MalzemeId"] = tanimliPaketV2.MalzemeId;
-                row["MalzemeKod"] = (object)tanimliPaketV2.MalzemeKod;
-                row["MalzemeAciklama"] = (object)tanimliPaketV2.MalzemeAciklama;
-                row["PaketlemeTuru"] = (object)tanimliPaketV2.PaketlemeTuru;
+                row["MalzemeKod"] = tanimliPaketV2.MalzemeKod;
+                row["MalzemeAciklama"] = tanimliPaketV2.MalzemeAciklama;
+                row["PaketlemeTuru"] = tanimliPaketV2.PaketlemeTuru;
                 row["PaketId"] = tanimliPaketV2.PaketId;
-                row["PaketAdi"] = (object)tanimliPaketV2.PaketAdi;
-                row["PaketBarkod"] = (object)tanimliPaketV2.PaketBarkod;
-                row["PaketBirim"] = (object)tanimliPaketV2.PaketBirim;
+                row["PaketAdi"] = tanimliPaketV2.PaketAdi;
+                row["PaketBarkod"] = tanimliPaketV2.PaketBarkod;
+                row["PaketBirim"] = tanimliPaketV2.PaketBirim;
                 row["ParcaMiktari"] = tanimliPaketV2.ParcaMiktari;
                 row["PaketMalzemeMiktari"] = tanimliPaketV2.PaketMalzemeMiktari;
-                row["KontrolEdildiMi"] = (object)tanimliPaketV2.KontrolEdildiMi;
+                row["KontrolEdildiMi"] = tanimliPaketV2.KontrolEdildiMi;
                 row["KontrolMiktari"] = tanimliPaketV2.KontrolMiktari;
-                row["BilesenKodu"] = (object)tanimliPaketV2.BilesenKodu;
-                row["BilesenAdi"] = (object)tanimliPaketV2.BilesenAdi;
+                row["BilesenKodu"] = tanimliPaketV2.BilesenKodu;
+                row["BilesenAdi"] = tanimliPaketV2.BilesenAdi;
                 foreach (Olcu olcu in all)
                 {
-                    TanimliPaketV2Olcu tanimliPaketV2Olcu = tanimliPaketV2.Olculer.FirstOrDefault<TanimliPaketV2Olcu>((Func<TanimliPaketV2Olcu, bool>)(x => x.OlcuId == olcu.Id));
+                    TanimliPaketV2Olcu tanimliPaketV2Olcu = tanimliPaketV2.Olculer.FirstOrDefault<TanimliPaketV2Olcu>(x => x.OlcuId == olcu.Id);
                     // Measurements the entry lacks leave both cells DBNull, which the reverse
                     // conversion treats as a new empty measurement.
                     if (tanimliPaketV2Olcu != null)
                     {
-                        row["Olcu_" + olcu.Id.ToString()] = (object)tanimliPaketV2Olcu.Deger;
-                        row["OlcuModel_" + olcu.Id.ToString()] = (object)tanimliPaketV2Olcu;
+                        row["Olcu_" + olcu.Id.ToString()] = tanimliPaketV2Olcu.Deger;
+                        row["OlcuModel_" + olcu.Id.ToString()] = tanimliPaketV2Olcu;
                     }
                 }
-                row["Icerikler"] = (object)tanimliPaketV2.Icerikler;
+                row["Icerikler"] = tanimliPaketV2.Icerikler;
                 dataTable.Rows.Add(row);
             }
             return dataTable;
