@@ -25,8 +25,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         /// </summary>
         public List<Ekipman> Bul(EkipmanFiltre filtre)
         {
-            var val = filtre.Uygula(DbContext.Ekipmanlar).ToList();
-            return val;
+            return filtre.Uygula(DbContext.Ekipmanlar).ToList();
         }
 
         public List<Ekipman> Listele()

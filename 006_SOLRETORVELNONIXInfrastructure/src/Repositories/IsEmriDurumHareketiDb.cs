@@ -57,8 +57,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         public bool IsEmrininBasladiDurumHareketiVarMi(int isEmriId)
         {
             
-            bool getir = DbContext.IsEmriDurumHareketleri.Any(x => x.IsEmriId == isEmriId && x.Islem==IsEmriDurumu.Basladi);
-            return getir;
+            return DbContext.IsEmriDurumHareketleri.Any(x => x.IsEmriId == isEmriId && x.Islem==IsEmriDurumu.Basladi);
         }
 
         /// <summary>

@@ -36,9 +36,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         public bool TakimKoduKullanimdaMi(int id, string kod)
         {
             // Pass 0 as id for a new team so that every existing row is checked.
-            var egms = DbContext.Takimlar.Where(x => x.Id != id && x.Kod == kod).Any();
-
-            return egms;
+            return DbContext.Takimlar.Where(x => x.Id != id && x.Kod == kod).Any();
         }
 
         /// <summary>

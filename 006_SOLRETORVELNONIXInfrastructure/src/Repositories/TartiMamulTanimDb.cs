@@ -48,9 +48,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         /// </summary>
         public bool OzellikSetiKullanimdaYadaSilinebilirMi(int id)
         {
-            var mamulTaniOzellikSetiRes = DbContext.TartiMamulTanimlar.Where(x => x.OzellikSetId == id).Any();
-            var res = mamulTaniOzellikSetiRes == false;
-            return res;
+            return DbContext.TartiMamulTanimlar.Where(x => x.OzellikSetId == id).Any() == false;
         }
 
         /// <summary>
@@ -58,8 +56,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Repositories
         /// </summary>
         public bool ReceteIdVeMamulIdIleKayitVarMi(int receteId, int mamulId,short firmaNo)
         {
-            var result = !DbContext.TartiMamulTanimlar.Where(x => x.ReceteId == receteId && x.MamulErpId == mamulId && x.FirmaNO == firmaNo).Any();
-            return result;
+            return !DbContext.TartiMamulTanimlar.Where(x => x.ReceteId == receteId && x.MamulErpId == mamulId && x.FirmaNO == firmaNo).Any();
         }
 
         #endregion
