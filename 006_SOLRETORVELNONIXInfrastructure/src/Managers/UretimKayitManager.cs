@@ -2333,22 +2333,22 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 case "mamul":
                     // Tab codes: 0 product, 2 consumption, 3 waste, 4 semi-finished use. An
                     // unknown tag leaves 0 and is loaded as the product tab.
-                    sonuc.MalzemeTuru = 0;
+                    sonuc.MalzemeTuru = (short)ParcaliUretimTur.Mamul;
                     sonuc.MamulKolonBasligi = "Mamul";
                     break;
 
                 case "sarf":
-                    sonuc.MalzemeTuru = 2;
+                    sonuc.MalzemeTuru = (short)ParcaliUretimTur.Sarf;
                     sonuc.MamulKolonBasligi = "Sarf";
                     break;
 
                 case "fire":
-                    sonuc.MalzemeTuru = 3;
+                    sonuc.MalzemeTuru = (short)ParcaliUretimTur.Fire;
                     sonuc.MamulKolonBasligi = "Fire";
                     break;
 
                 case "tuketim":
-                    sonuc.MalzemeTuru = 4;
+                    sonuc.MalzemeTuru = (short)ParcaliUretimTur.Tuketim;
                     sonuc.MamulKolonBasligi = "Tüketim";
                     break;
             }
@@ -2368,11 +2368,11 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 return new List<UretimKayitUretimGirisCikisViewModel>();
 
             // Codes 0 and 1 both read product entries. 2 to 4 are cast to the entry type directly.
-            if (malzemeTur != 0 &&
-                malzemeTur != 1 &&
-                malzemeTur != 2 &&
-                malzemeTur != 3 &&
-                malzemeTur != 4)
+            if (malzemeTur != (short)ParcaliUretimTur.Mamul &&
+                malzemeTur != (short)ParcaliUretimTur.EkMamul &&
+                malzemeTur != (short)ParcaliUretimTur.Sarf &&
+                malzemeTur != (short)ParcaliUretimTur.Fire &&
+                malzemeTur != (short)ParcaliUretimTur.Tuketim)
             {
                 return new List<UretimKayitUretimGirisCikisViewModel>();
             }
@@ -2382,7 +2382,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 UretimId = _uretimDTO.Id
             };
 
-            if (malzemeTur == 0 || malzemeTur == 1)
+            if (malzemeTur == (short)ParcaliUretimTur.Mamul || malzemeTur == (short)ParcaliUretimTur.EkMamul)
                 isEmriMalzemeHareketiFiltre.Tur = ParcaliUretimTur.Mamul;
             else
                 isEmriMalzemeHareketiFiltre.Tur = (ParcaliUretimTur)malzemeTur;
