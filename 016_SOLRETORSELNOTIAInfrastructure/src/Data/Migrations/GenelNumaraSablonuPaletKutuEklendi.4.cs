@@ -1,9 +1,0 @@
-using Microsoft.EntityFrameworkCore.Migrations;
-
-namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
-{
-    /// <inheritdoc />
-    public partial class GenelNumaraSablonuPaletKutuEklendi : Migration
-    {
-    }
-}
