@@ -190,9 +190,9 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 
             if (_selnotia.SistemParametreleriniAl(fis).BilesenKontrolTuru != BilesenKontrolTuru.Kullanilmiyor)
             {
-                var physicalInventBilesenleri = await fisManager.BilesenleriDoldurAsync(istek.SecilenReceteler);
-                sonuc.ReceteSecimiGerekli = physicalInventBilesenleri.Any();
-                sonuc.SecilecekReceteler = physicalInventBilesenleri;
+                var secilecekReceteler = await fisManager.BilesenleriDoldurAsync(istek.SecilenReceteler);
+                sonuc.ReceteSecimiGerekli = secilecekReceteler.Any();
+                sonuc.SecilecekReceteler = secilecekReceteler;
             }
 
             return sonuc;

@@ -121,8 +121,8 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 return BadRequest(fis.FisNo + " fiş numarası ile bir fiş zaten mevcut");
             }
 
-            var fis2 = _selnotia.GetERPContext(ERPVeritabani).GetFirmContext(FirmaNo).GetPeriodContext(DonemNo).STFICHE.FisNumarasiIleBul(fis.FisNo);
-            if (fis2 != null)
+            var erpFis = _selnotia.GetERPContext(ERPVeritabani).GetFirmContext(FirmaNo).GetPeriodContext(DonemNo).STFICHE.FisNumarasiIleBul(fis.FisNo);
+            if (erpFis != null)
             {
                 return BadRequest(fis.FisNo + " fiş numarası ile bir fiş ERP programında zaten mevcut");
             }

@@ -144,7 +144,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
                 return BadRequest("Idler değeri gereklidir");
             }
 
-            var patronContext = _selnotia.GetERPContext(ERPVeritabani).GetFirmContext(FirmaNo).GetPeriodContext(DonemNo);
+            var donem = _selnotia.GetERPContext(ERPVeritabani).GetFirmContext(FirmaNo).GetPeriodContext(DonemNo);
 
             var distinctIdler = istek.Idler.Distinct().ToList();
             var mevcutSiparisIdleri = istek.Fis.AltGruplar.Select(ag => ag.SiparisERPId).ToList();
@@ -154,11 +154,11 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
             var fisler = new List<Logo.Models.LG_FFF_PP_ORFICHE>();
             foreach (var id in kalanIdler)
             {
-                fisler.Add(patronContext.ORFICHE.IdIleBul(id));
+                fisler.Add(donem.ORFICHE.IdIleBul(id));
             }
             foreach (var fis in fisler)
             {
-                fis.Satirlar = patronContext.ORFLINE.FisIdIleBul(fis.LOGICALREF);
+                fis.Satirlar = donem.ORFLINE.FisIdIleBul(fis.LOGICALREF);
             }
 
             var sevkiyatPlani = istek.Fis;
@@ -255,8 +255,8 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
         [KullaniciIslem(KullaniciIslemTuru.SevkiyatPlaniFisiMalCikisFisiGeriAl)]
         public async Task<ActionResult> MalCikisFisleriniGeriAl(int id)
         {
-            var modelFisDiger = await _selnotia.ServiceContext.SevkiyatPlaniFisiService.MalCikisFisleriniGeriAlAtmAsync(id, KullaniciId);
-            KullaniciIslemAciklamaAta($"Plan: {modelFisDiger.SevkiyatPlaniKodu}");
+            var fis = await _selnotia.ServiceContext.SevkiyatPlaniFisiService.MalCikisFisleriniGeriAlAtmAsync(id, KullaniciId);
+            KullaniciIslemAciklamaAta($"Plan: {fis.SevkiyatPlaniKodu}");
 
             return Ok();
         }
