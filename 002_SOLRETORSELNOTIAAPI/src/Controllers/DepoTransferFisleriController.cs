@@ -540,7 +540,7 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
 
         // The barcode is tried first as a stock location. If it matches, only the location is
         // returned and the slip is left unchanged, so the client remembers it for the next scan.
-        StokYeri? stokYeri = manager.StokYeriBarkodIleBul(istek.Barkod, (MalzemeIzlemeHareketiTuru)istek.HareketTuru);
+        StokYeri? stokYeri = manager.StokYeriBarkodIleBul(istek.Barkod, istek.HareketTuru);
 
         if (stokYeri != null)
         {
@@ -556,9 +556,9 @@ public class DepoTransferFisleriController : SELNOTIAControllerBase
             return BadRequest($"'{istek.Barkod}' barkodu ile stok yeri bulunamadı. Malzeme okutmadan önce stok yeri barkodu okutulmalıdır");
         }
 
-        StokYeri stokYeriModel = manager.StokYeriIdIleBul(istek.SELNOTIAStokYeriId.Value, (MalzemeIzlemeHareketiTuru)istek.HareketTuru);
+        StokYeri stokYeriModel = manager.StokYeriIdIleBul(istek.SELNOTIAStokYeriId.Value, istek.HareketTuru);
 
-        var sonuc = manager.BarkodIleStokYeriAta(istek.Barkod, istek.Miktar, istek.BarkodSablonuId, (MalzemeIzlemeHareketiTuru)istek.HareketTuru, stokYeriModel);
+        var sonuc = manager.BarkodIleStokYeriAta(istek.Barkod, istek.Miktar, istek.BarkodSablonuId, istek.HareketTuru, stokYeriModel);
 
         cevap.Fis = manager.Get();
         cevap.SatirIndeks = sonuc.SatirIndeks;
