@@ -54,9 +54,7 @@ namespace SOLRETOR.SELNOTIA.API.Auth
 			var jwtHandler = new System.IdentityModel.Tokens.Jwt.JwtSecurityTokenHandler();
 			var token = jwtHandler.CreateToken(tokenDescriptor);
 
-			var written = jwtHandler.WriteToken(token);
-
-			return written;
+			return jwtHandler.WriteToken(token);
 		}
 	}
 }

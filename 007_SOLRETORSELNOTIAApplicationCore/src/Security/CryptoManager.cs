@@ -6,14 +6,12 @@ namespace SOLRETOR.SELNOTIA.ApplicationCore.Security
 
         public string YaziSifrele(string icerik)
         {
-            var sifreliIcerik = _aes.Encrypt(icerik, "ENCRYPTION_KEY_PLACEHOLDER");
-            return sifreliIcerik;
+            return _aes.Encrypt(icerik, "ENCRYPTION_KEY_PLACEHOLDER");
         }
 
         public string YaziSifreCoz(string icerik)
         {
-            var sifreliIcerik = _aes.Decrypt(icerik, "ENCRYPTION_KEY_PLACEHOLDER");
-            return sifreliIcerik;
+            return _aes.Decrypt(icerik, "ENCRYPTION_KEY_PLACEHOLDER");
         }
     }
 }
