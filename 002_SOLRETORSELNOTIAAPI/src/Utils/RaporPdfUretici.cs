@@ -103,7 +103,7 @@ public class RaporPdfUretici
             RedirectStandardError = true,
             StandardErrorEncoding = Encoding.UTF8,
         };
-        startInfo.ArgumentList.Add("--mode=pdf");
+        startInfo.ArgumentList.Add(RaporOnizlemeIstek.PdfModu);
         // ArgumentList passes each path as its own argument, so spaces in the temp path need no
         // manual quoting.
         startInfo.ArgumentList.Add(istekYolu);
@@ -134,7 +134,7 @@ public class RaporPdfUretici
         _logger.LogWarning("Rapor uygulaması {Kod} koduyla sonlandı: {Hata}", surec.ExitCode, hataCikti);
         // Exit code 1 with stderr text is taken as a message meant for the user; any other failure
         // gets a generic message, with details only in the log.
-        if (surec.ExitCode == 1 && !string.IsNullOrEmpty(hataCikti))
+        if (surec.ExitCode == RaporOnizlemeIstek.HataCikisKodu && !string.IsNullOrEmpty(hataCikti))
         {
             // Sadece beklenen "kullanıcının okuyacağı" durumlarda uygulamadan gelen mesaj
             // kullanıcıya gösterilir; beklenmedik hatalarda detaylar loga düşer.
