@@ -1,114 +1,108 @@
-using SOLRETOR.Logo.Models;
+using System;
+using System.Collections.Generic;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 
-namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.MalKabulBarkodRaporu;
-
-/// <summary>
-/// One ERP barcode of a receipt line, together with its barcode type.
-/// </summary>
-public class MalKabulBarkodRaporuFisSatiriBarkodRM
+namespace SOLRETOR.SELNOTIA.Infrastructure.Reports.MalKabulBarkodRaporu
 {
-    public required string Barkod { get; set; }
-    public UNITBARCODE_TYP BarkodTipi { get; set; }
-}
-
-/// <summary>
-/// Flattened copy of a receipt line for barcode labels, with the producer code, barcodes and
-/// lot/serial rows added.
-/// </summary>
-public class MalKabulBarkodRaporuFisSatiriRM
-{
-    public int Id { get; set; }
-    public int FisId { get; set; }
-    public int? SiparisERPId { get; set; }
-    public int? SiparisSatiriERPId { get; set; }
-    public int? IrsaliyeSatiriERPId { get; set; }
-    public bool FisAltSatiri { get; set; }
-    public short SiraNo { get; set; }
-    public MalKabulFisSatiriTuru Tur { get; set; }
-    public int UrunId { get; set; }
-    public required string Kod { get; set; }
-    public required string Aciklama { get; set; }
-    public required string Aciklama2 { get; set; }
-    public required string Aciklama3 { get; set; }
-    public int BirimSetiId { get; set; }
-    public int BirimId { get; set; }
-    public required string Birim { get; set; }
-    public double Carpan1 { get; set; }
-    public double Carpan2 { get; set; }
-    public MalzemeIzlemeTuru Izleme { get; set; }
-    public bool StokYeriTakibi { get; set; }
-    public bool Varyantli { get; set; }
-    public int? VaryantId { get; set; }
-    public required string VaryantKodu { get; set; }
-    public double Miktar { get; set; }
-    public double PlanlamaMiktari { get; set; }
-    public double SiparisMiktari { get; set; }
-    public double Oran { get; set; }
-    public double BirimFiyat { get; set; }
-    public double Tutar { get; set; }
-    public DovizTuru DovizTuru { get; set; }
-    public double DovizKuru { get; set; }
-    public DateTime DovizKuruTarihi { get; set; }
-    public double BirimFiyatDoviz { get; set; }
-    public double TutarDoviz { get; set; }
-    public double DagitilanMaliyetTutari { get; set; }
-    public double DagitilanIndirimTutari { get; set; }
-    public double KdvOrani { get; set; }
-    public double KdvMatrahi { get; set; }
-    public double KdvMatrahiDoviz { get; set; }
-    public double KdvTutari { get; set; }
-    public double KdvTutariDoviz { get; set; }
-    public double NetTutar { get; set; }
-    public double NetTutarDoviz { get; set; }
-    public short AmbarNo { get; set; }
-    public required string AmbarAdi { get; set; }
-    public required string GirisIzlemeNumarasi { get; set; }
-    public required string HareketOzelKodu { get; set; }
-    public required string HareketOzelKodu2 { get; set; }
-    public required string SatirAciklamasi { get; set; }
-    public int? SatisElemaniId { get; set; }
-    public required string SatisElemaniKodu { get; set; }
-    public required string Guid { get; set; }
     /// <summary>
-    /// Filled only for item lines; for other line types it stays empty.
+    /// Report model for one goods-receipt slip as printed with barcodes. The required strings must
+    /// be set at construction, while the KareBarkod fields are not required and may stay null.
     /// </summary>
-    public required string UreticiKodu { get; set; }
-    /// <summary>
-    /// Both lists are created empty in the constructor so the provider can append to them directly.
-    /// </summary>
-    public List<MalKabulBarkodRaporuFisSatiriSeriLotRM> SeriLotlar { get; set; }
-    public List<MalKabulBarkodRaporuFisSatiriBarkodRM> Barkodlar { get; set; }
-
-    public MalKabulBarkodRaporuFisSatiriRM()
+    public class MalKabulBarkodRaporuRM
     {
-        SeriLotlar = new List<MalKabulBarkodRaporuFisSatiriSeriLotRM>();
-        Barkodlar = new List<MalKabulBarkodRaporuFisSatiriBarkodRM>();
-    }
-}
+        public MalKabulBarkodRaporuRM()
+        {
+            // Satirlar starts as an empty list so the report can iterate lines without a null
+            // check when a slip has none.
+            Satirlar = new List<MalKabulBarkodRaporuFisSatiriRM>();
+        }
 
-/// <summary>
-/// One lot or serial entry of the line being printed.
-/// </summary>
-public class MalKabulBarkodRaporuFisSatiriSeriLotRM
-{
-    public int Id { get; set; }
-    public int MalKabulFisSatiriId { get; set; }
-    public int MalzemeId { get; set; }
-    public int ERPStokYeriId { get; set; }
-    public required string ERPStokYeriKodu { get; set; }
-    public int SeriLotId{ get; set; }
-    public short SeriLotTuru { get; set; }
-    public required string SeriLotKodu { get; set; }
-    public int GirisStokFisSatiriId { get; set; }
-    public int GirisSeriLotHareketiId { get; set; }
-    public int BirimId { get; set; }
-    public double Miktar { get; set; }
-    public required string GirisIzlemeNumarasi { get; set; }
-    public DateTime SonKullanmaTarihi { get; set; }
-    public int? SELNOTIAStokYeriId { get; set; }
-    /// <summary>
-    /// Empty when the entry has no SELNOTIA stock location.
-    /// </summary>
-    public required string SELNOTIAStokYeriKodu { get; set; }
+        public int Id { get; set; }
+        public required string ERPVeritabani { get; set; }
+        public short FirmaNo { get; set; }
+        public short DonemNo { get; set; }
+        public MalKabulFisiDurumu Durum { get; set; }
+        public bool ERPFisiIslendi { get; set; }
+        public int? IrsaliyeERPId { get; set; }
+        public required string ERPIrsaliyeNo { get; set; }
+        public bool EIrsaliye { get; set; }
+
+        public DateTime FisTarihi { get; set; }
+        public required string FisNo { get; set; }
+        public required string BelgeNo { get; set; }
+        public required string Aciklama { get; set; }
+        public required string OzelKod { get; set; }
+        public int CariId { get; set; }
+        public required string CariKod { get; set; }
+        public required string CariUnvan { get; set; }
+        public short IsyeriNo { get; set; }
+        public required string IsyeriAdi { get; set; }
+        public short AmbarNo { get; set; }
+        public required string AmbarAdi { get; set; }
+        public bool KdvDahil { get; set; }
+        /// <summary>
+        /// The three currency settings are carried separately: one for the slip as a whole, one for
+        /// its lines, and the currency type itself.
+        /// </summary>
+        public DovizTuruGenel DovizTuruGenel { get; set; }
+        public DovizTuruSatirlar DovizTuruSatirlar { get; set; }
+        public DovizTuru DovizTuru { get; set; }
+        public double DovizKuru { get; set; }
+        public double BrutTutar { get; set; }
+        public double ToplamIndirim { get; set; }
+        public double ToplamEkIndirim { get; set; }
+        public double ToplamKdv { get; set; }
+        public double NetTutar { get; set; }
+        /// <summary>
+        /// The Doviz totals hold the same amounts as the fields above, expressed in the slip's
+        /// currency at DovizKuru.
+        /// </summary>
+        public double BrutTutarDoviz { get; set; }
+        public double ToplamIndirimDoviz { get; set; }
+        public double ToplamKdvDoviz { get; set; }
+        public double NetTutarDoviz { get; set; }
+
+        public int? SurucuId { get; set; }
+        public required string SurucuTCNo { get; set; }
+        public required string SurucuAd { get; set; }
+        public required string SurucuSoyad { get; set; }
+        public required string Plaka { get; set; }
+        public required string DorseNo { get; set; }
+
+        public int? TasiyiciId { get; set; }
+        public required string TasiyiciKodu { get; set; }
+
+        public MalKabulFisiIslem Islem { get; set; }
+        public required string GenelAciklama1 { get; set; }
+        public required string GenelAciklama2 { get; set; }
+        public required string GenelAciklama3 { get; set; }
+        public required string GenelAciklama4 { get; set; }
+        public required string GenelAciklama5 { get; set; }
+        public required string GenelAciklama6 { get; set; }
+
+        public int? OdemeTahsilatPlaniId { get; set; }
+        public required string OdemeTahsilatPlaniKodu { get; set; }
+
+        public required string TicariIslemGrubuKodu { get; set; }
+
+        public int? SatisElemaniId { get; set; }
+        public required string SatisElemaniKodu { get; set; }
+
+        /// <summary>
+        /// Ten separate barcode fields rather than a list, so a report design can bind each one by
+        /// name. Unused ones can be null.
+        /// </summary>
+        public string KareBarkod1 { get; set; }
+        public string KareBarkod2 { get; set; }
+        public string KareBarkod3 { get; set; }
+        public string KareBarkod4 { get; set; }
+        public string KareBarkod5 { get; set; }
+        public string KareBarkod6 { get; set; }
+        public string KareBarkod7 { get; set; }
+        public string KareBarkod8 { get; set; }
+        public string KareBarkod9 { get; set; }
+        public string KareBarkod10 { get; set; }
+
+        public List<MalKabulBarkodRaporuFisSatiriRM> Satirlar { get; set; }
+    }
 }
