@@ -1037,14 +1037,14 @@ public class MalCikisYuklemeFisiManager
             // not split across rows.
             if (!bilgiler.KoliPaletBarkodOkutuldu && bilgiler.MalzemeIzlemeBilgileriVarMi() && satir.MalCikisFisSatiri.SeriLotlar.Count > 0)
             {
-                var seriloat = satir.MalCikisFisSatiri.SeriLotlar.FirstOrDefault(x => x.Miktar >= miktar && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x));
+                var seriLot = satir.MalCikisFisSatiri.SeriLotlar.FirstOrDefault(x => x.Miktar >= miktar && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x));
 
-                if (seriloat == null)
+                if (seriLot == null)
                 {
                     throw new InvalidOperationException("Malzeme izleme satırında yeterli malzeme bulunmuyor");
                 }
 
-                seriloat.Miktar = seriloat.Miktar - miktar;
+                seriLot.Miktar = seriLot.Miktar - miktar;
             }
 
             var koli = bilgiler.KoliId > 0 ? _selnotia.KoliDb.IdIleBul((int)bilgiler.KoliId) : AcikKoliBul(satir.MalCikisFisSatiri.Fis.CariId);

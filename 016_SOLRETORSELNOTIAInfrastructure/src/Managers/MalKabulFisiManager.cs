@@ -224,9 +224,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             if (firma == null)
                 throw new InvalidOperationException($"Firma {_firmaNo} numarasıyla bulunamadı.");
 
-            var firmaDovizKuruTarihlerineGoreSon = firma.FIRMREPCURR;
-            var dolayisiylaBelgeDovizi = _logoContext.DAILYEXCHANGES.Bul(_firmaNo, DateTime.Now, firmaDovizKuruTarihlerineGoreSon.Cast<CURTYPE>());
-            if (dolayisiylaBelgeDovizi == null)
+            var raporlamaDovizTipi = firma.FIRMREPCURR;
+            var doviz = _logoContext.DAILYEXCHANGES.Bul(_firmaNo, DateTime.Now, raporlamaDovizTipi.Cast<CURTYPE>());
+            if (doviz == null)
             {
                 DovizKuruDegistir(0);
                 return;
@@ -236,10 +236,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
             switch (sistemParametreleri.DovizKurAlani)
             {
-                case DovizKurAlani.Tur1: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES1); break;
-                case DovizKurAlani.Tur2: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES2); break;
-                case DovizKurAlani.Tur3: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES3); break;
-                case DovizKurAlani.Tur4: DovizKuruDegistir(dovizKuru: dolayisiylaBelgeDovizi.RATES4); break;
+                case DovizKurAlani.Tur1: DovizKuruDegistir(dovizKuru: doviz.RATES1); break;
+                case DovizKurAlani.Tur2: DovizKuruDegistir(dovizKuru: doviz.RATES2); break;
+                case DovizKurAlani.Tur3: DovizKuruDegistir(dovizKuru: doviz.RATES3); break;
+                case DovizKurAlani.Tur4: DovizKuruDegistir(dovizKuru: doviz.RATES4); break;
             }
         }
 
@@ -405,10 +405,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                     // The incoming quantity is in the caller's unit. It is converted through the
                     // base unit into the row's unit before being added, so mixed-unit scans add up
                     // correctly.
-                    var malzemeBirimCarpaniSaat = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, bilgiler.BirimId.Value);
+                    var malzemeBirimCarpaniGelen = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, bilgiler.BirimId.Value);
                     var malzemeBirimCarpaniSatir = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, satir.BirimId);
 
-                    var satirinAnabirimi = malzemeBirimCarpaniSaat.AnaBirimMiktariniHesapla(miktar);
+                    var satirinAnabirimi = malzemeBirimCarpaniGelen.AnaBirimMiktariniHesapla(miktar);
                     miktar = malzemeBirimCarpaniSatir.AltBirimMiktariniHesapla(satirinAnabirimi);
                 }
 
@@ -475,9 +475,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                 bilgiler.BirimId > 0 &&
                 birim.LOGICALREF != bilgiler.BirimId)
             {
-                var malzemeBirimCarpaniSaat = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(malzemeId, bilgiler.BirimId.Value);
+                var malzemeBirimCarpaniGelen = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(malzemeId, bilgiler.BirimId.Value);
 
-                var satirinAnabirimi = malzemeBirimCarpaniSaat.AnaBirimMiktariniHesapla(miktar);
+                var satirinAnabirimi = malzemeBirimCarpaniGelen.AnaBirimMiktariniHesapla(miktar);
                 miktar = malzemeBirimCarpani.AltBirimMiktariniHesapla(satirinAnabirimi);
             }
 
@@ -761,10 +761,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                         bilgiler.BirimId > 0 &&
                         satir.BirimId != bilgiler.BirimId)
                     {
-                        var malzemeBirimCarpaniSaat = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, bilgiler.BirimId.Value);
+                        var malzemeBirimCarpaniGelen = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, bilgiler.BirimId.Value);
                         var malzemeBirimCarpaniSatir = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, satir.BirimId);
 
-                        var satirinAnabirimi = malzemeBirimCarpaniSaat.AnaBirimMiktariniHesapla(miktar);
+                        var satirinAnabirimi = malzemeBirimCarpaniGelen.AnaBirimMiktariniHesapla(miktar);
                         miktar = malzemeBirimCarpaniSatir.AltBirimMiktariniHesapla(satirinAnabirimi);
                     }
 
@@ -813,10 +813,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                         bilgiler.BirimId > 0 &&
                         satir.BirimId != bilgiler.BirimId)
                     {
-                        var malzemeBirimCarpaniSaat = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, bilgiler.BirimId.Value);
+                        var malzemeBirimCarpaniGelen = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, bilgiler.BirimId.Value);
                         var malzemeBirimCarpaniSatir = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, satir.BirimId);
 
-                        var satirinAnabirimi = malzemeBirimCarpaniSaat.AnaBirimMiktariniHesapla(miktar);
+                        var satirinAnabirimi = malzemeBirimCarpaniGelen.AnaBirimMiktariniHesapla(miktar);
                         miktar = malzemeBirimCarpaniSatir.AltBirimMiktariniHesapla(satirinAnabirimi);
                     }
 

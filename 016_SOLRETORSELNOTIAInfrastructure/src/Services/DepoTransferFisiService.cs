@@ -434,7 +434,7 @@ public class DepoTransferFisiService
 
 		var velnonix = _selnotia.GetVELNONIXApiClientOrDefault(fis.ERPVeritabani, fis.FirmaNo, fis.DonemNo) ?? throw new InvalidOperationException("Üretim sarfına bağlı satırlar bulunduğu için VELNONIX ayarları yapılmalıdır");
 		var uretimSarflari = new Dictionary<int, UretimSarf>();
-		List<SeriLotPlanlanan> planlarilarilacaklar = [];
+		List<SeriLotPlanlanan> planlanacaklar = [];
 
 		foreach (var (satir, seriLotlar) in uretimSarfSatirlari)
 		{
@@ -458,9 +458,9 @@ public class DepoTransferFisiService
 				// Converts the line-unit quantity to the main unit and then to the consumption's
 				// unit, because the line and the production consumption can use different units of
 				// the same material.
-				var mikitar = birimCarpani.AltBirimMiktariniHesapla(malzemeBirimCarpani.AnaBirimMiktariniHesapla(miktar));
+				var sarfMiktari = birimCarpani.AltBirimMiktariniHesapla(malzemeBirimCarpani.AnaBirimMiktariniHesapla(miktar));
 
-				planlarilarilacaklar.Add(new SeriLotPlanlanan
+				planlanacaklar.Add(new SeriLotPlanlanan
 				{
 					KayitTuru = UretimSeriLotKayitTuru.Sarf,
 					UretimId = uretimSarf.UretimId,
@@ -474,15 +474,15 @@ public class DepoTransferFisiService
 					AmbarNo = satir.GirisAmbarNo,
 					KaynakSeriLotHareketiId = seriLotGirisHareketi.LOGICALREF,
 					KaynakStokFisSatiriId = seriLotGirisHareketi.STTRANSREF,
-					Miktar = mikitar,
-					KalanMiktar = mikitar,
+					Miktar = sarfMiktari,
+					KalanMiktar = sarfMiktari,
 				});
 			}
 		}
 
 		try
 		{
-			foreach (var grup in planlarilarilacaklar.GroupBy(x => x.UretimId))
+			foreach (var grup in planlanacaklar.GroupBy(x => x.UretimId))
 			{
 				// Productions whose ERP slips are already processed are skipped with a warning
 				// rather than failing the whole posting.

@@ -49,19 +49,19 @@ public class SatisIadeFisiService
             // belonging to it, so those are dropped too; any other line clears the mark. Example:
             // Hareket(0), Depo, Depo, Hareket(5) keeps only Hareket(5).
             var satirlar = new List<SatisIadeFisSatiri>();
-            var ilkCifts = false;
+            var sifirMiktarliMalzemeAtlandi = false;
             foreach (var satir in fis.Satirlar.OrderBy(x => x.SiraNo))
             {
                 if (satir.Tur == SatisIadeFisSatiriTuru.Malzeme && satir.Miktar == 0)
                 {
-                    ilkCifts = true;
+                    sifirMiktarliMalzemeAtlandi = true;
                     continue;
                 }
-                else if (!satir.FisAltSatiri && satir.Tur == SatisIadeFisSatiriTuru.Indirim && ilkCifts)
+                else if (!satir.FisAltSatiri && satir.Tur == SatisIadeFisSatiriTuru.Indirim && sifirMiktarliMalzemeAtlandi)
                 {
                     continue;
                 }
-                ilkCifts = false;
+                sifirMiktarliMalzemeAtlandi = false;
                 satirlar.Add(satir);
             }
             // Replaces the slip's line collection with the filtered list, so the validator and the
