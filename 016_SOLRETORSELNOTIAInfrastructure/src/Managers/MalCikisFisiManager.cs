@@ -316,7 +316,7 @@ public class MalCikisFisiManager
             throw new InvalidOperationException($"Firma {_firmaNo} numarasıyla bulunamadı.");
         }
         var dovizTuru = firma.FIRMREPCURR;
-        var type = _logoContext.DAILYEXCHANGES.Bul(_firmaNo, DateTime.Now, dovizTuru.Cast<CURTYPE>());
+        var type = _logoContext.DAILYEXCHANGES.Bul(_firmaNo, DateTime.Now, dovizTuru);
         if (type is null)
         {
             DovizKuruRaporlamaDegistir(0);

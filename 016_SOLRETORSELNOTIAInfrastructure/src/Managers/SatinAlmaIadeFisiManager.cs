@@ -236,7 +236,7 @@ public class SatinAlmaIadeFisiManager
         L_CAPIFIRM? firma = _logoContext.CAPIFIRM.FirmaNoIleBul(_firmaNo) ?? throw new InvalidOperationException($"Firma {_firmaNo} numarasıyla bulunamadı.");
         CURTYPE raporlamaDovizTipi = firma.FIRMREPCURR;
 
-        L_DAILYEXCHANGES? doviz = _logoContext.DAILYEXCHANGES.Bul(_firmaNo, DateTime.Now, raporlamaDovizTipi.Cast<CURTYPE>());
+        L_DAILYEXCHANGES? doviz = _logoContext.DAILYEXCHANGES.Bul(_firmaNo, DateTime.Now, raporlamaDovizTipi);
 
         if (doviz == null)
         {

@@ -167,7 +167,7 @@ public class SatisIadeFisiManager
 		var l_CAPIFIRM = _logoContext.CAPIFIRM.FirmaNoIleBul(_firmaNo)
 			?? throw new InvalidOperationException($"Firma {_firmaNo} numarasıyla bulunamadı.");
 		var cURTYPE = l_CAPIFIRM.FIRMREPCURR;
-		var l_DAILYEXCHANGES = _logoContext.DAILYEXCHANGES.Bul(_firmaNo, DateTime.Now, cURTYPE.Cast<CURTYPE>());
+		var l_DAILYEXCHANGES = _logoContext.DAILYEXCHANGES.Bul(_firmaNo, DateTime.Now, cURTYPE);
 		if (l_DAILYEXCHANGES == null)
 		{
 			DovizKuruDegistir(0.0);
