@@ -45,7 +45,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                     throw new InvalidOperationException("Para birimi (satırlar) aynı olmayan siparişler için mal kabul fişi oluşturulamaz");
                 // A currency code of 160 is compared as if it were 0, so orders holding either
                 // value count as the same currency.
-                if (((int)siparis.TRCURR == 160 ? 0 : (int)siparis.TRCURR) != ((int)ilkSiparis.TRCURR == 160 ? 0 : (int)ilkSiparis.TRCURR))
+                if (((int)siparis.TRCURR == (int)CURTYPE.TRY ? 0 : (int)siparis.TRCURR) != ((int)ilkSiparis.TRCURR == (int)CURTYPE.TRY ? 0 : (int)ilkSiparis.TRCURR))
                     throw new InvalidOperationException("Aynı döviz türünden olmayan sipariş fişlerinden mal çıkış yapılamaz");
 
                 // Footer discounts are compared by position, so two orders pass only when their

@@ -44,7 +44,7 @@ public class SiparisMalKabulFisi
                 throw new InvalidOperationException($"Para birimi (satırlar) aynı olmayan siparişler için mal kabul fişi oluşturulamaz");
             // TRCURR 160 is treated the same as 0 when comparing, so an order carrying 160 and one
             // carrying 0 are accepted together; any other differing value rejects the batch.
-            if (((int)siparis.TRCURR == 160 ? 0 : (int)siparis.TRCURR) != ((int)ilkSiparis.TRCURR == 160 ? 0 : (int)ilkSiparis.TRCURR))
+            if (((int)siparis.TRCURR == (int)CURTYPE.TRY ? 0 : (int)siparis.TRCURR) != ((int)ilkSiparis.TRCURR == (int)CURTYPE.TRY ? 0 : (int)ilkSiparis.TRCURR))
                 throw new InvalidOperationException($"Aynı döviz türünden olmayan sipariş fişlerinden mal kabul yapılamaz");
             // Footer discounts (GLOBTRANS 1) are compared position by position, so two orders with
             // the same discounts in a different order are rejected.

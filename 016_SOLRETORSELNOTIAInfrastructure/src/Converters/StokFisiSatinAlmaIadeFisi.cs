@@ -59,7 +59,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                 }
                 // A TRCURR of 160 is treated as equal to 0 on either side, so a slip with 160 and
                 // one with 0 pass this check together.
-                if ((((int)irsaliye.TRCURR == 160) ? 0 : (int)irsaliye.TRCURR) != (((int)stfiche.TRCURR == 160) ? 0 : (int)stfiche.TRCURR))
+                if ((((int)irsaliye.TRCURR == (int)CURTYPE.TRY) ? 0 : (int)irsaliye.TRCURR) != (((int)stfiche.TRCURR == (int)CURTYPE.TRY) ? 0 : (int)stfiche.TRCURR))
                 {
                     throw new InvalidOperationException("Aynı döviz türünden olmayan irsaliye fişlerinden satın alma iadesi yapılamaz");
                 }

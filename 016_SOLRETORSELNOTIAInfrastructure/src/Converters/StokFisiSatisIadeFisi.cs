@@ -75,7 +75,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
 
                 // A currency code of 160 is treated as equal to 0 when comparing, so notes using
                 // either value can be combined.
-                if (((int)irsaliye.TRCURR == 160 ? 0 : (int)irsaliye.TRCURR) != ((int)stfiche.TRCURR == 160 ? 0 : (int)stfiche.TRCURR))
+                if (((int)irsaliye.TRCURR == (int)CURTYPE.TRY ? 0 : (int)irsaliye.TRCURR) != ((int)stfiche.TRCURR == (int)CURTYPE.TRY ? 0 : (int)stfiche.TRCURR))
                 {
                     throw new InvalidOperationException("Aynı döviz türünden olmayan irsaliye fişlerinden satış iadesi yapılamaz");
                 }
