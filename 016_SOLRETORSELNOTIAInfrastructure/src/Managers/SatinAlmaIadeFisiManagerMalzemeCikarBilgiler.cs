@@ -92,8 +92,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers {
 
 			// True if at least one serial/lot row matches all set criteria; an empty list gives
 			// false.
-			var toplamSonuc = seriLotlar.Any(MalzemeIzlemeBilgileriEslesiyorMu);
-			return toplamSonuc;
+			return seriLotlar.Any(MalzemeIzlemeBilgileriEslesiyorMu);
 		}
 
 

@@ -97,7 +97,6 @@ public static class ReportProviderUtils
             PropertyNameCaseInsensitive = true
         };
 
-        var parameters = JsonSerializer.Deserialize<T>(json, options);
-        return parameters;
+        return JsonSerializer.Deserialize<T>(json, options);
     }
 }
