@@ -78,7 +78,7 @@ public class KontrolFormDatabase : DatabaseBaseUretim
         }
         else
         {
-            paketlemeDatabase.KontrolMiktarilariniGuncelle(kontrolForm.Paketler);
+            paketlemeDatabase.KontrolMiktarlariniGuncelle(kontrolForm.Paketler);
         }
     }
 }

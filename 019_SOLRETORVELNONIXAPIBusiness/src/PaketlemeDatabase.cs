@@ -19,7 +19,7 @@ namespace SOLRETOR.VELNONIX.API.Business
         /// count equals parts plus package material: with 3 + 2, count 5 gives 1 and count 4 resets
         /// it to 0.
         /// </summary>
-        public void KontrolMiktarilariniGuncelle(List<TanimliPaketViewModel> tanimliPaketler)
+        public void KontrolMiktarlariniGuncelle(List<TanimliPaketViewModel> tanimliPaketler)
         {
             var cmd = $@"UPDATE TANIMLIPAKETV2 SET
     KONTROLMIKTARI = @kontrolMiktari,

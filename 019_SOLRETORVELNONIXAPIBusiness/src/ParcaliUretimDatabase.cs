@@ -193,10 +193,10 @@ namespace SOLRETOR.VELNONIX.API.Business
                         var uretimToplamRet = sonrakiKayit.MiktarRet.GetValueOrDefault() - sonrakiKayit.RevizeEdilenMiktar.GetValueOrDefault();
                         var uretimTamamlanan = Math.Min(toplamRet, uretimToplamRet);
 
-                        var ustStringYeni = sonrakiKayit.RevizeEdilenMiktar.GetValueOrDefault() + uretimTamamlanan;
+                        var yeniRevizeEdilenMiktar = sonrakiKayit.RevizeEdilenMiktar.GetValueOrDefault() + uretimTamamlanan;
                         Database.ExecuteNonQuery(
                             "UPDATE PURETIM SET REVIZEMIKTAR = @miktar WHERE ID = @id",
-                            new DbParameter("@miktar", ustStringYeni),
+                            new DbParameter("@miktar", yeniRevizeEdilenMiktar),
                             new DbParameter("@id", sonrakiKayit.Id)
                             );
                         toplamRet = toplamRet - uretimTamamlanan;

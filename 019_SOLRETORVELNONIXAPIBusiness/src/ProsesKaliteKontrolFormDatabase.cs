@@ -194,8 +194,8 @@ ORDER BY PROSESKALITEFORMKAYDI.KAYIT_TARIHI DESC";
 
             // SabitGoruntu and Baslik fields get no value row. Only the other field types are
             // saved.
-            var degerKaydetmeyecekAlanTurleri = form.AlanVeDegerler.Where(x => x.AlanTuru != ProsesKaliteKontrolFormAlanTuru.SabitGoruntu && x.AlanTuru != ProsesKaliteKontrolFormAlanTuru.Baslik).ToList();
-            foreach (var alan in degerKaydetmeyecekAlanTurleri)
+            var degerKaydedilecekAlanlar = form.AlanVeDegerler.Where(x => x.AlanTuru != ProsesKaliteKontrolFormAlanTuru.SabitGoruntu && x.AlanTuru != ProsesKaliteKontrolFormAlanTuru.Baslik).ToList();
+            foreach (var alan in degerKaydedilecekAlanlar)
             {
                 // A DegerId of null or 0 means the field has no value row yet.
                 if (alan.DegerId == null || alan.DegerId.Value == 0) //degeri yok, insert

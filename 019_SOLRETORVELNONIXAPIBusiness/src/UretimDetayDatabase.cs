@@ -57,12 +57,12 @@ public class UretimDetayDatabase : DatabaseBaseUretim
                 if (!uretimDetay.HareketOzelKodId.HasValue || uretimDetay.HareketOzelKodId.Value <= 0)
                     return uretimDetay;
 
-                var hareketOzelKodlar2 = hareketOzelKodlar
+                var hareketOzelKod = hareketOzelKodlar
                     .FirstOrDefault(x => x.Id == uretimDetay.HareketOzelKodId.Value);
 
                 // An id that is not in the list leaves both fields null.
-                uretimDetay.HareketOzelKod = hareketOzelKodlar2?.Kod;
-                uretimDetay.HareketOzelKodAciklama = hareketOzelKodlar2?.Aciklama;
+                uretimDetay.HareketOzelKod = hareketOzelKod?.Kod;
+                uretimDetay.HareketOzelKodAciklama = hareketOzelKod?.Aciklama;
                 
                 return uretimDetay;
             })

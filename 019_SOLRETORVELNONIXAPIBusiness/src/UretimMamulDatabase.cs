@@ -147,8 +147,8 @@ WHERE ID = @ID";
         var logoMalzemeDatabase = new LOGOMalzemeDatabase();
         var logoBirimDatabase = new LOGOBirimDatabase();
 
-        var uretimDetay = FirstOrDefault(id);
-        var uretim = uretimDatabase.Uretim(uretimDetay.UretimId);
+        var uretimMamul = FirstOrDefault(id);
+        var uretim = uretimDatabase.Uretim(uretimMamul.UretimId);
         var logoMalzeme = logoMalzemeDatabase
             .MalzemeBul(int.Parse(uretim.LOGOFirmaNumarasi), new LogoMalzemeBulFilterModel
             {
