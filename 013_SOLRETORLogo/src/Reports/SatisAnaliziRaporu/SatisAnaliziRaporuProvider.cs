@@ -188,9 +188,9 @@ ORDER BY ITEMS.CODE";
         /// </summary>
         private void EnYuksekVeDusukCiroAyAyarla(SatisAnaliziRaporuRM sonuc)
         {
-            var eyc = 0d;
+            var enYuksekCiro = 0d;
             // Starting at double.MaxValue makes the first positive month always become the lowest.
-            var edc = double.MaxValue;
+            var enDusukCiro = double.MaxValue;
             var cirolar = new double[]
             {
                     sonuc.ToplamOcakCiro,
@@ -211,15 +211,15 @@ ORDER BY ITEMS.CODE";
                 var ciro = cirolar[i];
                 // The comparison is strict, so on a tie the earlier month wins. For example, with
                 // January 500 and March 500, the highest stays at 1.
-                if (ciro > 0 && ciro > eyc)
+                if (ciro > 0 && ciro > enYuksekCiro)
                 {
                     sonuc.EnYuksekCiroAy = (i + 1);
-                    eyc = ciro;
+                    enYuksekCiro = ciro;
                 }
-                if (ciro > 0 && ciro < edc)
+                if (ciro > 0 && ciro < enDusukCiro)
                 {
                     sonuc.EnDusukCiroAy = (i + 1);
-                    edc = ciro;
+                    enDusukCiro = ciro;
                 }
             }
         }
