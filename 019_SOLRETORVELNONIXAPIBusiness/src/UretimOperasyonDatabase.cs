@@ -94,7 +94,7 @@ namespace SOLRETOR.VELNONIX.API.Business
             OperasyonHareketi hareket = new OperasyonHareketi()
             {
                 Islem = (OperasyonHareketiIslem)durum,
-                IslemAciklama = ((OperasyonDurumu)durum).ToString(),
+                IslemAciklama = durum.ToString(),
                 Gerekce = parametre.Gerekce ?? String.Empty,
                 GerekceDeger = parametre.GerekceDeger ?? String.Empty,
                 KullaniciId = parametre.KullaniciId,

@@ -77,7 +77,7 @@ namespace SOLRETOR.VELNONIX.API.DataAccess
                 {
                     foreach (var parameter in parameters)
                     {
-                        cmd.Parameters.AddWithValue(parameter.Name, (object)parameter.Value ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue(parameter.Name, parameter.Value ?? DBNull.Value);
                     }
                 }
 
@@ -107,7 +107,7 @@ namespace SOLRETOR.VELNONIX.API.DataAccess
                 {
                     foreach (var parameter in parameters)
                     {
-                        cmd.Parameters.AddWithValue(parameter.Name, (object)parameter.Value ?? DBNull.Value);
+                        cmd.Parameters.AddWithValue(parameter.Name, parameter.Value ?? DBNull.Value);
                     }
                 }
 

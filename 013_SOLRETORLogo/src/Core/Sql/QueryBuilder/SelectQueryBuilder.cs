@@ -413,7 +413,7 @@ namespace SOLRETOR.Logo.Core.Sql.QueryBuilder
 
             var result = new Models.SayfaListe<T>
             {
-                ToplamAdet = (int)count,
+                ToplamAdet = count,
                 SayfaNo = sayfaNo,
                 SatirLimiti = satirLimiti,
                 Liste = list,
@@ -444,7 +444,7 @@ namespace SOLRETOR.Logo.Core.Sql.QueryBuilder
 
             var pageDataTable = new Models.PagedDataTable
             {
-                ToplamAdet = (int)count,
+                ToplamAdet = count,
                 SayfaNo = sayfaNo,
                 SatirLimiti = satirLimiti,
                 Data = dataTable,
