@@ -642,13 +642,13 @@ namespace SOLRETOR.Logo.Managers
         /// </summary>
         private void DegistirilebilirAnaSatirKontrolu(LG_FFF_PP_ORFLINE satir)
         {
-            if (_siparis.CANCELLED == 1)
+            if (_siparis.CANCELLED == (byte)CancelStatus.Iptal)
                 throw new InvalidOperationException($"İptal edilmiş siparişin satırları değiştirilemez. Fiş No: {_siparis.FICHENO}");
 
             if (AltSatirMi(satir))
                 throw new InvalidOperationException($"Yalnız ana satırlar değiştirilebilir; indirim, masraf ve bağlı satırlar ana satırla birlikte güncellenir. Fiş No: {_siparis.FICHENO}, Satır No: {satir.LINENO_}");
 
-            if (satir.CANCELLED == 1)
+            if (satir.CANCELLED == (byte)CancelStatus.Iptal)
                 throw new InvalidOperationException($"İptal edilmiş sipariş satırı değiştirilemez. Fiş No: {_siparis.FICHENO}, Satır No: {satir.LINENO_}");
         }
 

@@ -482,10 +482,9 @@ namespace SOLRETOR.Logo.Models
         /// <returns></returns>
         public bool StokSatiriMi()
         {
-            // Value 0 is tested as a raw short, so the plain line type counts as a stock line even
-            // though no enum member is named for it here. Promotion, deposit and mixed-parcel
+            // The plain material line counts as a stock line. Promotion, deposit and mixed-parcel
             // lines and their sub-lines also count, and every other line type returns false.
-            return (short)LINETYPE == 0 || LINETYPE == STLINE_LINETYPE.Promosyon || LINETYPE == STLINE_LINETYPE.Depozito || LINETYPE == STLINE_LINETYPE.KarmaKoli || LINETYPE == STLINE_LINETYPE.KarmaKoliSatiri ? true : false;
+            return LINETYPE == STLINE_LINETYPE.Malzeme || LINETYPE == STLINE_LINETYPE.Promosyon || LINETYPE == STLINE_LINETYPE.Depozito || LINETYPE == STLINE_LINETYPE.KarmaKoli || LINETYPE == STLINE_LINETYPE.KarmaKoliSatiri ? true : false;
         }
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace SOLRETOR.Logo.Services
             // same moment.
             var date = DateTime.Now;
             orfiche.STATUS = ORFICHE_STATUS.SevkEdilemez;
-            orfiche.CANCELLED = 1; 
+            orfiche.CANCELLED = (byte)CancelStatus.Iptal; 
             orfiche.CAPIBLOCK_MODIFIEDBY = kullaniciNo;
             orfiche.CAPIBLOCK_MODIFIEDDATE = date;
             orfiche.CAPIBLOCK_MODIFIEDHOUR = (short)date.Hour;
@@ -106,7 +106,7 @@ namespace SOLRETOR.Logo.Services
             foreach (var item in orfiche.Satirlar)
             {
                 item.STATUS = ORFICHE_STATUS.SevkEdilemez;
-                item.CANCELLED = 1;
+                item.CANCELLED = (byte)CancelStatus.Iptal;
                 _periodContext.ORFLINE.Guncelle(item);
             }
         }

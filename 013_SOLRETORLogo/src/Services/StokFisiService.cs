@@ -280,7 +280,7 @@ namespace SOLRETOR.Logo.Services
 
                             // An IOCODE of 0 is rejected because the row's direction decides
                             // whether an entry movement has to be looked up.
-                            if ((Int16)sltrans.IOCODE == 0)
+                            if (sltrans.IOCODE == IOCODE.Tanimsiz)
                             {
                                 throw new InvalidOperationException("Hatalı IOCODE değeri. Malzeme: " + item.CODE);
                             }
