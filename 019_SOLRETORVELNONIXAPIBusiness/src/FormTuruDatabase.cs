@@ -14,7 +14,6 @@ public class FormTuruDatabase : DatabaseBaseUretim
     {
         // Only active types are returned, which is what lets FormTanimiDatabase drop definitions
         // of inactive types.
-        List<FormTuru> liste = Database.GetTable<FormTuru>().Select().Where("AKTIF = @aktif", new DbParameter("@aktif", true)).ToList();
-        return liste;
+        return Database.GetTable<FormTuru>().Select().Where("AKTIF = @aktif", new DbParameter("@aktif", true)).ToList();
     }
 }

@@ -13,7 +13,6 @@ public class GerekceSecenekDatabase : DatabaseBaseUretim
     public List<GerekceSecenek> ToList()
     {
         // Inactive options are never returned, so combination reasons list only active choices.
-        List<GerekceSecenek> liste = Database.GetTable<GerekceSecenek>().Select().Where("AKTIF = @aktif", new DbParameter("@aktif", true)).ToList();
-        return liste;
+        return Database.GetTable<GerekceSecenek>().Select().Where("AKTIF = @aktif", new DbParameter("@aktif", true)).ToList();
     }
 }

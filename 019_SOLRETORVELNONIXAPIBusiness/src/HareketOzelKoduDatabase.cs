@@ -13,7 +13,6 @@ public class HareketOzelKoduDatabase : DatabaseBaseUretim
     public List<HareketOzelKodu> ToList()
     {
         // Unlike the other readers here, this one has no AKTIF filter, so every row is returned.
-        List<HareketOzelKodu> liste = Database.GetTable<HareketOzelKodu>().Select().ToList();
-        return liste;
+        return Database.GetTable<HareketOzelKodu>().Select().ToList();
     }
 }

@@ -121,9 +121,7 @@ WHERE LOGICALREF > 1 AND
             // The ORDER BY must stay last, so every filter has to be appended before this line.
             sql += " ORDER BY CODE";
 
-            var cariler = Database.Read<LOGOCari>(sql, parametreler.ToArray());
-
-            return cariler;
+            return Database.Read<LOGOCari>(sql, parametreler.ToArray());
         }
 
         /// <summary>

@@ -46,9 +46,7 @@ WHERE CARDTYPE <> 22 AND
                 sql += " AND " + kosullarBirlesik;
             }
 
-            var sonuc = Database.Read<LOGOMalzemeViewModel>(sql);
-
-            return sonuc;
+            return Database.Read<LOGOMalzemeViewModel>(sql);
         }
 
         /// <summary>
@@ -75,9 +73,7 @@ LEFT JOIN LG_{ucHaneliFirmaNumarasi}_UNITBARCODE B ON B.ITEMREF = I.LOGICALREF
 WHERE B.BARCODE IS NOT NULL AND
       I.LOGICALREF IN ({string.Join(",", malzemeReferanslari)})";
 
-            var sonuc = Database.Read<LOGOMalzemeBarkodViewModel>(sql);
-
-            return sonuc;
+            return Database.Read<LOGOMalzemeBarkodViewModel>(sql);
         }
     }
 }

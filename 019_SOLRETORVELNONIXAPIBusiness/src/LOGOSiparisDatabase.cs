@@ -50,9 +50,7 @@ namespace SOLRETOR.VELNONIX.API.Business
                                     ,GENEXP6
                               FROM LG_{ucHaneliFirmaNumarasi}_{ikiHaneliDonemNumarasi}_ORFICHE WHERE LOGICALREF = {logicalref}";
 
-            LOGOSiparis model = Database.Read<LOGOSiparis>(query).FirstOrDefault();
-
-            return model;
+            return Database.Read<LOGOSiparis>(query).FirstOrDefault();
         }
 
 
@@ -76,9 +74,7 @@ namespace SOLRETOR.VELNONIX.API.Business
                                  ,UOMREF
                           FROM LG_{ucHaneliFirmaNumarasi}_{ikiHaneliDonemNumarasi}_ORFLINE WHERE ORDFICHEREF = {siparisLogicalref}";
 
-            var model = Database.Read<LogoSiparisSatiriViewModel>(query);
-
-            return model;
+            return Database.Read<LogoSiparisSatiriViewModel>(query);
         }
     }
 

@@ -101,9 +101,7 @@ WHERE ({kullaniciId} = 1 OR ID IN (SELECT OPERASYONID FROM KULLANICIOPERASYON WH
             if (projeId.HasValue && projeId.Value > 0)
                 sql += $" AND ID IN (SELECT OPRSID FROM URTROY WHERE {baslangicKosulu} AND URTREF IN (SELECT ID FROM URETIM WHERE DRM <> {((int)UretimDurumu.Tamamlandi)} AND RSTSIPREF = {projeId}))";
 
-            var operasyonlar = Database.Read<OperasyonIstatistikViewModel>(sql, parametreler.ToArray()).ToList();
-
-            return operasyonlar;
+            return Database.Read<OperasyonIstatistikViewModel>(sql, parametreler.ToArray()).ToList();
         }
 
         /// <summary>
@@ -111,9 +109,7 @@ WHERE ({kullaniciId} = 1 OR ID IN (SELECT OPERASYONID FROM KULLANICIOPERASYON WH
         /// </summary>
         public Operasyon Operasyon(int operasyonId)
         {
-            var operasyon = Database.GetTable<Operasyon>().Select().Where("ID = @p1", new Core.MsSQL.DbParameter("@p1", operasyonId)).ToList().FirstOrDefault();
-
-            return operasyon;
+            return Database.GetTable<Operasyon>().Select().Where("ID = @p1", new Core.MsSQL.DbParameter("@p1", operasyonId)).ToList().FirstOrDefault();
         }
 
         /// <summary>

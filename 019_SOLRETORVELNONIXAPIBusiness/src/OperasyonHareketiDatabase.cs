@@ -45,9 +45,7 @@ namespace SOLRETOR.VELNONIX.API.Business
 
         public bool Ekle(OperasyonHareketi model)
         {
-            bool basarili = Database.Insert<OperasyonHareketi>(model);
-
-            return basarili;
+            return Database.Insert<OperasyonHareketi>(model);
         }
 
         /// <summary>
@@ -57,15 +55,13 @@ namespace SOLRETOR.VELNONIX.API.Business
         /// </summary>
         public OperasyonHareketi SonOperasyonHareketiniAl(int uretimId, int operasyonId, int sira)
         {
-            var sonOperasyon = Database.GetTable<OperasyonHareketi>().Select()
+            return Database.GetTable<OperasyonHareketi>().Select()
                 .Where("URTREF = @p1", new Core.MsSQL.DbParameter("@p1", uretimId))
                 .Where("OPRSID = @p2", new Core.MsSQL.DbParameter("@p2", operasyonId))
                 .Where("OPRSSIRA = @p3", new Core.MsSQL.DbParameter("@p3", sira))
                 .ToList()
                 .OrderByDescending(x => x.Tarih)
                 .ThenByDescending(x => x.Id).FirstOrDefault();
-
-            return sonOperasyon;
         }
     }
 }

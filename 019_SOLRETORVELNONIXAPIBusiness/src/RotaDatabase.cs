@@ -10,8 +10,7 @@ namespace SOLRETOR.VELNONIX.API.Business
 
         public List<Rota> Rotalar()
         {
-            var rotalar = Database.GetTable<Rota>().Select().ToList();
-            return rotalar;
+            return Database.GetTable<Rota>().Select().ToList();
         }
 
         /// <summary>
@@ -19,8 +18,7 @@ namespace SOLRETOR.VELNONIX.API.Business
         /// </summary>
         public Rota Rota(int rotaId)
         {
-            var rota = Database.GetTable<Rota>().Select().Where("ID = @p1", new DbParameter("@p1", rotaId)).ToList().FirstOrDefault();
-            return rota;
+            return Database.GetTable<Rota>().Select().Where("ID = @p1", new DbParameter("@p1", rotaId)).ToList().FirstOrDefault();
         }
     }
 }

@@ -10,8 +10,7 @@ namespace SOLRETOR.VELNONIX.API.Business
 
         public List<SOLRETORSiparis> TumListe()
         {
-            var teklifler = Database.GetTable<SOLRETORSiparis>().Select().ToList();
-            return teklifler;
+            return Database.GetTable<SOLRETORSiparis>().Select().ToList();
         }
 
         /// <summary>
@@ -42,8 +41,7 @@ namespace SOLRETOR.VELNONIX.API.Business
             if (!string.IsNullOrWhiteSpace(parametre.ProjeNo)) qb = qb.Where("SIPARISNO LIKE @projeNo", new DbParameter("@projeNo", "%" + parametre.ProjeNo + "%"));
             if (!string.IsNullOrWhiteSpace(parametre.Ulke)) qb = qb.Where("ULKE LIKE @ulke", new DbParameter("@ulke", "%" + parametre.Ulke + "%"));
 
-            var siparisler = qb.ToList();
-            return siparisler;
+            return qb.ToList();
         }
 
 

@@ -14,9 +14,7 @@ namespace SOLRETOR.VELNONIX.API.Business
             string sql = "SELECT * FROM VERS";
 
             // Takes the first column of the first VERS row; an empty table throws.
-            string version = (string)Database.ExecuteDataTable(sql).Rows[0][0];
-
-            return version;
+            return (string)Database.ExecuteDataTable(sql).Rows[0][0];
         }
 
         public bool VersiyonKontrolEt(string minVersion)
@@ -25,9 +23,7 @@ namespace SOLRETOR.VELNONIX.API.Business
             // The expected shape is like 3.19.52.001.
             if (!Regex.IsMatch(minVersion, @"\d\.\d{2}\.\d{2}\.\d{3}")) throw new FormatException("Versiyon numarası beklenilen formatta değildi. Ör: 3.19.52.001 şeklinde olmalı.");
 
-            string vrs = GetVersion();
-
-            Version baseVersion = new Version(vrs);
+            Version baseVersion = new Version(GetVersion());
 
             Version vers = new Version(minVersion);
 

@@ -278,9 +278,7 @@ namespace SOLRETOR.VELNONIX.API.DataAccess
 
             // The scalar is parsed from its string form, so the returned id must fit in Int32. A
             // null result throws before parsing.
-            int result = Int32.Parse(ExecuteScalar(query, dbParameters).ToString());
-
-            return result;
+            return Int32.Parse(ExecuteScalar(query, dbParameters).ToString());
         }
 
         /// <summary>
