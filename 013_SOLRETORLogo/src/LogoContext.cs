@@ -80,8 +80,7 @@ namespace SOLRETOR.Logo
                 databaseToUse = _coordinator.GetOrAddSecondary(databaseName, name => this.Database.CreateWithDatabase(name));
             }
             
-            var firmContext = new FirmContext(databaseToUse, this, firmNumber);
-            return firmContext;
+            return new FirmContext(databaseToUse, this, firmNumber);
         }
 
 

@@ -45,7 +45,7 @@ namespace SOLRETOR.Logo.Repositories
         public List<MalzemeAmbarStokMiktari> ViewBul(MalzemeAmbarMiktariFiltre filtre)
         {
             Check.NotNull(filtre, nameof(filtre));
-            var sorgu = CreateSelectQueryBuilder()
+            return CreateSelectQueryBuilder()
                 .Select("GNTOTST", "STOCKREF", nameof(MalzemeAmbarStokMiktari.MalzemeId))
                 .Select("WH", "NR", nameof(MalzemeAmbarStokMiktari.AmbarNo))
                 .Select("WH", "NAME", nameof(MalzemeAmbarStokMiktari.AmbarAdi))
@@ -57,7 +57,6 @@ namespace SOLRETOR.Logo.Repositories
                 .Where(filtre)
                 .OrderBy("GNTOTST.STOCKREF, WH.NR")
                 .ToList<MalzemeAmbarStokMiktari>();
-            return sorgu;
         }
     }
 }

@@ -150,9 +150,7 @@ namespace SOLRETOR.Logo.Services
             // The order matters: the value is raised to the main unit before being expressed in
             // the target unit.
             var anaBirim = mevcutBirim.AnaBirimMiktariniHesapla(deger);
-            var sonuc = hedefBirim.AltBirimMiktariniHesapla(anaBirim);
-
-            return sonuc;
+            return hedefBirim.AltBirimMiktariniHesapla(anaBirim);
         }
     }
 }

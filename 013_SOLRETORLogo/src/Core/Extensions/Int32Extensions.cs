@@ -16,9 +16,7 @@ namespace SOLRETOR.Logo.Core.Extensions
             int Hours = (time / 16777216);
             int Minutes = ((time % 16777216) / 65536);
             int Seconds = (((time % 16777216) % 65536) / 256);
-            TimeSpan timespan = new TimeSpan(Hours, Minutes, Seconds);
-
-            return timespan;
+            return new TimeSpan(Hours, Minutes, Seconds);
         }
     }
 }

@@ -11,8 +11,7 @@ namespace SOLRETOR.Logo.Core.Extensions
         {
             //Logo saat bilgilerini PLU olarak tutuyor fakat bazı sorgu ekranlarında Double,Int veya Float olarak karşımıza çıkıyor.
             //Bu formata geçirmek için çeşitli işlemler gerekiyor. Şu an çalışan bir dönüştürme aşağıda.
-            Int32 Logo = ((time.Hours * 65536) * 256) + ((time.Minutes * 256) * 256) + (time.Seconds * 256);
-            return Logo;
+            return ((time.Hours * 65536) * 256) + ((time.Minutes * 256) * 256) + (time.Seconds * 256);
         }
     }
 }

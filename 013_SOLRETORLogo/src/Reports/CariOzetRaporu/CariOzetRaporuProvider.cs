@@ -162,9 +162,7 @@ WHERE CARDREF = {2} AND
             result.VadesiGecmisBorcToplamTutar = GetFirstRowDouble(ozet, "VadesiGecmisBorcToplamTutar");
             result.VadesiGecmisAlacakToplamTutar = GetFirstRowDouble(ozet, "VadesiGecmisAlacakToplamTutar");
 
-            List<CariOzetRaporuRM> list = new List<CariOzetRaporuRM>() { result };
-
-            return list;
+            return new List<CariOzetRaporuRM>() { result };
         }
 
         /// <summary>

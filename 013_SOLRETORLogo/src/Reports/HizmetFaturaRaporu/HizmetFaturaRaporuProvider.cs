@@ -20,9 +20,7 @@ namespace SOLRETOR.Logo.Reports.HizmetFaturaRaporu
         public List<HizmetFaturaRaporuRM> GetReport()
         {
             string query = CreateQuery();
-            List<HizmetFaturaRaporuRM> result = _periodContext.Database.ExecuteList<HizmetFaturaRaporuRM>(query);
-
-            return result;
+            return _periodContext.Database.ExecuteList<HizmetFaturaRaporuRM>(query);
         }
 
         /// <summary>
