@@ -322,7 +322,7 @@ END");
             return int.Parse((string)dataTable.Rows[0][0]);
         }
 
-        public List<ProsesKaliteKontrolFormUretimViewModel> ProsesKalitekOntrolFormUretimAra(int? formId, DateTime baslangicTarihi, DateTime bitisTarihi, int? firmaNo, string uretimNo, UretimKontrolBirimi? kontrolBirimi, string belgeNo, string ozelKod, string cariKod, string siparisNo, string projeKodu, string dokumanIzlemeNo, UretimDurumFlag? uretimDurumlari)
+        public List<ProsesKaliteKontrolFormUretimViewModel> ProsesKaliteKontrolFormUretimAra(int? formId, DateTime baslangicTarihi, DateTime bitisTarihi, int? firmaNo, string uretimNo, UretimKontrolBirimi? kontrolBirimi, string belgeNo, string ozelKod, string cariKod, string siparisNo, string projeKodu, string dokumanIzlemeNo, UretimDurumFlag? uretimDurumlari)
         {
             // A null formId is passed on to Kayitlar unchanged, but a given formId must be
             // positive.

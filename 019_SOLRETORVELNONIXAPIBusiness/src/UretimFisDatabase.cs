@@ -28,7 +28,7 @@ public class UretimFisDatabase : DatabaseBaseUretim
     /// Only completed-production input and output slips of one order are listed. firmaNo and
     /// donemNo select the ERP company and period used by the lookups.
     /// </summary>
-    public List<YalinUretimFisleriViewModel> YalinUretimFIsleriniAl(int firmaNo, int donemNo, int uretimId)
+    public List<YalinUretimFisleriViewModel> YalinUretimFisleriniAl(int firmaNo, int donemNo, int uretimId)
     {
         var dbLogoCari = new LOGOCariDatabase(UretimCalismaVeritabani);
         var dbLogoSiparis = new LOGOSiparisDatabase(UretimCalismaVeritabani);

@@ -43,7 +43,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
                     [FromQuery] string cariKod, [FromQuery] string siparisNo, [FromQuery] string projeKodu, [FromQuery] string dokumanIzlemeNo,
                     [FromQuery] Core.Entity.UretimDurumFlag? uretimDurumlari)
             => new UretimDatabase(this.Veritabani())
-                .ProsesKalitekOntrolFormUretimAra(formId, baslangicTarihi, bitisTarihi, firmaNo, uretimNo, null, belgeNo, ozelKod, cariKod,
+                .ProsesKaliteKontrolFormUretimAra(formId, baslangicTarihi, bitisTarihi, firmaNo, uretimNo, null, belgeNo, ozelKod, cariKod,
                     siparisNo, projeKodu, dokumanIzlemeNo, uretimDurumlari);
 
         [HttpGet("tarih/{baslangicTarihi}/{bitisTarihi}")]
@@ -69,7 +69,7 @@ namespace SOLRETOR.VELNONIX.API.Controllers
 
         [HttpGet("{id}/YalinUretimFisleri")]
         public ActionResult<List<YalinUretimFisleriViewModel>> YalinUretimFisleri(int id, [Required, FromQuery] int firmaNo, [Required, FromQuery] int donemNo)
-            => new UretimFisDatabase(this.Veritabani()).YalinUretimFIsleriniAl(firmaNo, donemNo, id).Where(x => x != null).ToList();
+            => new UretimFisDatabase(this.Veritabani()).YalinUretimFisleriniAl(firmaNo, donemNo, id).Where(x => x != null).ToList();
 
 
         [HttpPut("Mamul/{uretimMamulId}")]
