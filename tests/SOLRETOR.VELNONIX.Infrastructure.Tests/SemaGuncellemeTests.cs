@@ -14,11 +14,11 @@ public class SemaGuncellemeTests
     public void ModelinHerTabloVeKolonu_BirVDosyasindaTablosuylaBirlikteGecer()
     {
         var klasor = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(klasor.FullName, "006_SOLRETORVELNONIXInfrastructure")))
+        while (!Directory.Exists(Path.Combine(klasor.FullName, "SOLRETOR.VELNONIX.Infrastructure")))
         {
             klasor = klasor.Parent;
         }
-        var vDosyalari = Directory.GetFiles(Path.Combine(klasor.FullName, "006_SOLRETORVELNONIXInfrastructure", "src", "DataAccess", "Migrations"), "V*.cs")
+        var vDosyalari = Directory.GetFiles(Path.Combine(klasor.FullName, "SOLRETOR.VELNONIX.Infrastructure", "src", "DataAccess", "Migrations"), "V*.cs")
             .Select(x => Regex.Matches(File.ReadAllText(x), @"\w+").Select(m => m.Value).ToHashSet(StringComparer.OrdinalIgnoreCase))
             .ToList();
 
