@@ -334,8 +334,8 @@ namespace SOLRETOR.Logo.Services
 
                                 // The slip date must not be earlier than the date of the entry
                                 // movement it uses.
-                                var stlineTramo = _periodContext.STLINE.IdIleBul(girisslTrans.STTRANSREF);
-                                if (stlineTramo.TamTarih() > stline.TamTarih())
+                                var girisStline = _periodContext.STLINE.IdIleBul(girisslTrans.STTRANSREF);
+                                if (girisStline.TamTarih() > stline.TamTarih())
                                 {
                                     throw new InvalidOperationException($"Kullanılan fiş tarihi giriş seri/lot hareketinden daha önce olamaz. Malzeme: {item.CODE}. INSLTRANSREF: {sltrans.INSLTRANSREF}");
                                 }
