@@ -225,7 +225,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                 throw new InvalidOperationException($"Firma {_firmaNo} numarasıyla bulunamadı.");
 
             var raporlamaDovizTipi = firma.FIRMREPCURR;
-            var doviz = _logoContext.DAILYEXCHANGES.Bul(_firmaNo, DateTime.Now, raporlamaDovizTipi.Cast<CURTYPE>());
+            var doviz = _logoContext.DAILYEXCHANGES.Bul(_firmaNo, DateTime.Now, raporlamaDovizTipi);
             if (doviz == null)
             {
                 DovizKuruDegistir(0);
