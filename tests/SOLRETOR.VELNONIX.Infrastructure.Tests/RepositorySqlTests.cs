@@ -24,7 +24,7 @@ public class RepositorySqlTests
         }
     }
 
-    sealed class BaglantiYok : DbConnectionInterceptor
+    internal sealed class BaglantiYok : DbConnectionInterceptor
     {
         public override InterceptionResult ConnectionOpening(DbConnection connection, ConnectionEventData eventData, InterceptionResult result)
             => InterceptionResult.Suppress();

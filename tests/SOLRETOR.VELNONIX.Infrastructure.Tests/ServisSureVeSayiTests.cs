@@ -29,12 +29,6 @@ public class ServisSureVeSayiTests
         }
     }
 
-    sealed class BaglantiYok : DbConnectionInterceptor
-    {
-        public override InterceptionResult ConnectionOpening(DbConnection connection, ConnectionEventData eventData, InterceptionResult result)
-            => InterceptionResult.Suppress();
-    }
-
     [Fact]
     public void ExternalNumberWithDotDecimalIsReadAsDecimal()
     {
@@ -62,7 +56,7 @@ public class ServisSureVeSayiTests
         var satirlar = new Satirlar();
         var ctx = new VELNONIXDbContext(new DbContextOptionsBuilder<VELNONIXDbContext>()
             .UseSqlServer("Server=127.0.0.1;Database=RMES;User Id=sa;Password=x;TrustServerCertificate=True")
-            .AddInterceptors(satirlar, new BaglantiYok()).Options);
+            .AddInterceptors(satirlar, new RepositorySqlTests.BaglantiYok()).Options);
         Dictionary<string, object> Hareket(int id, UretimDurumu tur, string saat) => new()
             { ["ID"] = id, ["UREF"] = 7, ["TIP"] = (short)tur, ["TARIH"] = new DateTime(2024, 5, 6), ["SAAT"] = saat };
         satirlar.Veri = new() { Hareket(1, UretimDurumu.Basladi, "08:00:00"), Hareket(2, UretimDurumu.Basladi, "09:00:00"), Hareket(3, UretimDurumu.Durduruldu, "10:00:00") };
