@@ -825,19 +825,11 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
         private void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, DepoTransferFisSatiri satir)
         {
-            // Tekrar kontrol alanı bilgisi varsa ve aynı barkod daha önce işlem görmediyse kontrole ekle
+            // Tekrar kontrol alanı bilgisi varsa kontrole ekle; daha önce işlem görmüş barkodu
+            // BarkodIleEkleAsync miktar eklenmeden reddeder.
             if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
             {
                 string tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-
-                // A repeat-check number is rejected when it is on this slip or recorded in the
-                // database, so the same labelled item cannot be scanned twice.
-                bool bulundu = _depoTransferFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo));
-
-                if (bulundu || _selnotia.DepoTransferFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
-                {
-                    throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
-                }
 
                 satir.Kontroller.Add(new DepoTransferFisSatiriKontrol()
                 {
@@ -1023,11 +1015,6 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
             {
                 string tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-
-                if (!_depoTransferFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)))
-                {
-                    throw new InvalidOperationException("Bu barkod daha önce okutuğu için işlem yapılamaz");
-                }
 
                 fisSatiri.Kontroller.RemoveAll(x => x.KontrolNo == tekrarKontrolNo);
             }

@@ -668,22 +668,15 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
         }
 
         /// <summary>
-        /// A repeat-control number may appear only once across this slip and the stored controls. A
-        /// second scan throws before anything is recorded. Slip header fields are overwritten by
-        /// the last barcode that carries them.
+        /// A repeat-control number may appear only once across this slip and the stored controls;
+        /// BarkodIleMalzemeEkle refuses a second scan before anything is recorded. Slip header
+        /// fields are overwritten by the last barcode that carries them.
         /// </summary>
         private void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, MalKabulFisSatiri satir)
         {
             if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
             {
                 var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-                if (_malKabulFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) ||
-                    _selnotia.MalKabulFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo)
-                    )
-                {
-                    throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
-                }
-
                 satir.Kontroller.Add(new MalKabulFisSatiriKontrol()
                 {
                     KontrolNo = tekrarKontrolNo,
@@ -859,11 +852,6 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
             {
                 var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-                if (_malKabulFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) == false)
-                {
-                    throw new InvalidOperationException("Bu barkod daha önce okutuğu için işlem yapılamaz");
-                }
-
                 silinenSatir.Kontroller.RemoveAll(x => x.KontrolNo == tekrarKontrolNo);
             }
 

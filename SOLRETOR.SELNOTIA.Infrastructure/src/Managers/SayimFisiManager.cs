@@ -497,18 +497,11 @@ public partial class SayimFisiManager
 
 	private void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, SayimFisSatiri satir)
 	{
-		// A repeat-check number is rejected if it appears on any row of this slip or is already
-		// stored in the database. This stops the same label from being counted twice.
+		// A repeat-check number already on this slip or stored in the database was refused by the
+		// caller before the quantity was added, so the same label is not counted twice.
 		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
 		{
 			var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-
-			// Eklenecek tekrar kontrol no varsa hata fırlat
-			if (_sayimFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) ||
-				_selnotia.SayimFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
-			{
-				throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
-			}
 
 			satir.Kontroller.Add(new SayimFisSatiriKontrol
 			{
