@@ -220,4 +220,18 @@ public class LG_FFF_PP_STFICHE : ManipulatableModel
 		// list.
 		STLINES = [];
 	}
+
+	/// <summary>
+	/// Adds up the outgoing serial/lot amounts of this slip that draw on the given entry movement,
+	/// each converted into the entry movement's unit (AMOUNT / UINFO1 * UINFO2). For example,
+	/// amount 2 with UINFO1 1 and UINFO2 12 gives 24.
+	/// </summary>
+	public double GirisHareketindenCikanMiktar(int girisSltransRef)
+	{
+		return STLINES
+			.SelectMany(x => x.SLTRANS)
+			.Where(x => (x.IOCODE == IOCODE.Cikis || x.IOCODE == IOCODE.AmbardanCikis) &&
+						x.INSLTRANSREF == girisSltransRef)
+			.Sum(x => x.AMOUNT / x.UINFO1 * x.UINFO2);
+	}
 }

@@ -230,11 +230,7 @@ namespace SOLRETOR.Logo.Services
                                 // same entry record into its unit and adds them up before comparing
                                 // the total with the remaining amount. For
                                 // example, amount 2 with UINFO1 1 and UINFO2 12 gives 24.
-                                var inamount = stfiche.STLINES
-                                    .SelectMany(x => x.SLTRANS)
-                                    .Where(x => (x.IOCODE == IOCODE.Cikis || x.IOCODE == IOCODE.AmbardanCikis) &&
-                                                x.INSLTRANSREF == sltrans.INSLTRANSREF)
-                                    .Sum(x => x.AMOUNT / x.UINFO1 * x.UINFO2);
+                                var inamount = stfiche.GirisHareketindenCikanMiktar(sltrans.INSLTRANSREF);
                                 if (sltransGirisKaydi.REMAMOUNT < inamount)
                                 {
                                     throw new InvalidOperationException(

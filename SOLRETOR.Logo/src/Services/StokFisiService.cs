@@ -322,11 +322,7 @@ namespace SOLRETOR.Logo.Services
                                 // multiplying by UINFO2. For example, AMOUNT 2 with UINFO1 1 and
                                 // UINFO2 12 gives 24. Both factors were checked as non-zero above,
                                 // so the division cannot be by zero.
-                                var miktar = stfiche.STLINES
-                                    .SelectMany(x => x.SLTRANS)
-                                    .Where(x => (x.IOCODE == IOCODE.Cikis || x.IOCODE == IOCODE.AmbardanCikis) &&
-                                                x.INSLTRANSREF == sltrans.INSLTRANSREF)
-                                    .Sum(x => x.AMOUNT / x.UINFO1 * x.UINFO2);
+                                var miktar = stfiche.GirisHareketindenCikanMiktar(sltrans.INSLTRANSREF);
                                 if (girisslTrans.REMAMOUNT < miktar)
                                 {
                                     throw new InvalidOperationException($"Kullanılan seri/lot miktarı kalan miktarı aşıyor. Malzeme: {item.CODE}. INSLTRANSREF: {sltrans.INSLTRANSREF}");
