@@ -1957,7 +1957,6 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             eklenecekIsEmri.BitisTarihi = eklenecekIsEmri.BaslangicTarihi.Add(new TimeSpan(eklenecekIsEmri.SureGun, eklenecekIsEmri.SureSaat, eklenecekIsEmri.SureDakika, eklenecekIsEmri.SureSaniye));
             eklenecekIsEmri.ExtraAciklama = string.Empty;
             eklenecekIsEmri.IstasyondaGoruntulenmeTuru = sonIsEmriDTO.IstasyondaGoruntulenmeTuru;
-            eklenecekIsEmri.IstasyondaGoruntulenmeTarihi = sonIsEmriDTO.IstasyondaGoruntulenmeTarihi == DateTime.MinValue ? DateTime.Now : sonIsEmriDTO.IstasyondaGoruntulenmeTarihi;
 
             IsEmriMakineleriniIstasyondanDoldur(eklenecekIsEmri, _velnonix.MakineDb.Listele());
             IsEmriOperatorleriniTanimdanDoldur(eklenecekIsEmri, _velnonix.OperatorDb.Listele());
