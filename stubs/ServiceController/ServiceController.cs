@@ -65,16 +65,6 @@ namespace System.ServiceProcess
             DurumYaz(ServiceControllerStatus.Stopped);
         }
 
-        public void WaitForStatus(ServiceControllerStatus desiredStatus)
-        {
-            Refresh();
-            while (Status != desiredStatus)
-            {
-                Thread.Sleep(250);
-                Refresh();
-            }
-        }
-
         /// <summary>
         /// As on Windows, throws System.ServiceProcess.TimeoutException when the state is not
         /// reached within the timeout.
