@@ -25,6 +25,8 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Utils
                 throw new ArgumentNullException(nameof(siparisler));
             }
 
+            // Every line to be linked must map to a product of the plan; all are checked before any
+            // is linked, so a failing line leaves the plan unchanged.
             var siparisListesi = siparisler.ToList();
             var eslesmeyen = siparisListesi.FirstOrDefault(x =>
                 !plan.BagliSiparisler.Any(y => y.SiparisSatiriId == x.SiparisSatiriId)
@@ -45,15 +47,6 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Utils
                 if (plan.BagliSiparisler.Any(x => x.SiparisSatiriId == siparis.SiparisSatiriId)
                     || siparis.UretimMiktari <= 0)
                     continue;
-
-                // All lines are checked before any is linked, so this throw is not reached after
-                // earlier lines were linked.
-                if (MamulBul(plan, siparis) == null)
-                {
-                    throw new VELNONIXException(
-                        siparis.SiparisNo + " siparişindeki " + siparis.MalzemeKodu +
-                        " malzemesi dilimleme reçetesinin mamulleri arasında yok.");
-                }
 
                 siparis.BagliMi = true;
                 siparis.Secili = false;
