@@ -167,11 +167,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 var varsayilan = mevcutBarkodlar.FirstOrDefault(x => x.Varsayilan)
                                  ?? mevcutBarkodlar.FirstOrDefault();
 
-                // First barcode for this card: the clash check excludes the card itself, and the
-                // new barcode becomes the default.
+                // First barcode for this card: the clash check excludes the card itself (a new card
+                // was checked before it was saved), and the new barcode becomes the default.
                 if (varsayilan == null)
                 {
-                    BarkodCakismaKontrol(barkod, firmaNo, master.Id);
+                    if (id > 0)
+                    {
+                        BarkodCakismaKontrol(barkod, firmaNo, master.Id);
+                    }
                     _velnonix.MamulBilesenBarkodDb.Ekle(new MamulBilesenBarkod
                     {
                         MamulBilesenId = master.Id,
