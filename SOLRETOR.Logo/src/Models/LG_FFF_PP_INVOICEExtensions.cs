@@ -78,7 +78,7 @@ namespace SOLRETOR.Logo.Models
                         new XElement("NOTES3", invoice.GENEXP3),
                         new XElement("NOTES4", invoice.GENEXP4),
 
-                        new XElement("DOC_DATE", invoice.DATE_.ToString("dd.MM.yyyy")),
+                        new XElement("DOC_DATE", (invoice.DOCDATE ?? invoice.DATE_).ToString("dd.MM.yyyy")),
 
                         new XElement("TRANSACTIONS",
                             invoice.STLINES.Select(transaction => new XElement("TRANSACTION",

@@ -54,7 +54,7 @@ namespace SOLRETOR.Logo.Xml
                 throw new NotImplementedException($"{faturaBilgileri.TRCODE} tanımlı değil");
             }
 
-            // DOC_DATE is written from DATE_, not from a separate document date.
+            // DOC_DATE is written from DOCDATE, or from DATE_ when DOCDATE is empty.
             return new XDocument(
                 new XDeclaration("1.0", "ISO-8859-9", "no"),
                 new XElement(kategori,
@@ -75,7 +75,7 @@ namespace SOLRETOR.Logo.Xml
                         new XElement("NOTES2", invoice.GENEXP2),
                         new XElement("NOTES3", invoice.GENEXP3),
                         new XElement("NOTES4", invoice.GENEXP4),
-                        new XElement("DOC_DATE", invoice.DATE_.ToString("dd.MM.yyyy")),
+                        new XElement("DOC_DATE", (invoice.DOCDATE ?? invoice.DATE_).ToString("dd.MM.yyyy")),
                         new XElement("TRANSACTIONS",
                             from transaction in invoice.STLINES
                             select new XElement("TRANSACTION",
