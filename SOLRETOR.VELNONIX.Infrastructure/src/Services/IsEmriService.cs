@@ -61,8 +61,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             // Başlat yeya devam ettir durumundaki ürenim durumu 'tamamlandi' ise hata vermeli!
             if (durum == IsEmriDurumu.Basladi)
             {
-                // A missing production record does not block the start here, but the production
-                // lookup after the machine updates reads its status without a null check.
+                // A missing production record does not block the start here; the production
+                // lookup after the machine updates skips it as well.
                 var uretim = _velnonix.UretimDb.IdIleBul(isEmri.UretimId);
                 if (uretim != null && uretim.Durum == UretimDurumu.Tamamlandi)
                 {
@@ -202,10 +202,10 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             if(durum == IsEmriDurumu.Basladi)
             {
                 var uretim = _velnonix.UretimDb.IdIleBul(isEmri.UretimId);
-                // Here the production is assumed to exist, because only started and stopped
-                // productions are moved to started. A production that is already started or
-                // completed is left unchanged.
-                if(uretim.Durum == UretimDurumu.Beklemede || uretim.Durum == UretimDurumu.Durduruldu)
+                // A missing production is skipped, as in the check above. Only waiting and
+                // stopped productions are moved to started. A production that is already started
+                // or completed is left unchanged.
+                if(uretim != null && (uretim.Durum == UretimDurumu.Beklemede || uretim.Durum == UretimDurumu.Durduruldu))
                 {
                     _velnonix.ServiceContext.UretimService.UretimDurumunuDegistir(uretim.Id, UretimDurumu.Basladi);
                 }

@@ -1049,7 +1049,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             foreach (var item in Notifiers)
             {
-                item.TartiEklendi(tanimId, aciklama, kullaniciId);
+                item.HariciVeriTanimEklendi(tanimId, aciklama, kullaniciId);
             }
         }
         /// <summary>
@@ -1059,7 +1059,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             foreach (var item in Notifiers)
             {
-                item.TartiDegistirildi(tanimId, aciklama, kullaniciId);
+                item.HariciVeriTanimDegistirildi(tanimId, aciklama, kullaniciId);
             }
         }
         /// <summary>
@@ -1069,7 +1069,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
         {
             foreach (var item in Notifiers)
             {
-                item.TartiSilindi(tanimId, aciklama, kullaniciId);
+                item.HariciVeriTanimSilindi(tanimId, aciklama, kullaniciId);
             }
         }
     }

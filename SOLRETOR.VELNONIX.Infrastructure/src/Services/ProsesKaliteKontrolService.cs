@@ -72,6 +72,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 // compared with the submitted ones; it stays null for a new entry, so nothing is
                 // deleted.
                 ProsesKaliteKontrolFormGirisi eskiForm = girisDto.Id > 0 ? _velnonix.ProsesKaliteKontrolFormGirisiDb.IdIleBul(girisDto.Id) : null;
+                // A stored entry keeps the file database its files are in; only a new entry, or one
+                // stored without a file database, takes the active one.
+                string dosyaVeritabani = string.IsNullOrWhiteSpace(eskiForm?.DosyaVeritabani) ? aktifDosyaVeritabani : eskiForm.DosyaVeritabani;
 
                 ProsesKaliteKontrolFormGirisi model = new ProsesKaliteKontrolFormGirisi
                 {
@@ -85,7 +88,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     Tur = girisDto.Tur,
                     FISNO = girisDto.FisNo,
                     OperasyonId = girisDto.OperasyonId,
-                    DosyaVeritabani = aktifDosyaVeritabani,
+                    DosyaVeritabani = dosyaVeritabani,
                     OlusturanId = girisDto.OlusturanId,
                     OlusturmaTarihi = girisDto.OlusturmaTarihi,
                     DuzenlenmeTarihi = girisDto.DuzenlenmeTarihi,
@@ -106,9 +109,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 if (eskiForm != null)
                 {
-                    // Files are looked up in the database the entry was stored under, taken from
-                    // the submitted DTO, but deleted through the currently active file database.
-                    List<Dosya> dosyalar = _velnonix.DosyaDb.Bul(girisDto.DosyaVeritabani, DosyaTuru.ProsesKaliteKontrol, girisDto.Id);
+                    // Files are looked up and deleted in the file database the entry was stored
+                    // under.
+                    List<Dosya> dosyalar = _velnonix.DosyaDb.Bul(dosyaVeritabani, DosyaTuru.ProsesKaliteKontrol, girisDto.Id);
                     foreach (Dosya dosya in dosyalar)
                     {
                         // A file is kept only if some submitted value still lists it by id; files
@@ -116,7 +119,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                         // belonged to.
                         if (!girisDto.Degerler.Any(x => x.Dosyalar.Any(y => y.Id == dosya.Id)))
                         {
-                            _velnonix.DosyaDb.Sil(aktifDosyaVeritabani, dosya.Id);
+                            _velnonix.DosyaDb.Sil(dosyaVeritabani, dosya.Id);
                         }
                     }
 
@@ -166,7 +169,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                             // IdIleBul relies on KayitId to give each value its files.
                             dosya.ModulId = model.Id;
                             dosya.KayitId = degerModel.Id;
-                            _velnonix.DosyaDb.Ekle(aktifDosyaVeritabani, dosya);
+                            _velnonix.DosyaDb.Ekle(dosyaVeritabani, dosya);
                         }
                     }
                 }

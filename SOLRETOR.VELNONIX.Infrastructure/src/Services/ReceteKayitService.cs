@@ -269,7 +269,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 receteOzellikSetListesi.ForEach(x => _velnonix.OzellikSetiKayitlariDb.Sil(x));
                 receteOzellikDegerListesi.ForEach(x => _velnonix.OzellikDegerKayitlariDb.Sil(x));
 
-                receteDosyalari_.ForEach(x => _velnonix.DosyaDb.Sil(x));
+                receteDosyalari_.ForEach(x => _velnonix.DosyaDb.Sil(recete.DosyaVeritabani, x.Id));
 
                 sarfOpTanimListesi.ForEach(x => _velnonix.SarfOperasyonTanimDb.Sil(x));
 

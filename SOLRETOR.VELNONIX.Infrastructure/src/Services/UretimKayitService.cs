@@ -442,7 +442,8 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                 _velnonix.ServiceContext.MamulBilesenService.UretimBilesenleriniUretimIdIleSil(uretimId);
                 // All deletions are only marked here and are written by the single SaveChanges
-                // below, inside the transaction.
+                // below, inside the transaction; only the files are deleted at once, in the
+                // order's file database, inside the same transaction.
                 _velnonix.UretimDb.Sil(uretim);
 
                 mamuller.ForEach(x => _velnonix.UretimMamulDb.Sil(x));
@@ -450,7 +451,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 isEmirleri.ForEach(x => _velnonix.IsEmriDb.Sil(x));
                 ozellikSetKayitlari.ForEach(x => _velnonix.OzellikSetiKayitlariDb.Sil(x));
                 ozellikDegerKayitlari.ForEach(x => _velnonix.OzellikDegerKayitlariDb.Sil(x));
-                tumDosyalar.ForEach(x => _velnonix.DosyaDb.Sil(x));
+                tumDosyalar.ForEach(x => _velnonix.DosyaDb.Sil(uretim.DosyaVeritabani, x.Id));
                 sarfOperasyonTanimlari.ForEach(x => _velnonix.SarfOperasyonTanimDb.Sil(x));
                 _velnonix.ServiceContext.NotificationService.UretimSilindi(uretim.Id, uretim.UretimAciklamasi, kullaniciId);
                 _velnonix.SaveChanges();
