@@ -21,10 +21,10 @@ namespace SOLRETOR.SELNOTIA.ApplicationCore.Models
         public string Ad { get; set; }
 
         // Coordinates
-        [Column(TypeName = "decimal(18,2)")]
+        [Column(TypeName = "decimal(18,8)")]
         public decimal Enlem { get; set; }
 
-        [Column(TypeName = "decimal(18,2)")]
+        [Column(TypeName = "decimal(18,8)")]
         public decimal Boylam { get; set; }
 
         // Relationship
