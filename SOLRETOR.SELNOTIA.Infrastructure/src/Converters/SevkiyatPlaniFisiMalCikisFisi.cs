@@ -181,8 +181,8 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
                     Guid = Guid.NewGuid().ToString().ToLower(),
                     SeriLotlar = []
                 };
-                // A line with a null serial/lot list gets no serial/lots, and its components are
-                // not copied either, because the component loop sits inside this check.
+                // A line with a null serial/lot list gets no serial/lots; its components are still
+                // copied below.
                 if (satir.SeriLotlar is not null)
                 {
                     // Each serial/lot carries its own tracking movement. The movement is dated
@@ -237,23 +237,23 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Converters
 
 
                     }
+                }
 
-                    // Components start with Miktar 0, and only the per-unit BilesenMiktari is
-                    // copied. The issued quantity is left to be set later.
-                    foreach (var satirSeriLotBilesen in satir.Bilesenler)
+                // Components start with Miktar 0, and only the per-unit BilesenMiktari is
+                // copied. The issued quantity is left to be set later.
+                foreach (var satirSeriLotBilesen in satir.Bilesenler)
+                {
+                    malCikisFisSatiri.Bilesenler.Add(new()
                     {
-                        malCikisFisSatiri.Bilesenler.Add(new()
-                        {
-                            MalzemeId = satirSeriLotBilesen.MalzemeId,
-                            MalzemeBilesenId = satirSeriLotBilesen.MalzemeBilesenId,
-                            MalzemeKodu = satirSeriLotBilesen.MalzemeKodu,
-                            MalzemeAciklamasi = satirSeriLotBilesen.MalzemeAciklamasi,
-                            BirimId = satirSeriLotBilesen.BirimId,
-                            Birim = satirSeriLotBilesen.Birim,
-                            Miktar = 0,
-                            BilesenMiktari = satirSeriLotBilesen.BilesenMiktari,
-                        });
-                    }
+                        MalzemeId = satirSeriLotBilesen.MalzemeId,
+                        MalzemeBilesenId = satirSeriLotBilesen.MalzemeBilesenId,
+                        MalzemeKodu = satirSeriLotBilesen.MalzemeKodu,
+                        MalzemeAciklamasi = satirSeriLotBilesen.MalzemeAciklamasi,
+                        BirimId = satirSeriLotBilesen.BirimId,
+                        Birim = satirSeriLotBilesen.Birim,
+                        Miktar = 0,
+                        BilesenMiktari = satirSeriLotBilesen.BilesenMiktari,
+                    });
                 }
 
                 malCikisFisi.Satirlar.Add(malCikisFisSatiri);
