@@ -144,6 +144,19 @@ public class ApiTests(ApiFixture api) : IClassFixture<ApiFixture>
     }
 
     [Fact]
+    public async Task KullaniciGiris_ParolaAdresteDegilFormGovdesindeGider()
+    {
+        var cevap = await api.Fabrika.CreateClient().GetAsync("swagger/v1/swagger.json");
+        var giris = (await cevap.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("paths").GetProperty("/api/Kullanici/Giris");
+
+        Assert.False(giris.TryGetProperty("get", out _));
+        var post = giris.GetProperty("post");
+        Assert.False(post.TryGetProperty("parameters", out var parametreler) && parametreler.EnumerateArray().Any(x => x.GetProperty("in").GetString() == "query"));
+        Assert.All(post.GetProperty("requestBody").GetProperty("content").EnumerateObject(),
+            x => Assert.True(x.Value.GetProperty("schema").GetProperty("properties").TryGetProperty("sifre", out _)));
+    }
+
+    [Fact]
     public async Task Baslangic_DosyaVeritabanlariniListelerVeWorkerWebhookDongusuCalisir()
     {
         // StartupManager ran before the host started: after the migrations it lists the file databases.

@@ -38,11 +38,14 @@ namespace SOLRETOR.VELNONIX.API.Controllers
 			return kullanici;
 		}
 
-		[HttpGet("Giris")]
-		public ActionResult<Kullanici> Get([FromQuery][Required] string kullaniciAdi, [FromQuery] string? sifre)
+		[HttpPost("Giris")]
+		public ActionResult<Kullanici> Get([FromForm][Required] string kullaniciAdi, [FromForm] string? sifre)
 		{
 			var database = new KullaniciDatabase();
 			Kullanici kullanici = database.KullaniciBul(kullaniciAdi, sifre ?? string.Empty);
+
+			if (kullanici == null)
+				throw new InvalidOperationException("Bilgiler doğru değil");
 
 			kullanici.Sifre = string.Empty;
 
