@@ -63,4 +63,30 @@ public class ModelVeFiltreTests
         Assert.True(new TatilGunu { Baslangic = baslangic, Bitis = bitis }.TatilGunuMu(new DateTime(2024, 1, 3)));
         Assert.False(new TatilGunu { Baslangic = baslangic, Bitis = bitis }.TatilGunuMu(new DateTime(2024, 1, 4)));
     }
+
+    [Fact]
+    public void SOLRETORProjeFiltre_TerminVeOlusturmaAraliginiKendiKolonundaSuzer()
+    {
+        var projeler = new[]
+        {
+            new SOLRETORProje { Id = 1, ProjeTarihi = new DateTime(2024, 1, 10), TerminTarihi = new DateTime(2024, 3, 10), OlusturmaTarihi = new DateTime(2024, 1, 5) },
+            new SOLRETORProje { Id = 2, ProjeTarihi = new DateTime(2024, 3, 10), TerminTarihi = new DateTime(2024, 6, 10), OlusturmaTarihi = new DateTime(2024, 3, 5) },
+            new SOLRETORProje { Id = 3, ProjeTarihi = new DateTime(2024, 3, 12), TerminTarihi = null, OlusturmaTarihi = new DateTime(2024, 1, 8) }
+        }.AsQueryable();
+
+        var termin = new SOLRETORProjeFiltre { TerminTarihiIlk = new DateTime(2024, 3, 1), TerminTarihiSon = new DateTime(2024, 3, 31) };
+        var olusturma = new SOLRETORProjeFiltre { OlusturmaTarihiIlk = new DateTime(2024, 1, 1), OlusturmaTarihiSon = new DateTime(2024, 1, 31) };
+
+        Assert.Equal(new[] { 1 }, termin.Uygula(projeler).Select(x => x.Id));
+        Assert.Equal(new[] { 1, 3 }, olusturma.Uygula(projeler).Select(x => x.Id));
+    }
+
+    [Fact]
+    public void MalzemeSatirMaliyetBilgisi_KesirliVeBuyukDovizKurunuTasir()
+    {
+        var bilgi = System.Text.Json.JsonSerializer.Deserialize<MalzemeSatirMaliyetBilgisi>("{\"DovizKur\":32.4567}");
+        var buyuk = System.Text.Json.JsonSerializer.Deserialize<MalzemeSatirMaliyetBilgisi>("{\"DovizKur\":40000}");
+
+        Assert.Equal((32.4567, 40000.0), (bilgi.DovizKur, buyuk.DovizKur));
+    }
 }

@@ -17,7 +17,7 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.DTO
         public double Maliyet { get; set; }
         public double MaliyetDoviz { get; set; }
         public short DovizTur { get; set; }
-        public short DovizKur { get; set; }
+        public double DovizKur { get; set; }
         public DateTime DovizTarihi { get; set; }
 
     }

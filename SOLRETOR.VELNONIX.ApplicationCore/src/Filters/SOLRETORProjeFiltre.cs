@@ -93,13 +93,11 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Filters
         {
             if (OlusturmaTarihiIlk.HasValue)
             {
-                // Creation, project and due date bounds all compare against ProjeTarihi, so the
-                // three pairs intersect on the same column rather than filtering different dates.
-                query = query.Where(x => x.ProjeTarihi >= OlusturmaTarihiIlk.Value);
+                query = query.Where(x => x.OlusturmaTarihi >= OlusturmaTarihiIlk.Value);
             }
             if (OlusturmaTarihiSon.HasValue)
             {
-                query = query.Where(x => x.ProjeTarihi <= OlusturmaTarihiSon.Value);
+                query = query.Where(x => x.OlusturmaTarihi <= OlusturmaTarihiSon.Value);
             }
             if (ProjeTarihiIlk.HasValue)
             {
@@ -111,11 +109,11 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Filters
             }
             if (TerminTarihiIlk.HasValue)
             {
-                query = query.Where(x => x.ProjeTarihi >= TerminTarihiIlk.Value);
+                query = query.Where(x => x.TerminTarihi >= TerminTarihiIlk.Value);
             }
             if (TerminTarihiSon.HasValue)
             {
-                query = query.Where(x => x.ProjeTarihi <= TerminTarihiSon.Value);
+                query = query.Where(x => x.TerminTarihi <= TerminTarihiSon.Value);
             }
             // Whitespace-only text is treated as unset; otherwise matching is substring-based.
             if (!string.IsNullOrWhiteSpace(ProjeKodu))
