@@ -14,7 +14,7 @@ namespace SOLRETOR.VELNONIX.API.Core.Entity
         [Column("TPID")]
         public int TanimliPaketId { get; set; }
 
-        [Column("ACK")]
+        [Column("ICERIK")]
         public string Icerik { get; set; }
 
         [Column("ACK")]
