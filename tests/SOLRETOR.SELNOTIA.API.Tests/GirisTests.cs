@@ -63,4 +63,16 @@ public class GirisTests
 
         Assert.Equal("Firma seçimi gereklidir", Assert.Throws<InvalidOperationException>(() => GirisYap(kullanici, "Parola1")).Message);
     }
+
+    [Fact]
+    public void Ayni_anda_giren_kullanicilarin_her_birinin_son_tokeni_gecerli_kalir()
+    {
+        JwtAuthHelper.SECRET_KEY = new string('g', 48);
+        SELNOTIACacheManager.Kullanicilar = [.. Enumerable.Range(1000, 2000).Select(id => new Kullanici { Id = id, RolId = 1 })];
+        SELNOTIACacheManager.Roller = [new Rol { Id = 1, Ad = "Depo" }];
+
+        Parallel.ForEach(SELNOTIACacheManager.Kullanicilar, k => JwtAuthHelper.CreateToken(k, 1, 2, false, "1"));
+
+        Assert.All(SELNOTIACacheManager.Kullanicilar, k => Assert.True(JwtCache.UserLastTokenGuids.ContainsKey(k.Id)));
+    }
 }

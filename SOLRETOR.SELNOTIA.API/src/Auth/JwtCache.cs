@@ -2,6 +2,6 @@ namespace SOLRETOR.SELNOTIA.API.Auth
 {
 	public static class JwtCache
 	{
-		public static readonly Dictionary<int, string> UserLastTokenGuids = new Dictionary<int, string>();
+		public static readonly System.Collections.Concurrent.ConcurrentDictionary<int, string> UserLastTokenGuids = new System.Collections.Concurrent.ConcurrentDictionary<int, string>();
 	}
 }

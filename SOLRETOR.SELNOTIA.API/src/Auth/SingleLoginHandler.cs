@@ -17,7 +17,7 @@ namespace SOLRETOR.SELNOTIA.API.Auth
 
 			var guid = guidClaim.Value;
 
-			var isValid = JwtCache.UserLastTokenGuids.ContainsValue(guid);
+			var isValid = JwtCache.UserLastTokenGuids.Values.Contains(guid);
 
 			if (isValid)
 			{
