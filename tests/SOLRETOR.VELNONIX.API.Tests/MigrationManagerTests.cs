@@ -8,7 +8,7 @@ public class MigrationManagerTests
     [Theory]
     [InlineData(null, 1)]      // no VERS row: everything runs
     [InlineData("V223", 224)]
-    [InlineData("226", 227)]   // current: nothing runs
+    [InlineData("227", 228)]   // current: nothing runs
     public void GuncellemeleriUygula_KayitlidanSonrakiVSiniflariniSirayla_HerBirindenSonraKaydeder(string datavers, int ilk)
     {
         var migrator = new KayitTutanMigrator(datavers);
@@ -16,7 +16,7 @@ public class MigrationManagerTests
         var uygulananlar = new MigrationManager(migrator, NullLogger.Instance).GuncellemeleriUygula();
 
         var bekleyenler = MigrationManager.TumGuncellemeler().Where(x => x.No >= ilk).ToList();
-        Assert.Equal(Enumerable.Range(ilk, 227 - ilk).Select(x => $"V{x:000}"), uygulananlar);
+        Assert.Equal(Enumerable.Range(ilk, 228 - ilk).Select(x => $"V{x:000}"), uygulananlar);
         // Each class's own statements, then its number written to VERS.DATAVERS, class after class.
         var beklenenKomutlar = bekleyenler.SelectMany(x =>
         {
