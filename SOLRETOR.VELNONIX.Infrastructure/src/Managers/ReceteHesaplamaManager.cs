@@ -162,15 +162,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             {
                 switch (satir.MarkUp)
                 {
-                    // Satir fixes quantity to 1 and takes a percentage of summed unit costs.
-                    // Example: unit costs summing to 200 at 15% gives 30.
+                    // Birim takes a percentage of summed unit costs and keeps the line's own
+                    // quantity, so the line cost scales with it. Example: unit costs summing to
+                    // 200 at 15% gives 30 per unit.
                     case MarkupTuru.BirimMaliyet:
-                        satir.Miktar = 1;
                         satir.BirimMaliyet = toplamMalzemeBirimMaliyeti * satir.MarkUpOrani.GetValueOrDefault() / 100;
                         break;
-                    // Birim takes a percentage of summed line costs and keeps the line's own
-                    // quantity, so the line cost scales with it.
+                    // Satir fixes quantity to 1 and takes a percentage of summed line costs, so
+                    // the line cost is the markup itself.
                     case MarkupTuru.ToplamMaliyet:
+                        satir.Miktar = 1;
                         satir.BirimMaliyet = toplamMalzemeMaliyeti * satir.MarkUpOrani.GetValueOrDefault() / 100;
                         break;
                     default:

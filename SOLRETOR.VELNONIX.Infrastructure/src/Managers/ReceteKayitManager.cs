@@ -190,15 +190,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
             {
                 switch (markup.MarkUp)
                 {
-                    // Based on the sum of unit costs. Miktar is forced to 1 so that the line cost
-                    // equals the markup. Example: unit sum 200 and rate 10 give 20.
+                    // Based on the sum of unit costs. Miktar is left as the user entered it, so
+                    // the line cost is quantity times the markup. Example: unit sum 200 and rate
+                    // 10 give 20 per unit.
                     case MarkupTuru.BirimMaliyet:
-                        markup.Miktar = 1;
                         markup.BirimMaliyet = malzemeBirimMaliyetToplami * markup.MarkUpOrani.GetValueOrDefault() / 100;
                         break;
-                    // Based on the sum of line costs. Miktar is left as the user entered it, so
-                    // the line cost is quantity times the markup.
+                    // Based on the sum of line costs. Miktar is forced to 1 so that the line cost
+                    // equals the markup.
                     case MarkupTuru.ToplamMaliyet:
+                        markup.Miktar = 1;
                         markup.BirimMaliyet = malzemeMaliyetToplami * markup.MarkUpOrani.GetValueOrDefault() / 100;
                         break;
                 }

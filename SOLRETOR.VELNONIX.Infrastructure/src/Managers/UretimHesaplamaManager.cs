@@ -146,15 +146,15 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 switch (sarf.MarkUp)
                 {
                     case MarkupTuru.BirimMaliyet:
-                        sarf.Miktar = 1;
-                        // The quantity is forced to 1, so this line's cost equals the percentage
-                        // of the summed material unit costs. For example, unit costs 10 and 30 at
-                        // 15% give a unit cost of 6.
+                        // The Miktar is left as entered, so the line cost is the percentage of
+                        // the summed material unit costs times that quantity. For example, unit
+                        // costs 10 and 30 at 15% give a unit cost of 6.
                         sarf.BirimMaliyet = (malzemeBirimMaliyetToplam * sarf.MarkUpOrani.GetValueOrDefault()) / 100;
                         break;
                     case MarkupTuru.ToplamMaliyet:
-                        // The Miktar is left as entered, so the line cost is the percentage of
-                        // total material cost times that quantity.
+                        sarf.Miktar = 1;
+                        // The quantity is forced to 1, so this line's cost equals the percentage
+                        // of total material cost.
                         sarf.BirimMaliyet = (malzemeMaliyetToplam * sarf.MarkUpOrani.GetValueOrDefault()) / 100;
                         break;
                 }

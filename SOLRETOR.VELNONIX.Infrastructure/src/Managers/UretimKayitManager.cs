@@ -198,16 +198,16 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 switch (sarf.MarkUp)
                 {
                     case MarkupTuru.BirimMaliyet:
-                        // Miktar markup fixes the quantity at 1. The unit cost becomes the
+                        // BirimFiyat markup keeps the entered quantity. The unit cost becomes the
                         // percentage of the summed unit prices. Example: unit prices 10 and 30 at
-                        // 5 percent give 2.
-                        sarf.Miktar = 1;
+                        // 5 percent give 2 per unit.
                         sarf.BirimMaliyet = (totalHammaddeBirimMaliyet * sarf.MarkUpOrani.GetValueOrDefault()) / 100;
                         break;
                     case MarkupTuru.ToplamMaliyet:
-                        // BirimFiyat markup keeps the entered quantity. The unit cost becomes the
+                        // Toplam markup fixes the quantity at 1. The unit cost becomes the
                         // percentage of the summed line costs. Example: costs 400 and 600 at 5
-                        // percent give 50 per unit.
+                        // percent give 50.
+                        sarf.Miktar = 1;
                         sarf.BirimMaliyet = (totalHammaddeMaliyet * sarf.MarkUpOrani.GetValueOrDefault()) / 100;
                         break;
                 }
@@ -549,8 +549,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Managers
                 // Fixed-amount expense lines keep their quantity.
                 if (sarf.MasrafSabitMaliyet == 1) // Hareket Azaltım Atlanıyor
                     continue;
-                // Markup lines take their quantity from MarkupSatirlariniHesapla, so they are not
-                // scaled here.
+                // Markup lines are left to MarkupSatirlariniHesapla, so they are not scaled here.
                 if (sarf.MarkUp != MarkupTuru.Yok) // Hareket Azaltım Atlanıyor
                     continue;
                 if (haricSarfIdleri != null && haricSarfIdleri.Contains(sarf.Id)) // Hareket Azaltım Atlanıyor

@@ -66,10 +66,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 if (_velnonix.ServiceContext.ReceteService.MalzemeninRecetesiVarmi(sarf.SarfERPId, _acilanUretim.FirmaNoAl(), false, _mamuller))
                 {
                     bool cokluReceteVarmi = _velnonix.ServiceContext.ReceteService.MalzemeninRecetesiVarmi(sarf.SarfERPId, _acilanUretim.FirmaNoAl(), true, _mamuller);
-                    // The node key is built only for top-level calls with an empty key; deeper
-                    // levels reuse the parent's key, so alternative recipe selections are looked
-                    // up by the parent's key at those levels.
-                    string nodeKey = string.IsNullOrEmpty(key) ? $"{key}-{level}-{sarf.SarfERPId}" : key;
+                    // Each material gets its own node key under its parent's key, so an
+                    // alternative recipe selection applies to this material alone.
+                    string nodeKey = $"{key}-{level}-{sarf.SarfERPId}";
 
                     // Zero means no default product tree recipe. An alternative selection may
                     // still replace it, but only when the material has more than one recipe.
@@ -98,7 +97,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
                         // Children are explored only when the row was actually added. Rows dropped
                         // for having no need, or losing to an earlier sibling, stop the branch.
-                        if (SatirOlustur(sarf, receteMamul, level, modifiedKey, nodeKey))
+                        if (SatirOlustur(sarf, receteMamul, level, modifiedKey, key))
                         {
                             if (!_receteSarfDict.TryGetValue(receteId, out List<ReceteSarf> receteSarflari))
                                 continue;
