@@ -88,4 +88,14 @@ public class SqlMetniTests
     {
         Assert.Throws<VELNONIXWebApiException>(() => new QueryBuilder<UserInfo>().CreateInsertQueryWithOutputId());
     }
+
+    [Fact]
+    public void Select_TanimliPaketIcerigi_IcerikVeAciklamaAyriKolonlardanOkunur()
+    {
+        var kayit = new Kayit();
+        kayit.GetTable<TanimliPaketIcerik>().Select().Where("TPID = @tpid", new DbParameter("@tpid", 4)).ToList();
+
+        Assert.Equal("SELECT [ID] AS [Id], [TPID] AS [TanimliPaketId], [ICERIK] AS [Icerik], [ACK] AS [Aciklama], [MIKTAR] AS [Miktar]"
+                     + " FROM [TANIMLIPAKETV2ICERIK] WHERE TPID = @tpid", kayit.Sorgu);
+    }
 }

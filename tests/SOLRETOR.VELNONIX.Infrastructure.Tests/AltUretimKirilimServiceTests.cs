@@ -1,7 +1,4 @@
 using System.Data;
-using System.Data.Common;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.Extensions.Logging.Abstractions;
 using SOLRETOR.Logo;
 using SOLRETOR.Logo.Core.Data;
@@ -19,12 +16,6 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Tests;
 // except the ERP's firm list, which holds one firm.
 public class AltUretimKirilimServiceTests
 {
-    sealed class BosSonuc : DbCommandInterceptor
-    {
-        public override InterceptionResult<DbDataReader> ReaderExecuting(DbCommand command, CommandEventData eventData, InterceptionResult<DbDataReader> result)
-            => InterceptionResult<DbDataReader>.SuppressWithResult(new DataTable().CreateDataReader());
-    }
-
     sealed class BosErp : IDbHelper
     {
         public int CommandTimeout { get; set; } = 30;
@@ -47,10 +38,7 @@ public class AltUretimKirilimServiceTests
     }
 
     internal static VELNONIXUnitOfWork Velnonix() => new VELNONIXUnitOfWork(null,
-        new VELNONIXDbContext(new DbContextOptionsBuilder<VELNONIXDbContext>()
-            .UseSqlServer("Server=127.0.0.1;Database=RMES;User Id=sa;Password=x;TrustServerCertificate=True")
-            .AddInterceptors(new BosSonuc(), new RepositorySqlTests.BaglantiYok()).Options),
-        new LogoContext(new BosErp()), NullLoggerFactory.Instance);
+        IsEmriBaslatmaTests.BosContext(), new LogoContext(new BosErp()), NullLoggerFactory.Instance);
 
     // Material 100 has one recipe (1) that uses 2 of material 200 and 3 of material 300. Both have
     // two recipes (200: 2 and 3, 300: 4 and 5); the user picked the second one for each.
