@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace SOLRETOR.SELNOTIA.ApplicationCore.Models;
 
@@ -33,8 +34,8 @@ public class StokYeri
 	/// Decimal is used for the coordinates, so they keep the exact digits given instead of binary
 	/// floating-point approximations.
 	/// </summary>
-	public decimal Enlem { get; set; }
-    public decimal Boylam { get; set; }
+	[Column(TypeName = "decimal(18,8)")] public decimal Enlem { get; set; }
+    [Column(TypeName = "decimal(18,8)")] public decimal Boylam { get; set; }
 
 	// Navigation Bagları
 	public Bolum Bolum { get; set; }

@@ -7146,7 +7146,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                         .HasColumnType("int");
 
                     b.Property<decimal>("Boylam")
-                        .HasColumnType("decimal(18,2)");
+                        .HasColumnType("decimal(18,8)");
 
                     b.Property<string>("ERPVeritabani")
                         .IsRequired()
@@ -7154,7 +7154,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                         .HasColumnType("nvarchar(50)");
 
                     b.Property<decimal>("Enlem")
-                        .HasColumnType("decimal(18,2)");
+                        .HasColumnType("decimal(18,8)");
 
                     b.Property<short>("FirmaNo")
                         .HasColumnType("smallint");

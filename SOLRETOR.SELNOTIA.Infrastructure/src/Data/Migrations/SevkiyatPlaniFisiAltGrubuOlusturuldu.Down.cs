@@ -10,27 +10,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // Drop this foreign key first. SQL Server will not drop the sub-group table while a
-            // constraint still references it.
-            migrationBuilder.DropForeignKey(
-                name: "FK_SevkiyatPlaniFisSatiri_SevkiyatPlaniFisiAltGrup_FisAltGrubuId",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropTable(
-                name: "SevkiyatPlaniFisiAltGrup");
-
-            // The index depends on FisAltGrubuId, so it has to go before that column is dropped.
-            migrationBuilder.DropIndex(
-                name: "IX_SevkiyatPlaniFisSatiri_FisAltGrubuId",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "FisAltGrubuId",
-                table: "SevkiyatPlaniFisSatiri");
-
             // A non-null column added to a table that may already hold rows needs a default.
-            // Existing lines get CariId 0. The string columns below get an empty string in the
-            // same way.
+            // Existing lines get CariId 0, and the string columns below an empty string, until the
+            // copy below gives them their sub-group's values.
             migrationBuilder.AddColumn<int>(
                 name: "CariId",
                 table: "SevkiyatPlaniFisSatiri",
@@ -54,8 +36,9 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 nullable: false,
                 defaultValue: "");
 
-            // Existing lines get FisId 0. The foreign key added at the end checks existing rows,
-            // so it can only be created if every line's FisId matches an Id in SevkiyatPlaniFisi.
+            // Existing lines get FisId 0 until the copy below gives each its sub-group's slip. The
+            // foreign key added at the end checks existing rows, so every line's FisId must match
+            // an Id in SevkiyatPlaniFisi.
             migrationBuilder.AddColumn<int>(
                 name: "FisId",
                 table: "SevkiyatPlaniFisSatiri",
@@ -122,6 +105,33 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 maxLength: 17,
                 nullable: false,
                 defaultValue: "");
+
+            // Each line takes back its slip and customer, shipping and order values from its
+            // sub-group before the sub-groups go.
+            migrationBuilder.Sql(
+                "UPDATE [s] SET [s].[FisId] = [a].[FisId], [s].[CariId] = [a].[CariId], [s].[CariKod] = [a].[CariKod], [s].[CariUnvan] = [a].[CariUnvan], " +
+                "[s].[SevkiyatAdresiAciklama] = [a].[SevkiyatAdresiAciklama], [s].[SevkiyatAdresiId] = [a].[SevkiyatAdresiId], [s].[SevkiyatAdresiKod] = [a].[SevkiyatAdresiKod], " +
+                "[s].[SevkiyatHesabiId] = [a].[SevkiyatHesabiId], [s].[SevkiyatHesabiKod] = [a].[SevkiyatHesabiKod], [s].[SevkiyatHesabiUnvan] = [a].[SevkiyatHesabiUnvan], " +
+                "[s].[SiparisERPId] = [a].[SiparisERPId], [s].[SiparisNo] = LEFT([a].[SiparisNo], 17) " +
+                "FROM [SevkiyatPlaniFisSatiri] AS [s] INNER JOIN [SevkiyatPlaniFisiAltGrup] AS [a] ON [a].[Id] = [s].[FisAltGrubuId];");
+
+            // Drop this foreign key first. SQL Server will not drop the sub-group table while a
+            // constraint still references it.
+            migrationBuilder.DropForeignKey(
+                name: "FK_SevkiyatPlaniFisSatiri_SevkiyatPlaniFisiAltGrup_FisAltGrubuId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropTable(
+                name: "SevkiyatPlaniFisiAltGrup");
+
+            // The index depends on FisAltGrubuId, so it has to go before that column is dropped.
+            migrationBuilder.DropIndex(
+                name: "IX_SevkiyatPlaniFisSatiri_FisAltGrubuId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "FisAltGrubuId",
+                table: "SevkiyatPlaniFisSatiri");
 
             // The table is recreated empty, so earlier slip-to-order links do not come back. Id
             // values start at 1 and rise by 1.

@@ -7,8 +7,9 @@ public partial class SevkiyatPlaniTotalAlanlarinSilinmesiVeAdresAlanlarininSatir
     /// <inheritdoc />
     protected override void Up(MigrationBuilder migrationBuilder)
     {
-        // Up removes the plan header's totals, currency and shipping columns together with their
-        // stored values. Once it runs, nothing here can bring those values back.
+        // Up removes the plan header's totals and currency columns together with their stored
+        // values; the shipping columns move to the lines. Once it runs, nothing here can bring the
+        // dropped values back.
         migrationBuilder.DropColumn(
             name: "BrutTutar",
             table: "SevkiyatPlaniFisi");
@@ -49,32 +50,6 @@ public partial class SevkiyatPlaniTotalAlanlarinSilinmesiVeAdresAlanlarininSatir
             name: "NetTutarDoviz",
             table: "SevkiyatPlaniFisi");
 
-        // The header's shipping address and account values are dropped, not moved. Nothing copies
-        // them to the line columns added below, so existing lines lose that information.
-        migrationBuilder.DropColumn(
-            name: "SevkiyatAdresiAciklama",
-            table: "SevkiyatPlaniFisi");
-
-        migrationBuilder.DropColumn(
-            name: "SevkiyatAdresiId",
-            table: "SevkiyatPlaniFisi");
-
-        migrationBuilder.DropColumn(
-            name: "SevkiyatAdresiKod",
-            table: "SevkiyatPlaniFisi");
-
-        migrationBuilder.DropColumn(
-            name: "SevkiyatHesabiId",
-            table: "SevkiyatPlaniFisi");
-
-        migrationBuilder.DropColumn(
-            name: "SevkiyatHesabiKod",
-            table: "SevkiyatPlaniFisi");
-
-        migrationBuilder.DropColumn(
-            name: "SevkiyatHesabiUnvan",
-            table: "SevkiyatPlaniFisi");
-
         migrationBuilder.DropColumn(
             name: "ToplamEkIndirim",
             table: "SevkiyatPlaniFisi");
@@ -109,8 +84,7 @@ public partial class SevkiyatPlaniTotalAlanlarinSilinmesiVeAdresAlanlarininSatir
             nullable: false,
             defaultValue: "");
 
-        // The Id columns are nullable with a null default. After Up, every existing line has no
-        // address or account reference until the application sets one.
+        // The Id columns are nullable with a null default, until the copy below fills them.
         migrationBuilder.AddColumn<int>(
             name: "SevkiyatAdresiId",
             table: "SevkiyatPlaniFisSatiri",
@@ -143,6 +117,37 @@ public partial class SevkiyatPlaniTotalAlanlarinSilinmesiVeAdresAlanlarininSatir
             maxLength: 201,
             nullable: false,
             defaultValue: "");
+
+        // Each line takes its plan's shipping address and account before the header columns go.
+        migrationBuilder.Sql(
+            "UPDATE [s] SET [s].[SevkiyatAdresiAciklama] = [f].[SevkiyatAdresiAciklama], [s].[SevkiyatAdresiId] = [f].[SevkiyatAdresiId], " +
+            "[s].[SevkiyatAdresiKod] = [f].[SevkiyatAdresiKod], [s].[SevkiyatHesabiId] = [f].[SevkiyatHesabiId], " +
+            "[s].[SevkiyatHesabiKod] = [f].[SevkiyatHesabiKod], [s].[SevkiyatHesabiUnvan] = [f].[SevkiyatHesabiUnvan] " +
+            "FROM [SevkiyatPlaniFisSatiri] AS [s] INNER JOIN [SevkiyatPlaniFisi] AS [f] ON [f].[Id] = [s].[FisId];");
+
+        migrationBuilder.DropColumn(
+            name: "SevkiyatAdresiAciklama",
+            table: "SevkiyatPlaniFisi");
+
+        migrationBuilder.DropColumn(
+            name: "SevkiyatAdresiId",
+            table: "SevkiyatPlaniFisi");
+
+        migrationBuilder.DropColumn(
+            name: "SevkiyatAdresiKod",
+            table: "SevkiyatPlaniFisi");
+
+        migrationBuilder.DropColumn(
+            name: "SevkiyatHesabiId",
+            table: "SevkiyatPlaniFisi");
+
+        migrationBuilder.DropColumn(
+            name: "SevkiyatHesabiKod",
+            table: "SevkiyatPlaniFisi");
+
+        migrationBuilder.DropColumn(
+            name: "SevkiyatHesabiUnvan",
+            table: "SevkiyatPlaniFisi");
     }
 
     /// <inheritdoc />
