@@ -24,7 +24,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 		[HttpPost]
 		public ActionResult Ekle([FromBody] SubeEkleDuzenleIstek istek)
 		{
-			if (_selnotia.SubeDb.CariEklendiMi(0, istek.CariId))
+			if (_selnotia.SubeDb.CariEklendiMi(0, ERPVeritabani, FirmaNo, istek.CariId))
 			{
 				return BadRequest("Bu cari için bir şube kaydı zaten bulunuyor");
 			}
@@ -58,7 +58,7 @@ namespace SOLRETOR.SELNOTIA.API.Controllers
 				return BadRequest("Şube bulunamadı");
 			}
 
-			if (_selnotia.SubeDb.CariEklendiMi(id, istek.CariId))
+			if (_selnotia.SubeDb.CariEklendiMi(id, ERPVeritabani, FirmaNo, istek.CariId))
 			{
 				return BadRequest("Bu cari için bir şube kaydı zaten bulunuyor");
 			}

@@ -69,10 +69,10 @@ public class SubeDb : Repository<Sube>
 
     /// <summary>
     /// Excludes the branch's own id so an update does not clash with itself; pass 0 when adding a
-    /// new branch.
+    /// new branch. A customer id counts only within its own ERP database and firm.
     /// </summary>
-    public bool CariEklendiMi(int id, int cariId)
+    public bool CariEklendiMi(int id, string erpVeritabani, short firmaNo, int cariId)
     {
-        return DbContext.Sube.Any(x => x.Id != id && x.CariId == cariId);
+        return DbContext.Sube.Any(x => x.Id != id && x.ERPVeritabani == erpVeritabani && x.FirmaNo == firmaNo && x.CariId == cariId);
     }
 }

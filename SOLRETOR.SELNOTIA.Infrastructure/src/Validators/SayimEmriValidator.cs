@@ -203,8 +203,8 @@ public class SayimEmriValidator
     private (bool Hata, string Mesaj) SELNOTIAStokYeriKontrolu()
     {
         var sistemParametreleri = _selnotia.SistemParametreleriniAl(_sayimEmri);
-        // Runs only when the default control type equals KontrolEtme and the order's warehouse is
-        // in the mandatory list.
+        // Runs only when the default control type is Kaydederken, as for count slips, and the
+        // order's warehouse is in the mandatory list.
         if (sistemParametreleri.VarsayilanSELNOTIAStokYeriKontrolTuru != SELNOTIAStokYeriKontrolTuru.Kaydederken)
         {
             return (false, string.Empty);
