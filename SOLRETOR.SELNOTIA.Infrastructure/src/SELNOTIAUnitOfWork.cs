@@ -14,8 +14,9 @@ using Microsoft.Extensions.Logging;
 namespace SOLRETOR.SELNOTIA.Infrastructure
 {
     /// <summary>
-    /// One unit of work per request or operation: its caches and tracked entities are never cleared
-    /// except by creating a new instance.
+    /// One unit of work per request or operation: its caches are never cleared except by creating
+    /// a new instance; tracked entities are cleared by a successful save, a rollback or
+    /// DegisiklikleriGeriAl.
     /// </summary>
     public class SELNOTIAUnitOfWork : IDisposable
     {
@@ -229,7 +230,17 @@ namespace SOLRETOR.SELNOTIA.Infrastructure
 
         public void CommitTransaction() => _dbContext.Database.CommitTransaction();
 
-        public void RollbackTransaction() => _dbContext.Database.RollbackTransaction();
+        public void RollbackTransaction()
+        {
+            _dbContext.Database.RollbackTransaction();
+            DegisiklikleriGeriAl();
+        }
+
+        /// <summary>
+        /// Discards the changes still tracked without saving, so a failed step's changes are not
+        /// written by a later save.
+        /// </summary>
+        public void DegisiklikleriGeriAl() => _dbContext.UntrackAllEntities();
 
         /// <summary>
         /// Only the context is disposed; the factory, file store service and logger factory were

@@ -70,7 +70,7 @@ public class DepoTransferFisiService
 			{
 				DovizTuruSatirlar.YerelParaBirimi => DovizTuruGenel.YerelParaBirimi,
 				DovizTuruSatirlar.RaporlamaDovizi => DovizTuruGenel.RaporlamaDovizi,
-				DovizTuruSatirlar.IslemDovizi => DovizTuruGenel.RaporlamaDovizi,
+				DovizTuruSatirlar.IslemDovizi => DovizTuruGenel.YerelParaBirimi,
 				DovizTuruSatirlar.EURO => DovizTuruGenel.IslemDovizi,
 				_ => throw new NotImplementedException($"{parametreler.ParaBirimi} satır döviz türü tanımlı değil"),
 			},
@@ -149,9 +149,9 @@ public class DepoTransferFisiService
 			var sistemParametreleri = _selnotia.SistemParametreleriniAl(fis);
 			var logoContext = _selnotia.GetERPContext(fis.ERPVeritabani);
 
-			// Each slip gets its own ERP transaction, so one failure rolls back only that slip and
-			// the batch continues. A missing id still aborts the whole batch before its
-			// transaction starts.
+			// Each slip gets its own ERP transaction, so one failure rolls back only that slip,
+			// its tracked local changes are discarded, and the batch continues. A missing id still
+			// aborts the whole batch before its transaction starts.
 			try
 			{
 				logoContext.Database.BeginTransaction();
@@ -171,6 +171,7 @@ public class DepoTransferFisiService
 			{
 				_logger.LogError(ex, "{FisNo} (#{FisId}) numaralı fiş işleme başarısız oldu: {HataMesaji}", fis.FisNo, fis.Id, ex.Message);
 				logoContext.Database.RollbackTransaction();
+				_selnotia.DegisiklikleriGeriAl();
 				sonuc.BasarisizAdet++;
 				sonuc.Mesajlar.Add($"{fis.FisNo} (#{fis.Id}) numaralı fiş işleme başarısız oldu: {ex.Message}");
 			}
@@ -178,6 +179,7 @@ public class DepoTransferFisiService
 			{
 				_logger.LogError(ex, "{FisNo} (#{FisId}) numaralı fiş işleme başarısız oldu", fis.FisNo, fis.Id);
 				logoContext.Database.RollbackTransaction();
+				_selnotia.DegisiklikleriGeriAl();
 				sonuc.BasarisizAdet++;
 				sonuc.Mesajlar.Add($"{fis.FisNo} (#{fis.Id}) numaralı fiş işleme başarısız oldu");
 			}

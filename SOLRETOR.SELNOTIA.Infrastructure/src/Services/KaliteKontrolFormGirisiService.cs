@@ -404,7 +404,7 @@ public class KaliteKontrolFormGirisiService
 				KaliteKontrolFormAlaniId = x.AlanId,
 				Deger = x.Deger,
 
-				Dosyalar = x.Dosyalar.Select(dosyaBilgisi => new KaliteKontrolFormGirisiDegerDosya
+				Dosyalar = x.Dosyalar.Where(_ => x.Tur == KaliteKontrolFormAlanTuru.EklenebilirGoruntu).Select(dosyaBilgisi => new KaliteKontrolFormGirisiDegerDosya
 				{
 					Id = dosyaBilgisi.KayitId,
 					DosyaId = dosyalar.GetValueOrDefault(dosyaBilgisi)?.Id ?? dosyaBilgisi.DosyaId

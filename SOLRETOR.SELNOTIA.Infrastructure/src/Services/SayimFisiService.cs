@@ -87,6 +87,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
                     _logger.LogError(ex, $"{fis.FisNo} (#{fis.Id}) numaralı fiş işleme başarısız oldu: " + ex.Message);
 
                     logoContext.Database.RollbackTransaction();
+                    _selnotia.DegisiklikleriGeriAl();
 
                     sonuc.BasarisizAdet++;
                     sonuc.Mesajlar.Add($"{fis.FisNo} (#{fis.Id}) numaralı fiş işleme başarısız oldu: " + ex.Message);
@@ -96,6 +97,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Services
                     _logger.LogError(ex, $"{fis.FisNo} (#{fis.Id}) numaralı fiş işleme başarısız oldu");
 
                     logoContext.Database.RollbackTransaction();
+                    _selnotia.DegisiklikleriGeriAl();
 
                     sonuc.BasarisizAdet++;
                     sonuc.Mesajlar.Add($"{fis.FisNo} (#{fis.Id}) numaralı fiş işleme başarısız oldu");
