@@ -421,6 +421,13 @@ public class MalCikisFisiManager
                 if (x.PlanlamaMiktari > 0)
                 {
                     var planlamaMiktari = Math.Max(0, x.PlanlamaMiktari - x.Miktar);
+                    // The remainder is in the line's unit and is converted to the unit being
+                    // added, so the cap below compares like with like.
+                    if (planlamaMiktari > 0 && bilgiler.BirimId > 0 && x.BirimId != bilgiler.BirimId)
+                    {
+                        var anaBirimKalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.UrunId, x.BirimId).AnaBirimMiktariniHesapla(planlamaMiktari);
+                        planlamaMiktari = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.UrunId, bilgiler.BirimId.Value).AltBirimMiktariniHesapla(anaBirimKalan);
+                    }
                     if (planlamaMiktari > 0)
                     {
                         eklenecekMiktar = Math.Min(planlamaMiktari, miktar);
@@ -1034,6 +1041,16 @@ public class MalCikisFisiManager
         }
 
         BarkodBilgileriniAta(sonuc.Malzeme, bilgiler);
+        // A serial number may be scanned only once, checked against this slip and stored records
+        // before any quantity is added.
+        if (sonuc.Malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
+        {
+            var tekrarKontrolNo = sonuc.Malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
+            if (_malCikisFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.MalCikisFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
+            {
+                throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
+            }
+        }
         // The scanned quantity is multiplied by the barcode's package quantity.
         var satir = await MalzemeEkleAsync(sonuc.Malzeme.MalzemeId, miktar * sonuc.Malzeme.Miktar, bilgiler);
         if (sonuc.Malzeme.AkilliBarkod is not null)
@@ -1068,12 +1085,7 @@ public class MalCikisFisiManager
         if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
         {
             var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-            // A serial number may be scanned only once, checked against this slip and stored
-            // records.
-            if (_malCikisFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.MalCikisFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
-            {
-                throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
-            }
+            // BarkodIleEkleAsync has already refused a serial number on this slip or stored.
             satir.Kontroller.Add(new() { KontrolNo = tekrarKontrolNo, Tarih = DateTime.Now });
         }
         if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.BelgeNo))
@@ -1345,14 +1357,15 @@ public class MalCikisFisiManager
         }
 
         var barkodMalzemesi = BarkodMalzemesiniBul(barkod, barkodSablonuId, bilgiler);
+        if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true &&
+            !_malCikisFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu))))
+        {
+            throw new InvalidOperationException("Bu barkod daha önce okutulmadığı için işlem yapılamaz");
+        }
         var sonuc = MalzemeCikar(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
         if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
         {
             var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-            if (!_malCikisFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)))
-            {
-                throw new InvalidOperationException("Bu barkod daha önce okutulmadığı için işlem yapılamaz");
-            }
             sonuc.Kontroller.RemoveAll(x => x.KontrolNo == tekrarKontrolNo);
         }
         return sonuc;

@@ -180,6 +180,13 @@ public class MalCikisHazirlikFisiManager
                 {
                     // Planlama Miktarından Fazla Girişe İzin Ver Enable ise fazla miktar izin verilse bile satır eşleştirmesi yapılarak fazla girişin önüne geçilebilmesi için bu kontrol yapılıyor
                     var kalanMiktar = Math.Max(0, satir.MalCikisFisSatiri.PlanlamaMiktari - satir.Miktar);
+                    // The remainder is in the line's unit and is converted to the unit being
+                    // added, so the cap below compares like with like.
+                    if (kalanMiktar > 0 && bilgiler.BirimId > 0 && satir.MalCikisFisSatiri.BirimId != bilgiler.BirimId.Value)
+                    {
+                        var anaBirimKalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.MalCikisFisSatiri.UrunId, satir.MalCikisFisSatiri.BirimId).AnaBirimMiktariniHesapla(kalanMiktar);
+                        kalanMiktar = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.MalCikisFisSatiri.UrunId, bilgiler.BirimId.Value).AltBirimMiktariniHesapla(anaBirimKalan);
+                    }
                     // When the line is already at or over plan, the remainder stays uncapped and
                     // all of it lands on this line, so the loop ends after this pass.
                     if (kalanMiktar > 0)
@@ -419,12 +426,24 @@ public class MalCikisHazirlikFisiManager
         }
 
         var malzeme = barkodCozumu.Malzeme;
+
+        // A repeat-control number is rejected if it already appears on this slip or has been
+        // stored before, so each labelled unit is counted only once. This runs before any
+        // quantity is placed.
+        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
+        {
+            var tekrarKontrolNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
+            if (_malCikisHazirlikFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.MalCikisFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
+            {
+                throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
+            }
+        }
+
         // The barcode's own quantity multiplies the scanned count. Example: a pack barcode of 6
         // scanned twice adds 12.
         var satir = SatirMiktarEkle(malzeme.MalzemeId, miktar * malzeme.Miktar, bilgiler);
 
-        // Smart barcode fields are applied after the quantity has been placed, so the duplicate
-        // check below runs only when a target line exists.
+        // Smart barcode fields are applied after the quantity has been placed.
         if (malzeme.AkilliBarkod != null)
         {
             AkilliBarkodAlanlariniAta(malzeme.AkilliBarkod, satir);
@@ -465,13 +484,7 @@ public class MalCikisHazirlikFisiManager
         {
             var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
-            // A repeat-control number is rejected if it already appears on this slip or has been
-            // stored before, so each labelled unit is counted only once.
-            if (_malCikisHazirlikFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.MalCikisFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
-            {
-                throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
-            }
-
+            // BarkodIleMiktarEkle has already refused a repeat-control number on this slip or stored.
             satir.Kontroller.Add(new MalCikisHazirlikFisSatiriKontrol { KontrolNo = tekrarKontrolNo, Tarih = DateTime.Now });
         }
 
@@ -913,20 +926,25 @@ public class MalCikisHazirlikFisiManager
         // Özel etiket ile gelen bir toplam varsa belki bölünerek değil tek bir işlemde düşülmek isteniyordur.
         MalzemeIzlemeBilgisineAitBirdenFazlaSatirVarsaHataVer(malzemeId, bilgiler);
 
+        // Lines are compared with the removed quantity in their own unit, as it is converted below.
+        double SatirBirimindeMiktar(MalCikisHazirlikFisSatiri x) => bilgiler.BirimId > 0 && x.MalCikisFisSatiri.BirimId != bilgiler.BirimId.Value
+            ? _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.MalCikisFisSatiri.UrunId, x.MalCikisFisSatiri.BirimId).AltBirimMiktariniHesapla(_firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.MalCikisFisSatiri.UrunId, bilgiler.BirimId.Value).AnaBirimMiktariniHesapla(miktar))
+            : miktar;
+
         // Birden fazla lot ile gidilme ihtimaline karşı seri/lot bilgisi eşleşsin sadece ihtimalini önce kontrol ediyoruz. Eşleşmeyince normalini kontrol ediyoruz
         // Normali önce aşağıdadır fakat seri/lot satırının değerleri girilen miktardan fazla ise çıkarısında sadece miktar değişip bir sıra no'ya temas edilmediğinden grid update edilmemiş olabilir. Vue tarafını doğru çalıştırmak için ekstra kontrol ekledim
-        var index = _malCikisHazirlikFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= miktar && x.Miktar > x.MalCikisFisSatiri.PlanlamaMiktari && bilgiler.SatirBilgileriEslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.MalCikisFisSatiri.SeriLotlar));
+        var index = _malCikisHazirlikFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= SatirBirimindeMiktar(x) && x.Miktar > x.MalCikisFisSatiri.PlanlamaMiktari && bilgiler.SatirBilgileriEslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.MalCikisFisSatiri.SeriLotlar));
         if (index < 0)
         {
-            index = _malCikisHazirlikFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= miktar && x.Miktar > x.MalCikisFisSatiri.PlanlamaMiktari && bilgiler.SatirBilgileriEslesiyorMu(x));
+            index = _malCikisHazirlikFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= SatirBirimindeMiktar(x) && x.Miktar > x.MalCikisFisSatiri.PlanlamaMiktari && bilgiler.SatirBilgileriEslesiyorMu(x));
         }
         if (index < 0)
         {
-            index = _malCikisHazirlikFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= miktar && bilgiler.SatirBilgileriEslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.MalCikisFisSatiri.SeriLotlar));
+            index = _malCikisHazirlikFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= SatirBirimindeMiktar(x) && bilgiler.SatirBilgileriEslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.MalCikisFisSatiri.SeriLotlar));
         }
         if (index < 0)
         {
-            index = _malCikisHazirlikFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= miktar && bilgiler.SatirBilgileriEslesiyorMu(x));
+            index = _malCikisHazirlikFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= SatirBirimindeMiktar(x) && bilgiler.SatirBilgileriEslesiyorMu(x));
         }
 
         if (index >= 0)
@@ -1007,18 +1025,20 @@ public class MalCikisHazirlikFisiManager
         }
 
         var malzeme = barkodCozumu.Malzeme;
-        var satir = MalzemeCikar(malzeme.MalzemeId, miktar * malzeme.Miktar, bilgiler);
 
         // Removing a smart-barcode item releases its repeat-control number. The number must
-        // already be on this slip, otherwise it throws.
+        // already be on this slip, otherwise it throws before any quantity is removed.
+        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true &&
+            !_malCikisHazirlikFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu))))
+        {
+            throw new InvalidOperationException("Bu barkod daha önce okunduğu için işlem yapılamaz");
+        }
+
+        var satir = MalzemeCikar(malzeme.MalzemeId, miktar * malzeme.Miktar, bilgiler);
+
         if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
         {
             var tekrarKontrolNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-
-            if (!_malCikisHazirlikFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)))
-            {
-                throw new InvalidOperationException("Bu barkod daha önce okunduğu için işlem yapılamaz");
-            }
 
             satir.Kontroller.RemoveAll(x => x.KontrolNo == tekrarKontrolNo);
         }

@@ -211,6 +211,13 @@ public class MalCikisYuklemeFisiManager
                     // With planning 0 or less, the cap does not apply and the full quantity is
                     // added in one step.
                     var kalan = Math.Max(0, satir.MalCikisFisSatiri.PlanlamaMiktari - satir.Miktar);
+                    // The room left is in the line's unit and is converted to the scan's unit, so
+                    // the cap below compares like with like.
+                    if (kalan > 0 && bilgiler.BirimId.GetValueOrDefault() > 0 && satir.MalCikisFisSatiri.BirimId != bilgiler.BirimId.Value)
+                    {
+                        var anaBirimKalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.MalCikisFisSatiri.UrunId, satir.MalCikisFisSatiri.BirimId).AnaBirimMiktariniHesapla(kalan);
+                        kalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.MalCikisFisSatiri.UrunId, bilgiler.BirimId.Value).AltBirimMiktariniHesapla(anaBirimKalan);
+                    }
                     if (kalan > 0)
                     {
                         eklenecekMiktar = Math.Min(kalan, miktar);
@@ -453,6 +460,21 @@ public class MalCikisYuklemeFisiManager
         // is expected.
         var malzeme = barkodCozumu.Malzeme!;
 
+        // A repeat-check number that is already on this slip or stored in the database throws
+        // before any quantity is added, so one label cannot be loaded twice.
+        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) is true)
+        {
+            var tekrarKontrolNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
+
+            if (
+                _malCikisYuklemeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo))
+                || _selnotia.MalCikisFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo)
+            )
+            {
+                throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
+            }
+        }
+
         // For example, scanning a barcode that stands for 6 units with a count of 2 adds 12.
         var satir = SatirMiktarEkle(malzeme.MalzemeId, miktar * malzeme.Miktar, bilgiler);
 
@@ -495,22 +517,14 @@ public class MalCikisYuklemeFisiManager
     }
 
     /// <summary>
-    /// Runs after the quantity has already been added. A repeat-check number that is already on
-    /// this slip or stored in the database throws, so one label cannot be loaded twice.
+    /// Runs after the quantity has already been added. BarkodIleMiktarEkle has already refused a
+    /// repeat-check number that is on this slip or stored in the database.
     /// </summary>
     private void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, MalCikisYuklemeFisSatiri satir)
     {
         if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
         {
             var tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-
-            if (
-                _malCikisYuklemeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo))
-                || _selnotia.MalCikisFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo)
-            )
-            {
-                throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
-            }
 
             satir.Kontroller.Add(new MalCikisYuklemeFisSatiriKontrol
             {
@@ -995,31 +1009,36 @@ public class MalCikisYuklemeFisiManager
 
         MalzemeIzlemeBilgisineAitBirdenFazlaSatirVarsaHataVer(malzemeId, bilgiler);
 
+        // The search compares each line's quantity with the removed quantity in that line's unit.
+        double SatirBirimindeMiktar(MalCikisYuklemeFisSatiri x) => bilgiler.BirimId.GetValueOrDefault() > 0 && x.MalCikisFisSatiri.BirimId != bilgiler.BirimId.GetValueOrDefault()
+            ? _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.MalCikisFisSatiri.UrunId, x.MalCikisFisSatiri.BirimId).AltBirimMiktariniHesapla(_firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.MalCikisFisSatiri.UrunId, bilgiler.BirimId.Value).AnaBirimMiktariniHesapla(miktar))
+            : miktar;
+
         // Removal first picks lines loaded above their plan, so the excess goes before the planned
         // quantity. The tracking match is dropped only after the over-plan search fails.
-        var index = _malCikisYuklemeFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= miktar && x.Miktar > x.MalCikisFisSatiri.PlanlamaMiktari && bilgiler.SatirBilgileriEslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.MalCikisFisSatiri.SeriLotlar));
+        var index = _malCikisYuklemeFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= SatirBirimindeMiktar(x) && x.Miktar > x.MalCikisFisSatiri.PlanlamaMiktari && bilgiler.SatirBilgileriEslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.MalCikisFisSatiri.SeriLotlar));
 
         if (index < 0)
         {
-            index = _malCikisYuklemeFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= miktar && x.Miktar > x.MalCikisFisSatiri.PlanlamaMiktari && bilgiler.SatirBilgileriEslesiyorMu(x));
+            index = _malCikisYuklemeFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= SatirBirimindeMiktar(x) && x.Miktar > x.MalCikisFisSatiri.PlanlamaMiktari && bilgiler.SatirBilgileriEslesiyorMu(x));
         }
 
         if (index < 0)
         {
-            index = _malCikisYuklemeFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= miktar && bilgiler.SatirBilgileriEslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.MalCikisFisSatiri.SeriLotlar));
+            index = _malCikisYuklemeFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= SatirBirimindeMiktar(x) && bilgiler.SatirBilgileriEslesiyorMu(x) && bilgiler.MalzemeIzlemeBilgileriEslesiyorMu(x.MalCikisFisSatiri.SeriLotlar));
         }
 
         if (index < 0)
         {
-            index = _malCikisYuklemeFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= miktar && bilgiler.SatirBilgileriEslesiyorMu(x));
+            index = _malCikisYuklemeFisi.Satirlar.FindIndex(x => x.MalCikisFisSatiri.StokSatiriMi() && x.MalCikisFisSatiri.UrunId == malzemeId && x.Miktar >= SatirBirimindeMiktar(x) && bilgiler.SatirBilgileriEslesiyorMu(x));
         }
 
         if (index >= 0)
         {
             var satir = _malCikisYuklemeFisi.Satirlar[index];
 
-            // The removed quantity is converted into the line's unit. The check below compares
-            // values in that unit, because the search above compared the unconverted value.
+            // The removed quantity is converted into the line's unit, as in the search above, and
+            // the check below compares values in that unit.
             if (bilgiler.BirimId.GetValueOrDefault() > 0 && satir.MalCikisFisSatiri.BirimId != bilgiler.BirimId.GetValueOrDefault())
             {
                 var birDB = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.MalCikisFisSatiri.UrunId, bilgiler.BirimId.Value);
@@ -1061,8 +1080,8 @@ public class MalCikisYuklemeFisiManager
     }
 
     /// <summary>
-    /// After removal, a repeat-check number must already be on the slip, and it is removed from the
-    /// line. This lets the same label be scanned again.
+    /// Before removal, a repeat-check number must already be on the slip; after it, the number is
+    /// removed from the line. This lets the same label be scanned again.
     /// </summary>
     public MalCikisYuklemeFisSatiri? BarkodIleMalzemeCikar(string barkod, double miktar, int? barkodSablonuId, MalCikisYuklemeFisiManagerSatirMiktarEkleBilgiler bilgiler)
     {
@@ -1080,20 +1099,18 @@ public class MalCikisYuklemeFisiManager
 
         var malzeme = barkodCozumu.Malzeme!;
 
+        if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) is true && !_malCikisYuklemeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu))))
+        {
+            throw new InvalidOperationException("Bu barkod daha önce okunduğu için işlem yapılamaz");
+        }
+
         var satir = MalzemeCikar(malzeme.MalzemeId, miktar * malzeme.Miktar, bilgiler);
 
         if (malzeme.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) is true)
         {
             var tekrarKontrolNo = malzeme.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
-            if (!_malCikisYuklemeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)))
-            {
-                throw new InvalidOperationException("Bu barkod daha önce okunduğu için işlem yapılamaz");
-            }
-            else
-            {
-                satir.Kontroller.RemoveAll(x => x.KontrolNo == tekrarKontrolNo);
-            }
+            satir.Kontroller.RemoveAll(x => x.KontrolNo == tekrarKontrolNo);
         }
 
         return satir;

@@ -337,6 +337,11 @@ public class SatinAlmaIadeFisiManager
                     // Example: planned 10, done 7, add 5 gives 3 here and 2 on the next pass.
                     double kalanPlanlama = Math.Max(0, satirTamamla.PlanlamaMiktari - satirTamamla.Miktar);
 
+                    // The gap is in the row's unit and is converted to the incoming unit before
+                    // the cap.
+                    if (kalanPlanlama > 0 && bilgiler.BirimId > 0 && satirTamamla.BirimId != bilgiler.BirimId)
+                        kalanPlanlama = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satirTamamla.UrunId, bilgiler.BirimId!.Value).AltBirimMiktariniHesapla(_firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satirTamamla.UrunId, satirTamamla.BirimId).AnaBirimMiktariniHesapla(kalanPlanlama));
+
                     if (kalanPlanlama > 0)
                         miktarTamamla = Math.Min(kalanPlanlama, miktar);
                 }
@@ -557,6 +562,18 @@ public class SatinAlmaIadeFisiManager
     public SatinAlmaIadeFisSatiri BarkodIleMalzemeEkle(string barkod, double miktar, int? barkodSablonuId, SatinAlmaIadeFisiManagerMalzemeEkleBilgiler bilgiler)
     {
         BarkodMalzemesi barkodMalzemesi = BarkodMalzemesiniBul(barkod, barkodSablonuId, bilgiler);
+
+        // A repeat-check number already on this slip or already stored blocks the scan before any
+        // quantity is added.
+        if ((barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu)).GetValueOrDefault())
+        {
+            string tekrarKontrolNo = barkodMalzemesi.AkilliBarkod!.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
+            bool barkodTekrarEdiyor = _satinAlmaIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.SatinAlmaIadeFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo);
+
+            if (barkodTekrarEdiyor)
+                throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
+        }
+
         SatinAlmaIadeFisSatiri sonucSatir = MalzemeEkle(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
 
         if (barkodMalzemesi.AkilliBarkod != null)
@@ -583,12 +600,7 @@ public class SatinAlmaIadeFisiManager
         {
             string tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
 
-            // A repeat-check number already on this slip or already stored blocks the scan.
-            bool barkodTekrarEdiyor = _satinAlmaIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.SatinAlmaIadeFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo);
-
-            if (barkodTekrarEdiyor)
-                throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
-
+            // BarkodIleMalzemeEkle has already refused a repeat-check number on this slip or stored.
             satir.Kontroller.Add(new SatinAlmaIadeFisSatiriKontrol()
             {
                 KontrolNo = tekrarKontrolNo,
@@ -716,18 +728,16 @@ public class SatinAlmaIadeFisiManager
     {
         BarkodMalzemesi barkodMalzemesi = BarkodMalzemesiniBul(barkod, barkodSablonuId, bilgiler);
 
+        // On removal the repeat-check number must already be on the slip before any quantity is
+        // taken off; the number is then taken off the row it was removed from.
+        if ((barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu)).GetValueOrDefault() && !_satinAlmaIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == barkodMalzemesi.AkilliBarkod!.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu))))
+            throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
+
         SatinAlmaIadeFisSatiri sonucSatir = MalzemeCikar(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
 
         if ((barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu)).GetValueOrDefault())
         {
             string tekrarKontrolNo = barkodMalzemesi.AkilliBarkod!.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-
-            bool barkodTekrarEdiyor = _satinAlmaIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo));
-
-            // On removal the repeat-check number must already be on the slip; the number is then
-            // taken off the row it was removed from.
-            if (!barkodTekrarEdiyor)
-                throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
 
             sonucSatir.Kontroller.RemoveAll(x => x.KontrolNo == tekrarKontrolNo);
         }

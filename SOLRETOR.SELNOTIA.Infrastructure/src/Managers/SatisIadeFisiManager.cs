@@ -295,6 +295,13 @@ public class SatisIadeFisiManager
 					// When the line has no planned amount or is already full, the whole remaining
 					// quantity goes to it in one pass.
 					double num3 = Math.Max(0.0, satisIadeFisSatiri.PlanlamaMiktari - satisIadeFisSatiri.Miktar);
+					// The gap is in the line's unit and is converted to the unit being added, so the
+					// cap below compares like with like.
+					if (num3 > 0.0 && bilgiler.BirimId > 0 && satisIadeFisSatiri.BirimId != bilgiler.BirimId.Value)
+					{
+						var anaBirimKalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satisIadeFisSatiri.UrunId, satisIadeFisSatiri.BirimId).AnaBirimMiktariniHesapla(num3);
+						num3 = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satisIadeFisSatiri.UrunId, bilgiler.BirimId.Value).AltBirimMiktariniHesapla(anaBirimKalan);
+					}
 					if (num3 > 0.0)
 						num2 = Math.Min(num3, miktar);
 				}
@@ -508,6 +515,14 @@ public class SatisIadeFisiManager
 	public SatisIadeFisSatiri BarkodIleMalzemeEkle(string barkod, double miktar, int? barkodSablonuId, SatisIadeFisiManagerMalzemeEkleBilgiler bilgiler)
 	{
 		var barkodMalzemesi = BarkodMalzemesiniBul(barkod, barkodSablonuId, bilgiler);
+		// The repeat-check number must be new both on this slip and in stored slips before any
+		// quantity is added. Otherwise the same physical label could be counted twice.
+		if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
+		{
+			string tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
+			if (_satisIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.SatisIadeFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
+				throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
+		}
 		// Scanned quantity is multiplied by the barcode's own quantity. For example, 2 scans of a
 		// barcode for 6 units gives 12.
 		var result = MalzemeEkle(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
@@ -532,14 +547,11 @@ public class SatisIadeFisiManager
 
 	private void AkilliBarkodAlanlariniAta(AkilliBarkodOkuSonuc akilliBarkod, SatisIadeFisSatiri satir)
 	{
-		// The repeat-check number must be new both on this slip and in stored slips. Otherwise the
-		// same physical label could be counted twice.
+		// BarkodIleMalzemeEkle has already refused a repeat-check number on this slip or in stored
+		// slips.
 		if (akilliBarkod.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu))
 		{
 			string tekrarKontrolNo = akilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-			if (_satisIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)) || _selnotia.SatisIadeFisSatiriKontrolDb.TekrarKontrolNoVarMi(tekrarKontrolNo))
-				throw new InvalidOperationException("Bu barkod daha önce okutulduğu için işlem yapılamaz");
-
 			satir.Kontroller.Add(new SatisIadeFisSatiriKontrol
 			{
 				KontrolNo = tekrarKontrolNo,
@@ -644,17 +656,18 @@ public class SatisIadeFisiManager
 	public SatisIadeFisSatiri BarkodIleMalzemeCikar(string barkod, double miktar, int? barkodSablonuId, SatisIadeFisiManagerMalzemeCikarBilgiler bilgiler)
 	{
 		var barkodMalzemesi = BarkodMalzemesiniBul(barkod, barkodSablonuId, bilgiler);
+
+		// The label must already be recorded on the slip before it can be removed. Removing it
+		// lets the same label be scanned again later.
+		if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true &&
+			!_satisIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu))))
+			throw new InvalidOperationException("Bu barkod daha önce okutuğu için işlem yapılamaz");
+
 		var satisIadeFisSatiri = MalzemeCikar(barkodMalzemesi.MalzemeId, miktar * barkodMalzemesi.Miktar, bilgiler);
 
 		if (barkodMalzemesi.AkilliBarkod?.AlanVarMi(BarkodSablonAlaniVeriTuru.TekrarKontrolu) == true)
 		{
 			var tekrarKontrolNo = barkodMalzemesi.AkilliBarkod.DegerBul(BarkodSablonAlaniVeriTuru.TekrarKontrolu);
-
-			// The label must already be recorded on the slip before it can be removed. Removing it
-			// lets the same label be scanned again later.
-			if (!_satisIadeFisi.Satirlar.Any(x => x.Kontroller.Any(y => y.KontrolNo == tekrarKontrolNo)))
-				throw new InvalidOperationException("Bu barkod daha önce okutuğu için işlem yapılamaz");
-
 			satisIadeFisSatiri.Kontroller.RemoveAll(x => x.KontrolNo == tekrarKontrolNo);
 		}
 
