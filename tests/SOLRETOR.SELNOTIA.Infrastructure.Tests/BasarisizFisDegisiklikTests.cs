@@ -3,9 +3,6 @@ using System.Data.Common;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.Extensions.Logging.Abstractions;
-using SOLRETOR.Logo;
-using SOLRETOR.Logo.Core.Data;
-using SOLRETOR.Logo.Core.Sql;
 using SOLRETOR.Logo.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
 using SOLRETOR.SELNOTIA.Infrastructure.Data;
@@ -22,7 +19,11 @@ public class BasarisizFisDegisiklikTests
             .UseSqlServer("Server=127.0.0.1;Database=SELNOTIA;TrustServerCertificate=True")
             .AddInterceptors(vt)
             .Options);
-        var selnotia = new SELNOTIAUnitOfWork(context, new IslemliERP(), null, NullLoggerFactory.Instance);
+        // Logo inside a transaction: one open period, warehouse 1, new records get id 77.
+        var erp = new BosERP { HasTransaction = true, YeniKayitId = 77 };
+        erp.Tablolar[typeof(L_CAPIPERIOD)] = new List<L_CAPIPERIOD> { new() { FIRMNR = 1, NR = 1, BEGDATE = DateTime.MinValue, ENDDATE = DateTime.MaxValue } };
+        erp.Tablolar[typeof(L_CAPIWHOUSE)] = new List<L_CAPIWHOUSE> { new() { FIRMNR = 1, NR = 1 } };
+        var selnotia = new SELNOTIAUnitOfWork(context, erp, null, NullLoggerFactory.Instance);
 
         var sonuc = await selnotia.ServiceContext.DepoTransferFisiService.ERPStokFisleriniIsleAsync([1, 2], 1);
 
@@ -72,30 +73,5 @@ public class BasarisizFisDegisiklikTests
             }
             return ValueTask.FromResult(InterceptionResult<int>.SuppressWithResult(1));
         }
-    }
-
-    /// <summary>Stands in for Logo inside a transaction: one open period, warehouse 1, new records get id 77.</summary>
-    private sealed class IslemliERP : IERPContextFactory, IDbHelper
-    {
-        public LogoContext CreateLogoContext(string veritabaniAdi) => new(this);
-
-        public int CommandTimeout { get; set; }
-        public bool HasTransaction => true;
-        public DatabaseEngine DatabaseEngine => DatabaseEngine.SqlServer;
-        public event Action<string> Log { add { } remove { } }
-
-        public int ExecuteNonQuery(string query, Dictionary<string, object> parameters = null) => 0;
-        public object ExecuteScalar(string query, Dictionary<string, object> parameters = null) => 77;
-        public DataTable ExecuteDataTable(string query, Dictionary<string, object> parameters = null) => new();
-        public List<T> ExecuteList<T>(string query, Dictionary<string, object> parameters = null) where T : new()
-            => new object[] { new L_CAPIPERIOD { FIRMNR = 1, NR = 1, BEGDATE = DateTime.MinValue, ENDDATE = DateTime.MaxValue }, new L_CAPIWHOUSE { FIRMNR = 1, NR = 1 } }.OfType<T>().ToList();
-        public void BeginTransaction() { }
-        public void CommitTransaction() { }
-        public void RollbackTransaction() { }
-        public void EndTransaction() { }
-        public List<string> GetDatabaseNames(bool excludeSystemTables = true) => [];
-        public List<ColumnDefaultValue> GetColumnsDefaultValues(string tableName) => [];
-        public IDbHelper CreateWithDatabase(string databaseName) => this;
-        public void Dispose() { }
     }
 }

@@ -54,7 +54,8 @@ internal sealed class BosSelnotia : DbCommandInterceptor, IDbConnectionIntercept
 
 /// <summary>
 /// Stands in for the Logo ERP database behind 013's IDbHelper: records every SQL text it is given
-/// and answers a list query with the rows given for that table type (none unless set).
+/// and answers a list query with the rows given for that table type (none unless set), and a
+/// scalar query with <see cref="YeniKayitId"/>.
 /// </summary>
 internal sealed class BosERP : IERPContextFactory, IDbHelper
 {
@@ -64,12 +65,13 @@ internal sealed class BosERP : IERPContextFactory, IDbHelper
     public LogoContext CreateLogoContext(string veritabaniAdi) => new(this);
 
     public int CommandTimeout { get; set; }
-    public bool HasTransaction => false;
+    public bool HasTransaction { get; set; }
+    public object YeniKayitId { get; set; }
     public DatabaseEngine DatabaseEngine => DatabaseEngine.SqlServer;
     public event Action<string> Log { add { } remove { } }
 
     public int ExecuteNonQuery(string query, Dictionary<string, object> parameters = null) { Sorgular.Add(query); return 0; }
-    public object ExecuteScalar(string query, Dictionary<string, object> parameters = null) { Sorgular.Add(query); return null; }
+    public object ExecuteScalar(string query, Dictionary<string, object> parameters = null) { Sorgular.Add(query); return YeniKayitId; }
     public DataTable ExecuteDataTable(string query, Dictionary<string, object> parameters = null) { Sorgular.Add(query); return new DataTable(); }
     public List<T> ExecuteList<T>(string query, Dictionary<string, object> parameters = null) where T : new()
     {
