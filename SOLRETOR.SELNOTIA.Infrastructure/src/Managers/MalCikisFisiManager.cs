@@ -423,11 +423,8 @@ public class MalCikisFisiManager
                     var planlamaMiktari = Math.Max(0, x.PlanlamaMiktari - x.Miktar);
                     // The remainder is in the line's unit and is converted to the unit being
                     // added, so the cap below compares like with like.
-                    if (planlamaMiktari > 0 && bilgiler.BirimId > 0 && x.BirimId != bilgiler.BirimId)
-                    {
-                        var anaBirimKalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.UrunId, x.BirimId).AnaBirimMiktariniHesapla(planlamaMiktari);
-                        planlamaMiktari = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.UrunId, bilgiler.BirimId.Value).AltBirimMiktariniHesapla(anaBirimKalan);
-                    }
+                    if (planlamaMiktari > 0 && bilgiler.BirimId > 0)
+                        planlamaMiktari = _firmContext.Services.Birim.BirimMiktariHesapla(x.UrunId, planlamaMiktari, x.BirimId, bilgiler.BirimId.Value);
                     if (planlamaMiktari > 0)
                     {
                         eklenecekMiktar = Math.Min(planlamaMiktari, miktar);

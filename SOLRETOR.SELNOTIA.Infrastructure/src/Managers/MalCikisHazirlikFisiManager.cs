@@ -182,11 +182,8 @@ public class MalCikisHazirlikFisiManager
                     var kalanMiktar = Math.Max(0, satir.MalCikisFisSatiri.PlanlamaMiktari - satir.Miktar);
                     // The remainder is in the line's unit and is converted to the unit being
                     // added, so the cap below compares like with like.
-                    if (kalanMiktar > 0 && bilgiler.BirimId > 0 && satir.MalCikisFisSatiri.BirimId != bilgiler.BirimId.Value)
-                    {
-                        var anaBirimKalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.MalCikisFisSatiri.UrunId, satir.MalCikisFisSatiri.BirimId).AnaBirimMiktariniHesapla(kalanMiktar);
-                        kalanMiktar = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.MalCikisFisSatiri.UrunId, bilgiler.BirimId.Value).AltBirimMiktariniHesapla(anaBirimKalan);
-                    }
+                    if (kalanMiktar > 0 && bilgiler.BirimId > 0)
+                        kalanMiktar = _firmContext.Services.Birim.BirimMiktariHesapla(satir.MalCikisFisSatiri.UrunId, kalanMiktar, satir.MalCikisFisSatiri.BirimId, bilgiler.BirimId.Value);
                     // When the line is already at or over plan, the remainder stays uncapped and
                     // all of it lands on this line, so the loop ends after this pass.
                     if (kalanMiktar > 0)
@@ -927,8 +924,8 @@ public class MalCikisHazirlikFisiManager
         MalzemeIzlemeBilgisineAitBirdenFazlaSatirVarsaHataVer(malzemeId, bilgiler);
 
         // Lines are compared with the removed quantity in their own unit, as it is converted below.
-        double SatirBirimindeMiktar(MalCikisHazirlikFisSatiri x) => bilgiler.BirimId > 0 && x.MalCikisFisSatiri.BirimId != bilgiler.BirimId.Value
-            ? _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.MalCikisFisSatiri.UrunId, x.MalCikisFisSatiri.BirimId).AltBirimMiktariniHesapla(_firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.MalCikisFisSatiri.UrunId, bilgiler.BirimId.Value).AnaBirimMiktariniHesapla(miktar))
+        double SatirBirimindeMiktar(MalCikisHazirlikFisSatiri x) => bilgiler.BirimId > 0
+            ? _firmContext.Services.Birim.BirimMiktariHesapla(x.MalCikisFisSatiri.UrunId, miktar, bilgiler.BirimId.Value, x.MalCikisFisSatiri.BirimId)
             : miktar;
 
         // Birden fazla lot ile gidilme ihtimaline karşı seri/lot bilgisi eşleşsin sadece ihtimalini önce kontrol ediyoruz. Eşleşmeyince normalini kontrol ediyoruz

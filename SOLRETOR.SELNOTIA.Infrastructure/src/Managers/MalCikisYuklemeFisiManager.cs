@@ -213,11 +213,8 @@ public class MalCikisYuklemeFisiManager
                     var kalan = Math.Max(0, satir.MalCikisFisSatiri.PlanlamaMiktari - satir.Miktar);
                     // The room left is in the line's unit and is converted to the scan's unit, so
                     // the cap below compares like with like.
-                    if (kalan > 0 && bilgiler.BirimId.GetValueOrDefault() > 0 && satir.MalCikisFisSatiri.BirimId != bilgiler.BirimId.Value)
-                    {
-                        var anaBirimKalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.MalCikisFisSatiri.UrunId, satir.MalCikisFisSatiri.BirimId).AnaBirimMiktariniHesapla(kalan);
-                        kalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.MalCikisFisSatiri.UrunId, bilgiler.BirimId.Value).AltBirimMiktariniHesapla(anaBirimKalan);
-                    }
+                    if (kalan > 0 && bilgiler.BirimId.GetValueOrDefault() > 0)
+                        kalan = _firmContext.Services.Birim.BirimMiktariHesapla(satir.MalCikisFisSatiri.UrunId, kalan, satir.MalCikisFisSatiri.BirimId, bilgiler.BirimId.Value);
                     if (kalan > 0)
                     {
                         eklenecekMiktar = Math.Min(kalan, miktar);
@@ -1010,8 +1007,8 @@ public class MalCikisYuklemeFisiManager
         MalzemeIzlemeBilgisineAitBirdenFazlaSatirVarsaHataVer(malzemeId, bilgiler);
 
         // The search compares each line's quantity with the removed quantity in that line's unit.
-        double SatirBirimindeMiktar(MalCikisYuklemeFisSatiri x) => bilgiler.BirimId.GetValueOrDefault() > 0 && x.MalCikisFisSatiri.BirimId != bilgiler.BirimId.GetValueOrDefault()
-            ? _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.MalCikisFisSatiri.UrunId, x.MalCikisFisSatiri.BirimId).AltBirimMiktariniHesapla(_firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(x.MalCikisFisSatiri.UrunId, bilgiler.BirimId.Value).AnaBirimMiktariniHesapla(miktar))
+        double SatirBirimindeMiktar(MalCikisYuklemeFisSatiri x) => bilgiler.BirimId.GetValueOrDefault() > 0
+            ? _firmContext.Services.Birim.BirimMiktariHesapla(x.MalCikisFisSatiri.UrunId, miktar, bilgiler.BirimId.Value, x.MalCikisFisSatiri.BirimId)
             : miktar;
 
         // Removal first picks lines loaded above their plan, so the excess goes before the planned

@@ -362,11 +362,8 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
                         var kalanMiktar = Math.Max(0, satir.PlanlamaMiktari - satir.Miktar);
                         // The remainder is in the row's unit and is converted to the unit being
                         // added, so the cap below compares like with like.
-                        if (kalanMiktar > 0 && bilgiler.BirimId > 0 && satir.BirimId != bilgiler.BirimId)
-                        {
-                            var anaBirimKalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, satir.BirimId).AnaBirimMiktariniHesapla(kalanMiktar);
-                            kalanMiktar = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satir.UrunId, bilgiler.BirimId.Value).AltBirimMiktariniHesapla(anaBirimKalan);
-                        }
+                        if (kalanMiktar > 0 && bilgiler.BirimId > 0)
+                            kalanMiktar = _firmContext.Services.Birim.BirimMiktariHesapla(satir.UrunId, kalanMiktar, satir.BirimId, bilgiler.BirimId.Value);
                         if (kalanMiktar > 0)
                         {
                             eklenecekMiktar = Math.Min(kalanMiktar, miktar);

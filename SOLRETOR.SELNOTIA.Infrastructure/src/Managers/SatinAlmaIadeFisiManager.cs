@@ -339,8 +339,8 @@ public class SatinAlmaIadeFisiManager
 
                     // The gap is in the row's unit and is converted to the incoming unit before
                     // the cap.
-                    if (kalanPlanlama > 0 && bilgiler.BirimId > 0 && satirTamamla.BirimId != bilgiler.BirimId)
-                        kalanPlanlama = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satirTamamla.UrunId, bilgiler.BirimId!.Value).AltBirimMiktariniHesapla(_firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satirTamamla.UrunId, satirTamamla.BirimId).AnaBirimMiktariniHesapla(kalanPlanlama));
+                    if (kalanPlanlama > 0 && bilgiler.BirimId > 0)
+                        kalanPlanlama = _firmContext.Services.Birim.BirimMiktariHesapla(satirTamamla.UrunId, kalanPlanlama, satirTamamla.BirimId, bilgiler.BirimId.Value);
 
                     if (kalanPlanlama > 0)
                         miktarTamamla = Math.Min(kalanPlanlama, miktar);

@@ -297,11 +297,8 @@ public class SatisIadeFisiManager
 					double num3 = Math.Max(0.0, satisIadeFisSatiri.PlanlamaMiktari - satisIadeFisSatiri.Miktar);
 					// The gap is in the line's unit and is converted to the unit being added, so the
 					// cap below compares like with like.
-					if (num3 > 0.0 && bilgiler.BirimId > 0 && satisIadeFisSatiri.BirimId != bilgiler.BirimId.Value)
-					{
-						var anaBirimKalan = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satisIadeFisSatiri.UrunId, satisIadeFisSatiri.BirimId).AnaBirimMiktariniHesapla(num3);
-						num3 = _firmContext.Services.Malzeme.MalzemeBirimCarpaniBul(satisIadeFisSatiri.UrunId, bilgiler.BirimId.Value).AltBirimMiktariniHesapla(anaBirimKalan);
-					}
+					if (num3 > 0.0 && bilgiler.BirimId > 0)
+						num3 = _firmContext.Services.Birim.BirimMiktariHesapla(satisIadeFisSatiri.UrunId, num3, satisIadeFisSatiri.BirimId, bilgiler.BirimId.Value);
 					if (num3 > 0.0)
 						num2 = Math.Min(num3, miktar);
 				}
