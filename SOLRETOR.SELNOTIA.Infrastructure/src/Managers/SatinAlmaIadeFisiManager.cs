@@ -795,8 +795,9 @@ public class SatinAlmaIadeFisiManager
         if (!_satinAlmaIadeFisi.Satirlar[index].StokSatiriMi())
             throw new InvalidOperationException($"Satır türü 'Malzeme' veya 'Promosyon' olmalıdır. İndeks: {index}");
 
-        // Removes the row together with its child lines, then renumbers the lines after it.
-        int sayi = MalzemeAltSatirlariniAl(index).Count();
+        // Removes the row together with its child lines, then renumbers the lines after it. A
+        // promotion row has no child lines.
+        int sayi = _satinAlmaIadeFisi.Satirlar[index].Tur == SatinAlmaIadeFisSatiriTuru.Malzeme ? MalzemeAltSatirlariniAl(index).Count() : 0;
 
         for (int i = 0; i <= sayi; i++)
         {

@@ -714,7 +714,7 @@ public class SatisIadeFisiManager
 			throw new InvalidOperationException($"Satır bulunamadı. İndeks: {index}");
 		if (!_satisIadeFisi.Satirlar[index].StokSatiriMi())
 			throw new InvalidOperationException($"Satır türü 'Malzeme' veya 'Promosyon' olmalıdır. İndeks: {index}");
-		int num = MalzemeAltSatirlariniAl(index).Count();
+		int num = _satisIadeFisi.Satirlar[index].Tur == SatisIadeFisSatiriTuru.Malzeme ? MalzemeAltSatirlariniAl(index).Count() : 0;
 		for (int i = 0; i <= num; i++)
 			_satisIadeFisi.Satirlar.RemoveAt(index);
 		for (int i = index; i < _satisIadeFisi.Satirlar.Count; i++)
