@@ -16,7 +16,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Tests;
 // except the ERP's firm list, which holds one firm.
 public class AltUretimKirilimServiceTests
 {
-    sealed class BosErp : IDbHelper
+    internal class BosErp : IDbHelper
     {
         public int CommandTimeout { get; set; } = 30;
         public bool HasTransaction => false;
@@ -25,7 +25,7 @@ public class AltUretimKirilimServiceTests
         public int ExecuteNonQuery(string query, Dictionary<string, object> parameters = null) => 0;
         public object ExecuteScalar(string query, Dictionary<string, object> parameters = null) => null;
         public DataTable ExecuteDataTable(string query, Dictionary<string, object> parameters = null) => new DataTable();
-        public List<T> ExecuteList<T>(string query, Dictionary<string, object> parameters = null) where T : new()
+        public virtual List<T> ExecuteList<T>(string query, Dictionary<string, object> parameters = null) where T : new()
             => typeof(T) == typeof(L_CAPIFIRM) ? new() { new T() } : new();
         public void BeginTransaction() { }
         public void CommitTransaction() { }
@@ -67,5 +67,23 @@ public class AltUretimKirilimServiceTests
         // Each child hangs under the level-0 row and needs its recipe quantity times 4.
         Assert.Equal(new[] { (0, 100, 1, 4d, ""), (1, 200, 3, 8d, kirilimlar[0].Key), (1, 300, 5, 12d, kirilimlar[0].Key) },
             kirilimlar.Select(x => (x.Level, x.ReceteMamulId, x.ReceteId, x.IhtiyacSarfMiktari, x.ParentKey)));
+    }
+
+    // The saved order consumes material 200 (which has a recipe) on two lines, 2 and 3 in the
+    // same unit.
+    [Fact]
+    public void MergingRepeatedMaterialLeavesTheOrdersLinesAsLoaded()
+    {
+        var recete = new Recete { Id = 1, FirmaNo = "1" };
+        using var ctx = new UretimServisOzellikTests.ListeContext().Ekle(recete)
+            .Ekle(new ReceteMamul { ReceteId = 1, Recete = recete, MamulERPId = 200, Tur = MamulTuru.Mamul, Miktar = 1 });
+        var uretim = new Uretim { FirmaNo = "1" };
+        uretim.Sarflar.AddRange(new[] { new UretimSarf { SarfERPId = 200, Miktar = 2 }, new UretimSarf { SarfERPId = 200, Miktar = 3 } });
+
+        var sarflar = new AltUretimKirilimService(new VELNONIXUnitOfWork(null, ctx, new LogoContext(new BosErp()), NullLoggerFactory.Instance),
+            NullLoggerFactory.Instance).AnaUretimAltUretimKirilimlariniOlustur(uretim);
+
+        Assert.Equal(5, Assert.Single(sarflar).Miktar);
+        Assert.Equal(new[] { 2d, 3d }, uretim.Sarflar.Select(x => x.Miktar));
     }
 }

@@ -464,14 +464,20 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                 {
                     if (yeniSarfSozlugu.TryGetValue(sarf.SarfERPId, out UretimSarf ekliSarf))
                     {
-                        // The merge changes the stored entry in place. Here that entry is one of
-                        // the order's own consumption objects, so its quantity is modified as
-                        // well.
+                        // The merge changes the stored entry in place. That entry is a copy, so
+                        // the order's own consumption lines keep their quantities.
                         AyniSarfMiktarBirlestir(birimServis, ekliSarf, sarf);
                     }
                     else
                     {
-                        yeniSarfSozlugu.Add(sarf.SarfERPId, sarf);
+                        yeniSarfSozlugu.Add(sarf.SarfERPId, new UretimSarf
+                        {
+                            SarfERPId = sarf.SarfERPId,
+                            Miktar = sarf.Miktar,
+                            BirimId = sarf.BirimId,
+                            Carpan1 = sarf.Carpan1,
+                            Carpan2 = sarf.Carpan2
+                        });
                     }
                 }
             }

@@ -148,9 +148,9 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             uretimDTO.MamulMasrafMerkeziId = _teklif.MamulMasrafMerkeziId;
             uretimDTO.SarfMasrafMerkeziId = _teklif.SarfMasrafMerkeziId;
             uretimDTO.MuhasebeMasrafMerkeziId = _teklif.MuhasebeMasrafMerkeziId;
-            // Only Normal consumption lines count toward this total. Fixed-expense and other line
-            // types are left out.
-            uretimDTO.SarfToplamMiktari = _teklif.Sarflar.Where(x => x.Tur == ApplicationCoreModel.SarfTuru.Malzeme).Sum(x => x.Miktar ?? 0);
+            // Only Normal consumption lines count toward this total; a line with no type counts,
+            // since it is copied as Normal. Fixed-expense and other line types are left out.
+            uretimDTO.SarfToplamMiktari = _teklif.Sarflar.Where(x => (x.Tur ?? ApplicationCoreModel.SarfTuru.Malzeme) == ApplicationCoreModel.SarfTuru.Malzeme).Sum(x => x.Miktar ?? 0);
             uretimDTO.EkMaliyetToplam = 0;
             uretimDTO.DepoKontrol = (short)0;
             uretimDTO.RezerveDurumu = (short)0;
@@ -307,7 +307,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
                     SarfAciklamasi = teklifSarf.SarfAciklamasi,
                     SarfAciklamasi2 = teklifSarf.SarfAciklamasi2,
                     SarfAciklamasi3 = teklifSarf.SarfAciklamasi3,
-                    MalzemeIzlemeTuru = (teklifSarf.Tur == ApplicationCoreModel.SarfTuru.Malzeme) ? MalzemeIzlemeTuruAl(firmaNo, teklifSarf.SarfKodu) : ApplicationCoreModel.MalzemeIzlemeTuru.IzlemeYapilmayacak, //Teknoloji teklifte malzeme izleme türü tutmadığı için sarf kaydındaki ürünün koduna göre malzeme izleme türü belirleniyor.
+                    MalzemeIzlemeTuru = ((teklifSarf.Tur ?? ApplicationCoreModel.SarfTuru.Malzeme) == ApplicationCoreModel.SarfTuru.Malzeme) ? MalzemeIzlemeTuruAl(firmaNo, teklifSarf.SarfKodu) : ApplicationCoreModel.MalzemeIzlemeTuru.IzlemeYapilmayacak, //Teknoloji teklifte malzeme izleme türü tutmadığı için sarf kaydındaki ürünün koduna göre malzeme izleme türü belirleniyor.
                     MalzemeTuru = teklifSarf.MalzemeTuru,
                     Carpan1 = teklifSarf.Carpan1,
                     Carpan2 = teklifSarf.Carpan2,

@@ -471,7 +471,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 			return rotaOzellikleri
 				.Select(x => new OzellikDegerBaslikDTO
 				{
-					Title = uretim.IsEmirleri.First(m => m.UretimId == x.ModulKayitId).RotaAdi,
+					Title = uretim.IsEmirleri.First(m => m.Id == x.KayitId).RotaAdi,
 					Ozellik = x.Ozellik.Aciklama,
 					Deger = x.OzellikDeger,
 					ARGB = x.Ozellik.ARGB,
