@@ -26,64 +26,14 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
             migrationBuilder.DropTable(
                 name: "SevkiyatPlaniFisiERPSiparis");
 
-            // This index is on FisId and must be removed before that column is dropped at line 44.
+            // This index is on FisId and must be removed before that column is dropped below.
             migrationBuilder.DropIndex(
                 name: "IX_SevkiyatPlaniFisSatiri_FisId",
                 table: "SevkiyatPlaniFisSatiri");
 
-            // These customer, address, shipping-account and order columns now live once per
-            // sub-group instead of on every line. Any values in them are discarded, not moved.
-            migrationBuilder.DropColumn(
-                name: "CariId",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "CariKod",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "CariUnvan",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "FisId",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "SevkiyatAdresiAciklama",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "SevkiyatAdresiId",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "SevkiyatAdresiKod",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "SevkiyatHesabiId",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "SevkiyatHesabiKod",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "SevkiyatHesabiUnvan",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "SiparisERPId",
-                table: "SevkiyatPlaniFisSatiri");
-
-            migrationBuilder.DropColumn(
-                name: "SiparisNo",
-                table: "SevkiyatPlaniFisSatiri");
-
-            // Every existing line gets 0 here. The foreign key added at the end accepts that only
-            // if the line table is empty or has been repointed at real sub-group ids, because
-            // identity ids start at 1 and so no sub-group ever has id 0.
+            // Every existing line gets 0 here until the copy below points it at its sub-group. The
+            // foreign key added at the end rejects a line left at 0, because identity ids start at
+            // 1 and so no sub-group ever has id 0.
             migrationBuilder.AddColumn<int>(
                 name: "FisAltGrubuId",
                 table: "SevkiyatPlaniFisSatiri",
@@ -149,7 +99,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                         principalColumn: "Id",
                         onDelete: ReferentialAction.Restrict);
                     // Deleting a document also deletes its sub-groups. Through the cascade added
-                    // at line 169, that in turn deletes their lines, the same reach the dropped
+                    // at the end, that in turn deletes their lines, the same reach the dropped
                     // line-to-document cascade had.
                     table.ForeignKey(
                         name: "FK_SevkiyatPlaniFisiAltGrup_SevkiyatPlaniFisi_FisId",
@@ -164,6 +114,73 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                         principalTable: "Kullanici",
                         principalColumn: "Id");
                 });
+
+            // Each slip's distinct customer, address, shipping-account and order values on the lines
+            // become one sub-group, and each line is pointed at its own before those columns go.
+            migrationBuilder.Sql(
+                "INSERT INTO [SevkiyatPlaniFisiAltGrup] ([FisId], [OlusturanId], [OlusturmaTarihi], [KayitStatusu], [BelgeNo], [BrutTutar], [BrutTutarDoviz], [CariId], [CariKod], [CariUnvan], " +
+                "[DovizKuru], [DovizTuru], [DovizTuruGenel], [DovizTuruSatirlar], [KdvDahil], [NetTutar], [NetTutarDoviz], [SevkiyatAdresiAciklama], [SevkiyatAdresiId], [SevkiyatAdresiKod], " +
+                "[SevkiyatHesabiId], [SevkiyatHesabiKod], [SevkiyatHesabiUnvan], [SiparisERPId], [SiparisNo], [ToplamEkIndirim], [ToplamIndirim], [ToplamIndirimDoviz], [ToplamKdv], [ToplamKdvDoviz], [ToplamTutar]) " +
+                "SELECT DISTINCT [s].[FisId], [f].[OlusturanId], [f].[OlusturmaTarihi], [f].[KayitStatusu], N'', 0, 0, [s].[CariId], [s].[CariKod], [s].[CariUnvan], 0, 0, 0, 0, 0, 0, 0, " +
+                "[s].[SevkiyatAdresiAciklama], [s].[SevkiyatAdresiId], [s].[SevkiyatAdresiKod], [s].[SevkiyatHesabiId], [s].[SevkiyatHesabiKod], [s].[SevkiyatHesabiUnvan], ISNULL([s].[SiparisERPId], 0), [s].[SiparisNo], 0, 0, 0, 0, 0, 0 " +
+                "FROM [SevkiyatPlaniFisSatiri] AS [s] INNER JOIN [SevkiyatPlaniFisi] AS [f] ON [f].[Id] = [s].[FisId];");
+
+            migrationBuilder.Sql(
+                "UPDATE [s] SET [s].[FisAltGrubuId] = [a].[Id] FROM [SevkiyatPlaniFisSatiri] AS [s] INNER JOIN [SevkiyatPlaniFisiAltGrup] AS [a] ON EXISTS (" +
+                "SELECT [s].[FisId], [s].[CariId], [s].[CariKod], [s].[CariUnvan], [s].[SevkiyatAdresiAciklama], [s].[SevkiyatAdresiId], [s].[SevkiyatAdresiKod], " +
+                "[s].[SevkiyatHesabiId], [s].[SevkiyatHesabiKod], [s].[SevkiyatHesabiUnvan], ISNULL([s].[SiparisERPId], 0), [s].[SiparisNo] INTERSECT " +
+                "SELECT [a].[FisId], [a].[CariId], [a].[CariKod], [a].[CariUnvan], [a].[SevkiyatAdresiAciklama], [a].[SevkiyatAdresiId], [a].[SevkiyatAdresiKod], " +
+                "[a].[SevkiyatHesabiId], [a].[SevkiyatHesabiKod], [a].[SevkiyatHesabiUnvan], [a].[SiparisERPId], [a].[SiparisNo]);");
+
+            // These customer, address, shipping-account and order columns now live once per
+            // sub-group instead of on every line. Their values were copied to the sub-groups above.
+            migrationBuilder.DropColumn(
+                name: "CariId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "CariKod",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "CariUnvan",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "FisId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatAdresiAciklama",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatAdresiId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatAdresiKod",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatHesabiId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatHesabiKod",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatHesabiUnvan",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SiparisERPId",
+                table: "SevkiyatPlaniFisSatiri");
+
+            migrationBuilder.DropColumn(
+                name: "SiparisNo",
+                table: "SevkiyatPlaniFisSatiri");
 
             // Indexes the new foreign key column so lookups and cascades from a sub-group to its
             // lines don't scan the line table.

@@ -44,12 +44,6 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 name: "CikisDurumu",
                 table: "SevkiyatPlaniFisi");
 
-            migrationBuilder.DropColumn(
-                name: "SevkiyatPlaniKodu",
-                table: "MalCikisHazirlikFisSatiri");
-
-            // Rolling back cannot restore the moved plan codes: the line-level column is dropped
-            // above without copying its values to the header.
             migrationBuilder.AlterColumn<string>(
                 name: "MalCikisFisNo",
                 table: "MalCikisHazirlikFisSatiri",
@@ -59,7 +53,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 oldMaxLength: 17);
 
             // Existing header rows receive an empty plan code, because the column is non-nullable
-            // and the default is "".
+            // and the default is "", until the copy below gives each its lines' code.
             migrationBuilder.AddColumn<string>(
                 name: "SevkiyatPlaniKodu",
                 table: "MalCikisHazirlikFisi",
@@ -67,6 +61,15 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 maxLength: 51,
                 nullable: false,
                 defaultValue: "");
+
+            // Each slip takes back the plan code of its lines before the line column goes.
+            migrationBuilder.Sql(
+                "UPDATE [f] SET [f].[SevkiyatPlaniKodu] = [s].[SevkiyatPlaniKodu] FROM [MalCikisHazirlikFisi] AS [f] INNER JOIN " +
+                "(SELECT [FisId], MAX([SevkiyatPlaniKodu]) AS [SevkiyatPlaniKodu] FROM [MalCikisHazirlikFisSatiri] GROUP BY [FisId]) AS [s] ON [s].[FisId] = [f].[Id];");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatPlaniKodu",
+                table: "MalCikisHazirlikFisSatiri");
 
             migrationBuilder.AddForeignKey(
                 name: "FK_MalCikisHazirlikFisSatiri_Kullanici_OlusturanId",

@@ -26,12 +26,6 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 name: "FK_SevkiyatPlaniFisSatiri_Kullanici_OlusturanId",
                 table: "SevkiyatPlaniFisSatiri");
 
-            // Dropping this column discards its stored values. Nothing here copies them into the
-            // new line-level SevkiyatPlaniKodu column added below.
-            migrationBuilder.DropColumn(
-                name: "SevkiyatPlaniKodu",
-                table: "MalCikisHazirlikFisi");
-
             // Existing shipment plans get 0 as their exit status, because the column is non-null.
             migrationBuilder.AddColumn<short>(
                 name: "CikisDurumu",
@@ -51,14 +45,23 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Data.Migrations
                 oldType: "nvarchar(max)",
                 oldNullable: true);
 
-            // Existing preparation lines get an empty string, because the column is non-null and
-            // has no source to fill it from.
+            // Existing preparation lines get an empty string, because the column is non-null, until
+            // the copy below gives each its slip's plan code.
             migrationBuilder.AddColumn<string>(
                 name: "SevkiyatPlaniKodu",
                 table: "MalCikisHazirlikFisSatiri",
                 maxLength: 51,
                 nullable: false,
                 defaultValue: "");
+
+            // Each line takes its slip's plan code before the header column goes.
+            migrationBuilder.Sql(
+                "UPDATE [s] SET [s].[SevkiyatPlaniKodu] = [f].[SevkiyatPlaniKodu] " +
+                "FROM [MalCikisHazirlikFisSatiri] AS [s] INNER JOIN [MalCikisHazirlikFisi] AS [f] ON [f].[Id] = [s].[FisId];");
+
+            migrationBuilder.DropColumn(
+                name: "SevkiyatPlaniKodu",
+                table: "MalCikisHazirlikFisi");
 
             // Id is an identity starting at 1 and stepping by 1. The database assigns it, so
             // inserts must not supply it.
