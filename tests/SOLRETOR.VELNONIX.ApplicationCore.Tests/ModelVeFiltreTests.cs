@@ -89,4 +89,11 @@ public class ModelVeFiltreTests
 
         Assert.Equal((32.4567, 40000.0), (bilgi.DovizKur, buyuk.DovizKur));
     }
+
+    [Fact]
+    public void OzellikKaynakBilgisi_MalzemeVeCariKartiKartKaynagidir()
+    {
+        Assert.Equal(new[] { OzellikKaynak.MalzemeKarti, OzellikKaynak.CariKarti, OzellikKaynak.Operator, OzellikKaynak.Bolum },
+                     OzellikKaynakBilgisi.Kaynaklar(OzellikKaynakTuru.Kart));
+    }
 }

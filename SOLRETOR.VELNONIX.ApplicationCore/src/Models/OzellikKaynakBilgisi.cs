@@ -6,12 +6,14 @@ namespace SOLRETOR.VELNONIX.ApplicationCore.Models
     public static class OzellikKaynakBilgisi
     {
         /// <summary>
-        /// Sales orders are document (Fis) sources, while operator and department are card (Kart)
-        /// sources. Any other value, including Yok, maps to Yok.
+        /// Sales orders are document (Fis) sources, while material, customer, operator and department
+        /// are card (Kart) sources. Any other value, including Yok, maps to Yok.
         /// </summary>
         public static OzellikKaynakTuru KaynakTuru(OzellikKaynak kaynak) => kaynak switch
         {
             OzellikKaynak.SatisSiparisi  => OzellikKaynakTuru.Fis,
+            OzellikKaynak.MalzemeKarti   => OzellikKaynakTuru.Kart,
+            OzellikKaynak.CariKarti      => OzellikKaynakTuru.Kart,
             OzellikKaynak.Operator       => OzellikKaynakTuru.Kart,
             OzellikKaynak.Bolum          => OzellikKaynakTuru.Kart,
             _                            => OzellikKaynakTuru.Yok
