@@ -941,7 +941,7 @@ public class SatisIadeFisiManager
 				item.MalzemeIzlemeHareketi.ERPVeritabani = _satisIadeFisi.ERPVeritabani;
 				item.MalzemeIzlemeHareketi.FirmaNo = _satisIadeFisi.FirmaNo;
 				item.MalzemeIzlemeHareketi.DonemNo = _satisIadeFisi.DonemNo;
-				// Every serial/lot entry on a sales return is written as a DepodanCikis movement
+				// Every serial/lot entry on a sales return is written as a Giris (goods in) movement
 				// dated with the slip date.
 				item.MalzemeIzlemeHareketi.Tur = MalzemeIzlemeHareketiTuru.Giris;
 				item.MalzemeIzlemeHareketi.Tarih = _satisIadeFisi.FisTarihi;
