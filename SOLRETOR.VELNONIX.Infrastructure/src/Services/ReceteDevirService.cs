@@ -344,7 +344,7 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
 
             // The transfer record is added before SaveChanges so it is stored in the same save as
             // the recipes.
-            DevirBilgisiniEkle();
+            DevirBilgisiniEkle(yeniFirmadaOlusanReceteler);
             _velnonix.SaveChanges();
 
 
@@ -478,13 +478,14 @@ namespace SOLRETOR.VELNONIX.Infrastructure.Services
             _velnonix.SaveChanges();
         }
 
-        void DevirBilgisiniEkle()
+        void DevirBilgisiniEkle(List<Recete> yeniFirmadaOlusanReceteler)
         {
             var hedefFirmaReceteler = _velnonix.ReceteDb.Bul(_hedefFirmaNo, new ApplicationCore.Filters.ReceteFiltre());
 
             // A transfer record is added only once per source and target pair, and only when the
-            // target has recipes.
-            if (hedefFirmaReceteler.Count > 0 && !_velnonix.DevirDb.DevirYapilmis(DevirTur.Recete, _firmaNo, _hedefFirmaNo))
+            // target has recipes. The query sees only saved rows, so the recipes added in this
+            // transfer, not yet saved, are counted too.
+            if (hedefFirmaReceteler.Count + yeniFirmadaOlusanReceteler.Count > 0 && !_velnonix.DevirDb.DevirYapilmis(DevirTur.Recete, _firmaNo, _hedefFirmaNo))
             {
                 var devir = new Devir()
                 {
