@@ -367,15 +367,17 @@ public class MalCikisFisiManager
     }
 
     /// <summary>
-    /// Adds each entry in turn with the same bilgiler, so defaults filled in for the first material
-    /// carry over to the later ones.
+    /// Adds each entry in turn with the same bilgiler. The requested line type is given back before
+    /// each material, so each one gets its own default type.
     /// </summary>
     public async Task<List<MalCikisFisSatiri>> MalzemeEkleAsync(List<MalzemeEkleDto> malzemeler, MalCikisFisiManagerMalzemeEkleBilgiler bilgiler)
     {
         var satirlar = new List<MalCikisFisSatiri>();
+        var satirTuru = bilgiler.SatirTuru;
 
         foreach (var malzeme in malzemeler)
         {
+            bilgiler.SatirTuru = satirTuru;
             var satir = await MalzemeEkleAsync(malzeme.MalzemeId, (double)malzeme.Miktar, bilgiler);
             satirlar.Add(satir);
         }
@@ -1106,8 +1108,10 @@ public class MalCikisFisiManager
     public List<MalCikisFisSatiri> MalzemeCikar(IEnumerable<int> malzemeIdleri, double miktar, MalCikisFisiManagerMalzemeCikarBilgiler bilgiler)
     {
         var sonuc = new List<MalCikisFisSatiri>();
+        var satirTuru = bilgiler.SatirTuru;
         foreach (var malzemeId in malzemeIdleri)
         {
+            bilgiler.SatirTuru = satirTuru;
             var satir = MalzemeCikar(malzemeId, miktar, bilgiler);
             sonuc.Add(satir);
         }
