@@ -46,8 +46,8 @@ public class SatinAlmaIadeFisiManager
     private double SatirDovizKuruDegeriAl(int index)
     {
         // Which rate converts a line's local price to currency depends on the slip's line currency
-        // setting: the transaction rate for local currency, otherwise the reporting rate.
-        return _satinAlmaIadeFisi.DovizTuruSatirlar == DovizTuruSatirlar.YerelParaBirimi ? _satinAlmaIadeFisi.Satirlar[index].DovizKuru : _satinAlmaIadeFisi.Satirlar[index].DovizKuruRaporlama;
+        // setting: the reporting rate for reporting currency, otherwise the transaction rate.
+        return _satinAlmaIadeFisi.DovizTuruSatirlar == DovizTuruSatirlar.RaporlamaDovizi ? _satinAlmaIadeFisi.Satirlar[index].DovizKuruRaporlama : _satinAlmaIadeFisi.Satirlar[index].DovizKuru;
     }
 
     /// <summary>
@@ -222,9 +222,10 @@ public class SatinAlmaIadeFisiManager
         _satinAlmaIadeFisi.Satirlar.ForEach(x =>
         {
             x.DovizKuruRaporlama = dovizKuruRaporlama;
-            // Currency unit prices are recomputed from the local price with the reporting rate,
-            // whatever the line currency setting is.
-            x.BirimFiyatDoviz = dovizKuruRaporlama == 0 ? 0 : (x.BirimFiyat / dovizKuruRaporlama);
+            // Currency unit prices are recomputed from the local price with the reporting rate
+            // only when the lines are in reporting currency; otherwise their rate is unchanged.
+            if (_satinAlmaIadeFisi.DovizTuruSatirlar == DovizTuruSatirlar.RaporlamaDovizi)
+                x.BirimFiyatDoviz = dovizKuruRaporlama == 0 ? 0 : (x.BirimFiyat / dovizKuruRaporlama);
         });
         Hesapla();
     }
