@@ -61,7 +61,7 @@ public class MalCikisFisiManagerTests
     /// Like <see cref="BosSelnotia"/>, but the material parameter query gives item 501 the default
     /// type Promosyon and item 502 the default type Malzeme.
     /// </summary>
-    private sealed class VarsayilanTurler : DbCommandInterceptor, IDbConnectionInterceptor
+    internal sealed class VarsayilanTurler : DbCommandInterceptor, IDbConnectionInterceptor
     {
         public InterceptionResult ConnectionOpening(DbConnection connection, ConnectionEventData eventData, InterceptionResult result)
             => InterceptionResult.Suppress();
@@ -91,5 +91,19 @@ public class MalCikisFisiManagerTests
             }
             return InterceptionResult<DbDataReader>.SuppressWithResult(cevap.CreateDataReader());
         }
+    }
+
+    [Fact]
+    public void DovizKuruRaporlamaDegistir_keeps_local_currency_lines_on_the_transaction_rate()
+    {
+        var satir = Satir(502, MalCikisFisSatiriTuru.Malzeme, 0, 10);
+        satir.BirimFiyat = 100;
+        satir.DovizKuru = 20;
+        satir.BirimFiyatDoviz = 5;
+        var manager = Manager(satir);
+
+        manager.DovizKuruRaporlamaDegistir(40);
+
+        Assert.Equal((5d, 50d), (satir.BirimFiyatDoviz, satir.TutarDoviz));
     }
 }

@@ -1,5 +1,8 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging.Abstractions;
 using SOLRETOR.Logo.Models;
 using SOLRETOR.SELNOTIA.ApplicationCore.Models;
+using SOLRETOR.SELNOTIA.Infrastructure.Data;
 using SOLRETOR.SELNOTIA.Infrastructure.Managers;
 
 namespace SOLRETOR.SELNOTIA.Infrastructure.Tests;
@@ -134,5 +137,35 @@ public class MalKabulFisiManagerTests
 
         Assert.Equal(mesaj, hata.Message);
         Assert.Equal(3, manager.Get().Satirlar.Count);
+    }
+
+    [Fact]
+    public void DovizKuruRaporlamaDegistir_keeps_local_currency_lines_on_the_transaction_rate()
+    {
+        var fis = Fis();
+        fis.DovizTuruSatirlar = DovizTuruSatirlar.YerelParaBirimi;
+        fis.Satirlar.ForEach(x => { x.DovizKuru = 20; x.BirimFiyatDoviz = x.BirimFiyat / 20; });
+        var manager = Manager(fis);
+
+        manager.DovizKuruRaporlamaDegistir(40);
+
+        Assert.Equal((5d, 50d), (fis.Satirlar[0].BirimFiyatDoviz, fis.Satirlar[0].TutarDoviz));
+    }
+
+    // Item 501 defaults to promotion lines and item 502 to material lines.
+    [Fact]
+    public void MalzemeEkle_and_MalzemeCikar_give_each_material_its_own_default_line_type()
+    {
+        var promosyon = new MalKabulFisSatiri { Tur = MalKabulFisSatiriTuru.Promosyon, UrunId = 501, BirimId = 7, Carpan1 = 1, Carpan2 = 1, PlanlamaMiktari = 5 };
+        var malzeme = new MalKabulFisSatiri { Tur = MalKabulFisSatiriTuru.Malzeme, UrunId = 502, BirimId = 8, Carpan1 = 1, Carpan2 = 1, PlanlamaMiktari = 5 };
+        var fis = new MalKabulFisi { ERPVeritabani = "LOGODB", FirmaNo = 1, DonemNo = 1, Islem = MalKabulFisiIslem.Kontrol, Satirlar = [promosyon, malzeme] };
+        var manager = new MalKabulFisiManager(new SELNOTIAUnitOfWork(new SELNOTIADbContext(new DbContextOptionsBuilder<SELNOTIADbContext>()
+            .UseSqlServer("Server=127.0.0.1;Database=SELNOTIA;TrustServerCertificate=True").AddInterceptors(new MalCikisFisiManagerTests.VarsayilanTurler()).Options), _ortam.ERP, null, NullLoggerFactory.Instance), fis, false, 1);
+
+        manager.MalzemeEkle([501, 502], 2, new MalKabulFisiManagerMalzemeEkleBilgiler());
+        Assert.Equal((2d, 2d), (promosyon.Miktar, malzeme.Miktar));
+
+        manager.MalzemeCikar([501, 502], 1, new MalKabulFisiManagerMalzemeCikarBilgiler());
+        Assert.Equal((1d, 1d), (promosyon.Miktar, malzeme.Miktar));
     }
 }

@@ -290,8 +290,8 @@ public class MalCikisFisiManager
     }
 
     /// <summary>
-    /// Applying a reporting rate also re-derives every line's currency price from it, even when
-    /// lines use the transaction rate.
+    /// Applying a reporting rate also re-derives every line's currency price from it when lines use
+    /// the reporting rate; lines on the transaction rate keep theirs.
     /// </summary>
     public void DovizKuruRaporlamaDegistir(double dovizKuruRaporlama)
     {
@@ -299,7 +299,8 @@ public class MalCikisFisiManager
         _malCikisFisi.Satirlar.ForEach(x =>
         {
             x.DovizKuruRaporlama = dovizKuruRaporlama;
-            x.BirimFiyatDoviz = dovizKuruRaporlama == 0 ? 0 : x.BirimFiyat / dovizKuruRaporlama;
+            if (_malCikisFisi.DovizTuruSatirlar == DovizTuruSatirlar.RaporlamaDovizi)
+                x.BirimFiyatDoviz = dovizKuruRaporlama == 0 ? 0 : x.BirimFiyat / dovizKuruRaporlama;
         });
         Hesapla();
     }

@@ -245,7 +245,7 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
 
         /// <summary>
         /// Setting the reporting rate also recomputes every row's BirimFiyatDoviz from the local
-        /// price. A rate of 0 gives 0.
+        /// price when rows use the reporting rate. A rate of 0 gives 0.
         /// </summary>
         public void DovizKuruRaporlamaDegistir(double dovizKuruRaporlama)
         {
@@ -253,7 +253,8 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
             _malKabulFisi.Satirlar.ForEach(x =>
             {
                 x.DovizKuruRaporlama = dovizKuruRaporlama;
-                x.BirimFiyatDoviz = dovizKuruRaporlama == 0 ? 0 : x.BirimFiyat / dovizKuruRaporlama;
+                if (_malKabulFisi.DovizTuruSatirlar == DovizTuruSatirlar.RaporlamaDovizi)
+                    x.BirimFiyatDoviz = dovizKuruRaporlama == 0 ? 0 : x.BirimFiyat / dovizKuruRaporlama;
             });
 
             Hesapla();
@@ -311,8 +312,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
         public List<MalKabulFisSatiri> MalzemeEkle(IEnumerable<int> malzemeIdleri, double miktar, MalKabulFisiManagerMalzemeEkleBilgiler bilgiler)
         {
             var satirlar = new List<MalKabulFisSatiri>();
+            var satirTuru = bilgiler.SatirTuru;
             foreach (var malzemeId in malzemeIdleri)
             {
+                bilgiler.SatirTuru = satirTuru;
                 var yeniSatir = MalzemeEkle(malzemeId, miktar, bilgiler);
                 satirlar.Add(yeniSatir);
             }
@@ -709,8 +712,10 @@ namespace SOLRETOR.SELNOTIA.Infrastructure.Managers
         public List<MalKabulFisSatiri> MalzemeCikar(IEnumerable<int> malzemeIdleri, double miktar, MalKabulFisiManagerMalzemeCikarBilgiler bilgiler)
         {
             var satirlar = new List<MalKabulFisSatiri>();
+            var satirTuru = bilgiler.SatirTuru;
             foreach (var malzemeId in malzemeIdleri)
             {
+                bilgiler.SatirTuru = satirTuru;
                 var yeniSatir = MalzemeCikar(malzemeId, miktar, bilgiler);
                 satirlar.Add(yeniSatir);
             }

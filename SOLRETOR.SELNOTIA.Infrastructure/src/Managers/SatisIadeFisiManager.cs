@@ -192,7 +192,8 @@ public class SatisIadeFisiManager
 	}
 
 	/// <summary>
-	/// Foreign prices on every line are recomputed from this rate, whatever DovizTuruSatirlar says.
+	/// Foreign prices on every line are recomputed from this rate when DovizTuruSatirlar is the
+	/// reporting currency.
 	/// </summary>
 	public void DovizKuruRaporlamaDegistir(double dovizKuruRaporlama)
 	{
@@ -200,7 +201,8 @@ public class SatisIadeFisiManager
 		_satisIadeFisi.Satirlar.ForEach(delegate (SatisIadeFisSatiri x)
 		{
 			x.DovizKuruRaporlama = dovizKuruRaporlama;
-			x.BirimFiyatDoviz = ((dovizKuruRaporlama == 0.0) ? 0.0 : (x.BirimFiyat / dovizKuruRaporlama));
+			if (_satisIadeFisi.DovizTuruSatirlar == DovizTuruSatirlar.RaporlamaDovizi)
+				x.BirimFiyatDoviz = ((dovizKuruRaporlama == 0.0) ? 0.0 : (x.BirimFiyat / dovizKuruRaporlama));
 		});
 		Hesapla();
 	}
